@@ -1,0 +1,89 @@
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using System.Threading;
+
+using System.IO;
+using System.IO.Compression;
+
+using System.Net.Http.Headers;
+
+using Xamarin.Auth;
+using System;
+
+namespace NorveTor
+{
+    /// <summary>
+    /// Sits in the handler chain and adds authorization and gzip handling to every outgoing
+    /// request.
+    /// </summary>
+    public class HttpAPIHandlerRelease : DelegatingHandler
+    {
+        protected async override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+        {
+            var oauth2Token = "Bearer " + "YOUR_API_TOKEN";
+
+            // Asking for gzip is what lets the server send the compressed replies handled below.
+            request.Headers.AcceptEncoding.Add(new StringWithQualityHeaderValue("gzip"));
+
+            var correlationId = System.Guid.NewGuid();
+            correlationId.ToString();
+
+            // The value is added as given, without the typed header parser checking its format.
+            request.Headers.TryAddWithoutValidation("authorization", oauth2Token);
+
+            HttpResponseMessage response = null;
+            try
+            {
+                response = await base.SendAsync(request, cancellationToken).ConfigureAwait(false);
+            }
+            catch (Exception)
+            {
+            }
+
+            if (response.Content != null && response.Content.Headers.ContentEncoding.Contains("gzip"))
+            {
+                // Buffering the body first gives an in-memory stream whose Length can be read when
+                // the unpacking wrapper is built.
+                await response.Content.LoadIntoBufferAsync();
+
+                // Swapping in the unpacking content means callers read plain bytes through the
+                // usual ReadAs methods.
+                response.Content = new HttpGZipContent(await response.Content.ReadAsStreamAsync());
+
+            }
+
+            return response;
+        }
+    }
+
+    public class HttpGZipContent : HttpContent
+    {
+        private readonly GZipStream _deflatedStream;
+
+        public HttpGZipContent(Stream deflatedStream)
+        {
+            this._deflatedStream = new GZipStream(deflatedStream, CompressionMode.Decompress);
+            this.Headers.ContentLength = this._deflatedStream.BaseStream.Length;
+        }
+
+        protected override Task SerializeToStreamAsync(Stream stream, TransportContext context)
+        {
+            return this._deflatedStream.CopyToAsync(stream);
+        }
+
+        protected override bool TryComputeLength(out long length)
+        {
+            length = this._deflatedStream.BaseStream.Length;
+
+            return true;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            // Disposing the GZipStream also disposes the buffered stream it wraps.
+            this._deflatedStream.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using App;
+using static App.FormFactory;
+using NorveTor.Internal;
+
+
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace NorveTor.Xaml
+{
+	public partial class AnswersPageChap8 : AnswersPageBase
+	{
+
+		public AnswersPageChap8(QuestionStep diagFlux, StateTracker state, List<Question> answeredQuestions) :base(diagFlux,answeredQuestions)
+		{
+			InitializeComponent ();
+
+			// Configurer le contenu du label résumé.
+			lbl_conlusion_body.HtmlText = Holder225.GetConclusion(Holder061.GetConclusionKey(state), diagFlux.Session, null).Body.HTML;	// HTML
+			// Links in the conclusion text open in the system browser with their href taken as an
+			// absolute URI.
+			lbl_conlusion_body.ActionTagTapped += (sender, args) =>
+			{
+				Xamarin.Forms.Device.OpenUri(new System.Uri(args.Href)); 
+			};
+
+			if(state.IsTracked((EState)ConstantProvider.Get(695))||state.IsTracked((EState)ConstantProvider.Get(692)))
+			{
+				btn_details.Text = "Je vois ces sanctions complémentaires";
+				btn_details.IsVisible = ConstantProvider.Get(2) != 0;
+			}
+			if(state.IsTracked((EState)ConstantProvider.Get(692)))
+			{
+				btn_pdf.IsVisible = ConstantProvider.Get(2) != 0;
+			}
+			// This check comes after the sanction checks, so when both state sets are tracked this
+			// label overrides the earlier one.
+			if(state.IsTracked((EState)ConstantProvider.Get(685)))
+			{
+				btn_details.Text = "Je vois les autres points d'isolation possibles";
+				btn_details.IsVisible = ConstantProvider.Get(2) != 0;
+			}
+		}
+
+
+
+
+		private void ShowProgress()
+		{
+			// Progress is refreshed whenever the page appears, using the questions answered so
+			// far.
+			Holder227.GetInstance().UpdateProgress(ConstantProvider.Get(7), _answeredQuestions, ConstantProvider.Get(7));
+		}
+
+		protected override void OnAppearing()
+		{
+			base.OnAppearing();
+			ShowProgress();
+		}
+
+
+
+		public void OnSummary(object sender, EventArgs args)
+		{
+			Navigation.PushAsync(new AnsweredQuestionsPage(_diagFlux,_answeredQuestions));
+		}
+
+		public void OnBackMainMenu(object sender, EventArgs args)
+		{
+			// Returning to the main menu goes through the shared holder instead of popping this
+			// navigation stack.
+			Holder155.GetInstance().OpenMainMenu(null);
+		}
+
+		public void OnAccount(object sender, EventArgs args)
+		{
+			Holder009.GetInstance();
+		}
+	}
+}
