@@ -99,7 +99,7 @@ internal partial class CalculationModel
 		private double metric76;
 		private double metric77;
 		/// <summary>
-		/// Backing field for Measurement. The constructor fills it through the property, so it
+		/// Backing field for State. The constructor fills it through the property, so it
 		/// holds a state object from construction onward.
 		/// </summary>
 		private CalculationModel.CalculationState measurement;
@@ -107,7 +107,7 @@ internal partial class CalculationModel
 		/// All properties in this class are plain pass-throughs with no change notification. A
 		/// reader only sees a new value by reading it again after the write.
 		/// </summary>
-		public double Metric01
+		public double Altitude
 		{
 			get
 			{
@@ -118,7 +118,7 @@ internal partial class CalculationModel
 				this.metric01 = value;
 			}
 		}
-		public int Metric02
+		public int AtmosphereIndex
 		{
 			get
 			{
@@ -162,7 +162,7 @@ internal partial class CalculationModel
 				this.metric05 = value;
 			}
 		}
-		public double Metric06
+		public double ReferenceTemperature
 		{
 			get
 			{
@@ -173,7 +173,7 @@ internal partial class CalculationModel
 				this.metric06 = value;
 			}
 		}
-		public int Metric07
+		public int ChannelCount
 		{
 			get
 			{
@@ -184,7 +184,7 @@ internal partial class CalculationModel
 				this.metric07 = value;
 			}
 		}
-		public int Metric08
+		public int PressureMode
 		{
 			get
 			{
@@ -195,7 +195,7 @@ internal partial class CalculationModel
 				this.metric08 = value;
 			}
 		}
-		public double Metric09
+		public double PressureLimit
 		{
 			get
 			{
@@ -206,7 +206,7 @@ internal partial class CalculationModel
 				this.metric09 = value;
 			}
 		}
-		public int Metric10
+		public int MediumType
 		{
 			get
 			{
@@ -228,7 +228,7 @@ internal partial class CalculationModel
 				this.metric11 = value;
 			}
 		}
-		public double Metric12
+		public double StageTemperature2
 		{
 			get
 			{
@@ -239,7 +239,7 @@ internal partial class CalculationModel
 				this.metric12 = value;
 			}
 		}
-		public double Metric13
+		public double StageTemperature3
 		{
 			get
 			{
@@ -272,7 +272,7 @@ internal partial class CalculationModel
 				this.metric15 = value;
 			}
 		}
-		public double Metric16
+		public double TemperatureInput
 		{
 			get
 			{
@@ -283,7 +283,7 @@ internal partial class CalculationModel
 				this.metric16 = value;
 			}
 		}
-		public double Metric17
+		public double LiftFactor
 		{
 			get
 			{
@@ -294,7 +294,7 @@ internal partial class CalculationModel
 				this.metric17 = value;
 			}
 		}
-		public double Metric18
+		public double BaseTemperature
 		{
 			get
 			{
@@ -305,7 +305,7 @@ internal partial class CalculationModel
 				this.metric18 = value;
 			}
 		}
-		public double Metric19
+		public double LowTemperature
 		{
 			get
 			{
@@ -316,7 +316,7 @@ internal partial class CalculationModel
 				this.metric19 = value;
 			}
 		}
-		public double Metric20
+		public double SupplyFactor
 		{
 			get
 			{
@@ -327,7 +327,7 @@ internal partial class CalculationModel
 				this.metric20 = value;
 			}
 		}
-		public double Metric21
+		public double ReturnFactor
 		{
 			get
 			{
@@ -349,7 +349,7 @@ internal partial class CalculationModel
 				this.metric22 = value;
 			}
 		}
-		public double Metric23
+		public double HeadAllowance
 		{
 			get
 			{
@@ -382,7 +382,7 @@ internal partial class CalculationModel
 				this.metric25 = value;
 			}
 		}
-		public double Metric26
+		public double FixedTemperature
 		{
 			get
 			{
@@ -393,7 +393,7 @@ internal partial class CalculationModel
 				this.metric26 = value;
 			}
 		}
-		public double Metric27
+		public double RateOverride
 		{
 			get
 			{
@@ -404,7 +404,7 @@ internal partial class CalculationModel
 				this.metric27 = value;
 			}
 		}
-		public double Metric28
+		public double CoefficientA
 		{
 			get
 			{
@@ -415,7 +415,7 @@ internal partial class CalculationModel
 				this.metric28 = value;
 			}
 		}
-		public double Metric29
+		public double CoefficientB
 		{
 			get
 			{
@@ -591,7 +591,7 @@ internal partial class CalculationModel
 				this.metric44 = value;
 			}
 		}
-		public double Metric45
+		public double CoefficientC
 		{
 			get
 			{
@@ -613,7 +613,7 @@ internal partial class CalculationModel
 				this.metric46 = value;
 			}
 		}
-		public int Metric47
+		public int RefineSegments
 		{
 			get
 			{
@@ -624,7 +624,7 @@ internal partial class CalculationModel
 				this.metric47 = value;
 			}
 		}
-		public double Metric48
+		public double CoefficientD
 		{
 			get
 			{
@@ -635,7 +635,7 @@ internal partial class CalculationModel
 				this.metric48 = value;
 			}
 		}
-		public int Metric49
+		public int OperatingMode
 		{
 			get
 			{
@@ -646,7 +646,7 @@ internal partial class CalculationModel
 				this.metric49 = value;
 			}
 		}
-		public double Metric50
+		public double FlowScale
 		{
 			get
 			{
@@ -679,7 +679,7 @@ internal partial class CalculationModel
 				this.text01 = value;
 			}
 		}
-		public string Text02
+		public string CustomName
 		{
 			get
 			{
@@ -690,7 +690,7 @@ internal partial class CalculationModel
 				this.text02 = value;
 			}
 		}
-		public double Metric52
+		public double CustomCategory
 		{
 			get
 			{
@@ -701,7 +701,7 @@ internal partial class CalculationModel
 				this.metric52 = value;
 			}
 		}
-		public double Metric53
+		public double CustomParameter12
 		{
 			get
 			{
@@ -712,7 +712,7 @@ internal partial class CalculationModel
 				this.metric53 = value;
 			}
 		}
-		public double Metric54
+		public double CustomParameter13
 		{
 			get
 			{
@@ -723,7 +723,7 @@ internal partial class CalculationModel
 				this.metric54 = value;
 			}
 		}
-		public double Metric55
+		public double CustomParameter14
 		{
 			get
 			{
@@ -734,7 +734,7 @@ internal partial class CalculationModel
 				this.metric55 = value;
 			}
 		}
-		public double Metric56
+		public double CustomParameter15
 		{
 			get
 			{
@@ -745,7 +745,7 @@ internal partial class CalculationModel
 				this.metric56 = value;
 			}
 		}
-		public double Metric57
+		public double CustomParameter16
 		{
 			get
 			{
@@ -756,7 +756,7 @@ internal partial class CalculationModel
 				this.metric57 = value;
 			}
 		}
-		public double Metric58
+		public double CustomParameter17
 		{
 			get
 			{
@@ -767,7 +767,7 @@ internal partial class CalculationModel
 				this.metric58 = value;
 			}
 		}
-		public double Metric59
+		public double CustomParameter01
 		{
 			get
 			{
@@ -778,7 +778,7 @@ internal partial class CalculationModel
 				this.metric59 = value;
 			}
 		}
-		public double Metric60
+		public double CustomParameter02
 		{
 			get
 			{
@@ -789,7 +789,7 @@ internal partial class CalculationModel
 				this.metric60 = value;
 			}
 		}
-		public double Metric61
+		public double CustomUpperLapseRate
 		{
 			get
 			{
@@ -800,7 +800,7 @@ internal partial class CalculationModel
 				this.metric61 = value;
 			}
 		}
-		public double Metric62
+		public double CustomLapseRate
 		{
 			get
 			{
@@ -811,7 +811,7 @@ internal partial class CalculationModel
 				this.metric62 = value;
 			}
 		}
-		public double Metric63
+		public double CustomParameter05
 		{
 			get
 			{
@@ -822,7 +822,7 @@ internal partial class CalculationModel
 				this.metric63 = value;
 			}
 		}
-		public double Metric64
+		public double CustomParameter06
 		{
 			get
 			{
@@ -833,7 +833,7 @@ internal partial class CalculationModel
 				this.metric64 = value;
 			}
 		}
-		public double Metric65
+		public double CustomParameter07
 		{
 			get
 			{
@@ -844,7 +844,7 @@ internal partial class CalculationModel
 				this.metric65 = value;
 			}
 		}
-		public double Metric66
+		public double CustomParameter08
 		{
 			get
 			{
@@ -855,7 +855,7 @@ internal partial class CalculationModel
 				this.metric66 = value;
 			}
 		}
-		public double Metric67
+		public double CustomParameter09
 		{
 			get
 			{
@@ -866,7 +866,7 @@ internal partial class CalculationModel
 				this.metric67 = value;
 			}
 		}
-		public double Metric68
+		public double CustomParameter10
 		{
 			get
 			{
@@ -877,7 +877,7 @@ internal partial class CalculationModel
 				this.metric68 = value;
 			}
 		}
-		public double Metric69
+		public double CustomParameter11
 		{
 			get
 			{
@@ -888,7 +888,7 @@ internal partial class CalculationModel
 				this.metric69 = value;
 			}
 		}
-		public double Metric70
+		public double MeasuredParameter09
 		{
 			get
 			{
@@ -899,7 +899,7 @@ internal partial class CalculationModel
 				this.metric70 = value;
 			}
 		}
-		public double Metric71
+		public double MeasuredParameter10
 		{
 			get
 			{
@@ -910,7 +910,7 @@ internal partial class CalculationModel
 				this.metric71 = value;
 			}
 		}
-		public double Metric72
+		public double MeasuredParameter11
 		{
 			get
 			{
@@ -921,7 +921,7 @@ internal partial class CalculationModel
 				this.metric72 = value;
 			}
 		}
-		public double Metric73
+		public double MeasuredParameter01
 		{
 			get
 			{
@@ -932,7 +932,7 @@ internal partial class CalculationModel
 				this.metric73 = value;
 			}
 		}
-		public double Metric74
+		public double MeasuredParameter02
 		{
 			get
 			{
@@ -943,7 +943,7 @@ internal partial class CalculationModel
 				this.metric74 = value;
 			}
 		}
-		public double Metric75
+		public double CustomTemperature
 		{
 			get
 			{
@@ -981,7 +981,7 @@ internal partial class CalculationModel
 		/// the state this settings object holds. Assigning one state to two settings objects makes
 		/// them share it.
 		/// </summary>
-		public CalculationModel.CalculationState Measurement
+		public CalculationModel.CalculationState State
 		{
 			get
 			{
@@ -993,13 +993,13 @@ internal partial class CalculationModel
 			}
 		}
 		/// <summary>
-		/// Measurement is created here so a freshly built settings object never starts with a null
+		/// State is created here so a freshly built settings object never starts with a null
 		/// state. The setter still accepts null, so after any assignment readers cannot assume it
 		/// is non-null.
 		/// </summary>
 		public ModelSettings()
 		{
-			this.Measurement = new CalculationModel.CalculationState();
+			this.State = new CalculationModel.CalculationState();
 		}
 	}
 	public partial class SegmentData
@@ -1038,7 +1038,7 @@ internal partial class CalculationModel
 		/// As in ModelSettings, these properties only read and write the backing field and raise no
 		/// notification when a value changes.
 		/// </summary>
-		public double Value01
+		public double Length
 		{
 			get
 			{
@@ -1049,7 +1049,7 @@ internal partial class CalculationModel
 				this.value01 = value;
 			}
 		}
-		public double Value02
+		public double Width
 		{
 			get
 			{
@@ -1060,7 +1060,7 @@ internal partial class CalculationModel
 				this.value02 = value;
 			}
 		}
-		public double Value03
+		public double Height
 		{
 			get
 			{
@@ -1071,7 +1071,7 @@ internal partial class CalculationModel
 				this.value03 = value;
 			}
 		}
-		public double Value04
+		public double Diameter
 		{
 			get
 			{
@@ -1097,7 +1097,7 @@ internal partial class CalculationModel
 		/// Incrementing a count past int.MaxValue wraps to int.MinValue in the default unchecked
 		/// context, so a long-running tally can turn negative without any error.
 		/// </summary>
-		public int Count01
+		public int FirstFittingCount
 		{
 			get
 			{
@@ -1108,7 +1108,7 @@ internal partial class CalculationModel
 				this.count01 = value;
 			}
 		}
-		public double Value06
+		public double FirstFittingLoss
 		{
 			get
 			{
@@ -1119,7 +1119,7 @@ internal partial class CalculationModel
 				this.value06 = value;
 			}
 		}
-		public int Count02
+		public int SecondFittingCount
 		{
 			get
 			{
@@ -1130,7 +1130,7 @@ internal partial class CalculationModel
 				this.count02 = value;
 			}
 		}
-		public double Value07
+		public double SecondFittingLoss
 		{
 			get
 			{
@@ -1141,7 +1141,7 @@ internal partial class CalculationModel
 				this.value07 = value;
 			}
 		}
-		public int Count03
+		public int ThirdFittingCount
 		{
 			get
 			{
@@ -1152,7 +1152,7 @@ internal partial class CalculationModel
 				this.count03 = value;
 			}
 		}
-		public double Value08
+		public double ThirdFittingLoss
 		{
 			get
 			{
@@ -1163,7 +1163,7 @@ internal partial class CalculationModel
 				this.value08 = value;
 			}
 		}
-		public int Count04
+		public int FourthFittingCount
 		{
 			get
 			{
@@ -1174,7 +1174,7 @@ internal partial class CalculationModel
 				this.count04 = value;
 			}
 		}
-		public double Value09
+		public double FourthFittingLoss
 		{
 			get
 			{
@@ -1185,7 +1185,7 @@ internal partial class CalculationModel
 				this.value09 = value;
 			}
 		}
-		public int Count05
+		public int FifthFittingCount
 		{
 			get
 			{
@@ -1196,7 +1196,7 @@ internal partial class CalculationModel
 				this.count05 = value;
 			}
 		}
-		public double Value10
+		public double FifthFittingLoss
 		{
 			get
 			{

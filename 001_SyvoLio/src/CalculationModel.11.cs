@@ -5,18 +5,18 @@ internal partial class CalculationModel
     public partial class SegmentData
     {
         /// <summary>
-        /// Plain stored value with no check. Start may exceed End, and either may be NaN or
+        /// Plain stored value with no check. ExtraLoss may exceed End, and either may be NaN or
         /// infinite, since the setter keeps whatever double it receives.
         /// </summary>
-        public double Start
+        public double ExtraLoss
         {
             get
             {
-                return aey;
+                return extraValue1;
             }
             set
             {
-                aey = value;
+                extraValue1 = value;
             }
         }
 
@@ -24,27 +24,27 @@ internal partial class CalculationModel
         {
             get
             {
-                return aez;
+                return extraValue2;
             }
             set
             {
-                aez = value;
+                extraValue2 = value;
             }
         }
 
         /// <summary>
-        /// Stored separately from Start and End and never computed from them. Changing the range
-        /// leaves Value as it was.
+        /// Stored separately from ExtraLoss and End and never computed from them. Changing the range
+        /// leaves ParallelCount as it was.
         /// </summary>
-        public double Value
+        public double ParallelCount
         {
             get
             {
-                return afa;
+                return extraValue3;
             }
             set
             {
-                afa = value;
+                extraValue3 = value;
             }
         }
     }
@@ -72,28 +72,28 @@ internal partial class CalculationModel
         /// element to null. Code that reads it should not assume eleven non-null entries once other
         /// code has touched it.
         /// </summary>
-        public SegmentData[] Segments = new SegmentData[11];
+        public SegmentData[] Sections = new SegmentData[11];
 
         /// <summary>
-        /// Fills every one of the eleven slots so callers can read Segments[i].Start and the like
+        /// Fills every one of the eleven slots so callers can read Sections[i].ExtraLoss and the like
         /// at once without a null check. A fresh Configuration therefore holds eleven distinct
-        /// SegmentData objects, all with zero Start, End and Value.
+        /// SegmentData objects, all with zero ExtraLoss, End and ParallelCount.
         /// </summary>
         public Configuration()
         {
             int index = 0;
 
-            // The bound comes from Segments.Length, so resizing the array initialiser is enough to
-            // keep the loop in step. Segments is a public field, though, so an array assigned
+            // The bound comes from Sections.Length, so resizing the array initialiser is enough to
+            // keep the loop in step. Sections is a public field, though, so an array assigned
             // after construction gets none of this filling.
-            while (index < Segments.Length)
+            while (index < Sections.Length)
             {
-                Segments[index] = new SegmentData();
+                Sections[index] = new SegmentData();
                 index++;
             }
         }
 
-        public int Id
+        public int LimitMode
         {
             get
             {
@@ -105,7 +105,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value
+        public double FixedLimit
         {
             get
             {
@@ -118,10 +118,10 @@ internal partial class CalculationModel
         }
 
         /// <summary>
-        /// Independent of Segments.Length. Setting Count to 5 leaves all eleven segments in place,
+        /// Independent of Sections.Length. Setting LimitOption to 5 leaves all eleven segments in place,
         /// and setting it to 20 adds none.
         /// </summary>
-        public int Count
+        public int LimitOption
         {
             get
             {
@@ -133,7 +133,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Factor
+        public double InletArea
         {
             get
             {
@@ -146,10 +146,10 @@ internal partial class CalculationModel
         }
 
         /// <summary>
-        /// No ordering is enforced between Minimum and Maximum. A Minimum of 10 with a Maximum of 2
+        /// No ordering is enforced between InletLoss and OutletArea. An InletLoss of 10 with an OutletArea of 2
         /// is stored as given.
         /// </summary>
-        public double Minimum
+        public double InletLoss
         {
             get
             {
@@ -161,7 +161,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Maximum
+        public double OutletArea
         {
             get
             {
@@ -173,7 +173,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Offset
+        public double OutletLoss
         {
             get
             {
@@ -185,7 +185,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Scale
+        public double AdditionalLoss
         {
             get
             {
@@ -263,7 +263,7 @@ internal partial class CalculationModel
             }
         }
 
-        public int Number
+        public int StateMode
         {
             get
             {
@@ -275,7 +275,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value1
+        public double FlowNominal
         {
             get
             {
@@ -287,7 +287,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value2
+        public double FlowReduced
         {
             get
             {
@@ -299,7 +299,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value3
+        public double TemperatureNominal
         {
             get
             {
@@ -311,7 +311,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value4
+        public double TemperatureReduced
         {
             get
             {
@@ -323,7 +323,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value5
+        public double Diameter
         {
             get
             {
@@ -335,7 +335,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value6
+        public double PrimaryLoss
         {
             get
             {
@@ -347,7 +347,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value7
+        public double SecondaryLoss
         {
             get
             {
@@ -359,7 +359,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value8
+        public double FactorNominal
         {
             get
             {
@@ -371,7 +371,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value9
+        public double FactorReduced
         {
             get
             {
@@ -383,7 +383,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value10
+        public double CoefficientNominal
         {
             get
             {
@@ -395,7 +395,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value11
+        public double CoefficientReduced
         {
             get
             {
@@ -407,7 +407,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value12
+        public double Constant
         {
             get
             {
@@ -422,7 +422,7 @@ internal partial class CalculationModel
         /// <summary>
         /// Any int is accepted. No range or set of allowed kinds is checked here.
         /// </summary>
-        public int Kind
+        public int CoefficientIndex
         {
             get
             {
@@ -434,7 +434,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Factor1
+        public double LimitNominal
         {
             get
             {
@@ -446,7 +446,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Factor2
+        public double LimitReduced
         {
             get
             {
@@ -458,7 +458,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Factor3
+        public double MinimumLimit
         {
             get
             {
@@ -470,7 +470,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Factor4
+        public double CoefficientA
         {
             get
             {
@@ -482,7 +482,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Factor5
+        public double CoefficientB
         {
             get
             {
@@ -494,7 +494,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Factor6
+        public double CoefficientC
         {
             get
             {
@@ -506,7 +506,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Factor7
+        public double CoefficientD
         {
             get
             {
@@ -518,7 +518,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Factor8
+        public double FixedCoefficient
         {
             get
             {
@@ -530,7 +530,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Factor9
+        public double FixedTemperature
         {
             get
             {
@@ -542,7 +542,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Factor10
+        public double AuxiliaryValue
         {
             get
             {
@@ -567,10 +567,10 @@ internal partial class CalculationModel
         }
 
         /// <summary>
-        /// Name, Label and Unit start out null, not empty, because nothing here assigns them.
+        /// NodePath, UpstreamPath and DownstreamPath start out null, not empty, because nothing here assigns them.
         /// Callers that format or compare these strings should allow for null.
         /// </summary>
-        public string Name
+        public string NodePath
         {
             get
             {
@@ -582,7 +582,7 @@ internal partial class CalculationModel
             }
         }
 
-        public string Label
+        public string UpstreamPath
         {
             get
             {
@@ -594,7 +594,7 @@ internal partial class CalculationModel
             }
         }
 
-        public string Unit
+        public string DownstreamPath
         {
             get
             {
@@ -624,8 +624,8 @@ internal partial class CalculationModel
     }
 
     /// <summary>
-    /// Seventeen fixed level members plus a separate Count. The record holds all seventeen whatever
-    /// Count says.
+    /// Seventeen fixed parameter members plus a separate Category. The record holds all seventeen
+    /// whatever Category says.
     /// </summary>
     public class AtmosphereProfile
     {
@@ -668,10 +668,10 @@ internal partial class CalculationModel
         }
 
         /// <summary>
-        /// Not linked to the level members. A Count of 3 does not clear Level4 to Level17, and a
-        /// Count above 17 adds no storage.
+        /// Not linked to the parameter members. A Category of 3 does not clear any of them, and a
+        /// Category above 17 adds no storage.
         /// </summary>
-        public int Count
+        public int Category
         {
             get
             {
@@ -684,10 +684,10 @@ internal partial class CalculationModel
         }
 
         /// <summary>
-        /// Levels start at zero and accept any double. No ordering between successive levels is
-        /// checked.
+        /// Parameters start at zero and accept any double. No ordering between successive
+        /// parameters is checked.
         /// </summary>
-        public double Level1
+        public double Parameter01
         {
             get
             {
@@ -699,7 +699,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Level2
+        public double Parameter02
         {
             get
             {
@@ -711,7 +711,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Level3
+        public double UpperLapseRate
         {
             get
             {
@@ -723,7 +723,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Level4
+        public double LapseRate
         {
             get
             {
@@ -735,7 +735,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Level5
+        public double Parameter05
         {
             get
             {
@@ -747,7 +747,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Level6
+        public double Parameter06
         {
             get
             {
@@ -759,7 +759,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Level7
+        public double Parameter07
         {
             get
             {
@@ -771,7 +771,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Level8
+        public double Parameter08
         {
             get
             {
@@ -783,7 +783,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Level9
+        public double SaturationFactor
         {
             get
             {
@@ -795,7 +795,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Level10
+        public double FirstOffset
         {
             get
             {
@@ -807,7 +807,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Level11
+        public double SecondOffset
         {
             get
             {
@@ -819,7 +819,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Level12
+        public double Parameter12
         {
             get
             {
@@ -831,7 +831,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Level13
+        public double Parameter13
         {
             get
             {
@@ -843,7 +843,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Level14
+        public double Parameter14
         {
             get
             {
@@ -855,7 +855,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Level15
+        public double Parameter15
         {
             get
             {
@@ -867,7 +867,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Level16
+        public double Parameter16
         {
             get
             {
@@ -879,7 +879,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Level17
+        public double Parameter17
         {
             get
             {
@@ -1045,7 +1045,7 @@ internal partial class CalculationModel
         /// The seven numbered values are stored separately with no relation enforced between them,
         /// and each begins at zero.
         /// </summary>
-        public double Value1
+        public double SegmentLength
         {
             get
             {
@@ -1057,7 +1057,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value2
+        public double Dimension1
         {
             get
             {
@@ -1069,7 +1069,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value3
+        public double Dimension2
         {
             get
             {
@@ -1081,7 +1081,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value4
+        public double Diameter
         {
             get
             {
@@ -1093,7 +1093,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value5
+        public double ShapeFactor
         {
             get
             {
@@ -1105,7 +1105,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value6
+        public double WallThickness
         {
             get
             {
@@ -1117,7 +1117,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Value7
+        public double Conductivity
         {
             get
             {
@@ -1133,7 +1133,7 @@ internal partial class CalculationModel
         /// The seven counts are separate ints with no lower bound. A negative count is stored as
         /// given.
         /// </summary>
-        public int Count1
+        public int TerminalFlag
         {
             get
             {
@@ -1145,7 +1145,7 @@ internal partial class CalculationModel
             }
         }
 
-        public int Count2
+        public int Quantity
         {
             get
             {
@@ -1205,7 +1205,7 @@ internal partial class CalculationModel
             }
         }
 
-        public int Count7
+        public int FittingCount1
         {
             get
             {
@@ -1218,11 +1218,11 @@ internal partial class CalculationModel
         }
 
         /// <summary>
-        /// Rate and Index come in numbered pairs, Rate1 with Index1 through Rate4 with Index4, with
-        /// Rate5 having no partner here. The indexes are plain ints with no bounds check, so any
+        /// Fitting counts and losses come in numbered pairs, FittingCount1 with FittingLoss1 through
+        /// FittingCount5 with FittingLoss5. The counts are plain ints with no bounds check, so any
         /// array they are used against must be checked where it is used.
         /// </summary>
-        public double Rate1
+        public double FittingLoss1
         {
             get
             {
@@ -1238,7 +1238,7 @@ internal partial class CalculationModel
         /// Defaults to zero, which is also a valid array position. An unset index cannot be told
         /// apart from one set to the first element.
         /// </summary>
-        public int Index1
+        public int FittingCount2
         {
             get
             {
@@ -1250,7 +1250,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Rate2
+        public double FittingLoss2
         {
             get
             {
@@ -1262,7 +1262,7 @@ internal partial class CalculationModel
             }
         }
 
-        public int Index2
+        public int FittingCount3
         {
             get
             {
@@ -1274,7 +1274,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Rate3
+        public double FittingLoss3
         {
             get
             {
@@ -1286,7 +1286,7 @@ internal partial class CalculationModel
             }
         }
 
-        public int Index3
+        public int FittingCount4
         {
             get
             {
@@ -1298,7 +1298,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Rate4
+        public double FittingLoss4
         {
             get
             {
@@ -1310,7 +1310,7 @@ internal partial class CalculationModel
             }
         }
 
-        public int Index4
+        public int FittingCount5
         {
             get
             {
@@ -1322,7 +1322,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Rate5
+        public double FittingLoss5
         {
             get
             {
@@ -1338,7 +1338,7 @@ internal partial class CalculationModel
         /// Factors default to zero. Code that divides by one or uses it as a multiplier will get
         /// zero or an infinity unless the factor has been set.
         /// </summary>
-        public double Factor1
+        public double AdditionalLoss
         {
             get
             {
@@ -1350,7 +1350,7 @@ internal partial class CalculationModel
             }
         }
 
-        public double Factor2
+        public double EndLoss
         {
             get
             {
@@ -1365,7 +1365,7 @@ internal partial class CalculationModel
         /// <summary>
         /// Like the other indexes, this starts at zero and accepts any int without a range check.
         /// </summary>
-        public int Index5
+        public int ChannelIndex
         {
             get
             {

@@ -642,8 +642,9 @@ partial class CalculationModel
 
 
     /// <summary>
-    /// Zero is 0, One to Ten take 1 to 10 in order, and Invalid is -1 for a value outside that
-    /// range. Reordering members changes their numbers.
+    /// Zero is 0, One to Ten take 1 to 10 in order, the unit categories that MapKindToCategory
+    /// gives follow from 11, and Invalid is -1 for an unknown kind. Reordering members changes
+    /// their numbers.
     /// </summary>
     public enum CategoryCode
     {
@@ -658,6 +659,13 @@ partial class CalculationModel
         Seven,
         Eight,
         Nine,
-        Ten
+        Ten,
+        Machine,
+        HeatTransfer,
+        Furnace,
+        Column,
+        Mixer,
+        Vessel,
+        Stream
     };
 }

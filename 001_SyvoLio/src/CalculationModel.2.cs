@@ -23,10 +23,10 @@ internal partial class CalculationModel
             // Cycles must hold at least cycleCount + 1 entries for every channel.
             for (int cycle = 0; cycle <= cycleCount; cycle++)
             {
-                Channels[channel].Cycles[cycle].Alpha = 0;
-                Channels[channel].Cycles[cycle].Beta = 0;
-                Channels[channel].Cycles[cycle].Epsilon = 0;
-                Channels[channel].Cycles[cycle].Zeta = 0;
+                Channels[channel].Parameters[cycle].Alpha = 0;
+                Channels[channel].Parameters[cycle].Beta = 0;
+                Channels[channel].Parameters[cycle].Epsilon = 0;
+                Channels[channel].Parameters[cycle].Zeta = 0;
             }
         }
         maxSupply = 0;
@@ -40,68 +40,68 @@ internal partial class CalculationModel
             // supply side
             if (Channels[channel].StateMode == 1)
             {
-                supplyValue = Channels[channel].FixedValue;
+                supplyValue = Channels[channel].FixedCoefficient;
             }
-            else if (Channels[channel].SupplyValue != 0)
+            else if (Channels[channel].CoefficientNominal != 0)
             {
-                supplyValue = Channels[channel].SupplyValue;
+                supplyValue = Channels[channel].CoefficientNominal;
             }
             else
             {
-                supplyValue = EvaluateCoefficient(settings.UnitMode, Channels[channel].SupplyInput, Channels[channel].InputUnit);
+                supplyValue = EvaluateCoefficient(settings.AtmosphereIndex, Channels[channel].FlowNominal, Channels[channel].CoefficientIndex);
             }
-            Channels[channel].Cycles[0].Gamma = supplyValue;
+            Channels[channel].Parameters[0].Gamma = supplyValue;
             // return side
-            if (Channels[nodes[channel].ChannelIndex].StateMode == 1)
+            if (Channels[channel].StateMode == 1)
             {
-                returnValue = Channels[channel].FixedValue;
+                returnValue = Channels[channel].FixedCoefficient;
             }
-            else if (Channels[channel].ReturnValue != 0)
+            else if (Channels[channel].CoefficientReduced != 0)
             {
-                returnValue = Channels[channel].ReturnValue;
+                returnValue = Channels[channel].CoefficientReduced;
             }
             else
             {
-                returnValue = EvaluateCoefficient(settings.UnitMode, Channels[channel].ReturnInput, Channels[channel].InputUnit);
+                returnValue = EvaluateCoefficient(settings.AtmosphereIndex, Channels[channel].FlowReduced, Channels[channel].CoefficientIndex);
             }
             double xi = 0;
             double omicron = 0;
             // xi and omicron are written by both calls; only the supply call's values are kept,
             // since they are stored before the return call overwrites them.
-            Channels[channel].Cycles[0].Alpha = CalculateVelocityHeadFactor(Channels[channel].StateMode, Channels[channel].SupplyInput, Channels[channel].SupplyParameter, supplyValue, Channels[channel].SupplyLimit, Channels[channel].CoefficientA, Channels[channel].CoefficientB, Channels[channel].CoefficientC, Channels[channel].CoefficientD, ref xi, ref omicron);
-            Channels[channel].Cycles[0].Xi = xi;
-            Channels[channel].Cycles[0].Omicron = omicron;
+            Channels[channel].Parameters[0].Alpha = CalculateVelocityHeadFactor(Channels[channel].StateMode, Channels[channel].FlowNominal, Channels[channel].FactorNominal, supplyValue, Channels[channel].LimitNominal, Channels[channel].CoefficientA, Channels[channel].CoefficientB, Channels[channel].CoefficientC, Channels[channel].CoefficientD, ref xi, ref omicron);
+            Channels[channel].Parameters[0].Xi = xi;
+            Channels[channel].Parameters[0].Omicron = omicron;
             // Cycles[channel] mirrors Cycles[0], so Cycles needs more than ChannelCount entries.
-            Channels[channel].Cycles[channel].Xi = xi;
-            Channels[channel].Cycles[channel].Omicron = omicron;
-            Channels[channel].Cycles[0].Beta = CalculateVelocityHeadFactor(Channels[channel].StateMode, Channels[channel].ReturnInput, Channels[channel].ReturnParameter, returnValue, Channels[channel].ReturnLimit, Channels[channel].CoefficientA, Channels[channel].CoefficientB, Channels[channel].CoefficientC, Channels[channel].CoefficientD, ref xi, ref omicron);
-            Channels[channel].Cycles[channel].Alpha = Channels[channel].Cycles[0].Alpha;
-            Channels[channel].Cycles[channel].Beta = Channels[channel].Cycles[0].Beta;
-            Channels[channel].Cycles[channel].Epsilon = Channels[channel].Cycles[channel].Alpha;
-            Channels[channel].Cycles[channel].Zeta = Channels[channel].Cycles[channel].Beta;
-            settings.State.TemperatureGrid[channel, 1, 1] = Channels[channel].Cycles[0].Alpha;
-            settings.State.TemperatureGrid[channel, 2, 1] = Channels[channel].Cycles[0].Beta;
-            settings.State.TemperatureGrid[channel, 1, 2] = Channels[channel].Cycles[0].Alpha;
-            settings.State.TemperatureGrid[channel, 2, 2] = Channels[channel].Cycles[0].Beta;
+            Channels[channel].Parameters[channel].Xi = xi;
+            Channels[channel].Parameters[channel].Omicron = omicron;
+            Channels[channel].Parameters[0].Beta = CalculateVelocityHeadFactor(Channels[channel].StateMode, Channels[channel].FlowReduced, Channels[channel].FactorReduced, returnValue, Channels[channel].LimitReduced, Channels[channel].CoefficientA, Channels[channel].CoefficientB, Channels[channel].CoefficientC, Channels[channel].CoefficientD, ref xi, ref omicron);
+            Channels[channel].Parameters[channel].Alpha = Channels[channel].Parameters[0].Alpha;
+            Channels[channel].Parameters[channel].Beta = Channels[channel].Parameters[0].Beta;
+            Channels[channel].Parameters[channel].Epsilon = Channels[channel].Parameters[channel].Alpha;
+            Channels[channel].Parameters[channel].Zeta = Channels[channel].Parameters[channel].Beta;
+            settings.State.TemperatureGrid[channel, 1, 1] = Channels[channel].Parameters[0].Alpha;
+            settings.State.TemperatureGrid[channel, 2, 1] = Channels[channel].Parameters[0].Beta;
+            settings.State.TemperatureGrid[channel, 1, 2] = Channels[channel].Parameters[0].Alpha;
+            settings.State.TemperatureGrid[channel, 2, 2] = Channels[channel].Parameters[0].Beta;
             // Row 0 of the grid sums alpha and beta over all channels, which relies on the reset
             // above.
-            settings.State.TemperatureGrid[0, 1, 1] = settings.State.TemperatureGrid[0, 1, 1] + Channels[channel].Cycles[0].Alpha;
-            settings.State.TemperatureGrid[0, 2, 1] = settings.State.TemperatureGrid[0, 2, 1] + Channels[channel].Cycles[0].Beta;
-            settings.State.TemperatureGrid[0, 1, 2] = settings.State.TemperatureGrid[0, 1, 2] + Channels[channel].Cycles[0].Alpha;
-            settings.State.TemperatureGrid[0, 2, 2] = settings.State.TemperatureGrid[0, 2, 2] + Channels[channel].Cycles[0].Beta;
+            settings.State.TemperatureGrid[0, 1, 1] = settings.State.TemperatureGrid[0, 1, 1] + Channels[channel].Parameters[0].Alpha;
+            settings.State.TemperatureGrid[0, 2, 1] = settings.State.TemperatureGrid[0, 2, 1] + Channels[channel].Parameters[0].Beta;
+            settings.State.TemperatureGrid[0, 1, 2] = settings.State.TemperatureGrid[0, 1, 2] + Channels[channel].Parameters[0].Alpha;
+            settings.State.TemperatureGrid[0, 2, 2] = settings.State.TemperatureGrid[0, 2, 2] + Channels[channel].Parameters[0].Beta;
             // largest ratios
             if (Channels[channel].StateMode == 1)
             {
                 // Fixed-mode channels get their ratio from density at the fixed temperature; other
                 // channels use the absolute stored velocity directly.
-                density = ComputeVelocity(settings.State.Pressure, Channels[channel].FixedTemperature, Channels[channel].Cycles[0].Gamma, settings.GasMode);
-                ratio = ComputeEffectiveRatio(Channels[channel].Cycles[0].Alpha, Channels[channel].Diameter, density);
+                density = ComputeVelocity(settings.State.Pressure, Channels[channel].FixedTemperature, Channels[channel].Parameters[0].Gamma, settings.MediumType);
+                ratio = ComputeEffectiveRatio(Channels[channel].Parameters[0].Alpha, Channels[channel].Diameter, density);
                 if (ratio > maxSupply)
                 {
                     maxSupply = ratio;
                 }
-                density = ComputeVelocity(settings.State.Pressure, Channels[channel].FixedTemperature, Channels[channel].Cycles[0].Delta, settings.GasMode);
-                ratio = ComputeEffectiveRatio(Channels[channel].Cycles[0].Beta, Channels[channel].Diameter, density);
+                density = ComputeVelocity(settings.State.Pressure, Channels[channel].FixedTemperature, Channels[channel].Parameters[0].Delta, settings.MediumType);
+                ratio = ComputeEffectiveRatio(Channels[channel].Parameters[0].Beta, Channels[channel].Diameter, density);
                 if (ratio > maxReturn)
                 {
                     maxReturn = ratio;
@@ -109,13 +109,13 @@ internal partial class CalculationModel
             }
             else
             {
-                if (Abs(Channels[channel].SupplyVelocity) > maxSupply)
+                if (Abs(Channels[channel].PrimaryLoss) > maxSupply)
                 {
-                    maxSupply = Abs(Channels[channel].SupplyVelocity);
+                    maxSupply = Abs(Channels[channel].PrimaryLoss);
                 }
-                if (Abs(Channels[channel].ReturnVelocity) > maxReturn)
+                if (Abs(Channels[channel].SecondaryLoss) > maxReturn)
                 {
-                    maxReturn = Abs(Channels[channel].ReturnVelocity);
+                    maxReturn = Abs(Channels[channel].SecondaryLoss);
                 }
             }
             // smallest positive limit
@@ -374,37 +374,37 @@ internal partial class CalculationModel
         {
             if (Channels[1].StateMode == 1)
             {
-                humidity = Channels[1].FixedValue;
+                humidity = Channels[1].FixedCoefficient;
             }
             else
             {
-                humidity = Channels[1].SupplyValue;
+                humidity = Channels[1].CoefficientNominal;
                 if (humidity == 0)
                 {
-                    humidity = EvaluateCoefficient(settings.UnitMode, Channels[1].SupplyInput, Channels[1].InputUnit);
+                    humidity = EvaluateCoefficient(settings.AtmosphereIndex, Channels[1].FlowNominal, Channels[1].CoefficientIndex);
                 }
             }
-            Channels[1].Cycles[0].Gamma = humidity;
+            Channels[1].Parameters[0].Gamma = humidity;
         }
         else
         {
             if (Channels[1].StateMode == 1)
             {
-                humidity = Channels[1].FixedValue;
+                humidity = Channels[1].FixedCoefficient;
             }
             else
             {
-                humidity = Channels[1].ReturnValue;
+                humidity = Channels[1].CoefficientReduced;
                 if (humidity == 0)
                 {
-                    humidity = EvaluateCoefficient(settings.UnitMode, Channels[1].ReturnInput, Channels[1].InputUnit);
+                    humidity = EvaluateCoefficient(settings.AtmosphereIndex, Channels[1].FlowReduced, Channels[1].CoefficientIndex);
                 }
             }
-            Channels[1].Cycles[0].Delta = humidity;
+            Channels[1].Parameters[0].Delta = humidity;
         }
         // Exit density uses the temperature of the node selected by settings.State.Count, which
         // ComputeBranchHead sets for root nodes.
-        localDensity = ComputeVelocity(settings.State.Pressure, nodes[settings.State.Count].Cells[row, direction, column].Height, humidity, settings.GasMode);
+        localDensity = ComputeVelocity(settings.State.Pressure, nodes[settings.State.Count].Cells[row, direction, column].Height, humidity, settings.MediumType);
         exitVelocity = Ratio(massFlow, ComputeFlowArea(stress / 1000, strain / 1000, offset), localDensity);
         // Exit head is dynamic pressure in the reach minus at the exit; a gain (negative) is taken
         // at full value, a loss is scaled by the temperature factor.
@@ -492,33 +492,33 @@ internal partial class CalculationModel
         {
             if (Channels[1].StateMode == 1)
             {
-                humidity = Channels[1].FixedValue;
+                humidity = Channels[1].FixedCoefficient;
             }
             else
             {
-                humidity = Channels[1].SupplyValue;
+                humidity = Channels[1].CoefficientNominal;
                 if (humidity == 0)
                 {
-                    humidity = EvaluateCoefficient(settings.UnitMode, Channels[1].SupplyInput, Channels[1].InputUnit);
+                    humidity = EvaluateCoefficient(settings.AtmosphereIndex, Channels[1].FlowNominal, Channels[1].CoefficientIndex);
                 }
             }
-            Channels[1].Cycles[0].Gamma = humidity;
+            Channels[1].Parameters[0].Gamma = humidity;
         }
         else
         {
             if (Channels[1].StateMode == 1)
             {
-                humidity = Channels[1].FixedValue;
+                humidity = Channels[1].FixedCoefficient;
             }
             else
             {
-                humidity = Channels[1].ReturnValue;
+                humidity = Channels[1].CoefficientReduced;
                 if (humidity == 0)
                 {
-                    humidity = EvaluateCoefficient(settings.UnitMode, Channels[1].ReturnInput, Channels[1].InputUnit);
+                    humidity = EvaluateCoefficient(settings.AtmosphereIndex, Channels[1].FlowReduced, Channels[1].CoefficientIndex);
                 }
             }
-            Channels[1].Cycles[0].Delta = humidity;
+            Channels[1].Parameters[0].Delta = humidity;
         }
         localDensity = ComputeReducedRatio(settings.State.Pressure, nodes[settings.State.Count].Cells[row, direction, column].Power);
         exitVelocity = Ratio(massFlow, ComputeAreaDifference(stress / 1000, settings.State.Viscosity / 1000, settings.State.Porosity / 1000, 0), localDensity);
@@ -649,40 +649,40 @@ internal partial class CalculationModel
             {
                 if (Channels[branchNodes[index].ChannelIndex].StateMode == 1)
                 {
-                    humidity = Channels[branchNodes[index].ChannelIndex].FixedValue;
+                    humidity = Channels[branchNodes[index].ChannelIndex].FixedCoefficient;
                     // In fixed mode the channel's stored supply or return value is overwritten
                     // with the fixed value.
-                    Channels[branchNodes[index].ChannelIndex].SupplyValue = Channels[branchNodes[index].ChannelIndex].FixedValue;
+                    Channels[branchNodes[index].ChannelIndex].CoefficientNominal = Channels[branchNodes[index].ChannelIndex].FixedCoefficient;
                     channelTemperature = Channels[branchNodes[index].ChannelIndex].FixedTemperature;
                 }
                 else
                 {
-                    humidity = Channels[branchNodes[index].ChannelIndex].SupplyValue;
+                    humidity = Channels[branchNodes[index].ChannelIndex].CoefficientNominal;
                     if (humidity == 0)
                     {
-                        humidity = EvaluateCoefficient(settings.UnitMode, Channels[branchNodes[index].ChannelIndex].SupplyInput, Channels[branchNodes[index].ChannelIndex].InputUnit);
+                        humidity = EvaluateCoefficient(settings.AtmosphereIndex, Channels[branchNodes[index].ChannelIndex].FlowNominal, Channels[branchNodes[index].ChannelIndex].CoefficientIndex);
                     }
-                    channelTemperature = Channels[branchNodes[index].ChannelIndex].SupplyTemperature;
-                    Channels[branchNodes[index].ChannelIndex].Cycles[0].Gamma = humidity;
+                    channelTemperature = Channels[branchNodes[index].ChannelIndex].TemperatureNominal;
+                    Channels[branchNodes[index].ChannelIndex].Parameters[0].Gamma = humidity;
                 }
             }
             else if (Channels[nodes[index].ChannelIndex].StateMode == 1)
             {
-                humidity = Channels[branchNodes[index].ChannelIndex].FixedValue;
-                Channels[branchNodes[index].ChannelIndex].ReturnValue = Channels[branchNodes[index].ChannelIndex].FixedValue;
+                humidity = Channels[branchNodes[index].ChannelIndex].FixedCoefficient;
+                Channels[branchNodes[index].ChannelIndex].CoefficientReduced = Channels[branchNodes[index].ChannelIndex].FixedCoefficient;
                 channelTemperature = Channels[branchNodes[index].ChannelIndex].FixedTemperature;
             }
             else
             {
-                humidity = Channels[branchNodes[index].ChannelIndex].ReturnValue;
+                humidity = Channels[branchNodes[index].ChannelIndex].CoefficientReduced;
                 if (humidity == 0)
                 {
-                    humidity = EvaluateCoefficient(settings.UnitMode, Channels[branchNodes[index].ChannelIndex].ReturnInput, Channels[branchNodes[index].ChannelIndex].InputUnit);
+                    humidity = EvaluateCoefficient(settings.AtmosphereIndex, Channels[branchNodes[index].ChannelIndex].FlowReduced, Channels[branchNodes[index].ChannelIndex].CoefficientIndex);
                 }
-                channelTemperature = Channels[branchNodes[index].ChannelIndex].ReturnTemperature;
-                Channels[branchNodes[index].ChannelIndex].Cycles[0].Delta = humidity;
+                channelTemperature = Channels[branchNodes[index].ChannelIndex].TemperatureReduced;
+                Channels[branchNodes[index].ChannelIndex].Parameters[0].Delta = humidity;
             }
-            channelDensity = ComputeVelocity(settings.State.Pressure, channelTemperature, humidity, settings.GasMode);
+            channelDensity = ComputeVelocity(settings.State.Pressure, channelTemperature, humidity, settings.MediumType);
             channelVelocity = Ratio(branchNodes[index].Cells[row, direction, column].Diameter, ComputeFlowArea(channelDiameter / 1000, 0, 0), channelDensity);
             channelHead = branchNodes[index].Cells[row, direction, column].Wavelength / 2 * Math.Pow(branchNodes[index].Cells[row, direction, column].Stiffness, 2) - channelDensity / 2 * Math.Pow(channelVelocity, 2);
         }
@@ -702,35 +702,35 @@ internal partial class CalculationModel
             {
                 if (Channels[1].StateMode == 1)
                 {
-                    humidity = Channels[1].FixedValue;
+                    humidity = Channels[1].FixedCoefficient;
                 }
                 else
                 {
-                    humidity = Channels[1].SupplyValue;
+                    humidity = Channels[1].CoefficientNominal;
                     if (humidity == 0)
                     {
-                        humidity = EvaluateCoefficient(settings.UnitMode, Channels[1].SupplyInput, Channels[1].InputUnit);
+                        humidity = EvaluateCoefficient(settings.AtmosphereIndex, Channels[1].FlowNominal, Channels[1].CoefficientIndex);
                     }
                 }
-                Channels[1].Cycles[0].Gamma = humidity;
+                Channels[1].Parameters[0].Gamma = humidity;
             }
             else
             {
                 if (Channels[1].StateMode == 1)
                 {
-                    humidity = Channels[1].FixedValue;
+                    humidity = Channels[1].FixedCoefficient;
                 }
                 else
                 {
-                    humidity = Channels[1].ReturnValue;
+                    humidity = Channels[1].CoefficientReduced;
                     if (humidity == 0)
                     {
-                        humidity = EvaluateCoefficient(settings.UnitMode, Channels[1].ReturnInput, Channels[1].InputUnit);
+                        humidity = EvaluateCoefficient(settings.AtmosphereIndex, Channels[1].FlowReduced, Channels[1].CoefficientIndex);
                     }
                 }
-                Channels[1].Cycles[0].Delta = humidity;
+                Channels[1].Parameters[0].Delta = humidity;
             }
-            channelDensity = ComputeVelocity(settings.State.Pressure, branchNodes[index].Cells[row, direction, column].Height, humidity, settings.GasMode);
+            channelDensity = ComputeVelocity(settings.State.Pressure, branchNodes[index].Cells[row, direction, column].Height, humidity, settings.MediumType);
             channelVelocity = Ratio(branchNodes[index].Cells[row, direction, column].Diameter, branchNodes[branch].Cells[row, direction, column].Radius, branchNodes[index].Cells[row, direction, column].Width);
         }
         // A diameter change between channel and node adds a transition loss; exact equality skips
@@ -760,9 +760,9 @@ internal partial class CalculationModel
         {
             headChange = inletDensity / 2 * Math.Pow(inletVelocity, 2) - branchNodes[index].Cells[row, direction, column].Width / 2 * Math.Pow(branchNodes[index].Cells[row, direction, column].Slope, 2);
         }
-        if (branchNodes[index].ExtraLoss != 0)
+        if (branchNodes[index].AdditionalLoss != 0)
         {
-            lossSum += branchNodes[index].ExtraLoss;
+            lossSum += branchNodes[index].AdditionalLoss;
         }
         temperatureFactor = settings.State.Temperature;
         if (headChange >= 0)
@@ -776,7 +776,7 @@ internal partial class CalculationModel
         // Friction and fittings act on this node's dynamic pressure, the end coefficient on the
         // upstream one, all scaled by the temperature factor; the head change uses its own gain or
         // loss factor.
-        head = temperatureFactor * ((friction * branchNodes[index].Length / (branchNodes[index].Diameter / 1000) + lossSum) * branchNodes[index].Cells[row, direction, column].Width / 2 * Math.Pow(branchNodes[index].Cells[row, direction, column].Slope, 2) + endCoefficient * upstreamDensity / 2 * Math.Pow(upstreamVelocity, 2)) + headFactor * headChange;
+        head = temperatureFactor * ((friction * branchNodes[index].SegmentLength / (branchNodes[index].Diameter / 1000) + lossSum) * branchNodes[index].Cells[row, direction, column].Width / 2 * Math.Pow(branchNodes[index].Cells[row, direction, column].Slope, 2) + endCoefficient * upstreamDensity / 2 * Math.Pow(upstreamVelocity, 2)) + headFactor * headChange;
         layerHead = branchNodes[index].Cells[row, direction, column].Damping / 2 * Math.Pow(branchNodes[index].Cells[row, direction, column].Inertia, 2) - branchNodes[index].Cells[row, direction, column].Wavelength / 2 * Math.Pow(branchNodes[index].Cells[row, direction, column].Stiffness, 2);
         if (layerHead >= 0)
         {

@@ -50,7 +50,7 @@ internal partial class CalculationModel
         // the scaled ratio and the friction factor, so it must be computed before them.
         densityFit = this.ComputeDensityFit(nodes[index].Cells[x, y, z].Power);
         density = this.ComputeReducedRatio(this.settings.State.Pressure, nodes[index].Cells[x, y, z].Power);
-        velocity = this.Ratio(nodes[index].Cells[x, y, z].Torque, this.ComputeAreaDifference(nodes[index].Alpha / 1000d, nodes[index].Gamma / 1000d, nodes[index].Delta / 1000d, nodes[index].Epsilon / 1000d), density);
+        velocity = this.Ratio(nodes[index].Cells[x, y, z].Torque, this.ComputeAreaDifference(nodes[index].Dimension1 / 1000d, nodes[index].Gamma / 1000d, nodes[index].Delta / 1000d, nodes[index].WallThickness / 1000d), density);
         scaledRatio = this.ComputeScaledRatio(velocity, nodes[index].Gamma / 1000d, density, densityFit);
         frictionFactor = this.CalculateFrictionFactor(nodes[index].Gamma, scaledRatio, nodes[index].Iota);
         // Iterations holds the upstream node index. A value of 0 marks the first segment of a run,
@@ -81,7 +81,7 @@ internal partial class CalculationModel
         {
             // Upstream length divided by this segment's diameter in metres, since Gamma is stored
             // in millimetres. Example: length 0.5 and Gamma 250 give 0.5 / 0.25 = 2.
-            lengthRatio = nodes[nodes[index].Kernel.Iterations].Length / (nodes[index].Gamma / 1000d);
+            lengthRatio = nodes[nodes[index].Kernel.Iterations].SegmentLength / (nodes[index].Gamma / 1000d);
             upstreamIndex = nodes[index].Kernel.Iterations;
             // Branch and size links are read from the upstream node, not from this one.
             branchIndex = nodes[upstreamIndex].Kernel.Timeout;
@@ -89,13 +89,13 @@ internal partial class CalculationModel
         }
         lossSum = 0d;
         flow = nodes[index].Cells[x, y, z].Torque;
-        area = this.ComputeAreaDifference(nodes[index].Alpha / 1000d, nodes[index].Gamma / 1000d, nodes[index].Delta / 1000d, nodes[index].Epsilon / 1000d);
+        area = this.ComputeAreaDifference(nodes[index].Dimension1 / 1000d, nodes[index].Gamma / 1000d, nodes[index].Delta / 1000d, nodes[index].WallThickness / 1000d);
         // Without an upstream node, its flow and area are 0 so that the junction formulas see no
         // incoming stream.
         if (upstreamIndex != 0)
         {
             upstreamFlow = nodes[upstreamIndex].Cells[x, y, z].Torque;
-            upstreamArea = this.ComputeAreaDifference(nodes[upstreamIndex].Alpha / 1000d, nodes[upstreamIndex].Gamma / 1000d, nodes[upstreamIndex].Delta / 1000d, nodes[upstreamIndex].Epsilon / 1000d);
+            upstreamArea = this.ComputeAreaDifference(nodes[upstreamIndex].Dimension1 / 1000d, nodes[upstreamIndex].Gamma / 1000d, nodes[upstreamIndex].Delta / 1000d, nodes[upstreamIndex].WallThickness / 1000d);
         }
         else
         {
@@ -105,7 +105,7 @@ internal partial class CalculationModel
         if (branchIndex != 0)
         {
             branchFlow = nodes[branchIndex].Cells[x, y, z].Torque;
-            branchArea = this.ComputeAreaDifference(nodes[branchIndex].Alpha / 1000d, nodes[branchIndex].Gamma / 1000d, nodes[branchIndex].Delta / 1000d, nodes[branchIndex].Epsilon / 1000d);
+            branchArea = this.ComputeAreaDifference(nodes[branchIndex].Dimension1 / 1000d, nodes[branchIndex].Gamma / 1000d, nodes[branchIndex].Delta / 1000d, nodes[branchIndex].WallThickness / 1000d);
         }
         else
         {
@@ -197,38 +197,38 @@ internal partial class CalculationModel
             // parameter set.
             if (y == 1)
             {
-                if (Channels[1].UseFixedCoefficient == 1)
+                if (Channels[1].StateMode == 1)
                 {
                     coefficient = Channels[1].FixedCoefficient;
                 }
                 else
                 {
-                    coefficient = Channels[1].InletCoefficient;
+                    coefficient = Channels[1].CoefficientNominal;
                     if (coefficient == 0d)
                     {
-                        coefficient = this.EvaluateCoefficient(this.settings.AtmosphereModel, Channels[1].InletValue, Channels[1].CoefficientOrder);
+                        coefficient = this.EvaluateCoefficient(this.settings.AtmosphereIndex, Channels[1].FlowNominal, Channels[1].CoefficientIndex);
                     }
                 }
                 Channels[1].Parameters[0].Gamma = coefficient;
             }
             else
             {
-                if (Channels[1].UseFixedCoefficient == 1)
+                if (Channels[1].StateMode == 1)
                 {
                     coefficient = Channels[1].FixedCoefficient;
                 }
                 else
                 {
-                    coefficient = Channels[1].OutletCoefficient;
+                    coefficient = Channels[1].CoefficientReduced;
                     if (coefficient == 0d)
                     {
-                        coefficient = this.EvaluateCoefficient(this.settings.AtmosphereModel, Channels[1].OutletValue, Channels[1].CoefficientOrder);
+                        coefficient = this.EvaluateCoefficient(this.settings.AtmosphereIndex, Channels[1].FlowReduced, Channels[1].CoefficientIndex);
                     }
                 }
                 Channels[1].Parameters[0].Delta = coefficient;
             }
             localDensity = this.ComputeReducedRatio(this.settings.State.Pressure, nodes[index].Cells[x, y, z].Power);
-            this.Ratio(nodes[index].Cells[x, y, z].Torque, this.ComputeAreaDifference(nodes[index].Alpha / 1000d, nodes[index].Gamma / 1000d, nodes[index].Delta / 1000d, nodes[index].Epsilon / 1000d), localDensity);
+            this.Ratio(nodes[index].Cells[x, y, z].Torque, this.ComputeAreaDifference(nodes[index].Dimension1 / 1000d, nodes[index].Gamma / 1000d, nodes[index].Delta / 1000d, nodes[index].WallThickness / 1000d), localDensity);
         }
         // A loss for a diameter change is added only when the compared diameter differs from this
         // segment's.
@@ -247,7 +247,7 @@ internal partial class CalculationModel
         else
         {
             upstreamDensity = this.ComputeReducedRatio(this.settings.State.Pressure, nodes[upstreamIndex].Cells[x, y, z].Power);
-            upstreamVelocity = this.Ratio(nodes[upstreamIndex].Cells[x, y, z].Torque, this.ComputeAreaDifference(nodes[upstreamIndex].Alpha / 1000d, nodes[upstreamIndex].Gamma / 1000d, nodes[upstreamIndex].Delta / 1000d, nodes[upstreamIndex].Epsilon / 1000d), upstreamDensity);
+            upstreamVelocity = this.Ratio(nodes[upstreamIndex].Cells[x, y, z].Torque, this.ComputeAreaDifference(nodes[upstreamIndex].Dimension1 / 1000d, nodes[upstreamIndex].Gamma / 1000d, nodes[upstreamIndex].Delta / 1000d, nodes[upstreamIndex].WallThickness / 1000d), upstreamDensity);
         }
         if (nodes[index].Kernel.Iterations != 0)
         {
@@ -259,7 +259,7 @@ internal partial class CalculationModel
         else if (isOpenEnd)
         {
             density = this.ComputeReducedRatio(this.settings.State.Pressure, nodes[index].Cells[x, y, z].Power);
-            velocity = this.Ratio(nodes[index].Cells[x, y, z].Torque, this.ComputeAreaDifference(nodes[index].Alpha / 1000d, nodes[index].Gamma / 1000d, nodes[index].Delta / 1000d, nodes[index].Epsilon / 1000d), density);
+            velocity = this.Ratio(nodes[index].Cells[x, y, z].Torque, this.ComputeAreaDifference(nodes[index].Dimension1 / 1000d, nodes[index].Gamma / 1000d, nodes[index].Delta / 1000d, nodes[index].WallThickness / 1000d), density);
             pressureDifference = inletDensity / 2.0 * Math.Pow(inletVelocity, 2.0) - density / 2.0 * Math.Pow(velocity, 2.0);
         }
         if (nodes[index].AdditionalLoss != 0d)
@@ -280,18 +280,18 @@ internal partial class CalculationModel
         // Density and velocity are recomputed here so that the open-end branch above cannot leave
         // different values behind for the total.
         density = this.ComputeReducedRatio(this.settings.State.Pressure, nodes[index].Cells[x, y, z].Power);
-        velocity = this.Ratio(nodes[index].Cells[x, y, z].Torque, this.ComputeAreaDifference(nodes[index].Alpha / 1000d, nodes[index].Gamma / 1000d, nodes[index].Delta / 1000d, nodes[index].Epsilon / 1000d), density);
+        velocity = this.Ratio(nodes[index].Cells[x, y, z].Torque, this.ComputeAreaDifference(nodes[index].Dimension1 / 1000d, nodes[index].Gamma / 1000d, nodes[index].Delta / 1000d, nodes[index].WallThickness / 1000d), density);
         // Friction (λ·L/D) plus local losses act on this segment's dynamic pressure, while the
         // junction loss acts on the upstream dynamic pressure. Example: λ 0.02, L 10, D 0.25 gives
         // 0.8. With lossSum 0.5, density 1.2 and velocity 10, the result is 1.3 · 60 = 78 before
         // the factor.
-        total = temperatureFactor * ((frictionFactor * nodes[index].Length / (nodes[index].Gamma / 1000d) + lossSum) * density / 2.0 * Math.Pow(velocity, 2.0) + junctionLoss * upstreamDensity / 2.0 * Math.Pow(upstreamVelocity, 2.0)) + differenceFactor * pressureDifference;
+        total = temperatureFactor * ((frictionFactor * nodes[index].SegmentLength / (nodes[index].Gamma / 1000d) + lossSum) * density / 2.0 * Math.Pow(velocity, 2.0) + junctionLoss * upstreamDensity / 2.0 * Math.Pow(upstreamVelocity, 2.0)) + differenceFactor * pressureDifference;
         // The Impulse and Momentum temperatures give two densities for the same mass flow.
         // Velocity scales inversely with density, so the two dynamic pressures differ.
         firstDensity = this.ComputeReducedRatio(this.settings.State.Pressure, nodes[index].Cells[x, y, z].Impulse);
         secondDensity = this.ComputeReducedRatio(this.settings.State.Pressure, nodes[index].Cells[x, y, z].Momentum);
-        firstVelocity = this.Ratio(nodes[index].Cells[x, y, z].Torque, this.ComputeAreaDifference(nodes[index].Alpha / 1000d, nodes[index].Gamma / 1000d, nodes[index].Delta / 1000d, nodes[index].Epsilon / 1000d), firstDensity);
-        secondVelocity = this.Ratio(nodes[index].Cells[x, y, z].Torque, this.ComputeAreaDifference(nodes[index].Alpha / 1000d, nodes[index].Gamma / 1000d, nodes[index].Delta / 1000d, nodes[index].Epsilon / 1000d), secondDensity);
+        firstVelocity = this.Ratio(nodes[index].Cells[x, y, z].Torque, this.ComputeAreaDifference(nodes[index].Dimension1 / 1000d, nodes[index].Gamma / 1000d, nodes[index].Delta / 1000d, nodes[index].WallThickness / 1000d), firstDensity);
+        secondVelocity = this.Ratio(nodes[index].Cells[x, y, z].Torque, this.ComputeAreaDifference(nodes[index].Dimension1 / 1000d, nodes[index].Gamma / 1000d, nodes[index].Delta / 1000d, nodes[index].WallThickness / 1000d), secondDensity);
         dynamicDifference = secondDensity / 2.0 * Math.Pow(secondVelocity, 2.0) - firstDensity / 2.0 * Math.Pow(firstVelocity, 2.0);
         // As with the pressure difference, only a non-negative change is scaled by the temperature
         // factor.
@@ -330,7 +330,7 @@ internal partial class CalculationModel
             lapseRate = this.Atmosphere.LapseRate;
         }
         result = 288d * (1d + lapseRate * altitude);
-        if (this.settings.AtmosphereModel == 99)
+        if (this.settings.AtmosphereIndex == 99)
         {
             result = this.settings.CustomTemperature;
         }
@@ -365,9 +365,9 @@ internal partial class CalculationModel
                 this.Atmosphere.Parameter06 = 0.014;
                 this.Atmosphere.Parameter07 = -1.4E-05;
                 this.Atmosphere.Parameter08 = 0.0046;
-                this.Atmosphere.Parameter09 = 1235.0;
-                this.Atmosphere.Parameter10 = 99.0;
-                this.Atmosphere.Parameter11 = 7.0;
+                this.Atmosphere.SaturationFactor = 1235.0;
+                this.Atmosphere.FirstOffset = 99.0;
+                this.Atmosphere.SecondOffset = 7.0;
                 return;
             case 1:
                 this.Atmosphere.Name = Strings.Lookup(17014);
@@ -386,9 +386,9 @@ internal partial class CalculationModel
                 this.Atmosphere.Parameter06 = 0.014;
                 this.Atmosphere.Parameter07 = -1.3E-05;
                 this.Atmosphere.Parameter08 = 0.0057;
-                this.Atmosphere.Parameter09 = 370.0;
-                this.Atmosphere.Parameter10 = 93.0;
-                this.Atmosphere.Parameter11 = 7.0;
+                this.Atmosphere.SaturationFactor = 370.0;
+                this.Atmosphere.FirstOffset = 93.0;
+                this.Atmosphere.SecondOffset = 7.0;
                 return;
             case 2:
                 this.Atmosphere.Name = Strings.Lookup(17021);
@@ -407,9 +407,9 @@ internal partial class CalculationModel
                 this.Atmosphere.Parameter06 = 0.015;
                 this.Atmosphere.Parameter07 = -1.2E-05;
                 this.Atmosphere.Parameter08 = 0.0083;
-                this.Atmosphere.Parameter09 = 149.0;
-                this.Atmosphere.Parameter10 = 80.0;
-                this.Atmosphere.Parameter11 = 7.0;
+                this.Atmosphere.SaturationFactor = 149.0;
+                this.Atmosphere.FirstOffset = 80.0;
+                this.Atmosphere.SecondOffset = 7.0;
                 return;
             case 3:
                 this.Atmosphere.Name = Strings.Lookup(16997);
@@ -428,9 +428,9 @@ internal partial class CalculationModel
                 this.Atmosphere.Parameter06 = 0.014;
                 this.Atmosphere.Parameter07 = -1.2E-05;
                 this.Atmosphere.Parameter08 = 0.0082;
-                this.Atmosphere.Parameter09 = 142.0;
-                this.Atmosphere.Parameter10 = 94.0;
-                this.Atmosphere.Parameter11 = 7.0;
+                this.Atmosphere.SaturationFactor = 142.0;
+                this.Atmosphere.FirstOffset = 94.0;
+                this.Atmosphere.SecondOffset = 7.0;
                 return;
             case 4:
                 this.Atmosphere.Name = Strings.Lookup(17000);
@@ -449,9 +449,9 @@ internal partial class CalculationModel
                 this.Atmosphere.Parameter06 = 0.014;
                 this.Atmosphere.Parameter07 = -1.1E-05;
                 this.Atmosphere.Parameter08 = 0.0083;
-                this.Atmosphere.Parameter09 = 137.0;
-                this.Atmosphere.Parameter10 = 89.0;
-                this.Atmosphere.Parameter11 = 7.0;
+                this.Atmosphere.SaturationFactor = 137.0;
+                this.Atmosphere.FirstOffset = 89.0;
+                this.Atmosphere.SecondOffset = 7.0;
                 return;
             case 5:
                 this.Atmosphere.Name = Strings.Lookup(16991);
@@ -470,9 +470,9 @@ internal partial class CalculationModel
                 this.Atmosphere.Parameter06 = 0.014;
                 this.Atmosphere.Parameter07 = -1.1E-05;
                 this.Atmosphere.Parameter08 = 0.0084;
-                this.Atmosphere.Parameter09 = 134.0;
-                this.Atmosphere.Parameter10 = 85.0;
-                this.Atmosphere.Parameter11 = 7.0;
+                this.Atmosphere.SaturationFactor = 134.0;
+                this.Atmosphere.FirstOffset = 85.0;
+                this.Atmosphere.SecondOffset = 7.0;
                 return;
             case 6:
                 this.Atmosphere.Name = Strings.Lookup(16962);
@@ -491,9 +491,9 @@ internal partial class CalculationModel
                 this.Atmosphere.Parameter06 = 0.014;
                 this.Atmosphere.Parameter07 = -1.1E-05;
                 this.Atmosphere.Parameter08 = 0.0093;
-                this.Atmosphere.Parameter09 = 111.0;
-                this.Atmosphere.Parameter10 = 0.0;
-                this.Atmosphere.Parameter11 = 0.0;
+                this.Atmosphere.SaturationFactor = 111.0;
+                this.Atmosphere.FirstOffset = 0.0;
+                this.Atmosphere.SecondOffset = 0.0;
                 return;
             case 7:
                 this.Atmosphere.Name = Strings.Lookup(17074);
@@ -512,9 +512,9 @@ internal partial class CalculationModel
                 this.Atmosphere.Parameter06 = 0.014;
                 this.Atmosphere.Parameter07 = -1.1E-05;
                 this.Atmosphere.Parameter08 = 0.0093;
-                this.Atmosphere.Parameter09 = 111.0;
-                this.Atmosphere.Parameter10 = 0.0;
-                this.Atmosphere.Parameter11 = 0.0;
+                this.Atmosphere.SaturationFactor = 111.0;
+                this.Atmosphere.FirstOffset = 0.0;
+                this.Atmosphere.SecondOffset = 0.0;
                 return;
             case 8:
                 this.Atmosphere.Name = Strings.Lookup(17081);
@@ -533,9 +533,9 @@ internal partial class CalculationModel
                 this.Atmosphere.Parameter06 = 0.015;
                 this.Atmosphere.Parameter07 = -7E-06;
                 this.Atmosphere.Parameter08 = 0.0142;
-                this.Atmosphere.Parameter09 = 57.0;
-                this.Atmosphere.Parameter10 = 0.0;
-                this.Atmosphere.Parameter11 = 0.0;
+                this.Atmosphere.SaturationFactor = 57.0;
+                this.Atmosphere.FirstOffset = 0.0;
+                this.Atmosphere.SecondOffset = 0.0;
                 return;
             case 9:
                 this.Atmosphere.Name = Strings.Lookup(17067);
@@ -554,9 +554,9 @@ internal partial class CalculationModel
                 this.Atmosphere.Parameter06 = 0.015;
                 this.Atmosphere.Parameter07 = -7E-06;
                 this.Atmosphere.Parameter08 = 0.0144;
-                this.Atmosphere.Parameter09 = 56.0;
-                this.Atmosphere.Parameter10 = 0.0;
-                this.Atmosphere.Parameter11 = 0.0;
+                this.Atmosphere.SaturationFactor = 56.0;
+                this.Atmosphere.FirstOffset = 0.0;
+                this.Atmosphere.SecondOffset = 0.0;
                 return;
             case 10:
                 this.Atmosphere.Name = Strings.Lookup(17053);
@@ -575,9 +575,9 @@ internal partial class CalculationModel
                 this.Atmosphere.Parameter06 = 0.015;
                 this.Atmosphere.Parameter07 = -9E-06;
                 this.Atmosphere.Parameter08 = 0.0116;
-                this.Atmosphere.Parameter09 = 77.0;
-                this.Atmosphere.Parameter10 = 0.0;
-                this.Atmosphere.Parameter11 = 0.0;
+                this.Atmosphere.SaturationFactor = 77.0;
+                this.Atmosphere.FirstOffset = 0.0;
+                this.Atmosphere.SecondOffset = 0.0;
                 return;
             case 11:
                 this.Atmosphere.Name = Strings.Lookup(17029);
@@ -596,9 +596,9 @@ internal partial class CalculationModel
                 this.Atmosphere.Parameter06 = 0.016;
                 this.Atmosphere.Parameter07 = -1.1E-05;
                 this.Atmosphere.Parameter08 = 0.0111;
-                this.Atmosphere.Parameter09 = 90.0;
-                this.Atmosphere.Parameter10 = 0.0;
-                this.Atmosphere.Parameter11 = 0.0;
+                this.Atmosphere.SaturationFactor = 90.0;
+                this.Atmosphere.FirstOffset = 0.0;
+                this.Atmosphere.SecondOffset = 0.0;
                 return;
             case 12:
                 this.Atmosphere.Name = Strings.Lookup(17148);
@@ -617,9 +617,9 @@ internal partial class CalculationModel
                 this.Atmosphere.Parameter06 = 0.016;
                 this.Atmosphere.Parameter07 = -1E-05;
                 this.Atmosphere.Parameter08 = 0.0128;
-                this.Atmosphere.Parameter09 = 72.0;
-                this.Atmosphere.Parameter10 = 0.0;
-                this.Atmosphere.Parameter11 = 0.0;
+                this.Atmosphere.SaturationFactor = 72.0;
+                this.Atmosphere.FirstOffset = 0.0;
+                this.Atmosphere.SecondOffset = 0.0;
                 return;
             case 13:
                 this.Atmosphere.Name = Strings.Lookup(17111);
@@ -638,9 +638,9 @@ internal partial class CalculationModel
                 this.Atmosphere.Parameter06 = 0.015;
                 this.Atmosphere.Parameter07 = -1.2E-05;
                 this.Atmosphere.Parameter08 = 0.0091;
-                this.Atmosphere.Parameter09 = 127.0;
-                this.Atmosphere.Parameter10 = 0.0;
-                this.Atmosphere.Parameter11 = 0.0;
+                this.Atmosphere.SaturationFactor = 127.0;
+                this.Atmosphere.FirstOffset = 0.0;
+                this.Atmosphere.SecondOffset = 0.0;
                 return;
             default:
                 switch (profile)
@@ -663,16 +663,16 @@ internal partial class CalculationModel
                         this.Atmosphere.Parameter06 = this.settings.CustomParameter06;
                         this.Atmosphere.Parameter07 = this.settings.CustomParameter07;
                         this.Atmosphere.Parameter08 = this.settings.CustomParameter08;
-                        this.Atmosphere.Parameter09 = this.settings.CustomParameter09;
-                        this.Atmosphere.Parameter10 = this.settings.CustomParameter10;
-                        this.Atmosphere.Parameter11 = this.settings.CustomParameter11;
+                        this.Atmosphere.SaturationFactor = this.settings.CustomParameter09;
+                        this.Atmosphere.FirstOffset = this.settings.CustomParameter10;
+                        this.Atmosphere.SecondOffset = this.settings.CustomParameter11;
                         // The measured overrides must come after the custom copy, or the custom
                         // values would replace them.
                         if (profile == 99)
                         {
-                            this.Atmosphere.Parameter09 = this.settings.MeasuredParameter09;
-                            this.Atmosphere.Parameter10 = this.settings.MeasuredParameter10;
-                            this.Atmosphere.Parameter11 = this.settings.MeasuredParameter11;
+                            this.Atmosphere.SaturationFactor = this.settings.MeasuredParameter09;
+                            this.Atmosphere.FirstOffset = this.settings.MeasuredParameter10;
+                            this.Atmosphere.SecondOffset = this.settings.MeasuredParameter11;
                             this.Atmosphere.Parameter01 = this.settings.MeasuredParameter01;
                             this.Atmosphere.Parameter02 = this.settings.MeasuredParameter02;
                         }

@@ -83,29 +83,29 @@ internal partial class CalculationModel
         settings.ChannelCount = 1;
         settings.ReferenceTemperature = 15d;
         nodeCount = 1;
-        settings.CalculationMode = 0;
-        Channels[1].Velocity = 10d;
-        Channels[1].Length = 180d;
-        Channels[1].ReturnCoefficient = 0d;
-        Channels[1].SupplyCoefficient = 0d;
-        Channels[1].InletHeight = 0d;
-        Channels[1].InletWidth = 105d;
-        Channels[1].OutletHeight = 0d;
-        Channels[1].OutletWidth = 89d;
-        Channels[1].Span = 185d;
-        Channels[1].Elevation = 0d;
-        Channels[1].Kind = 1;
-        Channels[1].Loss = 0d;
-        Channels[1].Area = 49.17;
+        settings.PressureMode = 0;
+        Channels[1].CoefficientNominal = 10d;
+        Channels[1].Diameter = 180d;
+        Channels[1].SecondaryLoss = 0d;
+        Channels[1].PrimaryLoss = 0d;
+        Channels[1].FlowReduced = 0d;
+        Channels[1].TemperatureReduced = 105d;
+        Channels[1].FactorReduced = 0d;
+        Channels[1].FactorNominal = 89d;
+        Channels[1].TemperatureNominal = 185d;
+        Channels[1].CoefficientReduced = 0d;
+        Channels[1].CoefficientIndex = 1;
+        Channels[1].LimitNominal = 0d;
+        Channels[1].FlowNominal = 49.17;
         nodes[1].Name = Strings.Lookup(17091);
-        nodes[1].Quantity = 1d;
+        nodes[1].Quantity = 1;
         nodes[1].ChannelIndex = 1;
-        nodes[1].Length = 180d;
-        nodes[1].Height = 0d;
-        nodes[1].Width = 180d;
-        nodes[1].Elevation = 0d;
-        nodes[1].LossFactor = 0.4;
-        nodes[1].ExtraLoss = 0d;
+        nodes[1].SegmentLength = 180d;
+        nodes[1].Dimension2 = 0d;
+        nodes[1].Dimension1 = 180d;
+        nodes[1].Beta = 0d;
+        nodes[1].EndLoss = 0.4;
+        nodes[1].AdditionalLoss = 0d;
         nodes[1].Kernel.Iterations = 0;
         nodes[1].Kernel.Retries = 1;
         nodes[1].Kernel.Precision = 1;
@@ -274,14 +274,14 @@ internal partial class CalculationModel
         // reads them for channels 2 and up.
         for (int channel = 1; channel <= settings.ChannelCount; channel++)
         {
-            Channels[channel].Sections[section].InitialWeights[direction] = ResolveLimit(section, direction, variant, mass);
+            Channels[channel].Parameters[section].InitialWeights[direction] = ResolveLimit(section, direction, variant, mass);
             if (direction == 1)
             {
-                Channels[channel].Sections[section].BiasTerms[direction] = EvaluatePolynomial(Channels[channel].SupplyCoefficient, Channels[channel].Sections[0].Alpha, Channels[channel].Sections[section].Epsilon, Channels[channel].Sections[section].Alpha, Channels[channel].Constant);
+                Channels[channel].Parameters[section].BiasTerms[direction] = EvaluatePolynomial(Channels[channel].PrimaryLoss, Channels[channel].Parameters[0].Alpha, Channels[channel].Parameters[section].Epsilon, Channels[channel].Parameters[section].Alpha, Channels[channel].Constant);
             }
             else
             {
-                Channels[channel].Sections[section].BiasTerms[direction] = EvaluatePolynomial(Channels[channel].ReturnCoefficient, Channels[channel].Sections[0].Beta, Channels[channel].Sections[section].Zeta, Channels[channel].Sections[section].Beta, Channels[channel].Constant);
+                Channels[channel].Parameters[section].BiasTerms[direction] = EvaluatePolynomial(Channels[channel].SecondaryLoss, Channels[channel].Parameters[0].Beta, Channels[channel].Parameters[section].Zeta, Channels[channel].Parameters[section].Beta, Channels[channel].Constant);
             }
         }
         for (int channel = 2; channel <= settings.ChannelCount; channel++)
@@ -290,7 +290,7 @@ internal partial class CalculationModel
             double pathOffset = 0d;
             // Path strings end with a separator, so the final split element is empty. That is why
             // each loop stops at Length - 2.
-            string[] nodePath = Channels[channel].NodePath.Split(';');
+            string[] nodePath = Channels[channel].NodePath.Split(Strings.Lookup(17093));
             for (int k = 0; k <= nodePath.Length - 2; k++)
             {
                 node = ConversionHelper.ConvertOrDefault<int>(nodePath[k], 0);
@@ -299,28 +299,28 @@ internal partial class CalculationModel
                 {
                     // The first node on the path is the channel's own node, so its diameter is
                     // taken as this step's coefficient.
-                    Channels[channel].Sections[section].Coefficients[step] = nodes[node].Cells[section, direction, variant].Diameter;
+                    Channels[channel].Parameters[section].Coefficients[step] = nodes[node].Cells[section, direction, variant].Diameter;
                 }
             }
             // A negative bias term is clamped to 0 for Scales and Multipliers, but Phase below
             // adds the unclamped value.
-            double bias = Channels[channel].Sections[section].BiasTerms[direction] >= 0d ? Channels[channel].Sections[section].BiasTerms[direction] : 0d;
-            Channels[channel].Sections[section].Scales[step] = Channels[channel].Sections[section].InitialWeights[direction] + bias;
-            string[] downstreamPath = Channels[channel].DownstreamPath.Split(';');
+            double bias = Channels[channel].Parameters[section].BiasTerms[direction] >= 0d ? Channels[channel].Parameters[section].BiasTerms[direction] : 0d;
+            Channels[channel].Parameters[section].Scales[step] = Channels[channel].Parameters[section].InitialWeights[direction] + bias;
+            string[] downstreamPath = Channels[channel].DownstreamPath.Split(Strings.Lookup(17093));
             for (int k = 0; k <= downstreamPath.Length - 2; k++)
             {
                 node = ConversionHelper.ConvertOrDefault<int>(downstreamPath[k], 0);
-                Channels[channel].Sections[section].Scales[step] = Channels[channel].Sections[section].Scales[step] + nodes[node].Cells[section, direction, variant].Offset;
+                Channels[channel].Parameters[section].Scales[step] = Channels[channel].Parameters[section].Scales[step] + nodes[node].Cells[section, direction, variant].Offset;
                 if (k == downstreamPath.Length - 2)
                 {
-                    Channels[channel].Sections[section].Offsets[step] = nodes[node].Cells[section, direction, variant].Diameter;
+                    Channels[channel].Parameters[section].Offsets[step] = nodes[node].Cells[section, direction, variant].Diameter;
                 }
             }
-            string[] upstreamPath = Channels[channel].UpstreamPath.Split(';');
+            string[] upstreamPath = Channels[channel].UpstreamPath.Split(Strings.Lookup(17093));
             // Only the first upstream entry, the immediate parent, receives Phase and Period.
             node = ConversionHelper.ConvertOrDefault<int>(upstreamPath[0], 0);
-            nodes[node].Cells[section, direction, variant].Phase = Channels[channel].Sections[section].InitialWeights[direction] + Channels[channel].Sections[section].BiasTerms[direction] + pathOffset;
-            Channels[channel].Sections[section].Multipliers[step] = Channels[channel].Sections[section].InitialWeights[direction] + bias + pathOffset;
+            nodes[node].Cells[section, direction, variant].Phase = Channels[channel].Parameters[section].InitialWeights[direction] + Channels[channel].Parameters[section].BiasTerms[direction] + pathOffset;
+            Channels[channel].Parameters[section].Multipliers[step] = Channels[channel].Parameters[section].InitialWeights[direction] + bias + pathOffset;
             double upstreamOffset = 0d;
             for (int k = upstreamPath.Length - 2; k >= 0; k--)
             {
@@ -365,20 +365,20 @@ internal partial class CalculationModel
         // ratio of 2 with coefficient 1 gives 16.
         if (current != 0d)
         {
-            if (Atmosphere.Kind == 3 | Atmosphere.Kind == 4)
+            if (Atmosphere.Category == 3 | Atmosphere.Category == 4)
             {
                 c4 = coefficient;
             }
             else
             {
-                if (Atmosphere.Kind == 1)
+                if (Atmosphere.Category == 1)
                 {
                     c0 = -constant;
                 }
                 c2 = coefficient + constant;
             }
         }
-        else if (Atmosphere.Kind == 3 | Atmosphere.Kind == 4)
+        else if (Atmosphere.Category == 3 | Atmosphere.Category == 4)
         {
             c2 = coefficient;
         }
@@ -432,20 +432,20 @@ internal partial class CalculationModel
                 {
                     if (direction == 1)
                     {
-                        settings.State.TemperatureGrid[section, direction, variant] = settings.State.TemperatureGrid[section, direction, variant] + Channels[channel].Sections[section].Alpha;
+                        settings.State.TemperatureGrid[section, direction, variant] = settings.State.TemperatureGrid[section, direction, variant] + Channels[channel].Parameters[section].Alpha;
                     }
                     else
                     {
-                        settings.State.TemperatureGrid[section, direction, variant] = settings.State.TemperatureGrid[section, direction, variant] + Channels[channel].Sections[section].Beta;
+                        settings.State.TemperatureGrid[section, direction, variant] = settings.State.TemperatureGrid[section, direction, variant] + Channels[channel].Parameters[section].Beta;
                     }
                 }
                 else if (direction == 1)
                 {
-                    settings.State.TemperatureGrid[section, direction, variant] = settings.State.TemperatureGrid[section, direction, variant] + Channels[channel].Sections[section].Epsilon;
+                    settings.State.TemperatureGrid[section, direction, variant] = settings.State.TemperatureGrid[section, direction, variant] + Channels[channel].Parameters[section].Epsilon;
                 }
                 else
                 {
-                    settings.State.TemperatureGrid[section, direction, variant] = settings.State.TemperatureGrid[section, direction, variant] + Channels[channel].Sections[section].Zeta;
+                    settings.State.TemperatureGrid[section, direction, variant] = settings.State.TemperatureGrid[section, direction, variant] + Channels[channel].Parameters[section].Zeta;
                 }
             }
         }

@@ -113,28 +113,28 @@ includeDetails = false;
 // exactly zero is treated as unset and is evaluated from the flow instead. The coefficient is kept
 // in Results[0] under Gamma or Delta, depending on the load case.
 if (loadCase==1) {
-if (Channels[1].Kind==1) {
+if (Channels[1].StateMode==1) {
 gasCoefficient = Channels[1].FixedCoefficient;
 }
 else {
 gasCoefficient = Channels[1].CoefficientNominal;
 if (gasCoefficient==0d) {
-gasCoefficient = EvaluateCoefficient(settings.CoefficientMethod, Channels[1].FlowNominal, Channels[1].CoefficientIndex);
+gasCoefficient = EvaluateCoefficient(settings.AtmosphereIndex, Channels[1].FlowNominal, Channels[1].CoefficientIndex);
 }
 }
-Channels[1].Results[0].Gamma = gasCoefficient;
+Channels[1].Parameters[0].Gamma = gasCoefficient;
 }
 else {
-if (Channels[1].Kind==1) {
+if (Channels[1].StateMode==1) {
 gasCoefficient = Channels[1].FixedCoefficient;
 }
 else {
 gasCoefficient = Channels[1].CoefficientReduced;
 if (gasCoefficient==0d) {
-gasCoefficient = EvaluateCoefficient(settings.CoefficientMethod, Channels[1].FlowReduced, Channels[1].CoefficientIndex);
+gasCoefficient = EvaluateCoefficient(settings.AtmosphereIndex, Channels[1].FlowReduced, Channels[1].CoefficientIndex);
 }
 }
-Channels[1].Results[0].Delta = gasCoefficient;
+Channels[1].Parameters[0].Delta = gasCoefficient;
 }
 // The offset stays zero in this method, so the subtraction applied to each node's Momentum below
 // leaves it unchanged.
@@ -144,13 +144,13 @@ iteration = 1;
 // temperature is within 1 degree of the outdoor temperature, or after the first pass in operating
 // mode 3. When the cap is reached, the results of the last pass are kept.
 for (; iteration <= 100; iteration ++) {
-ambientTemperature = ComputeWeightedTemperature(step, Ambient.Index, settings.FuelType, Ambient.Height, Ambient.Depth, Ambient.Margin, Ambient.Padding, ref zoneTemperature1, ref zoneTemperature2, ref zoneTemperature3, ref zoneTemperature4, ref zoneTemperature5);
+ambientTemperature = ComputeWeightedTemperature(step, Ambient.Index, settings.MediumType, Ambient.Height, Ambient.Depth, Ambient.Margin, Ambient.Padding, ref zoneTemperature1, ref zoneTemperature2, ref zoneTemperature3, ref zoneTemperature4, ref zoneTemperature5);
 // A stage temperature of zero counts as unset, and 15 degrees is used in its place.
-if (settings.StageTemperature4==0d) {
+if (settings.BaseTemperature==0d) {
 outletTemperature = 15d;
 }
 else {
-outletTemperature = settings.StageTemperature4;
+outletTemperature = settings.BaseTemperature;
 }
 ambientRatio = ComputeReducedRatio(settings.State.Pressure, outletTemperature);
 // The gas temperature drop along the whole height is shared among the four sections in proportion
@@ -213,7 +213,7 @@ break;
 }
 case 1:
 {
-airStart[section] = settings.StageTemperature1;
+airStart[section] = settings.ReferenceTemperature;
 break;
 }
 }
@@ -257,7 +257,7 @@ airEnd[section] = airStart[section];
 }
 else {
 meanTemperature = (gasStart[section]+gasEnd[section])/2d;
-meanVelocity = ComputeVelocity(settings.State.Pressure, meanTemperature, gasCoefficient, settings.FuelType);
+meanVelocity = ComputeVelocity(settings.State.Pressure, meanTemperature, gasCoefficient, settings.MediumType);
 meanRatio = Ratio(Ambient.Detail.Cells[channel,loadCase,step].Metric01, Ambient.Detail.Balance, meanVelocity);
 airMeanTemperature = airStart[section];
 airRatio = ComputeReducedRatio(settings.State.Pressure, airMeanTemperature);
@@ -287,18 +287,18 @@ Ambient.Detail.Cells[channel,loadCase,step].Metric38 = airEnd[1];
 // chimney height.
 airRatio = ComputeReducedRatio(settings.State.Pressure, (airStart[4]+airStart[1])/2d);
 meanTemperature = (gasStart[1]+gasEnd[4])/2d;
-meanVelocity = ComputeVelocity(settings.State.Pressure, meanTemperature, gasCoefficient, settings.FuelType);
+meanVelocity = ComputeVelocity(settings.State.Pressure, meanTemperature, gasCoefficient, settings.MediumType);
 totalLength = Ambient.Padding+Ambient.Margin+Ambient.Depth+Ambient.Height;
 hydrostaticHead = ComputeHydrostaticHead(loadCase, totalLength, ambientRatio, meanVelocity);
 for (int entry = 1; entry<=settings.ChannelCount; entry ++) {
 if (channel==0||channel==entry) {
-pathList = Channels[entry].InletPath+Channels[entry].OutletPath;
+pathList = Channels[entry].NodePath+Channels[entry].UpstreamPath;
 airTemperature = airEnd[1];
-// The path string is separated by semicolons and ends with a separator, so the last element is
+// The path string is split on the separator string and ends with one, so the last element is
 // empty and the loop starts at Length minus 2. The walk runs backwards so that the air coming down
 // from the chimney reaches the appliance end last. A token that cannot be parsed becomes node 0.
-for (int position = pathList.Split(';').Length-2; position>=0; position += -1) {
-nodeIndex = ConversionHelper.ConvertOrDefault<int>(pathList.Split(';')[position], 0);
+for (int position = pathList.Split(Strings.Lookup(17093)).Length-2; position>=0; position += -1) {
+nodeIndex = ConversionHelper.ConvertOrDefault<int>(pathList.Split(Strings.Lookup(17093))[position], 0);
 // In mode 3 each pipe node receives a fixed stage air temperature, chosen by its Steps value, and
 // no exchange is calculated. A Steps value not covered by the cases keeps the previous
 // temperature.
@@ -321,7 +321,7 @@ break;
 }
 case 0:
 {
-airTemperature = settings.StageTemperature1;
+airTemperature = settings.ReferenceTemperature;
 break;
 }
 }
@@ -333,13 +333,13 @@ nodes[nodeIndex].Cells[channel,loadCase,step].Impulse = airTemperature;
 // Nodes with a Diameter of zero carry no flow and keep their inlet air temperature unchanged.
 if (nodes[nodeIndex].Cells[channel,loadCase,step].Diameter!=0d) {
 meanTemperature = (nodes[nodeIndex].Cells[channel,loadCase,step].Area+nodes[nodeIndex].Cells[channel,loadCase,step].Perimeter)/2d;
-meanVelocity = ComputeVelocity(settings.State.Pressure, meanTemperature, gasCoefficient, settings.FuelType);
+meanVelocity = ComputeVelocity(settings.State.Pressure, meanTemperature, gasCoefficient, settings.MediumType);
 meanRatio = Ratio(nodes[nodeIndex].Cells[channel,loadCase,step].Diameter, ComputeFlowArea(nodes[nodeIndex].Dimension1/1000d, nodes[nodeIndex].Dimension2/1000d, nodes[nodeIndex].ShapeFactor), meanVelocity);
 airMeanTemperature = airTemperature;
 airRatio = ComputeReducedRatio(settings.State.Pressure, airMeanTemperature);
 airResistance = Ratio(nodes[nodeIndex].Cells[channel,loadCase,step].Diameter*0.9, ComputeAreaDifference(nodes[nodeIndex].Dimension1/1000d, nodes[nodeIndex].Gamma/1000d, nodes[nodeIndex].Delta/1000d, nodes[nodeIndex].WallThickness/1000d), airRatio);
 sectionLength = nodes[nodeIndex].SegmentLength;
-channelResult = ComputeChannelResult(nodes[nodeIndex].Dimension1/1000d, nodes[nodeIndex].Dimension2/1000d, nodes[nodeIndex].Dimension3/1000d, nodes[nodeIndex].Gamma/1000d, nodes[nodeIndex].Delta/1000d, sectionLength, 0d, nodes[nodeIndex].WallThickness/1000d, nodes[nodeIndex].Conductivity, meanTemperature, nodes[nodeIndex].Alpha, nodes[nodeIndex].Cells[channel,loadCase,step].Diameter, meanRatio, gasCoefficient, step, ref heatTransfer, ref correctedViscosity, ref airResistance, ref airMeanTemperature, nodes[nodeIndex].Iota);
+channelResult = ComputeChannelResult(nodes[nodeIndex].Dimension1/1000d, nodes[nodeIndex].Dimension2/1000d, nodes[nodeIndex].Diameter/1000d, nodes[nodeIndex].Gamma/1000d, nodes[nodeIndex].Delta/1000d, sectionLength, 0d, nodes[nodeIndex].WallThickness/1000d, nodes[nodeIndex].Conductivity, meanTemperature, nodes[nodeIndex].Alpha, nodes[nodeIndex].Cells[channel,loadCase,step].Diameter, meanRatio, gasCoefficient, step, ref heatTransfer, ref correctedViscosity, ref airResistance, ref airMeanTemperature, nodes[nodeIndex].Iota);
 correctedViscosity = CalculateCorrectedViscosity(meanTemperature, gasCoefficient);
 quarticFactor = CalculateQuarticCorrection(nodes[nodeIndex].Cells[channel,loadCase,step].Impulse);
 nodes[nodeIndex].Cells[channel,loadCase,step].Momentum = SelectValue(nodes[nodeIndex].Cells[channel,loadCase,step].Impulse, nodes[nodeIndex].Cells[channel,loadCase,step].Area, nodes[nodeIndex].Cells[channel,loadCase,step].Perimeter, channelResult, nodes[nodeIndex].Cells[channel,loadCase,step].Diameter, correctedViscosity, nodes[nodeIndex].Cells[channel,loadCase,step].Diameter*0.9, quarticFactor, iteration);
@@ -362,7 +362,7 @@ inletTemperature = Channels[nodes[node].ChannelIndex].TemperatureReduced;
 channelFactor = Channels[nodes[node].ChannelIndex].FactorReduced;
 reducedHeadA = 0d;
 reducedHeadB = 0d;
-nodes[node].Cells[channel,loadCase,step].Diameter = CalculateVelocityHeadFactor(Channels[nodes[node].ChannelIndex].Kind, massFlow, channelFactor, Channels[nodes[node].ChannelIndex].CoefficientNominal, Channels[nodes[node].ChannelIndex].LimitReduced, Channels[nodes[node].ChannelIndex].Parameter1, Channels[nodes[node].ChannelIndex].Parameter2, Channels[nodes[node].ChannelIndex].Parameter3, Channels[nodes[node].ChannelIndex].Parameter4, ref reducedHeadA, ref reducedHeadB);
+nodes[node].Cells[channel,loadCase,step].Diameter = CalculateVelocityHeadFactor(Channels[nodes[node].ChannelIndex].StateMode, massFlow, channelFactor, Channels[nodes[node].ChannelIndex].CoefficientNominal, Channels[nodes[node].ChannelIndex].LimitReduced, Channels[nodes[node].ChannelIndex].CoefficientA, Channels[nodes[node].ChannelIndex].CoefficientB, Channels[nodes[node].ChannelIndex].CoefficientC, Channels[nodes[node].ChannelIndex].CoefficientD, ref reducedHeadA, ref reducedHeadB);
 }
 else {
 massFlow = Channels[nodes[node].ChannelIndex].FlowNominal;
@@ -370,7 +370,7 @@ inletTemperature = Channels[nodes[node].ChannelIndex].TemperatureNominal;
 channelFactor = Channels[nodes[node].ChannelIndex].FactorNominal;
 nominalHeadA = 0d;
 nominalHeadB = 0d;
-nodes[node].Cells[channel,loadCase,step].Diameter = CalculateVelocityHeadFactor(Channels[nodes[node].ChannelIndex].Kind, massFlow, channelFactor, Channels[nodes[node].ChannelIndex].CoefficientNominal, Channels[nodes[node].ChannelIndex].LimitNominal, Channels[nodes[node].ChannelIndex].Parameter1, Channels[nodes[node].ChannelIndex].Parameter2, Channels[nodes[node].ChannelIndex].Parameter3, Channels[nodes[node].ChannelIndex].Parameter4, ref nominalHeadA, ref nominalHeadB);
+nodes[node].Cells[channel,loadCase,step].Diameter = CalculateVelocityHeadFactor(Channels[nodes[node].ChannelIndex].StateMode, massFlow, channelFactor, Channels[nodes[node].ChannelIndex].CoefficientNominal, Channels[nodes[node].ChannelIndex].LimitNominal, Channels[nodes[node].ChannelIndex].CoefficientA, Channels[nodes[node].ChannelIndex].CoefficientB, Channels[nodes[node].ChannelIndex].CoefficientC, Channels[nodes[node].ChannelIndex].CoefficientD, ref nominalHeadA, ref nominalHeadB);
 }
 nodes[node].Cells[channel,loadCase,step].Area = inletTemperature;
 correctedViscosity = CalculateCorrectedViscosity(nodes[node].Cells[channel,loadCase,step].Area, gasCoefficient);
@@ -392,16 +392,16 @@ correctedViscosity = CalculateCorrectedViscosity(nodes[node].Cells[channel,loadC
 nodes[node].Cells[channel,loadCase,step].Length = nodes[node].Cells[channel,loadCase,step].Perimeter*nodes[node].Cells[channel,loadCase,step].Diameter*correctedViscosity;
 nodes[node].Cells[channel,loadCase,step].Span = nodes[node].Cells[channel,loadCase,step].Diameter*correctedViscosity;
 nodes[node].Cells[channel,loadCase,step].Height = (nodes[node].Cells[channel,loadCase,step].Area+nodes[node].Cells[channel,loadCase,step].Perimeter)/2d;
-nodes[node].Cells[channel,loadCase,step].Width = ComputeVelocity(settings.State.Pressure, nodes[node].Cells[channel,loadCase,step].Height, gasCoefficient, settings.FuelType);
+nodes[node].Cells[channel,loadCase,step].Width = ComputeVelocity(settings.State.Pressure, nodes[node].Cells[channel,loadCase,step].Height, gasCoefficient, settings.MediumType);
 nodes[node].Cells[channel,loadCase,step].Slope = Ratio(nodes[node].Cells[channel,loadCase,step].Diameter, nodes[node].Cells[channel,loadCase,step].Radius, nodes[node].Cells[channel,loadCase,step].Width);
-nodes[node].Cells[channel,loadCase,step].Wavelength = ComputeVelocity(settings.State.Pressure, nodes[node].Cells[channel,loadCase,step].Area, gasCoefficient, settings.FuelType);
-nodes[node].Cells[channel,loadCase,step].Damping = ComputeVelocity(settings.State.Pressure, nodes[node].Cells[channel,loadCase,step].Perimeter, gasCoefficient, settings.FuelType);
+nodes[node].Cells[channel,loadCase,step].Wavelength = ComputeVelocity(settings.State.Pressure, nodes[node].Cells[channel,loadCase,step].Area, gasCoefficient, settings.MediumType);
+nodes[node].Cells[channel,loadCase,step].Damping = ComputeVelocity(settings.State.Pressure, nodes[node].Cells[channel,loadCase,step].Perimeter, gasCoefficient, settings.MediumType);
 nodes[node].Cells[channel,loadCase,step].Stiffness = Ratio(nodes[node].Cells[channel,loadCase,step].Diameter, nodes[node].Cells[channel,loadCase,step].Radius, nodes[node].Cells[channel,loadCase,step].Wavelength);
 nodes[node].Cells[channel,loadCase,step].Inertia = Ratio(nodes[node].Cells[channel,loadCase,step].Diameter, nodes[node].Cells[channel,loadCase,step].Radius, nodes[node].Cells[channel,loadCase,step].Damping);
 airMeanTemperature = nodes[node].Cells[channel,loadCase,step].Momentum;
 airRatio = ComputeReducedRatio(settings.State.Pressure, airMeanTemperature);
-airResistance = Ratio(nodes[node].Cells[channel,loadCase,step].Torque, ComputeAreaDifference(nodes[node].Dimension3/1000d, nodes[node].Gamma/1000d, nodes[node].Delta/1000d, nodes[node].WallThickness/1000d), airRatio);
-channelResult = ComputeChannelResult(nodes[node].Dimension1/1000d, nodes[node].Dimension2/1000d, nodes[node].Dimension3/1000d, nodes[node].Gamma/1000d, nodes[node].Delta/1000d, nodes[node].SegmentLength, 0d, nodes[node].WallThickness/1000d, nodes[node].Conductivity, nodes[node].Cells[channel,loadCase,step].Height, nodes[node].Alpha, nodes[node].Cells[channel,loadCase,step].Diameter, nodes[node].Cells[channel,loadCase,step].Slope, gasCoefficient, step, ref heatTransfer, ref correctedViscosity, ref airResistance, ref airMeanTemperature, nodes[node].Iota);
+airResistance = Ratio(nodes[node].Cells[channel,loadCase,step].Torque, ComputeAreaDifference(nodes[node].Diameter/1000d, nodes[node].Gamma/1000d, nodes[node].Delta/1000d, nodes[node].WallThickness/1000d), airRatio);
+channelResult = ComputeChannelResult(nodes[node].Dimension1/1000d, nodes[node].Dimension2/1000d, nodes[node].Diameter/1000d, nodes[node].Gamma/1000d, nodes[node].Delta/1000d, nodes[node].SegmentLength, 0d, nodes[node].WallThickness/1000d, nodes[node].Conductivity, nodes[node].Cells[channel,loadCase,step].Height, nodes[node].Alpha, nodes[node].Cells[channel,loadCase,step].Diameter, nodes[node].Cells[channel,loadCase,step].Slope, gasCoefficient, step, ref heatTransfer, ref correctedViscosity, ref airResistance, ref airMeanTemperature, nodes[node].Iota);
 quarticFactor = CalculateQuarticCorrection(nodes[node].Cells[channel,loadCase,step].Momentum);
 nodes[node].Cells[channel,loadCase,step].Impulse = PassThrough(nodes[node].Cells[channel,loadCase,step].Momentum, nodes[node].Cells[channel,loadCase,step].Area, nodes[node].Cells[channel,loadCase,step].Perimeter, channelResult, nodes[node].Cells[channel,loadCase,step].Diameter, correctedViscosity, nodes[node].Cells[channel,loadCase,step].Torque, quarticFactor);
 nodes[node].Cells[channel,loadCase,step].Power = (nodes[node].Cells[channel,loadCase,step].Impulse+nodes[node].Cells[channel,loadCase,step].Momentum)/2d;
@@ -495,16 +495,16 @@ correctedViscosity = CalculateCorrectedViscosity(nodes[parent].Cells[channel,loa
 nodes[parent].Cells[channel,loadCase,step].Length = nodes[parent].Cells[channel,loadCase,step].Perimeter*nodes[parent].Cells[channel,loadCase,step].Diameter*correctedViscosity;
 nodes[parent].Cells[channel,loadCase,step].Span = nodes[parent].Cells[channel,loadCase,step].Diameter*correctedViscosity;
 nodes[parent].Cells[channel,loadCase,step].Height = (nodes[parent].Cells[channel,loadCase,step].Area+nodes[parent].Cells[channel,loadCase,step].Perimeter)/2d;
-nodes[parent].Cells[channel,loadCase,step].Width = ComputeVelocity(settings.State.Pressure, nodes[parent].Cells[channel,loadCase,step].Height, gasCoefficient, settings.FuelType);
-nodes[parent].Cells[channel,loadCase,step].Wavelength = ComputeVelocity(settings.State.Pressure, nodes[parent].Cells[channel,loadCase,step].Area, gasCoefficient, settings.FuelType);
-nodes[parent].Cells[channel,loadCase,step].Damping = ComputeVelocity(settings.State.Pressure, nodes[parent].Cells[channel,loadCase,step].Perimeter, gasCoefficient, settings.FuelType);
+nodes[parent].Cells[channel,loadCase,step].Width = ComputeVelocity(settings.State.Pressure, nodes[parent].Cells[channel,loadCase,step].Height, gasCoefficient, settings.MediumType);
+nodes[parent].Cells[channel,loadCase,step].Wavelength = ComputeVelocity(settings.State.Pressure, nodes[parent].Cells[channel,loadCase,step].Area, gasCoefficient, settings.MediumType);
+nodes[parent].Cells[channel,loadCase,step].Damping = ComputeVelocity(settings.State.Pressure, nodes[parent].Cells[channel,loadCase,step].Perimeter, gasCoefficient, settings.MediumType);
 nodes[parent].Cells[channel,loadCase,step].Slope = Ratio(nodes[parent].Cells[channel,loadCase,step].Diameter, nodes[parent].Cells[channel,loadCase,step].Radius, nodes[parent].Cells[channel,loadCase,step].Width);
 nodes[parent].Cells[channel,loadCase,step].Stiffness = Ratio(nodes[parent].Cells[channel,loadCase,step].Diameter, nodes[parent].Cells[channel,loadCase,step].Radius, nodes[parent].Cells[channel,loadCase,step].Wavelength);
 nodes[parent].Cells[channel,loadCase,step].Inertia = Ratio(nodes[parent].Cells[channel,loadCase,step].Diameter, nodes[parent].Cells[channel,loadCase,step].Radius, nodes[parent].Cells[channel,loadCase,step].Damping);
 airMeanTemperature = nodes[parent].Cells[channel,loadCase,step].Momentum;
 airRatio = ComputeReducedRatio(settings.State.Pressure, airMeanTemperature);
-airResistance = Ratio(nodes[parent].Cells[channel,loadCase,step].Torque, ComputeAreaDifference(nodes[parent].Dimension3/1000d, nodes[parent].Gamma/1000d, nodes[parent].Delta/1000d, nodes[parent].WallThickness/1000d), airRatio);
-channelResult = ComputeChannelResult(nodes[parent].Dimension1/1000d, nodes[parent].Dimension2/1000d, nodes[parent].Dimension3/1000d, nodes[parent].Gamma/1000d, nodes[parent].Delta/1000d, nodes[parent].SegmentLength, 0d, nodes[parent].WallThickness/1000d, nodes[parent].Conductivity, nodes[parent].Cells[channel,loadCase,step].Height, nodes[parent].Alpha, nodes[parent].Cells[channel,loadCase,step].Diameter, nodes[parent].Cells[channel,loadCase,step].Slope, gasCoefficient, step, ref heatTransfer, ref correctedViscosity, ref airResistance, ref airMeanTemperature, nodes[parent].Iota);
+airResistance = Ratio(nodes[parent].Cells[channel,loadCase,step].Torque, ComputeAreaDifference(nodes[parent].Diameter/1000d, nodes[parent].Gamma/1000d, nodes[parent].Delta/1000d, nodes[parent].WallThickness/1000d), airRatio);
+channelResult = ComputeChannelResult(nodes[parent].Dimension1/1000d, nodes[parent].Dimension2/1000d, nodes[parent].Diameter/1000d, nodes[parent].Gamma/1000d, nodes[parent].Delta/1000d, nodes[parent].SegmentLength, 0d, nodes[parent].WallThickness/1000d, nodes[parent].Conductivity, nodes[parent].Cells[channel,loadCase,step].Height, nodes[parent].Alpha, nodes[parent].Cells[channel,loadCase,step].Diameter, nodes[parent].Cells[channel,loadCase,step].Slope, gasCoefficient, step, ref heatTransfer, ref correctedViscosity, ref airResistance, ref airMeanTemperature, nodes[parent].Iota);
 quarticFactor = CalculateQuarticCorrection(nodes[parent].Cells[channel,loadCase,step].Momentum);
 nodes[parent].Cells[channel,loadCase,step].Impulse = PassThrough(nodes[parent].Cells[channel,loadCase,step].Momentum, nodes[parent].Cells[channel,loadCase,step].Area, nodes[parent].Cells[channel,loadCase,step].Perimeter, channelResult, nodes[parent].Cells[channel,loadCase,step].Diameter, correctedViscosity, nodes[parent].Cells[channel,loadCase,step].Torque, quarticFactor);
 nodes[parent].Cells[channel,loadCase,step].Power = (nodes[parent].Cells[channel,loadCase,step].Impulse+nodes[parent].Cells[channel,loadCase,step].Momentum)/2d;
@@ -540,12 +540,12 @@ maxHeadLoss = headLoss;
 settings.State.PressureGrid[channel,loadCase,step] = nodes[outletNode].Cells[channel,loadCase,step].Perimeter;
 settings.State.LiftGrid[channel,loadCase,step] = nodes[outletNode].Cells[channel,loadCase,step].Impulse;
 settings.State.VolumeGrid[channel,loadCase,step] = maxHeadLoss;
-ambientTemperature = ComputeWeightedTemperature(step, Ambient.Index, settings.FuelType, Ambient.Height, Ambient.Depth, Ambient.Margin, Ambient.Padding, ref zoneTemperature1, ref zoneTemperature2, ref zoneTemperature3, ref zoneTemperature4, ref zoneTemperature5);
-if (settings.StageTemperature4==0d) {
+ambientTemperature = ComputeWeightedTemperature(step, Ambient.Index, settings.MediumType, Ambient.Height, Ambient.Depth, Ambient.Margin, Ambient.Padding, ref zoneTemperature1, ref zoneTemperature2, ref zoneTemperature3, ref zoneTemperature4, ref zoneTemperature5);
+if (settings.BaseTemperature==0d) {
 outletTemperature = 15d;
 }
 else {
-outletTemperature = settings.StageTemperature4;
+outletTemperature = settings.BaseTemperature;
 }
 ambientRatio = ComputeReducedRatio(settings.State.Pressure, outletTemperature);
 Ambient.Detail.Cells[channel,loadCase,step].Metric01 = settings.State.TemperatureGrid[channel,loadCase,step];
@@ -586,14 +586,14 @@ break;
 }
 }
 if (sectionLength!=0d) {
-inletVelocity = ComputeVelocity(settings.State.Pressure, sectionInletTemperature, gasCoefficient, settings.FuelType);
+inletVelocity = ComputeVelocity(settings.State.Pressure, sectionInletTemperature, gasCoefficient, settings.MediumType);
 inletRatio = Ratio(Ambient.Detail.Cells[channel,loadCase,step].Metric01, Ambient.Detail.Balance, inletVelocity);
 meanTemperature = sectionInletTemperature;
 airMeanTemperature = sectionAirTemperature;
 // Each section is given three fixed passes. Each pass refines the section's mean gas temperature
 // from the exponential blend, and no convergence test is made.
 for (int pass = 1; pass<=3; pass ++) {
-meanVelocity = ComputeVelocity(settings.State.Pressure, meanTemperature, gasCoefficient, settings.FuelType);
+meanVelocity = ComputeVelocity(settings.State.Pressure, meanTemperature, gasCoefficient, settings.MediumType);
 meanRatio = Ratio(Ambient.Detail.Cells[channel,loadCase,step].Metric01, Ambient.Detail.Balance, meanVelocity);
 airRatio = ComputeReducedRatio(settings.State.Pressure, airMeanTemperature);
 airResistance = Ratio(Ambient.Detail.Cells[channel,loadCase,step].Metric01*0.9, ComputeAreaDifference(Ambient.Offset/1000d, Ambient.Mass/1000d, Ambient.Speed/1000d, Ambient.Minimum/1000d), airRatio);
@@ -617,10 +617,10 @@ if (section==1) {
 Ambient.Detail.Cells[channel,loadCase,step].Metric39 = airResistance;
 }
 }
-outletVelocity = ComputeVelocity(settings.State.Pressure, outletGasTemperature, gasCoefficient, settings.FuelType);
+outletVelocity = ComputeVelocity(settings.State.Pressure, outletGasTemperature, gasCoefficient, settings.MediumType);
 outletRatio = Ratio(Ambient.Detail.Cells[channel,loadCase,step].Metric01, Ambient.Detail.Balance, outletVelocity);
 meanTemperature = (settings.State.PressureGrid[channel,loadCase,step]+outletGasTemperature)/2d;
-meanVelocity = ComputeVelocity(settings.State.Pressure, meanTemperature, gasCoefficient, settings.FuelType);
+meanVelocity = ComputeVelocity(settings.State.Pressure, meanTemperature, gasCoefficient, settings.MediumType);
 meanRatio = Ratio(Ambient.Detail.Cells[channel,loadCase,step].Metric01, Ambient.Detail.Balance, meanVelocity);
 Ambient.Detail.Cells[channel,loadCase,step].Metric02 = settings.State.PressureGrid[channel,loadCase,step];
 Ambient.Detail.Cells[channel,loadCase,step].Metric10 = meanTemperature;
@@ -649,23 +649,23 @@ if (loadCase==1) {
 // An appliance of kind 0 uses its fixed stored value. The other kinds compute it from the node's
 // flow and velocity. pathValue and pathBase begin equal, and the branch heads are then added to
 // pathValue alone.
-if (Channels[nodes[node].ChannelIndex].Kind==0) {
-pathValue = Channels[nodes[node].ChannelIndex].ValueNominal;
-pathBase = Channels[nodes[node].ChannelIndex].ValueNominal;
+if (Channels[nodes[node].ChannelIndex].StateMode==0) {
+pathValue = Channels[nodes[node].ChannelIndex].PrimaryLoss;
+pathBase = Channels[nodes[node].ChannelIndex].PrimaryLoss;
 }
 else {
-pathValue = ComputeEffectiveRatio(nodes[node].Cells[channel,loadCase,step].Diameter, Channels[nodes[node].ChannelIndex].RatioBase, nodes[node].Cells[channel,loadCase,step].Wavelength);
-pathBase = ComputeEffectiveRatio(nodes[node].Cells[channel,loadCase,step].Diameter, Channels[nodes[node].ChannelIndex].RatioBase, nodes[node].Cells[channel,loadCase,step].Wavelength);
+pathValue = ComputeEffectiveRatio(nodes[node].Cells[channel,loadCase,step].Diameter, Channels[nodes[node].ChannelIndex].Diameter, nodes[node].Cells[channel,loadCase,step].Wavelength);
+pathBase = ComputeEffectiveRatio(nodes[node].Cells[channel,loadCase,step].Diameter, Channels[nodes[node].ChannelIndex].Diameter, nodes[node].Cells[channel,loadCase,step].Wavelength);
 }
 }
 else {
-if (Channels[nodes[node].ChannelIndex].Kind==0) {
-pathValue = Channels[nodes[node].ChannelIndex].ValueReduced;
-pathBase = Channels[nodes[node].ChannelIndex].ValueReduced;
+if (Channels[nodes[node].ChannelIndex].StateMode==0) {
+pathValue = Channels[nodes[node].ChannelIndex].SecondaryLoss;
+pathBase = Channels[nodes[node].ChannelIndex].SecondaryLoss;
 }
 else {
-pathValue = ComputeEffectiveRatio(nodes[node].Cells[channel,loadCase,step].Diameter, Channels[nodes[node].ChannelIndex].RatioBase, nodes[node].Cells[channel,loadCase,step].Wavelength);
-pathBase = ComputeEffectiveRatio(nodes[node].Cells[channel,loadCase,step].Diameter, Channels[nodes[node].ChannelIndex].RatioBase, nodes[node].Cells[channel,loadCase,step].Wavelength);
+pathValue = ComputeEffectiveRatio(nodes[node].Cells[channel,loadCase,step].Diameter, Channels[nodes[node].ChannelIndex].Diameter, nodes[node].Cells[channel,loadCase,step].Wavelength);
+pathBase = ComputeEffectiveRatio(nodes[node].Cells[channel,loadCase,step].Diameter, Channels[nodes[node].ChannelIndex].Diameter, nodes[node].Cells[channel,loadCase,step].Wavelength);
 }
 }
 channelNumber = nodes[node].ChannelIndex;
@@ -707,12 +707,12 @@ nodeIndex = nodes[nodeIndex].Kernel.Iterations;
 // Per-channel results are stored only when all channels are solved together.
 if (channel==0) {
 if (loadCase==1) {
-Channels[channelNumber].Results[channel].Kappa = pathValue;
-Channels[channelNumber].Results[channel].Mu = load;
+Channels[channelNumber].Parameters[channel].Kappa = pathValue;
+Channels[channelNumber].Parameters[channel].Mu = load;
 }
 else {
-Channels[channelNumber].Results[channel].Iota = pathValue;
-Channels[channelNumber].Results[channel].Lambda = load;
+Channels[channelNumber].Parameters[channel].Iota = pathValue;
+Channels[channelNumber].Parameters[channel].Lambda = load;
 }
 }
 // The channel with the largest path value governs the run. Its unadjusted base value is kept so
@@ -729,11 +729,11 @@ maxLoad = load;
 }
 settings.State.DensityGrid[channel,loadCase,step] = maxPathValue;
 if (settings.OperatingMode==3) {
-settings.State.DragGrid[channel,loadCase,step] = ResolveLimit(channel, loadCase, step, settings.StageTemperature1);
+settings.State.DragGrid[channel,loadCase,step] = ResolveLimit(channel, loadCase, step, settings.ReferenceTemperature);
 }
 else {
 // Outside mode 3, the largest load along a path is added to the limit.
-settings.State.DragGrid[channel,loadCase,step] = maxLoad+ResolveLimit(channel, loadCase, step, settings.StageTemperature1);
+settings.State.DragGrid[channel,loadCase,step] = maxLoad+ResolveLimit(channel, loadCase, step, settings.ReferenceTemperature);
 }
 settings.State.CountGrid[channel,loadCase,step] = maxChannel;
 settings.State.FluxGrid[channel,loadCase,step] = maxPathBase;
@@ -796,7 +796,7 @@ if (availablePressure-requiredPressure<0d&&availablePressure-requiredPressure>=-
 availablePressure = requiredPressure;
 }
 }
-ambientTemperature = ComputeWeightedTemperature(step, Ambient.Index, settings.FuelType, Ambient.Height, Ambient.Depth, Ambient.Margin, Ambient.Padding, ref zoneTemperature1, ref zoneTemperature2, ref zoneTemperature3, ref zoneTemperature4, ref zoneTemperature5);
+ambientTemperature = ComputeWeightedTemperature(step, Ambient.Index, settings.MediumType, Ambient.Height, Ambient.Depth, Ambient.Margin, Ambient.Padding, ref zoneTemperature1, ref zoneTemperature2, ref zoneTemperature3, ref zoneTemperature4, ref zoneTemperature5);
 innerLength = Ambient.Height+Ambient.Depth+Ambient.Margin;
 outerLength = Ambient.Padding;
 totalLength = innerLength+outerLength;
@@ -810,13 +810,13 @@ weightedPhase = (Ambient.Phase*innerLength+Ambient.Angle*outerLength)/totalLengt
 // The mean gas temperature is refined over three fixed passes before the outlet temperature is
 // taken. It starts from the mean left over from the section loop.
 for (int pass = 1; pass<=3; pass ++) {
-meanVelocity = ComputeVelocity(settings.State.Pressure, meanTemperature, gasCoefficient, settings.FuelType);
+meanVelocity = ComputeVelocity(settings.State.Pressure, meanTemperature, gasCoefficient, settings.MediumType);
 meanRatio = Ratio(Ambient.Detail.Cells[channel,loadCase,step].Metric01, Ambient.Detail.Balance, meanVelocity);
 flowRate = ComputeFlowRate(Ambient.Offset/1000d, 0d, Ambient.Offset/1000d, Ambient.Minimum/1000d, Ambient.Maximum, Ambient.Start/1000d, Ambient.Finish, Ambient.Step/1000d, Ambient.Width, meanTemperature, Ambient.Bias, innerLength, outerLength, Ambient.Radius, Ambient.Detail.Cells[channel,loadCase,step].Metric01, meanRatio, gasCoefficient, step, weightedPhase, ref heatTransfer);
 meanTemperature = ComputeExponentialBlend(ambientTemperature, sectionInletTemperature, flowRate);
 }
 outletGasTemperature = ComputeExponentialDecay(ambientTemperature, sectionInletTemperature, flowRate);
-outletVelocity = ComputeVelocity(settings.State.Pressure, outletGasTemperature, gasCoefficient, settings.FuelType);
+outletVelocity = ComputeVelocity(settings.State.Pressure, outletGasTemperature, gasCoefficient, settings.MediumType);
 outletRatio = Ratio(Ambient.Detail.Cells[channel,loadCase,step].Metric01, Ambient.Detail.Balance, outletVelocity);
 combinedFactor = ComputeCombinedFactor(innerLength, outerLength);
 // This is a series sum of resistances: gas-side film, wall conduction, and a term scaled by the
@@ -827,13 +827,13 @@ overallCoefficient = 1d/(1d/heatTransfer+Ambient.Minimum/1000d/Ambient.Maximum+A
 // to the outer zone temperature that the film resistance takes up. The calculation is done in
 // Kelvin.
 wallTemperature = KelvinToCelsius(CelsiusToKelvin(outletGasTemperature)-overallCoefficient/heatTransfer*(CelsiusToKelvin(outletGasTemperature)-CelsiusToKelvin(zoneTemperature1)));
-saturationTemperature = ComputeSaturationTemperature(settings.FuelType, gasCoefficient, settings.State.Pressure, ref saturationKelvin);
-// These are surface areas of the form pi times the diameter times the length. No unit conversion
-// is applied, so they are in square millimetres times the length unit.
-Ambient.Detail.TotalCost = 3.141592653589793*Ambient.Offset*Ambient.Height;
-Ambient.Detail.TotalRevenue = 3.141592653589793*Ambient.Offset*Ambient.Depth;
-Ambient.Detail.NetCashFlow = 3.141592653589793*Ambient.Offset*Ambient.Padding;
-Ambient.Detail.Margin = 3.141592653589793*Ambient.Offset*Ambient.Margin;
+saturationTemperature = ComputeSaturationTemperature(settings.MediumType, gasCoefficient, settings.State.Pressure, ref saturationKelvin);
+// These are surface areas of the form pi times the diameter times the length, with the diameter
+// taken from millimetres to metres.
+Ambient.Detail.TotalCost = 3.141592653589793*(Ambient.Offset/1000d)*Ambient.Height;
+Ambient.Detail.TotalRevenue = 3.141592653589793*(Ambient.Offset/1000d)*Ambient.Depth;
+Ambient.Detail.NetCashFlow = 3.141592653589793*(Ambient.Offset/1000d)*Ambient.Padding;
+Ambient.Detail.Margin = 3.141592653589793*(Ambient.Offset/1000d)*Ambient.Margin;
 Ambient.Detail.Cells[channel,loadCase,step].Metric19 = zoneTemperature2;
 Ambient.Detail.Cells[channel,loadCase,step].Metric20 = zoneTemperature3;
 Ambient.Detail.Cells[channel,loadCase,step].Metric21 = zoneTemperature4;

@@ -54,7 +54,7 @@ internal partial class CalculationModel
     /// </summary>
     public XElement Build()
     {
-        LoadInput();
+        LoadModel();
         Run();
         if (!string.IsNullOrEmpty(errorMessage))
         {
@@ -93,7 +93,7 @@ internal partial class CalculationModel
                 // takes the secondary loss or Delta/Beta.
                 if (side == 1)
                 {
-                    if (Channels[nodes[node].ChannelIndex].FlowMode == 0)
+                    if (Channels[nodes[node].ChannelIndex].StateMode == 0)
                     {
                         loss = Channels[nodes[node].ChannelIndex].PrimaryLoss;
                         baseLoss = Channels[nodes[node].ChannelIndex].PrimaryLoss;
@@ -101,12 +101,12 @@ internal partial class CalculationModel
                     else
                     {
                         coefficient = Channels[nodes[node].ChannelIndex].Parameters[0].Gamma;
-                        nodes[node].Cells[phase, side, step].Wavelength = ComputeVelocity(settings.State.Pressure, nodes[node].Cells[phase, side, step].Area, coefficient, settings.VelocityMode);
+                        nodes[node].Cells[phase, side, step].Wavelength = ComputeVelocity(settings.State.Pressure, nodes[node].Cells[phase, side, step].Area, coefficient, settings.MediumType);
                         loss = ComputeEffectiveRatio(Channels[nodes[node].ChannelIndex].Parameters[phase].Alpha, Channels[nodes[node].ChannelIndex].Diameter, nodes[node].Cells[phase, side, step].Wavelength);
                         baseLoss = ComputeEffectiveRatio(Channels[nodes[node].ChannelIndex].Parameters[phase].Alpha, Channels[nodes[node].ChannelIndex].Diameter, nodes[node].Cells[phase, side, step].Wavelength);
                     }
                 }
-                else if ((Channels[nodes[node].ChannelIndex].FlowMode == 0))
+                else if ((Channels[nodes[node].ChannelIndex].StateMode == 0))
                 {
                     loss = Channels[nodes[node].ChannelIndex].SecondaryLoss;
                     baseLoss = Channels[nodes[node].ChannelIndex].SecondaryLoss;
@@ -114,7 +114,7 @@ internal partial class CalculationModel
                 else
                 {
                     coefficient = Channels[nodes[node].ChannelIndex].Parameters[0].Delta;
-                    nodes[node].Cells[phase, side, step].Wavelength = ComputeVelocity(settings.State.Pressure, nodes[node].Cells[phase, side, step].Area, coefficient, settings.VelocityMode);
+                    nodes[node].Cells[phase, side, step].Wavelength = ComputeVelocity(settings.State.Pressure, nodes[node].Cells[phase, side, step].Area, coefficient, settings.MediumType);
                     loss = ComputeEffectiveRatio(Channels[nodes[node].ChannelIndex].Parameters[phase].Beta, Channels[nodes[node].ChannelIndex].Diameter, nodes[node].Cells[phase, side, step].Wavelength);
                     baseLoss = ComputeEffectiveRatio(Channels[nodes[node].ChannelIndex].Parameters[phase].Beta, Channels[nodes[node].ChannelIndex].Diameter, nodes[node].Cells[phase, side, step].Wavelength);
                 }
@@ -183,15 +183,15 @@ internal partial class CalculationModel
         int current = 1;
         while (current <= settings.ChannelCount)
         {
-            Channels[current].Path = "";
+            Channels[current].DownstreamPath = "";
             int position = 0;
             // The loop stops before the last piece of the split, so only the entries ahead of the
             // final separator are compared.
-            while (position <= (maxSequence.Split(';')).Length - 2)
+            while (position <= (maxSequence.Split(Strings.Lookup(17093))).Length - 2)
             {
-                if (ConversionHelper.ConvertOrDefault<int>(maxSequence.Split(';')[position], 0) != ConversionHelper.ConvertOrDefault<int>(Channels[current].Sequence.Split(';')[0], 0))
+                if (ConversionHelper.ConvertOrDefault<int>(maxSequence.Split(Strings.Lookup(17093))[position], 0) != ConversionHelper.ConvertOrDefault<int>(Channels[current].NodePath.Split(Strings.Lookup(17093))[0], 0))
                 {
-                    Channels[current].Path = Channels[current].Path + maxSequence.Split(';')[position] + Strings.Lookup(17093);
+                    Channels[current].DownstreamPath = Channels[current].DownstreamPath + maxSequence.Split(Strings.Lookup(17093))[position] + Strings.Lookup(17093);
                     position = position + 1;
                 }
                 else
@@ -471,16 +471,16 @@ internal partial class CalculationModel
         double outletKelvin = 0d;
         // Only channel 1 sets the viscosity. FlowMode 1 uses the fixed value. Otherwise a stored
         // zero means it is computed from the reference and index.
-        if (Channels[1].FlowMode == 1)
+        if (Channels[1].StateMode == 1)
         {
-            viscosity = Channels[1].FixedViscosity;
+            viscosity = Channels[1].FixedCoefficient;
         }
         else
         {
-            viscosity = Channels[1].Viscosity;
+            viscosity = Channels[1].CoefficientNominal;
             if (viscosity == 0d)
             {
-                viscosity = EvaluateCoefficient(settings.ViscosityMethod, Channels[1].ViscosityReference, Channels[1].ViscosityIndex);
+                viscosity = EvaluateCoefficient(settings.AtmosphereIndex, Channels[1].FlowNominal, Channels[1].CoefficientIndex);
             }
         }
         inletKelvin = CelsiusToKelvin(inletTemperature);
@@ -852,10 +852,12 @@ internal partial class CalculationModel
 
     private string FormatDouble(double value)
     {
-        // NaN is written as a fixed text instead of a number.
+        // NaN is written as a fixed text instead of a number. The number format is one of the
+        // hidden strings, which the stand-in table does not hold, so numbers are written in the
+        // invariant culture.
         if (!double.IsNaN(value))
         {
-            return value.ToString(Strings.Lookup(17089)).Replace(Strings.Lookup(17215), Strings.Lookup(17213));
+            return value.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
         return Strings.Lookup(17211);
     }

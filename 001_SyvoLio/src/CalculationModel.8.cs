@@ -51,11 +51,11 @@ internal partial class CalculationModel
 						{
 							writer.WriteElementString(Strings.Lookup(23147), FormatDouble(Channels[channel].Parameters[0].Alpha));
 							writer.WriteElementString(Strings.Lookup(21597), FormatDouble(Channels[channel].Parameters[0].Gamma));
-							writer.WriteElementString(Strings.Lookup(21625), FormatDouble(Channels[channel].PrimaryValue));
+							writer.WriteElementString(Strings.Lookup(21625), FormatDouble(Channels[channel].TemperatureNominal));
 							
 							// The auxiliary values are written only when the flag is exactly 1.
 							// Any other value omits all three elements.
-							if (Channels[channel].AuxiliaryFlag == 1)
+							if (Channels[channel].StateMode == 1)
 							{
 								writer.WriteElementString(Strings.Lookup(23135), FormatDouble(Channels[channel].Parameters[0].Xi));
 								writer.WriteElementString(Strings.Lookup(21752), FormatDouble(Channels[channel].Parameters[0].Omicron));
@@ -68,7 +68,7 @@ internal partial class CalculationModel
 						{
 							writer.WriteElementString(Strings.Lookup(23147), FormatDouble(Channels[channel].Parameters[0].Beta));
 							writer.WriteElementString(Strings.Lookup(21597), FormatDouble(Channels[channel].Parameters[0].Delta));
-							writer.WriteElementString(Strings.Lookup(21625), FormatDouble(Channels[channel].SecondaryValue));
+							writer.WriteElementString(Strings.Lookup(21625), FormatDouble(Channels[channel].TemperatureReduced));
 						}
 						writer.WriteEndElement();
 					}
@@ -87,7 +87,7 @@ internal partial class CalculationModel
 							writer.WriteElementString(Strings.Lookup(23204), caseIndex.ToString());
 							caseIndex++;
 							
-							writer.WriteElementString(Strings.Lookup(23209), FormatPhaseLabel(phase, side));
+							writer.WriteElementString(Strings.Lookup(23209), FormatChannelLabel(phase, side));
 							
 							for (int channel = 1; channel <= settings.ChannelCount; channel++)
 							{
@@ -132,7 +132,7 @@ internal partial class CalculationModel
 							writer.WriteElementString(Strings.Lookup(23204), gridIndex.ToString());
 							gridIndex++;
 							
-							writer.WriteElementString(Strings.Lookup(23209), FormatPhaseLabel(phase, side));
+							writer.WriteElementString(Strings.Lookup(23209), FormatChannelLabel(phase, side));
 							// Only the level-1 slice of each grid is reported.
 							writer.WriteElementString(Strings.Lookup(23270), FormatDouble(settings.State.VolumeGrid[phase, side, 1]));
 							writer.WriteElementString(Strings.Lookup(23253), FormatDouble(settings.State.DensityGrid[phase, side, 1]));
@@ -164,7 +164,7 @@ internal partial class CalculationModel
 										writer.WriteElementString(Strings.Lookup(23204), nodeCaseIndex.ToString());
 										nodeCaseIndex++;
 										
-										writer.WriteElementString(Strings.Lookup(23209), FormatPhaseLabel(phase, side));
+										writer.WriteElementString(Strings.Lookup(23209), FormatChannelLabel(phase, side));
 										writer.WriteElementString(Strings.Lookup(23316), FormatDouble(nodes[node].Cells[phase, side, 1].Diameter));
 										writer.WriteElementString(Strings.Lookup(23303), FormatDouble(nodes[node].Cells[phase, side, 1].Area));
 										writer.WriteElementString(Strings.Lookup(23307), FormatDouble(nodes[node].Cells[phase, side, 1].Perimeter));
@@ -204,7 +204,7 @@ internal partial class CalculationModel
 							writer.WriteElementString(Strings.Lookup(23204), detailIndex.ToString());
 							detailIndex++;
 							
-							writer.WriteElementString(Strings.Lookup(23209), FormatPhaseLabel(phase, side));
+							writer.WriteElementString(Strings.Lookup(23209), FormatChannelLabel(phase, side));
 							
 							// Level is always 1 or 2 here, so the default branch is reached only
 							// if the loop bounds change.
@@ -250,7 +250,7 @@ internal partial class CalculationModel
 											
 											// Calculation mode 0 selects one set of metrics, and
 											// every other mode selects the other set.
-											if (settings.CalculationMode == 0)
+											if (settings.PressureMode == 0)
 											{
 												writer.WriteElementString(Strings.Lookup(23797), FormatDouble(Ambient.Detail.Cells[phase, side, level].Metric16));
 												writer.WriteElementString(Strings.Lookup(23792), FormatDouble(Ambient.Detail.Cells[phase, side, level].Metric17));
@@ -304,11 +304,11 @@ internal partial class CalculationModel
 							writer.WriteElementString(Strings.Lookup(23204), cellIndex.ToString());
 							cellIndex++;
 							
-							writer.WriteElementString(Strings.Lookup(23209), FormatPhaseLabel(phase, side));
+							writer.WriteElementString(Strings.Lookup(23209), FormatChannelLabel(phase, side));
 							
 							// This uses the same mode split as the level-1 metrics. The Gain
 							// element again depends on humidity being nonzero.
-							if (settings.CalculationMode == 0)
+							if (settings.PressureMode == 0)
 							{
 								writer.WriteElementString(Strings.Lookup(23840), FormatDouble(cells[phase, side, 1].Minimum));
 								writer.WriteElementString(Strings.Lookup(23851), FormatDouble(cells[phase, side, 1].Maximum));
@@ -341,7 +341,7 @@ internal partial class CalculationModel
 									// This element is added only in mode 1, which is narrower than
 									// the mode-0/else split above. The value depends only on side,
 									// so every channel of a case repeats it.
-									if (settings.CalculationMode == 1)
+									if (settings.PressureMode == 1)
 									{
 										writer.WriteElementString(Strings.Lookup(23873), FormatDouble(settings.State.Offsets[side]));
 									}
@@ -437,7 +437,7 @@ internal partial class CalculationModel
 	/// <summary>
 	/// The variant is set to 1 only for reactor kinds, which map to Vessel like splitters and
 	/// separators. For every other kind the variant is left as the caller passed it. Kinds not
-	/// listed return Unknown.
+	/// listed return Invalid.
 	/// </summary>
 	private CategoryCode MapKindToCategory(RecordConverter.RecordView.ItemKind kind, ref System.Nullable<int> variant)
 	{
@@ -490,7 +490,7 @@ internal partial class CalculationModel
 			break;
 			
 		default:
-			return CategoryCode.Unknown;
+			return CategoryCode.Invalid;
 		}
 		return category;
 	}

@@ -26,14 +26,6 @@ partial class CalculationModel {
 	private readonly XElement RootElement;
 	
 	private double referenceValue;
-	private Channel[] Channels;
-
-	private Configuration Project;
-	private AtmosphereProfile Atmosphere;
-	private ModelSettings settings;
-
-	private Geometry Ambient;
-	private Cell3[,,] cells;
 
 	private double ReferenceValue
 	{
@@ -199,7 +191,7 @@ partial class CalculationModel {
 		// sections in between are still iterated below.
 		for (int index = 10; index >= 1; index--)
 		{
-			if (this.Project.Sections[index].Length != 0 | this.Project.Sections[index].BendCount != 0 | this.Project.Sections[index].ExtraLoss != 0)
+			if (this.Project.Sections[index].Length != 0 | this.Project.Sections[index].FirstFittingCount != 0 | this.Project.Sections[index].ExtraLoss != 0)
 			{
 				if (sectionCount == 0)
 				{
@@ -338,7 +330,7 @@ partial class CalculationModel {
 			partialPressure = percentage / 100 * pressure;
 			boilingPoint = 4077.9 / (23.6448 - this.Log(partialPressure)) - 236.67;
 			boilingPoint = this.CelsiusToKelvin(boilingPoint);
-			switch (this.Atmosphere.ProfileType)
+			switch (this.Atmosphere.Category)
 			{
 				case 1:
 				case 2:
@@ -505,22 +497,22 @@ partial class CalculationModel {
 		double dynamicDifference = 0;
 		double humidity = 0;
 		if (column == 1) {
-			if (this.Channels[1].UseFixedCoefficient == 1) {
+			if (this.Channels[1].StateMode == 1) {
 				coefficient = this.Channels[1].FixedCoefficient;
 			} else {
-				coefficient = this.Channels[1].InnerCoefficient;
+				coefficient = this.Channels[1].CoefficientNominal;
 				if (coefficient == 0) {
-					coefficient = this.EvaluateCoefficient(this.settings.SurfaceType, this.Channels[1].InnerVelocity, this.Channels[1].Direction);
+					coefficient = this.EvaluateCoefficient(this.settings.AtmosphereIndex, this.Channels[1].FlowNominal, this.Channels[1].CoefficientIndex);
 				}
 			}
 			this.Channels[1].Parameters[0].Gamma = coefficient;
 		} else {
-			if (this.Channels[1].UseFixedCoefficient == 1) {
+			if (this.Channels[1].StateMode == 1) {
 				coefficient = this.Channels[1].FixedCoefficient;
 			} else {
-				coefficient = this.Channels[1].OuterCoefficient;
+				coefficient = this.Channels[1].CoefficientReduced;
 				if (coefficient == 0) {
-					coefficient = this.EvaluateCoefficient(this.settings.SurfaceType, this.Channels[1].OuterVelocity, this.Channels[1].Direction);
+					coefficient = this.EvaluateCoefficient(this.settings.AtmosphereIndex, this.Channels[1].FlowReduced, this.Channels[1].CoefficientIndex);
 				}
 			}
 			this.Channels[1].Parameters[0].Delta = coefficient;
@@ -585,7 +577,7 @@ partial class CalculationModel {
 		// CheckMode 0 compares available draft against the required one. Any other mode solves for
 		// the flow that can be afforded, clamps it to the range 0 to |Weights[column]|, and stores
 		// it in Offsets.
-		if (this.settings.CheckMode == 0) {
+		if (this.settings.PressureMode == 0) {
 			availableFlow = this.Abs(this.settings.State.Weights[column]);
 			availableHead = hydrostaticHead - outflow - allowance;
 			requiredHead = availableFlow + gridDelta + limit;
@@ -602,10 +594,10 @@ partial class CalculationModel {
 			this.settings.State.Offsets[column] = availableFlow;
 			remainingHead = this.Abs(availableFlow) - limit - gridDelta;
 			// A zero MaxHead in the settings means unset and defaults to 200.
-			if (this.settings.MaxHead == 0) {
+			if (this.settings.PressureLimit == 0) {
 				maxHead = 200;
 			} else {
-				maxHead = this.settings.MaxHead;
+				maxHead = this.settings.PressureLimit;
 			}
 		}
 		// Recomputed here and used for the second set of passes, which keep the mean temperature

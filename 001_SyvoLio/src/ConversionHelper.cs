@@ -82,7 +82,7 @@ class ConversionHelper
         {
             var result = default(Object);
             var enumValue = 0;
-            // A numeric string counts only if it is a defined member. For CategoryCode, "11" falls
+            // A numeric string counts only if it is a defined member. For CategoryCode, "18" falls
             // back to the default, while "-1" gives Invalid.
             if (Int32.TryParse(value.ToString(), out enumValue))
             {
