@@ -55,17 +55,29 @@ namespace App
             // afterwards; reordering these calls would reinsert an empty list.
             if (i < ConstantProvider.c(140))
             {
-                Holder106.a().c<Entreprise>();
-                IList<DossierClient> list = DossierClientFactory.a();
-                Holder106.a().c<DossierClient>();
+                SqliteDatabase.Instance.DeleteTable<Entreprise>();
+                IList<DossierClient> list = ReadLegacyDossiers();
+                SqliteDatabase.Instance.DeleteTable<DossierClient>();
                 if (0 < list.Count)
-                    Holder106.a().h(list);
+                    SqliteDatabase.Instance.InsertAllAsync(list);
                 flag = true;
             }
 
             // The platform check can set the result even when no threshold matched.
             flag |= !IsLegacyAndroid();
             return flag;
+        }
+
+        /// <summary>
+        /// Reads the client files stored in the build-115 layout of the same table and turns them
+        /// into current files, so they can be written back once the table is rebuilt.
+        /// </summary>
+        private static IList<DossierClient> ReadLegacyDossiers()
+        {
+            lock (SqliteDatabase.SyncRoot)
+            {
+                return SqliteDatabase.Connection.Table<DossierClientBuild115>().ToList().Select(d => new DossierClient(d)).ToList();
+            }
         }
 
         public static void RecordDailyLaunch()
@@ -158,52 +170,52 @@ namespace App
 
         public static void NavigateToStartPage(bool flag = false)
         {
-            // In the default account state, a standard client file is created when LaunchChecks
+            // In the default account state, a standard client file is created when the client-file count
             // reports zero; otherwise the selected file is refreshed. Navigation then happens in
             // place and the method returns early.
             if (IsDefaultState())
             {
-                if (LaunchChecks.a() == 0)
+                if (Init_App.databaseConfig.countDossiersClients() == 0)
                 {
                     DossierClient dossierClient = new DossierClient("Client", "Standard", "", DossierClient.EnumPays.FRANCE);
                     dossierClient.save(false);
-                    Holder155.a().clientState.b(dossierClient, false);
+                    MainApp.GetInstance().clientState.ApplyResponses(dossierClient, false);
                 }
-                else if (Holder227.a() == null && Holder155.a().selectedDossierId > 0)
-                    Holder155.a().RefreshDossierClient(true);
+                else if (MainApp.GetCurrentDossierClient() == null && MainApp.GetInstance().selectedDossierId > 0)
+                    MainApp.GetInstance().RefreshDossierClient(true);
 
                 // When flag is true, the navigation stack is reset instead of running on the main
                 // thread.
                 if (flag)
-                    Holder155.a().ResetNavigationStack(null);
+                    MainApp.GetInstance().ResetNavigationStack(null);
                 else
-                    Holder155.a().RunOnMainThread(null);
+                    MainApp.GetInstance().RunOnMainThread(null);
                 return;
             }
 
-            if (LaunchChecks.a() == 0)
-                Holder155.a().SetMainPage(new TutorialPage(EState.Start, null));
+            if (Init_App.databaseConfig.countDossiersClients() == 0)
+                MainApp.GetInstance().SetMainPage(new TutorialPage(EState.Start, null));
             else
-                Holder155.a().SetMainPage(new DossierClientChoixPage());
+                MainApp.GetInstance().SetMainPage(new DossierClientChoixPage());
         }
 
-        public static bool IsDefaultState() => Holder155.a().accountType == StringTable.ConfigText31;
+        public static bool IsDefaultState() => MainApp.GetInstance().accountType == StringTable.ConfigText31;
 
         public static string GetCleanedVersion() =>
-            Holder153.a(CrossVersionTracking.Current.CurrentVersion.Replace("V ", ""), 0);
+            Helpers.FormatParsedRounded(CrossVersionTracking.Current.CurrentVersion.Replace("V ", ""), 0);
 
         /// <summary>
         /// Async void: exceptions from the alert are not returned to a caller.
         /// </summary>
         public static async void RunStartupAsync()
         {
-            int.TryParse(aow.a(), out int result1);
-            int.TryParse(Holder155.a().lastMessage, out int result2);
+            int.TryParse(GetCleanedVersion(), out int result1);
+            int.TryParse(MainApp.GetInstance().lastMessage, out int result2);
             // A value that fails to parse becomes 0, so no prompt appears unless the remote number
             // parses and is strictly greater.
             if (result2 <= result1) return;
-            if (Holder155.a().MainPage == null) return;
-            if (await Holder155.a().MainPage.DisplayAlert("Mise à jour disponible",
+            if (MainApp.GetInstance().MainPage == null) return;
+            if (await MainApp.GetInstance().MainPage.DisplayAlert("Mise à jour disponible",
                 string.Format("Version installée : {0}\n\nLa dernière version du Bois d'Installation est la {1}.",
                     StringTable.ConfigText1, result2), "Télécharger", "Non"))
                 Device.OpenUri(new Uri(StringTable.ConfigText16));
@@ -211,12 +223,12 @@ namespace App
 
         public static string BuildSupportMailBody(string body)
         {
-            User user = Holder207.a(Holder155.a().userEmail);
-            DossierClient dossierClient = Holder155.a().clientState.eyr;
+            User user = DatabaseSetup.GetUserByServerId(MainApp.GetInstance().userEmail);
+            DossierClient dossierClient = MainApp.GetInstance().clientState.Dossier;
             string subject = StringTable.ConfigText14;
-            string userDetail = UserDetailProvider.a(user);
+            string userDetail = user.prenom;
             string address = "b.i";
-            string content = string.Format("{0}\n\nDossier : {1}\n\n", Holder212.a(user), aqp.a(dossierClient)) + body;
+            string content = string.Format("{0}\n\nDossier : {1}\n\n", user.IdServer, dossierClient.NumDossierString) + body;
             // On UWP, tags are stripped and the values are URL-encoded before being placed in the
             // link. The subject is stripped but not encoded.
             if (Device.RuntimePlatform == "UWP")
@@ -252,8 +264,8 @@ namespace App
 
         public static async Task LoadTutorialAsync()
         {
-            apd.a();
-            AppInitializer.a(Holder155.a());
+            DatabaseSetup.CreateTablesAsync();
+            MainApp.GetInstance().LoadAccountProperties();
             try
             {
                 // Add throws ArgumentException when the key already exists. The catch lets repeat
@@ -265,9 +277,9 @@ namespace App
             {
             }
 
-            aqt.a(Holder106.a());
-            aqu.a(Holder106.a());
-            Holder155.a().SetMainPage(new SynchronisationPage(true, true, true, false));
+            SqliteDatabase.Instance.Initialize();
+            DeviceRepository.CreateTablesAsync();
+            MainApp.GetInstance().SetMainPage(new SynchronisationPage(true, true, true, false));
         }
     }
 }

@@ -13,7 +13,6 @@ using Xamarin.Forms.Xaml;
 using NorveTor;
 using NorveTor.Xaml;
 using NorveTor.Public;
-using NorveTor.Public.WebServices;
 using NorveTor.Shared;
 
 using Plugin.VersionTracking;
@@ -50,6 +49,22 @@ namespace App
 
         public string lastMessage;
         #endregion
+
+        /// <summary>
+        /// Set by the connection check at start-up, cleared when the server turns the session
+        /// away; customer files are then kept on the device only.
+        /// </summary>
+        private bool connected = true;
+
+        public bool IsOfflineMode
+        {
+            get { return !connected; }
+        }
+
+        public void SetConnected(bool isConnected)
+        {
+            connected = isConnected;
+        }
 
         public MainApp(bool isSandboxed = false)
         {
@@ -103,11 +118,11 @@ namespace App
                     // leaves isUpdateNeeded false.
                     if (CrossVersionTracking.Current.IsFirstLaunchForBuild)
                     {
-                        isUpdateNeeded = Queries.IfUpdateNeeded(previousBuild);
+                        isUpdateNeeded = AccountHelper.EvaluateLaunchState(previousBuild);
                     }
 
                     // Accounts of type ConfigText31 skip the update message, the connection check
-                    // and the session check, so they always reach auto-sync.
+                    // and the session check, so they always reach the start page.
                     if (accountType != StringTable.ConfigText31)
                     {
                         if (isUpdateNeeded)
@@ -117,6 +132,7 @@ namespace App
                         else
                         {
                             isConnected = Utils.CheckConnection();
+                            SetConnected(isConnected);
                             try
                             {
                                 isSessionValid = IsSessionValid();
@@ -134,14 +150,15 @@ namespace App
                     }
                     // Despite its name, a true isSessionValid sends the user to the login page,
                     // because IsSessionValid returns true when an automatic sync must not run.
-                    // Auto-sync is enabled only when no update is needed, the device is connected
-                    // and no reason to block was found.
+                    // The saved session goes on to the start page (the customer files) only when
+                    // no update is needed, the device is connected and no reason to block was
+                    // found.
                     if (isUpdateNeeded || !isConnected || isSessionValid)
                     {
                         SetMainPage(new LoginPage(noAutoSyncMessage));
                     }
                     else
-                        SettingsStore.SetAutoSync(true);
+                        AccountHelper.NavigateToStartPage(true);
                 }
             }
         }
@@ -219,9 +236,9 @@ namespace App
         /// </summary>
         public async Task LogoutAsync()
         {
-            AccountStore store = SettingsManager.GetAccountStore();
+            AccountStore store = AccountHelper.GetAccountStore();
 
-            var account = SettingsManager.GetEntrepriseAccount(store);
+            var account = AccountHelper.FindStoredAccount(store);
 
             if (account != null)
             {
@@ -247,7 +264,7 @@ namespace App
         /// </summary>
         public void LoadAccountProperties()
         {
-            Account account = SettingsManager.GetEntrepriseAccount(null);
+            Account account = AccountHelper.FindStoredAccount(null);
 
             storedToken = account.Properties[StringTable.ConfigText21];
             accountType = account.Properties[StringTable.ConfigText22];
@@ -296,6 +313,23 @@ namespace App
         }
 
         /// <summary>
+        /// The file becomes the selected one, kept in the saved account so that the next start
+        /// reopens it (LoadAccountProperties reads it back).
+        /// </summary>
+        public void SetCurrentDossier(int idDossier)
+        {
+            selectedDossierId = idDossier;
+
+            AccountStore store = AccountHelper.GetAccountStore();
+            Account account = AccountHelper.FindStoredAccount(store);
+            if (account != null)
+            {
+                account.Properties[StringTable.ConfigText23] = idDossier.ToString();
+                store.Save(account, StringTable.ConfigText1);
+            }
+        }
+
+        /// <summary>
         /// keepExistingStack only controls whether the saved responses are reapplied; the
         /// navigation stack is not touched here.
         /// </summary>
@@ -318,18 +352,18 @@ namespace App
 
             try
             {
-                InGetDataPackage reponseServeur = await Queries.GetAppDataAsync();
+                InGetDataPackage reponseServeur = await WebServices.getDataPackage();
 
                 // The tables are written one after another. A failure partway through leaves the
                 // earlier tables updated and skips UpdateLastSyncProperties.
-                await SettingsManager.GetInstance().AddOrUpdateValue<AppareilBDD>(reponseServeur.appareils);
-                await SettingsManager.GetInstance().AddOrUpdateValue<Conduit>(reponseServeur.conduits);
-                await SettingsManager.GetInstance().AddOrUpdateValue<Marque>(reponseServeur.marques);
-                await SettingsManager.GetInstance().AddOrUpdateValue<Accessoire>(reponseServeur.accessoires);
-                await SettingsManager.GetInstance().AddOrUpdateValue<Caracteristique>(reponseServeur.caracteristiques);
-                await SettingsManager.GetInstance().AddOrUpdateValue<Designation>(reponseServeur.designations);
+                await DeviceRepository.InsertAllItems<AppareilBDD>(reponseServeur.appareils);
+                await DeviceRepository.InsertAllItems<Conduit>(reponseServeur.conduits);
+                await DeviceRepository.InsertAllItems<Marque>(reponseServeur.marques);
+                await DeviceRepository.InsertAllItems<Accessoire>(reponseServeur.accessoires);
+                await DeviceRepository.InsertAllItems<Caracteristique>(reponseServeur.caracteristiques);
+                await DeviceRepository.InsertAllItems<Designation>(reponseServeur.designations);
 
-                Queries.UpdateLastSyncProperties();
+                AccountHelper.RecordDailyLaunch();
 
                 return true;
             }
@@ -358,7 +392,7 @@ namespace App
             InSelectUserPackage reponseServeur = null;
             try
             {
-                reponseServeur = await Queries.GetEntreprisesEtUsersAsync();
+                reponseServeur = await WebServices.getListUsers();
             }
             catch (Refit.ApiException refitEx)
             {
@@ -379,7 +413,7 @@ namespace App
 
             // Local users are cleared only after the download succeeds, so a failed request keeps
             // the previous users.
-            await Queries.ClearLocalUsersAsync();
+            await DatabaseSetup.ResetTablesAsync();
 
             if (reponseServeur.Entreprise == null)
             {
@@ -388,19 +422,19 @@ namespace App
             else
             {
                 accountType = Utils.chiffreChaine(reponseServeur.Entreprise);
-                // This call is not awaited, unlike the users update below.
-                SettingsManager.GetInstance().AddOrUpdateValue<Entreprise>(reponseServeur.Entreprise, true);
+                // This row is written synchronously; the users below go through an awaited bulk insert.
+                SqliteDatabase.Instance.SaveItem<Entreprise>(reponseServeur.Entreprise, true);
             }
 
             if (reponseServeur.Users != null)
             {
-                await SettingsManager.GetInstance().AddOrUpdateValue<User>(reponseServeur.Users);
+                await DeviceRepository.InsertAllItems<User>(reponseServeur.Users);
             }
 
             // accountType must be final before these calls, since they and ApplyFlags depend on
             // it.
-            SettingsManager.UpdateUserAndEnterpriseIndexAtStart(accountType);
-            SettingsManager.UpdateUserProfileAtStart(this);
+            AccountHelper.StoreSessionValue(accountType);
+            this.LoadAccountProperties();
             sessionStore.ApplyFlags(accountType);
 
             return true;
@@ -427,7 +461,7 @@ namespace App
 
             DateTime now = DateTime.Now;
             DateTime today = now.Date;
-            DateTime lastSync = SettingsManager.GetLastSyncDate();
+            DateTime lastSync = AccountHelper.GetLastLaunchDate();
 
             // A last sync date later than today means the device clock has moved back, so
             // automatic sync is blocked.
@@ -436,12 +470,12 @@ namespace App
 
             // Within the same day, sync is blocked once the count exceeds ConfigCount. For
             // example, with ConfigCount 3, a fourth sync on the same day is blocked.
-            if (today == lastSync && SettingsManager.GetSyncCount() > StringTable.ConfigCount)
+            if (today == lastSync && AccountHelper.GetLaunchCount() > StringTable.ConfigCount)
                 return true;
 
-            // Sync stays allowed while the company's last server sync date is today or later; once
-            // that date is in the past, sync is blocked.
-            if (today <= entreprise.dateDernierSync)
+            // Sync stays allowed while the company's subscription runs to today or later; once its
+            // expiry date is in the past, sync is blocked.
+            if (today <= entreprise.dthExpiration)
                 return false;
 
             return true;
@@ -476,7 +510,7 @@ namespace App
         IEnumerable<ErrorAttachmentLog> CreateAttachmentsData(ErrorReport arg)
         {
             return new ErrorAttachmentLog[] {
-                ErrorAttachmentLog.AttachmentWithText("DossierClient = " + clientState?.Dossier?.nom, "hello.txt")
+                ErrorAttachmentLog.AttachmentWithText("DossierClient = " + clientState?.Dossier?.Nom, "hello.txt")
             };
         }
     }

@@ -69,7 +69,7 @@ namespace App
 
 			var ent = this.report.BuildProjectEntries(questions);
 
-			inputJson = Pb_V6Extensions.Serialiser(ent);
+			inputJson = ProjectSerializer.SerializeInputs(ent);
 			this.page = page;
 		}
 		#endregion
@@ -118,15 +118,15 @@ namespace App
 		{
 			// Each computation starts from a fresh copy of the same serialized inputs. The
 			// per-line changes made by FillProjectEntries therefore never reach the other lines.
-			entrees = Projet_Entrees.Creer(json);
+			entrees = ProjectSerializer.ParseInputs(json);
 
 			report.FillProjectEntries(entrees, boiler, withReturn);
 
 			// The inputs are serialized again after filling, because the calculation works on text
 			// and returns text.
-			string result = Pb_V6Extensions.Calculer(Pb_V6Extensions.Serialiser(entrees));
+			string result = ProjectSerializer.PerformCalculation(ProjectSerializer.SerializeInputs(entrees));
 
-			sorties = Projet_Sorties.Creer(result);
+			sorties = ProjectSerializer.ParseOutputs(result);
 		}
 
 		private int CountAllFailures()
@@ -164,19 +164,19 @@ namespace App
 
 			// Each check is written as !(x >= 0) so that a value that parses to NaN also counts as
 			// a failure, not only a negative margin.
-			if (!(ValueFormat.Parse(conditions.PZ_PZe) >= 0))
+			if (!(Helpers.ParseFloatOrDefault(conditions.PZ_PZe) >= 0))
 				failures++;
 
-			if (!(ValueFormat.Parse(conditions.PZ_PB) >= 0))
+			if (!(Helpers.ParseFloatOrDefault(conditions.PZ_PB) >= 0))
 				failures++;
 
-			if (!(ValueFormat.Parse(conditions.tiob_tg) >= 0))
+			if (!(Helpers.ParseFloatOrDefault(conditions.tiob_tg) >= 0))
 				failures++;
 
 			// The maximum-draught margin is optional, so a missing value adds no failure rather
 			// than being parsed.
 			if (conditions.PZemax_PZmax != null
-				&& !(ValueFormat.Parse(conditions.PZemax_PZmax) >= 0))
+				&& !(Helpers.ParseFloatOrDefault(conditions.PZemax_PZmax) >= 0))
 				failures++;
 
 			return failures;
@@ -367,7 +367,7 @@ namespace App
 
 			// The flue-gas flow is scaled by FlueFlowFactor before display, and the same scaling
 			// is used for the minimal and boiler flows.
-			double debit = ValueFormat.ToDouble(flueFlow) * FlueFlowFactor;
+			double debit = Helpers.ParseDoubleOrDefault(flueFlow) * FlueFlowFactor;
 			AddAlarmValue(flow, debit.ToString());
 
 			AddAlarmValue(exitSpeed, conditions.Controle_Pression.Vitesse_Sortie);
@@ -411,7 +411,7 @@ namespace App
 
 			AddAlarmValue(pb, conditions.Controle_Pression.PB);
 
-			double debit = ValueFormat.ToDouble(flueFlow) * FlueFlowFactor;
+			double debit = Helpers.ParseDoubleOrDefault(flueFlow) * FlueFlowFactor;
 			AddAlarmValue(flow, debit.ToString());
 
 			AddAlarmValue(tiob, conditions.Controle_Temperature.Tiob);
@@ -462,7 +462,7 @@ namespace App
 			AddAlarmValue(EState.BoilerTp, conditions.Controle_Temperature.Tp);
 			AddAlarmValue(EState.BoilerTg, conditions.Controle_Temperature.Tg);
 
-			double debit = ValueFormat.ToDouble(nominal.Debit_Fumee) * FlueFlowFactor;
+			double debit = Helpers.ParseDoubleOrDefault(nominal.Debit_Fumee) * FlueFlowFactor;
 			AddAlarmValue(EState.BoilerFlueFlow, debit.ToString());
 
 			AddAlarmValue(EState.BoilerExitSpeed, conditions.Controle_Pression.Vitesse_Sortie);
@@ -630,13 +630,13 @@ namespace App
 		{
 			// The colour comes from the parsed number, while the displayed text is rounded to one
 			// decimal. A margin such as -0.04 shows as a rounded value but is still red.
-			double number = ValueFormat.ToDouble(value);
+			double number = Helpers.ParseDoubleOrDefault(value);
 
-			string text = ValueFormat.Round(number, 1);
+			string text = Helpers.FormatRounded(number, 1);
 			string extraText = null;
 
 			if (extra != null)
-				extraText = ValueFormat.Round(extra, 1);
+				extraText = Helpers.FormatParsedRounded(extra, 1);
 
 			AddRow(tableau, state, text, extraText, GetValueColor(number));
 		}
@@ -647,11 +647,11 @@ namespace App
 			string extra = null)
 		{
 			// Detail values are only rounded for display and never coloured.
-			string text = ValueFormat.Round(value, 1);
+			string text = Helpers.FormatParsedRounded(value, 1);
 			string extraText = null;
 
 			if (extra != null)
-				extraText = ValueFormat.Round(extra, 1);
+				extraText = Helpers.FormatParsedRounded(extra, 1);
 
 			AddRow(tableau, state, text, extraText, null);
 		}

@@ -1,5 +1,4 @@
 using NorveTor.Public;
-using NorveTor.Tools;
 using System.Collections.Generic;
 using static NorveTor.Public.DossierClient;
 
@@ -18,21 +17,22 @@ namespace App
         public static int GetDossierCode(ProjectReport leMetier)
         {
             string l_perimetre;
-            switch (ClientFactory.GetPays(leMetier.Dossier)) 
+            // EnumPays is a class, so the countries are told apart by their stored value.
+            switch (leMetier.Dossier.Pays.getValue()) 
             {
                 // Monaco has no area taken from the postal code, so it uses the fixed key "978",
                 // which is also present in the area table.
-                case EnumPays.MONACO:
+                case int pays when pays == EnumPays.MONACO.getValue():
                     l_perimetre = "978";
                     break;
-                case EnumPays.FRANCE:
+                case int pays when pays == EnumPays.FRANCE.getValue():
                     // Takes part of the postal code as the area key; a postal code too short for
                     // this Substring throws ArgumentOutOfRangeException before the table lookup.
-                    l_perimetre = ClientAddress.GetCodePostal(leMetier.Dossier).Substring(ConstantProvider.c(1), ConstantProvider.c(3));
+                    l_perimetre = leMetier.Dossier.Cp.Substring(ConstantProvider.c(1), ConstantProvider.c(3));
                     break;
 
                 default:
-                    throw new System.ArgumentOutOfRangeException($"Gestion du pays {ClientFactory.GetPays(leMetier.Dossier).ToString()} non implémentée ");
+                    throw new System.ArgumentOutOfRangeException($"Gestion du pays {leMetier.Dossier.Pays.ToString()} non implémentée ");
             }
 
             // Area key to intermediate code ("noteur"); several areas share a noteur, and a
@@ -190,15 +190,15 @@ namespace App
         public static bool IsSupportedCountry(DossierClient dossier)
         {
             string l_perimetre;
-            if (ClientFactory.GetPays(dossier) == EnumPays.MONACO)
+            if (dossier.Pays == EnumPays.MONACO)
             {
                 l_perimetre = "978";
             }
-            else if (ClientFactory.GetPays(dossier) == EnumPays.FRANCE)
+            else if (dossier.Pays == EnumPays.FRANCE)
             {
                 // Same area extraction as GetDossierCode, with the same exception on a short
                 // postal code.
-                l_perimetre = ClientAddress.GetCodePostal(dossier).Substring(ConstantProvider.c(1), ConstantProvider.c(3));
+                l_perimetre = dossier.Cp.Substring(ConstantProvider.c(1), ConstantProvider.c(3));
             }
             else
             {

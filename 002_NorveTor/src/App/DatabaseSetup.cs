@@ -17,7 +17,7 @@ namespace App
                 object obj = SqliteDatabase.SyncRoot;
                 lock (obj)
                 {
-                    SQLiteConnection sqliteConnection = ConnectionProvider.a();
+                    SQLiteConnection sqliteConnection = SqliteDatabase.Connection;
                     sqliteConnection.CreateTable<Entreprise>();
                     sqliteConnection.CreateTable<User>();
                 }
@@ -31,7 +31,7 @@ namespace App
                 object obj = SqliteDatabase.SyncRoot;
                 lock (obj)
                 {
-                    SQLiteConnection sqliteConnection = ConnectionProvider.a();
+                    SQLiteConnection sqliteConnection = SqliteDatabase.Connection;
                     // Both tables are dropped and rebuilt inside one lock, so no other access sees
                     // one table gone and the other present.
                     sqliteConnection.DropTable<User>();
@@ -49,7 +49,7 @@ namespace App
             User result;
             lock (obj)
             {
-                SQLiteConnection sqliteConnection = ConnectionProvider.a();
+                SQLiteConnection sqliteConnection = SqliteDatabase.Connection;
                 // A non-numeric or out-of-range idServer leaves id at 0, so the lookup then runs
                 // for IdServer == 0 instead of failing.
                 int.TryParse(idServer, out id);
@@ -68,7 +68,7 @@ namespace App
             IList<User> result;
             lock (obj)
             {
-                result = ConnectionProvider.a().Table<User>().ToList<User>();
+                result = SqliteDatabase.Connection.Table<User>().ToList<User>();
             }
             return result;
         }
@@ -79,7 +79,7 @@ namespace App
             int result;
             lock (obj)
             {
-                result = ConnectionProvider.a().Table<User>().Count();
+                result = SqliteDatabase.Connection.Table<User>().Count();
             }
             return result;
         }
@@ -92,11 +92,53 @@ namespace App
             {
                 // Unlike the user lookup, IdServer is compared here as a string with no parsing,
                 // and FirstOrDefault tolerates duplicates by taking the first.
-                result = (from entreprise in ConnectionProvider.a().Table<Entreprise>()
+                result = (from entreprise in SqliteDatabase.Connection.Table<Entreprise>()
                           where entreprise.IdServer == idServer
                           select entreprise).FirstOrDefault();
             }
             return result;
+        }
+
+        public static List<RecordState> GetAllQuestionsOfChapitre(int idChapitre)
+        {
+            object obj = SqliteDatabase.SyncRoot;
+            List<RecordState> result;
+            lock (obj)
+            {
+                result = (from question in SqliteDatabase.Connection.Table<QuestionList>()
+                          where question.IdChapitre == idChapitre
+                          select question).ToList<QuestionList>().Select(question => question.VariableId).ToList<RecordState>();
+            }
+            return result;
+        }
+
+        public static List<Resultat> GetAllResultatOfChapitre(int idChapitre)
+        {
+            object obj = SqliteDatabase.SyncRoot;
+            List<Resultat> result;
+            lock (obj)
+            {
+                result = (from resultat in SqliteDatabase.Connection.Table<Resultat>()
+                          where resultat.IdChapitre == idChapitre
+                          select resultat).ToList<Resultat>();
+            }
+            return result;
+        }
+
+        public static Task DeleteChapitre(int idChapitre)
+        {
+            return Task.Run(delegate ()
+            {
+                object obj = SqliteDatabase.SyncRoot;
+                lock (obj)
+                {
+                    SQLiteConnection sqliteConnection = SqliteDatabase.Connection;
+                    // The chapter goes with its question and result rows, inside one lock.
+                    sqliteConnection.Table<QuestionList>().Delete(question => question.IdChapitre == idChapitre);
+                    sqliteConnection.Table<Resultat>().Delete(resultat => resultat.IdChapitre == idChapitre);
+                    sqliteConnection.Delete<Chapitre>(idChapitre);
+                }
+            });
         }
     }
 }

@@ -16,7 +16,7 @@ namespace App
         {
             lock (SqliteDatabase.SyncRoot)
             {
-                var t = ConnectionProvider.a();
+                var t = SqliteDatabase.Connection;
                 t.CreateTable<AppareilBDD>();
                 t.CreateTable<Conduit>();
                 t.CreateTable<Marque>();
@@ -34,7 +34,7 @@ namespace App
         {
             lock (SqliteDatabase.SyncRoot)
             {
-                var t = ConnectionProvider.a();
+                var t = SqliteDatabase.Connection;
                 // Every drop comes before any create, so no table keeps rows from an earlier
                 // schema.
                 t.DropTable<AppareilBDD>(); t.DropTable<Conduit>(); t.DropTable<Marque>(); t.DropTable<Accessoire>(); t.DropTable<Caracteristique>(); t.DropTable<Designation>();
@@ -51,7 +51,7 @@ namespace App
         {
             lock (SqliteDatabase.SyncRoot)
             {
-                var t = ConnectionProvider.a();
+                var t = SqliteDatabase.Connection;
                 // The shared format takes two values, filled here with the integer codes of Metz
                 // and Tubage, in that order.
                 return t.Query<Marque>(string.Format(MarqueConduitAssociation.SqlFormat, (int)Conduit.TypeConduit.Metz, (int)Conduit.TypeConduit.Tubage)).ToList();
@@ -64,7 +64,7 @@ namespace App
             {
                 // Results are sorted by Modele. An unknown brand id returns an empty list rather
                 // than null.
-                return ConnectionProvider.a().Table<AppareilBDD>().Where(i => i.IdMarque.Equals(idMarque)).OrderBy(i => i.Modele).ToList();
+                return SqliteDatabase.Connection.Table<AppareilBDD>().Where(i => i.IdMarque.Equals(idMarque)).OrderBy(i => i.Modele).ToList();
             }
         });
 
@@ -73,7 +73,7 @@ namespace App
             lock (SqliteDatabase.SyncRoot)
             {
                 // Returns null when no device has this id.
-                return ConnectionProvider.a().Table<AppareilBDD>().FirstOrDefault(i => i.ID.Equals(id));
+                return SqliteDatabase.Connection.Table<AppareilBDD>().FirstOrDefault(i => i.ID.Equals(id));
             }
         });
 
@@ -81,7 +81,7 @@ namespace App
         {
             lock (SqliteDatabase.SyncRoot)
             {
-                return ConnectionProvider.a().Table<Conduit>().FirstOrDefault(i => i.Id.Equals(idConduit));
+                return SqliteDatabase.Connection.Table<Conduit>().FirstOrDefault(i => i.Id.Equals(idConduit));
             }
         });
 
@@ -94,7 +94,7 @@ namespace App
             {
                 // The first ToList runs the query, so the string formatting below happens in
                 // memory and not in SQL. Rows come back ordered by Code.
-                return ConnectionProvider.a().Query<Caracteristique>("select Caracteristique.* from JonctionProduitCaracteristique inner join Caracteristique on JonctionProduitCaracteristique.IdCaracteristique = Caracteristique.Id where JonctionProduitCaracteristique.IdProduit = ? order by Caracteristique.Code asc", idProduit)
+                return SqliteDatabase.Connection.Query<Caracteristique>("select Caracteristique.* from JonctionProduitCaracteristique inner join Caracteristique on JonctionProduitCaracteristique.IdCaracteristique = Caracteristique.Id where JonctionProduitCaracteristique.IdProduit = ? order by Caracteristique.Code asc", idProduit)
                     .ToList()
                     .Select(i => $"{i.Di} {i.Libelle}")
                     .ToList();
@@ -107,7 +107,7 @@ namespace App
             {
                 // SingleOrDefault returns null when no row matches and throws
                 // InvalidOperationException when more than one feature has this product and Di.
-                return ConnectionProvider.a().Table<Caracteristique>().Where(i => i.IdProduit.Equals(idProduit) && i.Di == conduitID).Select(i => i.CodeTravaux).SingleOrDefault();
+                return SqliteDatabase.Connection.Table<Caracteristique>().Where(i => i.IdProduit.Equals(idProduit) && i.Di == conduitID).Select(i => i.CodeTravaux).SingleOrDefault();
             }
         }
 
@@ -117,7 +117,17 @@ namespace App
             {
                 // Same lookup as FindFeatureValue, but it returns CodeTarif instead of
                 // CodeTravaux, with the same null and throw behaviour.
-                return ConnectionProvider.a().Table<Caracteristique>().Where(i => i.IdProduit.Equals(idProduit) && i.Di == conduitID).Select(i => i.CodeTarif).SingleOrDefault();
+                return SqliteDatabase.Connection.Table<Caracteristique>().Where(i => i.IdProduit.Equals(idProduit) && i.Di == conduitID).Select(i => i.CodeTarif).SingleOrDefault();
+            }
+        }
+
+        public static List<string> FindFeatureValues(string idProduit, string conduitID)
+        {
+            lock (SqliteDatabase.SyncRoot)
+            {
+                // Same lookup as FindFeatureValue, but every matching feature is kept, so several
+                // rows give several values and no row gives an empty list.
+                return SqliteDatabase.Connection.Table<Caracteristique>().Where(i => i.IdProduit.Equals(idProduit) && i.Di == conduitID).Select(i => i.CodeTravaux).ToList();
             }
         }
 
@@ -125,7 +135,7 @@ namespace App
         {
             lock (SqliteDatabase.SyncRoot)
             {
-                return ConnectionProvider.a().Table<Accessoire>().Where(i => i.IdProduit.Equals(idAppareil)).ToList();
+                return SqliteDatabase.Connection.Table<Accessoire>().Where(i => i.IdProduit.Equals(idAppareil)).ToList();
             }
         }
 
@@ -134,7 +144,7 @@ namespace App
             lock (SqliteDatabase.SyncRoot)
             {
                 // Returns null for an unknown id and throws if the id is not unique.
-                return ConnectionProvider.a().Table<Accessoire>().Where(i => i.Id.Equals(id)).SingleOrDefault();
+                return SqliteDatabase.Connection.Table<Accessoire>().Where(i => i.Id.Equals(id)).SingleOrDefault();
             }
         }
 
@@ -143,49 +153,49 @@ namespace App
             lock (SqliteDatabase.SyncRoot)
             {
                 // Expects at most one designation per product. A second row makes this throw.
-                return ConnectionProvider.a().Table<Designation>().Where(i => i.IdProduit.Equals(idProduit)).SingleOrDefault();
+                return SqliteDatabase.Connection.Table<Designation>().Where(i => i.IdProduit.Equals(idProduit)).SingleOrDefault();
             }
         }
 
         public static Task<IList<Marque>> SearchBrandsByTypeOne(FieldFlags produit)
         {
-            var forme = SearchTextBuilder.a(produit);
+            var forme = Designation.GetCombustiblePrincipal(produit);
             return QueryBrands(forme, new[] { Conduit.TypeConduit.Tubage });
         }
 
         public static Task<IList<Marque>> SearchBrandsByTypeTwo(FieldFlags produit)
         {
-            string forme = SearchTextBuilder.a(produit);
+            string forme = Designation.GetCombustiblePrincipal(produit);
             return QueryBrands(forme, new[] { Conduit.TypeConduit.Metz });
         }
 
         public static Task<IList<Marque>> SearchBrandsByTypeThree(FieldFlags produit)
         {
-            string forme = SearchTextBuilder.a(produit);
+            string forme = Designation.GetCombustiblePrincipal(produit);
             return QueryBrands(forme, new[] { Conduit.TypeConduit.Isole });
         }
 
         public static Task<IList<Marque>> SearchBrandsByTypeWithText(FieldFlags produit, string diam)
         {
-            string forme = SearchTextBuilder.a(produit);
+            string forme = Designation.GetCombustiblePrincipal(produit);
             return QueryBrands(forme, new[] { Conduit.TypeConduit.All }, null, diam);
         }
 
         public static Task<IList<Marque>> SearchBrandsByTypeSeven(FieldFlags produit, string diam = null)
         {
-            string forme = SearchTextBuilder.a(produit);
+            string forme = Designation.GetCombustiblePrincipal(produit);
             return QueryBrands(forme, new[] { Conduit.TypeConduit.Ronde }, null, diam);
         }
 
         public static Task<IList<Marque>> SearchBrandsByTypeAndForm(FieldFlags produit, string diam = null)
         {
-            string forme = SearchTextBuilder.a(produit);
+            string forme = Designation.GetCombustiblePrincipal(produit);
             return QueryBrands(forme, new[] { Conduit.TypeConduit.Ovale }, new[] { Conduit.FormeConduit.Ovale }, diam);
         }
 
         public static Task<IList<Marque>> SearchBrandsByTypeAndFormSix(FieldFlags produit, string diam = null)
         {
-            string forme = SearchTextBuilder.a(produit);
+            string forme = Designation.GetCombustiblePrincipal(produit);
             return QueryBrands(forme, new[] { Conduit.TypeConduit.Ovale }, new[] { Conduit.FormeConduit.Carre }, diam);
         }
 
@@ -198,7 +208,7 @@ namespace App
             {
                 lock (SqliteDatabase.SyncRoot)
                 {
-                    var t = ConnectionProvider.a();
+                    var t = SqliteDatabase.Connection;
                     string requete = MarqueConduitAssociation.SqlFormat;
                     // Values are bound in the order they are added, so each clause must add its
                     // value right after appending its "?".
@@ -252,7 +262,7 @@ namespace App
         /// </summary>
         public static Task<IList<Conduit>> SearchConduitsByTypeOne(FieldFlags produit, string diam)
         {
-            string idMax = SearchTextBuilder.a(produit);
+            string idMax = Designation.GetCombustiblePrincipal(produit);
             string D = diam;
             var typeConduit = new[] { Conduit.TypeConduit.Tubage };
             return QueryConduits(idMax, D, typeConduit);
@@ -260,7 +270,7 @@ namespace App
 
         public static Task<IList<Conduit>> SearchConduitsByTypeTwo(FieldFlags produit, string diam)
         {
-            string idMax = SearchTextBuilder.a(produit);
+            string idMax = Designation.GetCombustiblePrincipal(produit);
             string D = diam;
             var typeConduit = new[] { Conduit.TypeConduit.Metz };
             return QueryConduits(idMax, D, typeConduit);
@@ -268,7 +278,7 @@ namespace App
 
         public static Task<IList<Conduit>> SearchConduitsByTypeThree(FieldFlags produit, string diam)
         {
-            string idMax = SearchTextBuilder.a(produit);
+            string idMax = Designation.GetCombustiblePrincipal(produit);
             string D = diam;
             var typeConduit = new[] { Conduit.TypeConduit.Isole };
             return QueryConduits(idMax, D, typeConduit);
@@ -276,7 +286,7 @@ namespace App
 
         public static Task<IList<Conduit>> SearchConduitsByTypeWithText(FieldFlags produit, string diam, string idMarque = null)
         {
-            string idMax = SearchTextBuilder.a(produit);
+            string idMax = Designation.GetCombustiblePrincipal(produit);
             string D = diam;
             var typeConduit = new[] { Conduit.TypeConduit.All };
             return QueryConduits(idMax, D, typeConduit, null, idMarque);
@@ -284,7 +294,7 @@ namespace App
 
         public static Task<IList<Conduit>> SearchConduitsByTypeSeven(FieldFlags produit, string diam, string idMarque = null)
         {
-            string idMax = SearchTextBuilder.a(produit);
+            string idMax = Designation.GetCombustiblePrincipal(produit);
             string D = diam;
             var typeConduit = new[] { Conduit.TypeConduit.Ronde };
             return QueryConduits(idMax, D, typeConduit, null, idMarque);
@@ -292,7 +302,7 @@ namespace App
 
         public static Task<IList<Conduit>> SearchConduitsByTypeAndForm(FieldFlags produit, string diam, string idMarque = null)
         {
-            string idMax = SearchTextBuilder.a(produit);
+            string idMax = Designation.GetCombustiblePrincipal(produit);
             string D = diam;
             var typeConduit = new[] { Conduit.TypeConduit.Ovale };
             var forme = new[] { Conduit.FormeConduit.Ovale };
@@ -301,7 +311,7 @@ namespace App
 
         public static Task<IList<Conduit>> SearchConduitsByTypeAndFormSix(FieldFlags produit, string diam, string idMarque = null)
         {
-            string idMax = SearchTextBuilder.a(produit);
+            string idMax = Designation.GetCombustiblePrincipal(produit);
             string D = diam;
             var typeConduit = new[] { Conduit.TypeConduit.Ovale };
             var forme = new[] { Conduit.FormeConduit.Carre };
@@ -317,7 +327,7 @@ namespace App
             {
                 lock (SqliteDatabase.SyncRoot)
                 {
-                    var t = ConnectionProvider.a();
+                    var t = SqliteDatabase.Connection;
                     var requete = Conduit.SqlFormat;
                     var parametres = new List<object>();
                     if (!string.IsNullOrEmpty(idMax))
@@ -352,7 +362,7 @@ namespace App
                     // duplicates updates those rows instead of failing. The last argument runs the
                     // whole list in one transaction, so a failure leaves none of the rows
                     // inserted. The result is the number of rows written.
-                    return ConnectionProvider.a().InsertAll(all, "OR REPLACE", true);
+                    return SqliteDatabase.Connection.InsertAll(all, "OR REPLACE", true);
                 }
             });
     }

@@ -31,7 +31,7 @@ namespace App
 
         /// <summary>
         /// Automatic advances run the step directly; otherwise the check gets the step to run, and
-        /// a false result from either calls Holder238.a on the page.
+        /// a false result from either calls stopBoostMode on the page.
         /// </summary>
         protected override async Task NextAsync(bool automatic = false)
         {
@@ -64,14 +64,14 @@ namespace App
             {
                 if (!func())
                 {
-                    Holder238.a(this);
+                    this.stopBoostMode();
                 }
                 return;
             }
 
-            if (!await Holder239.a(this, _diagFlux, CurrentQuestion, func))
+            if (!await QuestionFlow.RunStepAsync(this, _diagFlux, CurrentQuestion, func))
             {
-                Holder238.a(this);
+                this.stopBoostMode();
             }
         }
     }

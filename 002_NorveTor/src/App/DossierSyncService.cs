@@ -25,20 +25,20 @@ namespace App
         {
             // Blocks on the load before the loop starts; each dossier is then sent one at a time,
             // in list order.
-            List<DossierClient> listDossierClients = LocalDossiers.LoadAsync().Result;
+            List<DossierClient> listDossierClients = Init_App.databaseConfig.getDossiersToCreateAsync().Result;
             foreach (DossierClient dossierClient in listDossierClients)
             {
-                await DossierUpload.SendAsync(dossierClient);
+                await WebServices.createDossierClient(dossierClient);
             }
         }
 
         public async Task RefreshPageAsync(MyContentPage page)
         {
-            foreach (DossierClient dossierClient in ModifiedDossiers.Get())
+            foreach (DossierClient dossierClient in Init_App.databaseConfig.getDossiersToUpdate())
             {
                 try
                 {
-                    await DossierPush.PushAsync(dossierClient);
+                    await WebServices.updateDossierClient(dossierClient);
                 }
                 catch (ApiException e)
                 {
@@ -53,7 +53,7 @@ namespace App
                     DossierClient serverDossier = e.GetContentAs<DossierClient[]>()[0];
                     await page.DisplayAlert(
                         StringResources.Get(179752),
-                        string.Format(StringResources.Get(179744), (object)DossierLabel.Of(dossierClient), (object)DossierLabel.Of(serverDossier)),
+                        string.Format(StringResources.Get(179744), (object)dossierClient.getDthModifOrCreationLocalString(), (object)serverDossier.getDthModifOrCreationLocalString()),
                         StringResources.Get(180053),
                         StringResources.Get(180037))
                         .ContinueWith(async answer =>
@@ -63,8 +63,8 @@ namespace App
                             // newer.
                             if (!answer.Result)
                             {
-                                dossierClient.Version = DossierVersion.Of(serverDossier);
-                                await DossierPush.PushAsync(dossierClient);
+                                dossierClient.Version = serverDossier.Version;
+                                await WebServices.updateDossierClient(dossierClient);
                             }
                         });
                 }
@@ -81,15 +81,15 @@ namespace App
 
         public async Task SyncAllAsync()
         {
-            List<DossierClient> listDossierClients = await RemoteDossiers.FetchAsync();
+            List<DossierClient> listDossierClients = await WebServices.getListDossierClients();
             foreach (DossierClient current in listDossierClients)
             {
-                await DossierDownload.SaveAsync(current);
+                await Init_App.databaseConfig.saveDossierFromServerAsync(current);
             }
             // The cache is saved and the flag set only after every dossier downloaded; a failure
             // part way leaves both unchanged.
-            DossierCache.Save();
-            Holder155.GetInstance().SetSynchronized(true);
+            UserManager.setLastDateSyncDossierClient();
+            AccountHelper.SetOptInFlag(true);
         }
 
         public async Task<bool> ValidateSessionAsync(MyContentPage page)
@@ -106,7 +106,7 @@ namespace App
                 if ((int)e.StatusCode == ConstantProvider.Get(41))
                 {
                     await page.DisplayAlertAsync(StringResources.Get(16150), DefaultMessage, StringResources.Get(16137));
-                    Holder155.GetInstance().SetLoggedIn(false);
+                    MainApp.GetInstance().ShowStartPage(false);
                 }
                 else if ((int)e.StatusCode == ConstantProvider.Get(332))
                 {
@@ -132,7 +132,7 @@ namespace App
             {
                 // The app's current version is sent with the credentials so the server knows which
                 // build registers.
-                await AccountApi.LoginAsync(userName, password, CrossVersionTracking.Current.CurrentVersion);
+                await WebServices.generatePDF(userName, password, CrossVersionTracking.Current.CurrentVersion);
                 return true;
             }
             catch (ApiException e)
@@ -140,7 +140,7 @@ namespace App
                 if ((int)e.StatusCode == ConstantProvider.Get(41))
                 {
                     await page.DisplayAlertAsync(StringResources.Get(16150), DefaultMessage, StringResources.Get(16137));
-                    Holder155.GetInstance().SetLoggedIn(false);
+                    MainApp.GetInstance().ShowStartPage(false);
                 }
                 else if ((int)e.StatusCode == ConstantProvider.Get(332))
                 {

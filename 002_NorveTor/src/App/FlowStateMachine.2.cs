@@ -14,7 +14,7 @@ namespace App {
 			// result.
 			tracker.AddWithResult((EState)ConstantProvider.Get(599), default(QuestionView.Answer));
 			tracker.AddWithResult((EState)ConstantProvider.Get(600), default(QuestionView.Answer));
-			if (Holder171.Invoke(this.Session.chargerFormat).HasFlag((FieldFlags)ConstantProvider.Get(3))) {
+			if (this.Session.State.Options.HasFlag((FieldFlags)ConstantProvider.Get(3))) {
 				tracker.AddWithResult((EState)ConstantProvider.Get(54), default(QuestionView.Answer));
 				tracker.AddWithResult((EState)ConstantProvider.Get(594), default(QuestionView.Answer));
 				tracker.AddWithResult((EState)ConstantProvider.Get(11), default(QuestionView.Answer));
@@ -22,15 +22,15 @@ namespace App {
 				tracker.AddWithResult((EState)ConstantProvider.Get(455), default(QuestionView.Answer));
 				tracker.AddWithResult((EState)ConstantProvider.Get(456), default(QuestionView.Answer));
 				tracker.AddWithResult((EState)ConstantProvider.Get(457), default(QuestionView.Answer));
-				// The extra step is only added when the text is non-empty and Holder152 of it
-				// exceeds the threshold; an empty or null text skips the Holder152 call.
-				if (!string.IsNullOrEmpty(Holder198.Invoke(this.Session.addvInterface))) {
-					if (Holder152.Invoke(Holder198.Invoke(this.Session.addvInterface)) > ConstantProvider.GetValue(0)) {
+				// The extra step is only added when the text is non-empty and ParseFloatOrDefault of it
+				// exceeds the threshold; an empty or null text skips the ParseFloatOrDefault call.
+				if (!string.IsNullOrEmpty(this.Session.Appliance.PuissanceAllureReduiteBuche)) {
+					if (Helpers.ParseFloatOrDefault(this.Session.Appliance.PuissanceAllureReduiteBuche) > ConstantProvider.GetValue(0)) {
 						tracker.AddWithResult((EState)ConstantProvider.Get(59), default(QuestionView.Answer));
 					}
 				}
 			}
-			if (Holder171.Invoke(this.Session.chargerFormat).HasFlag((FieldFlags)ConstantProvider.Get(2))) {
+			if (this.Session.State.Options.HasFlag((FieldFlags)ConstantProvider.Get(2))) {
 				tracker.AddWithResult((EState)ConstantProvider.Get(94), default(QuestionView.Answer));
 				tracker.AddWithResult((EState)ConstantProvider.Get(596), default(QuestionView.Answer));
 				tracker.AddWithResult((EState)ConstantProvider.Get(228), default(QuestionView.Answer));
@@ -38,8 +38,8 @@ namespace App {
 				tracker.AddWithResult((EState)ConstantProvider.Get(458), default(QuestionView.Answer));
 				tracker.AddWithResult((EState)ConstantProvider.Get(251), default(QuestionView.Answer));
 				tracker.AddWithResult((EState)ConstantProvider.Get(459), default(QuestionView.Answer));
-				if (!string.IsNullOrEmpty(Holder199.Invoke(this.Session.addvInterface))) {
-					if (Holder152.Invoke(Holder199.Invoke(this.Session.addvInterface)) > ConstantProvider.GetValue(0)) {
+				if (!string.IsNullOrEmpty(this.Session.Appliance.PuissanceAllureReduite)) {
+					if (Helpers.ParseFloatOrDefault(this.Session.Appliance.PuissanceAllureReduite) > ConstantProvider.GetValue(0)) {
 						tracker.AddWithResult((EState)ConstantProvider.Get(99), default(QuestionView.Answer));
 					}
 				}
@@ -57,7 +57,7 @@ namespace App {
 		{
 			tracker.AddState((EState)ConstantProvider.Get(599));
 			tracker.AddState((EState)ConstantProvider.Get(600));
-			if (Holder171.Invoke(this.Session.chargerFormat).HasFlag((FieldFlags)ConstantProvider.Get(3))) {
+			if (this.Session.State.Options.HasFlag((FieldFlags)ConstantProvider.Get(3))) {
 				tracker.AddState((EState)ConstantProvider.Get(54));
 				return;
 			}
@@ -68,7 +68,7 @@ namespace App {
 		/// </summary>
 		private void ReportFlagState(StateTracker tracker)
 		{
-			if (Holder171.Invoke(this.Session.chargerFormat).HasFlag((FieldFlags)ConstantProvider.Get(3))) {
+			if (this.Session.State.Options.HasFlag((FieldFlags)ConstantProvider.Get(3))) {
 				tracker.AddState((EState)ConstantProvider.Get(24));
 				return;
 			}
@@ -77,7 +77,7 @@ namespace App {
 		private void ReportTextState(StateTracker tracker)
 		{
 			// Null and empty text take the same branch.
-			if (string.IsNullOrEmpty(Holder200.Invoke(this.Session.addvInterface))) {
+			if (string.IsNullOrEmpty(this.Session.Appliance.AmeneeAir)) {
 				tracker.AddState((EState)ConstantProvider.Get(551));
 				return;
 			}
@@ -87,7 +87,7 @@ namespace App {
 		{
 			// A matching recorded state short-circuits the path check and reuses the step that
 			// ReportTextState gives for non-empty text.
-			if (this.Session.HasState((RecordState)ConstantProvider.Get(376), (FieldFlags)ConstantProvider.Get(2))) {
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.Get(376), (FieldFlags)ConstantProvider.Get(2))) {
 				tracker.AddState((EState)ConstantProvider.Get(552));
 				return;
 			}
@@ -95,19 +95,19 @@ namespace App {
 		}
 		private void ReportPathState(StateTracker tracker)
 		{
-			if (string.IsNullOrEmpty(Holder201.Invoke(this.Session.addvInterface))) {
+			if (string.IsNullOrEmpty(this.Session.Appliance.SectionMiniAAC)) {
 				tracker.AddState((EState)ConstantProvider.Get(553));
 				return;
 			}
 			tracker.AddState((EState)ConstantProvider.Get(554));
 		}
 		/// <summary>
-		/// The first step is always added; the length check runs only when Holder191 is false.
+		/// The first step is always added; the length check runs only when CanSave is false.
 		/// </summary>
 		private void ReportEnabledState(StateTracker tracker)
 		{
 			tracker.AddState((EState)ConstantProvider.Get(14));
-			if (!Holder191.Invoke(this.Session.chargerFormat)) {
+			if (!this.Session.State.CanSave()) {
 				this.ReportLengthState(tracker);
 			}
 		}
@@ -116,11 +116,11 @@ namespace App {
 			// limit stays 0 when TryParse fails, so unparsable or empty text is treated the same
 			// as an explicit "0".
 			int limit = 0;
-			QuestionView.Answer answer = this.Session.GetAnswer((RecordState)ConstantProvider.Get(103));
+			QuestionView.Answer answer = this.Session.GetState((RecordState)ConstantProvider.Get(103));
 			// An answer with no text maps to -1, so it can never reach the threshold in either
 			// check below.
 			int value = string.IsNullOrEmpty(answer.FirstText) ? -1 : answer.FirstNumber;
-			int.TryParse(Holder202.Invoke(this.Session.addvInterface), out limit);
+			int.TryParse(this.Session.Appliance.HautConduitMax, out limit);
 			// With a positive limit, a value at or above it ends the chain here and the length
 			// step is not added.
 			if (value >= ConstantProvider.Get(601) && limit > ConstantProvider.Get(1) && value >= limit) {
@@ -136,7 +136,7 @@ namespace App {
 		}
 		private void ReportLengthState(StateTracker tracker)
 		{
-			if (Holder176.Invoke(this.Session.addvInterface)) {
+			if (this.Session.Appliance.IsBuseConcentrique()) {
 				tracker.AddState((EState)ConstantProvider.Get(496));
 				return;
 			}
@@ -144,13 +144,13 @@ namespace App {
 		}
 		private void ReportSelectionState(StateTracker tracker)
 		{
-			// When Holder191 holds, none of the recorded answers below are consulted.
-			if (Holder191.Invoke(this.Session.chargerFormat)) {
+			// When CanSave holds, none of the recorded answers below are consulted.
+			if (this.Session.State.CanSave()) {
 				tracker.AddState((EState)ConstantProvider.Get(467));
 				return;
 			}
-			if (!this.Session.HasState((RecordState)ConstantProvider.Get(12), (FieldFlags)ConstantProvider.Get(3))) {
-				FieldFlags flags = this.Session.GetFlags((RecordState)ConstantProvider.Get(359));
+			if (!this.Session.HasFieldKind((RecordState)ConstantProvider.Get(12), (FieldFlags)ConstantProvider.Get(3))) {
+				FieldFlags flags = this.Session.GetFieldKind((RecordState)ConstantProvider.Get(359));
 				// The array has ConstantProvider.Get(3) slots, but only two indices are set; any
 				// slot left unset keeps the default FieldFlags value and takes part in IsOneOf as
 				// well.
@@ -170,7 +170,7 @@ namespace App {
 		{
 			// Both conditions must fail to match before this step is chosen; either recorded state
 			// being set selects the other step.
-			if (!this.Session.HasState((RecordState)ConstantProvider.Get(129), (FieldFlags)ConstantProvider.Get(2)) && !this.Session.HasState((RecordState)ConstantProvider.Get(2), (FieldFlags)ConstantProvider.Get(3))) {
+			if (!this.Session.HasFieldKind((RecordState)ConstantProvider.Get(129), (FieldFlags)ConstantProvider.Get(2)) && !this.Session.HasFieldKind((RecordState)ConstantProvider.Get(2), (FieldFlags)ConstantProvider.Get(3))) {
 				tracker.AddState((EState)ConstantProvider.Get(40));
 				return;
 			}
@@ -178,7 +178,7 @@ namespace App {
 		}
 		private void ReportPairAltState(StateTracker tracker)
 		{
-			if (this.Session.HasState((RecordState)ConstantProvider.Get(129), (FieldFlags)ConstantProvider.Get(3)) && !this.Session.HasState((RecordState)ConstantProvider.Get(2), (FieldFlags)ConstantProvider.Get(3))) {
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.Get(129), (FieldFlags)ConstantProvider.Get(3)) && !this.Session.HasFieldKind((RecordState)ConstantProvider.Get(2), (FieldFlags)ConstantProvider.Get(3))) {
 				tracker.AddState((EState)ConstantProvider.Get(463));
 				return;
 			}
@@ -186,7 +186,7 @@ namespace App {
 		}
 		private void ReportFallbackState(StateTracker tracker)
 		{
-			if (this.Session.HasState((RecordState)ConstantProvider.Get(2), (FieldFlags)ConstantProvider.Get(2))) {
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.Get(2), (FieldFlags)ConstantProvider.Get(2))) {
 				this.ReportDefaultState(tracker);
 				return;
 			}
@@ -194,12 +194,12 @@ namespace App {
 		}
 		/// <summary>
 		/// Adds one plain step, then two steps with preset answers; which of the first two is
-		/// preset depends on Holder191, and the last one is always added.
+		/// preset depends on CanSave, and the last one is always added.
 		/// </summary>
 		private void ReportDefaultState(StateTracker tracker)
 		{
 			tracker.AddState((EState)ConstantProvider.Get(497));
-			if (Holder191.Invoke(this.Session.chargerFormat)) {
+			if (this.Session.State.CanSave()) {
 				tracker.AddWithResult((EState)ConstantProvider.Get(433), new QuestionView.Answer { Id = (FieldFlags)ConstantProvider.Get(7) });
 			} else {
 				tracker.AddWithResult((EState)ConstantProvider.Get(434), new QuestionView.Answer { Id = (FieldFlags)ConstantProvider.Get(7) });
@@ -210,8 +210,8 @@ namespace App {
 		{
 			// Every branch adds this step, either bare or with a preset answer; only the follow-up
 			// differs.
-			if (this.Session.HasState((RecordState)ConstantProvider.Get(234), (FieldFlags)ConstantProvider.Get(7))) {
-				if (this.Session.HasState((RecordState)ConstantProvider.Get(129), (FieldFlags)ConstantProvider.Get(2))) {
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.Get(234), (FieldFlags)ConstantProvider.Get(7))) {
+				if (this.Session.HasFieldKind((RecordState)ConstantProvider.Get(129), (FieldFlags)ConstantProvider.Get(2))) {
 					tracker.AddState((EState)ConstantProvider.Get(500));
 					return;
 				}
@@ -224,7 +224,7 @@ namespace App {
 		}
 		private void ReportRemoteState(StateTracker tracker)
 		{
-			if (this.Session.HasState((RecordState)ConstantProvider.Get(491), (FieldFlags)ConstantProvider.Get(3))) {
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.Get(491), (FieldFlags)ConstantProvider.Get(3))) {
 				this.ResetProgress(tracker);
 				return;
 			}
@@ -232,7 +232,7 @@ namespace App {
 		}
 		private void ReportRemoteFallbackState(StateTracker tracker)
 		{
-			if (this.Session.HasState((RecordState)ConstantProvider.Get(491), (FieldFlags)ConstantProvider.Get(3))) {
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.Get(491), (FieldFlags)ConstantProvider.Get(3))) {
 				this.ResetProgress(tracker);
 				return;
 			}
@@ -245,12 +245,12 @@ namespace App {
 		private void ApplyEndState(StateTracker tracker)
 		{
 			EState state;
-			if (this.Session.HasState((RecordState)ConstantProvider.Get(2), (FieldFlags)ConstantProvider.Get(2))) {
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.Get(2), (FieldFlags)ConstantProvider.Get(2))) {
 				state = (EState)ConstantProvider.Get(504);
 			} else {
 				state = (EState)ConstantProvider.Get(502);
 			}
-			int kind = (int)this.Session.GetFlags((RecordState)ConstantProvider.Get(492));
+			int kind = (int)this.Session.GetFieldKind((RecordState)ConstantProvider.Get(492));
 			// Kinds above this bound are handled only by the two exact matches; any other larger
 			// value adds nothing.
 			if (kind > ConstantProvider.Get(7)) {
@@ -280,7 +280,7 @@ namespace App {
 		}
 		private void ReportStandbyState(StateTracker tracker)
 		{
-			if (this.Session.HasState((RecordState)ConstantProvider.Get(594), (FieldFlags)ConstantProvider.Get(2))) {
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.Get(594), (FieldFlags)ConstantProvider.Get(2))) {
 				this.ReportStandbyNone(tracker);
 				return;
 			}
@@ -292,7 +292,7 @@ namespace App {
 		}
 		private void ReportStandbyAlt(StateTracker tracker)
 		{
-			if (this.Session.HasState((RecordState)ConstantProvider.Get(594), (FieldFlags)ConstantProvider.Get(2))) {
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.Get(594), (FieldFlags)ConstantProvider.Get(2))) {
 				this.ReportStandbyTimeout(tracker);
 				return;
 			}
@@ -304,7 +304,7 @@ namespace App {
 		}
 		private void ReportIdleState(StateTracker tracker)
 		{
-			if (this.Session.HasState((RecordState)ConstantProvider.Get(594), (FieldFlags)ConstantProvider.Get(2))) {
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.Get(594), (FieldFlags)ConstantProvider.Get(2))) {
 				this.ReportIdleTimeout(tracker);
 				return;
 			}
@@ -316,7 +316,7 @@ namespace App {
 		}
 		private void ApplyTypeState(StateTracker tracker)
 		{
-			FieldFlags flags = this.Session.GetFlags((RecordState)ConstantProvider.Get(274));
+			FieldFlags flags = this.Session.GetFieldKind((RecordState)ConstantProvider.Get(274));
 			// The same offset scheme as ApplyEndState: case 1 queues three steps in a fixed order,
 			// and cases 2 and default add nothing.
 			switch ((int)flags - ConstantProvider.Get(2)) {
@@ -341,13 +341,13 @@ namespace App {
 		{
 			// This step is added independently of the branch below, so it can precede either group
 			// of steps.
-			if (this.Session.HasState((RecordState)ConstantProvider.Get(29), (FieldFlags)ConstantProvider.Get(3))) {
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.Get(29), (FieldFlags)ConstantProvider.Get(3))) {
 				tracker.AddState((EState)ConstantProvider.Get(607));
 			}
-			// The first operand needs both the recorded state and Holder176; the second recorded
+			// The first operand needs both the recorded state and IsBuseConcentrique; the second recorded
 			// state alone is enough to pick the shorter two-step ending.
-			if ((this.Session.HasState((RecordState)ConstantProvider.Get(129), (FieldFlags)ConstantProvider.Get(2)) && Holder176.Invoke(this.Session.addvInterface))
-				|| this.Session.HasState((RecordState)ConstantProvider.Get(2), (FieldFlags)ConstantProvider.Get(2))) {
+			if ((this.Session.HasFieldKind((RecordState)ConstantProvider.Get(129), (FieldFlags)ConstantProvider.Get(2)) && this.Session.Appliance.IsBuseConcentrique())
+				|| this.Session.HasFieldKind((RecordState)ConstantProvider.Get(2), (FieldFlags)ConstantProvider.Get(2))) {
 				tracker.AddState((EState)ConstantProvider.Get(67));
 				tracker.AddState((EState)ConstantProvider.Get(289));
 				return;

@@ -6,9 +6,9 @@ namespace App
     {
         private void RunInitialChecks(StateTracker tracker)
         {
-            if (base.Session.ak((RecordState)ConstantProvider.c(234), (FieldFlags)ConstantProvider.c(2)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(234), (FieldFlags)ConstantProvider.c(2)))
             {
-                if (base.Session.ak((RecordState)ConstantProvider.c(437), (FieldFlags)ConstantProvider.c(2)))
+                if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(437), (FieldFlags)ConstantProvider.c(2)))
                 {
                     tracker.AddState((EState)ConstantProvider.c(608));
                     tracker.AddState((EState)ConstantProvider.c(609));
@@ -24,7 +24,7 @@ namespace App
                     tracker.AddState((EState)ConstantProvider.c(285));
                 }
             }
-            else if (base.Session.ak((RecordState)ConstantProvider.c(437), (FieldFlags)ConstantProvider.c(2)))
+            else if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(437), (FieldFlags)ConstantProvider.c(2)))
             {
                 tracker.AddState((EState)ConstantProvider.c(608));
                 tracker.AddState((EState)ConstantProvider.c(609));
@@ -47,7 +47,7 @@ namespace App
 
         private void RunPackageSetup(StateTracker tracker)
         {
-            if (base.Session.ak((RecordState)ConstantProvider.c(437), (FieldFlags)ConstantProvider.c(2)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(437), (FieldFlags)ConstantProvider.c(2)))
             {
                 tracker.AddState((EState)ConstantProvider.c(608));
                 tracker.AddState((EState)ConstantProvider.c(609));
@@ -68,7 +68,7 @@ namespace App
 
         private void ReportEnvironmentState(StateTracker tracker)
         {
-            if (base.Session.ak((RecordState)ConstantProvider.c(596), (FieldFlags)ConstantProvider.c(5)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(596), (FieldFlags)ConstantProvider.c(5)))
             {
                 tracker.AddState((EState)ConstantProvider.c(438));
             }
@@ -80,7 +80,7 @@ namespace App
 
         private void ReportDiskSpace(StateTracker tracker)
         {
-            if (base.Session.ak((RecordState)ConstantProvider.c(600), (FieldFlags)ConstantProvider.c(3)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(600), (FieldFlags)ConstantProvider.c(3)))
             {
                 tracker.AddState((EState)ConstantProvider.c(620));
             }
@@ -89,7 +89,7 @@ namespace App
 
         private void DispatchSetupPhase(StateTracker tracker)
         {
-            FieldFlags phase = base.Session.am((RecordState)ConstantProvider.c(459));
+            FieldFlags phase = base.Session.GetFieldKind((RecordState)ConstantProvider.c(459));
             switch ((int)phase - ConstantProvider.c(2))
             {
                 case 0:
@@ -100,7 +100,7 @@ namespace App
                     tracker.AddState((EState)ConstantProvider.c(438));
                     break;
                 case 3:
-                    if (base.Session.ak((RecordState)ConstantProvider.c(594), (FieldFlags)ConstantProvider.c(2)))
+                    if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(594), (FieldFlags)ConstantProvider.c(2)))
                     {
                         tracker.AddState((EState)ConstantProvider.c(621));
                         tracker.AddState((EState)ConstantProvider.c(603));
@@ -115,7 +115,7 @@ namespace App
 
         private void ReportNetworkStatus(StateTracker tracker)
         {
-            if (base.Session.ak((RecordState)ConstantProvider.c(458), (FieldFlags)ConstantProvider.c(3)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(458), (FieldFlags)ConstantProvider.c(3)))
             {
                 tracker.AddState((EState)ConstantProvider.c(623));
             }
@@ -124,7 +124,7 @@ namespace App
 
         private void ReportLicenseState(StateTracker tracker)
         {
-            if (base.Session.ak((RecordState)ConstantProvider.c(496), (FieldFlags)ConstantProvider.c(2)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(496), (FieldFlags)ConstantProvider.c(2)))
             {
                 tracker.AddState((EState)ConstantProvider.c(282));
                 tracker.AddState((EState)ConstantProvider.c(438));
@@ -137,7 +137,7 @@ namespace App
 
         private void ReportFrameworkStatus(StateTracker tracker)
         {
-            if (base.Session.ak((RecordState)ConstantProvider.c(400), (FieldFlags)ConstantProvider.c(2)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(400), (FieldFlags)ConstantProvider.c(2)))
             {
                 tracker.AddState((EState)ConstantProvider.c(604));
             }
@@ -163,7 +163,7 @@ namespace App
 
         private void ReportPathValidity(StateTracker tracker)
         {
-            FieldFlags flags = base.Session.am((RecordState)ConstantProvider.c(509));
+            FieldFlags flags = base.Session.GetFieldKind((RecordState)ConstantProvider.c(509));
             if ((int)flags == ConstantProvider.c(3) || (int)flags == ConstantProvider.c(7) || (int)flags == ConstantProvider.c(8))
             {
                 tracker.AddState((EState)ConstantProvider.c(516));
@@ -172,9 +172,9 @@ namespace App
 
         private void ResolveInstallTarget(StateTracker tracker)
         {
-            if (base.Session.ak((RecordState)ConstantProvider.c(470), (FieldFlags)ConstantProvider.c(2)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(470), (FieldFlags)ConstantProvider.c(2)))
             {
-                if (base.Session.ak((RecordState)ConstantProvider.c(464), (FieldFlags)ConstantProvider.c(3)))
+                if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(464), (FieldFlags)ConstantProvider.c(3)))
                 {
                     this.ShowOptions(tracker);
                     return;
@@ -182,7 +182,7 @@ namespace App
                 tracker.AddState((EState)ConstantProvider.c(562));
                 return;
             }
-            if (base.Session.ak((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(3)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(3)))
             {
                 tracker.AddState((EState)ConstantProvider.c(332));
                 return;
@@ -193,7 +193,7 @@ namespace App
 
         private void ResolveUpgradeTarget(StateTracker tracker)
         {
-            if (base.Session.ak((RecordState)ConstantProvider.c(470), (FieldFlags)ConstantProvider.c(2)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(470), (FieldFlags)ConstantProvider.c(2)))
             {
                 tracker.RemoveState((EState)ConstantProvider.c(626));
                 tracker.AddState((EState)ConstantProvider.c(479));
@@ -210,8 +210,8 @@ namespace App
 
         private void CheckInstalledVersion(StateTracker tracker)
         {
-            string version = Holder189.a(base.Session);
-            if (!string.IsNullOrEmpty(version) && Holder138.a(base.Session.ap((RecordState)ConstantProvider.c(360))) != Holder138.a(version))
+            string version = base.Session.GetDefaultLabel();
+            if (!string.IsNullOrEmpty(version) && Helpers.NormalizeDecimalSeparator(base.Session.GetFieldText((RecordState)ConstantProvider.c(360))) != Helpers.NormalizeDecimalSeparator(version))
             {
                 tracker.AddState((EState)ConstantProvider.c(627));
             }
@@ -222,7 +222,7 @@ namespace App
         {
             if (tracker.IsTracked((EState)ConstantProvider.c(628)))
             {
-                if (base.Session.ak((RecordState)ConstantProvider.c(129), (FieldFlags)ConstantProvider.c(2)))
+                if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(129), (FieldFlags)ConstantProvider.c(2)))
                 {
                     tracker.AddState((EState)ConstantProvider.c(629));
                 }
@@ -236,7 +236,7 @@ namespace App
             if (tracker.IsTracked((EState)ConstantProvider.c(626)))
             {
                 tracker.AddState((EState)ConstantProvider.c(360));
-                if (base.Session.ak((RecordState)ConstantProvider.c(129), (FieldFlags)ConstantProvider.c(3)))
+                if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(129), (FieldFlags)ConstantProvider.c(3)))
                 {
                     tracker.AddState((EState)ConstantProvider.c(631));
                 }
@@ -254,7 +254,7 @@ namespace App
             {
                 return;
             }
-            if (base.Session.ak((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(3)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(3)))
             {
                 tracker.AddState((EState)ConstantProvider.c(575));
                 return;
@@ -264,9 +264,9 @@ namespace App
 
         private void ReportTutorialState(StateTracker tracker)
         {
-            if (base.Session.ak((RecordState)ConstantProvider.c(129), (FieldFlags)ConstantProvider.c(2)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(129), (FieldFlags)ConstantProvider.c(2)))
             {
-                FieldFlags flags = base.Session.am((RecordState)ConstantProvider.c(467));
+                FieldFlags flags = base.Session.GetFieldKind((RecordState)ConstantProvider.c(467));
                 if ((int)flags == ConstantProvider.c(2))
                 {
                     tracker.AddState((EState)ConstantProvider.c(632));
@@ -289,7 +289,7 @@ namespace App
 
         private void ReportPhaseWithDefaults(StateTracker tracker, EState whenSet = EState.Q295, EState whenUnset = EState.Q296)
         {
-            if (base.Session.ak((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(7)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(7)))
             {
                 tracker.AddState(whenSet);
             }
@@ -297,7 +297,7 @@ namespace App
             {
                 tracker.AddState(whenUnset);
             }
-            if (base.Session.ak((RecordState)ConstantProvider.c(251), (FieldFlags)ConstantProvider.c(2)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(251), (FieldFlags)ConstantProvider.c(2)))
             {
                 return;
             }

@@ -23,11 +23,11 @@ namespace App
             // route to the home step. Anything else closes the flow.
             if (tracker.IsTracked((EState)ConstantProvider.c(588)))
             {
-                FieldFlags mode = this.Session.am((RecordState)ConstantProvider.c(509));
+                FieldFlags mode = this.Session.GetFieldKind((RecordState)ConstantProvider.c(509));
                 FieldFlags[] homeModes = new FieldFlags[ConstantProvider.c(3)];
                 homeModes[ConstantProvider.c(1)] = (FieldFlags)ConstantProvider.c(3);
                 homeModes[ConstantProvider.c(2)] = (FieldFlags)ConstantProvider.c(8);
-                if (StateExtensions.IsOneOf(mode, homeModes) || this.Session.ak((RecordState)ConstantProvider.c(434), (FieldFlags)ConstantProvider.c(2)))
+                if (StateExtensions.IsOneOf(mode, homeModes) || this.Session.HasFieldKind((RecordState)ConstantProvider.c(434), (FieldFlags)ConstantProvider.c(2)))
                 {
                     this.ShowHome(tracker);
                     return;
@@ -55,7 +55,7 @@ namespace App
             }
             // This branch and the fallback below add the same two state pairs as ShowHome, but
             // with the condition reversed. It also never calls EvaluateSession.
-            if (this.Session.ak((RecordState)ConstantProvider.c(470), (FieldFlags)ConstantProvider.c(3)))
+            if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(470), (FieldFlags)ConstantProvider.c(3)))
             {
                 tracker.AddState((EState)ConstantProvider.c(640));
                 tracker.AddState((EState)ConstantProvider.c(525));
@@ -69,7 +69,7 @@ namespace App
         {
             // The same record and the same pair of states are used in Start, but the flag tested
             // here is a different one. Keep the two methods in step when changing either.
-            if (this.Session.ak((RecordState)ConstantProvider.c(470), (FieldFlags)ConstantProvider.c(2)))
+            if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(470), (FieldFlags)ConstantProvider.c(2)))
             {
                 tracker.AddState((EState)ConstantProvider.c(637));
                 tracker.AddState((EState)ConstantProvider.c(638));
@@ -82,7 +82,7 @@ namespace App
 
         private void ShowLegal(StateTracker tracker)
         {
-            FieldFlags status = this.Session.am((RecordState)ConstantProvider.c(641));
+            FieldFlags status = this.Session.GetFieldKind((RecordState)ConstantProvider.c(641));
             FieldFlags[] statuses = new FieldFlags[ConstantProvider.c(3)];
             statuses[ConstantProvider.c(1)] = (FieldFlags)ConstantProvider.c(3);
             statuses[ConstantProvider.c(2)] = (FieldFlags)ConstantProvider.c(5);
@@ -96,7 +96,7 @@ namespace App
             {
                 tracker.AddState((EState)ConstantProvider.c(642));
                 // This extra state is only considered when the status did not match.
-                if (this.Session.ak((RecordState)ConstantProvider.c(129), (FieldFlags)ConstantProvider.c(3)))
+                if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(129), (FieldFlags)ConstantProvider.c(3)))
                 {
                     tracker.AddState((EState)ConstantProvider.c(631));
                 }
@@ -106,7 +106,7 @@ namespace App
 
         private void ShowLicense(StateTracker tracker)
         {
-            FieldFlags status = this.Session.am((RecordState)ConstantProvider.c(549));
+            FieldFlags status = this.Session.GetFieldKind((RecordState)ConstantProvider.c(549));
             FieldFlags[] statuses = new FieldFlags[ConstantProvider.c(3)];
             statuses[ConstantProvider.c(1)] = (FieldFlags)ConstantProvider.c(3);
             statuses[ConstantProvider.c(2)] = (FieldFlags)ConstantProvider.c(5);
@@ -116,7 +116,7 @@ namespace App
             {
                 tracker.AddState((EState)ConstantProvider.c(360));
             }
-            else if (this.Session.ak((RecordState)ConstantProvider.c(129), (FieldFlags)ConstantProvider.c(3)))
+            else if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(129), (FieldFlags)ConstantProvider.c(3)))
             {
                 tracker.AddState((EState)ConstantProvider.c(631));
             }
@@ -127,7 +127,7 @@ namespace App
         {
             // The intro state is added only when the flag is absent. The options step always runs
             // afterwards.
-            if (!this.Session.ak((RecordState)ConstantProvider.c(635), (FieldFlags)ConstantProvider.c(2)))
+            if (!this.Session.HasFieldKind((RecordState)ConstantProvider.c(635), (FieldFlags)ConstantProvider.c(2)))
             {
                 tracker.AddState((EState)ConstantProvider.c(643));
             }
@@ -138,7 +138,7 @@ namespace App
         {
             // If either record has the flag, the flow stops at state 566 and does not finish.
             // Otherwise it finishes straight away.
-            if (this.Session.ak((RecordState)ConstantProvider.c(464), (FieldFlags)ConstantProvider.c(2)) || this.Session.ak((RecordState)ConstantProvider.c(465), (FieldFlags)ConstantProvider.c(2)))
+            if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(464), (FieldFlags)ConstantProvider.c(2)) || this.Session.HasFieldKind((RecordState)ConstantProvider.c(465), (FieldFlags)ConstantProvider.c(2)))
             {
                 tracker.AddState((EState)ConstantProvider.c(566));
                 return;
@@ -158,7 +158,7 @@ namespace App
 
         private void ShowSummary(StateTracker tracker)
         {
-            if (this.Session.ak((RecordState)ConstantProvider.c(645), (FieldFlags)ConstantProvider.c(2)))
+            if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(645), (FieldFlags)ConstantProvider.c(2)))
             {
                 tracker.AddState((EState)ConstantProvider.c(563));
                 return;
@@ -168,7 +168,7 @@ namespace App
 
         private void ShowWarning(StateTracker tracker)
         {
-            FieldFlags flags = this.Session.am((RecordState)ConstantProvider.c(646));
+            FieldFlags flags = this.Session.GetFieldKind((RecordState)ConstantProvider.c(646));
             // Both flag bits are tested on their own, so both extra states can be added. State 567
             // is always appended last.
             if (flags.HasFlag((FieldFlags)ConstantProvider.c(2)))
@@ -184,7 +184,7 @@ namespace App
 
         private void ShowProgress(StateTracker tracker)
         {
-            FieldFlags flags = this.Session.am((RecordState)ConstantProvider.c(543));
+            FieldFlags flags = this.Session.GetFieldKind((RecordState)ConstantProvider.c(543));
             // A value that passes this test also passes the next one, so it adds both 648 and 649.
             if (flags == (FieldFlags)ConstantProvider.c(3))
             {
@@ -201,7 +201,7 @@ namespace App
 
         private void ShowSetupNotice(StateTracker tracker)
         {
-            if (this.Session.ak((RecordState)ConstantProvider.c(652), (FieldFlags)ConstantProvider.c(2)))
+            if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(652), (FieldFlags)ConstantProvider.c(2)))
             {
                 tracker.AddState((EState)ConstantProvider.c(653));
             }
@@ -214,12 +214,12 @@ namespace App
             // State 626 is removed first, so the refresh pair that Start checks for is no longer
             // complete while this step runs. Only the last branch adds 628 back.
             tracker.RemoveState((EState)ConstantProvider.c(626));
-            if (this.Session.ak((RecordState)ConstantProvider.c(434), (FieldFlags)ConstantProvider.c(2)))
+            if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(434), (FieldFlags)ConstantProvider.c(2)))
             {
                 this.ShowFailure(tracker);
                 return;
             }
-            if (this.Session.ak((RecordState)ConstantProvider.c(129), (FieldFlags)ConstantProvider.c(5)))
+            if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(129), (FieldFlags)ConstantProvider.c(5)))
             {
                 tracker.AddState((EState)ConstantProvider.c(591));
                 return;
@@ -230,7 +230,7 @@ namespace App
 
         private void NavigateTo(StateTracker tracker)
         {
-            FieldFlags mode = this.Session.am((RecordState)ConstantProvider.c(249));
+            FieldFlags mode = this.Session.GetFieldKind((RecordState)ConstantProvider.c(249));
             // The switch works on the offset from c(2): a mode equal to c(2) gives case 0, and
             // c(2)+1 and c(2)+3 give cases 1 and 3. Any other offset, including a negative one,
             // does nothing.
@@ -263,14 +263,14 @@ namespace App
             {
                 Id = (FieldFlags)ConstantProvider.c(2)
             });
-            if (this.Session.ak((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(3)))
+            if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(3)))
             {
-                if (Holder191.a(this.Session.eyb))
+                if (this.Session.State.CanSave())
                 {
                     // The offset is accepted only when it lies between 0 and c(2), inclusive. For
                     // example, a value of c(2)+1 gives offset 1 and is accepted, while a value
                     // below c(2) gives a negative offset and picks the alternative state.
-                    int offset = (int)this.Session.am((RecordState)ConstantProvider.c(20)) - ConstantProvider.c(2);
+                    int offset = (int)this.Session.GetFieldKind((RecordState)ConstantProvider.c(20)) - ConstantProvider.c(2);
                     if (offset < 0 || offset > ConstantProvider.c(2))
                     {
                         tracker.AddState((EState)ConstantProvider.c(570));
@@ -284,9 +284,9 @@ namespace App
             }
             // This repeats the range check above, but only for the mode that failed the first flag
             // test, and it leads to different target states.
-            if (Holder191.a(this.Session.eyb))
+            if (this.Session.State.CanSave())
             {
-                int offset = (int)this.Session.am((RecordState)ConstantProvider.c(20)) - ConstantProvider.c(2);
+                int offset = (int)this.Session.GetFieldKind((RecordState)ConstantProvider.c(20)) - ConstantProvider.c(2);
                 if (offset < 0 || offset > ConstantProvider.c(2))
                 {
                     tracker.AddState((EState)ConstantProvider.c(572));
@@ -295,9 +295,9 @@ namespace App
                 tracker.AddState((EState)ConstantProvider.c(114));
                 return;
             }
-            // This is reached only when the holder check fails. State 571 is the fallback when the
+            // This is reached only when the CanSave check fails. State 571 is the fallback when the
             // record does not carry the flag.
-            if (this.Session.ak((RecordState)ConstantProvider.c(20), (FieldFlags)ConstantProvider.c(2)))
+            if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(20), (FieldFlags)ConstantProvider.c(2)))
             {
                 this.ShowErrorPage(tracker);
                 return;
@@ -307,7 +307,7 @@ namespace App
 
         private void ShowErrorPage(StateTracker tracker)
         {
-            FieldFlags flags = this.Session.am((RecordState)ConstantProvider.c(15));
+            FieldFlags flags = this.Session.GetFieldKind((RecordState)ConstantProvider.c(15));
             // Any one of the three flag bits is enough to choose state 114.
             if (flags.HasFlag((FieldFlags)ConstantProvider.c(2)) || flags.HasFlag((FieldFlags)ConstantProvider.c(3)) || flags.HasFlag((FieldFlags)ConstantProvider.c(5)))
             {
@@ -327,7 +327,7 @@ namespace App
         {
             // ShowInfo, ShowLoading and ShowCancel all fall back to ShowRestart. They differ only
             // in which flag they test and what they add when it is set.
-            if (this.Session.ak((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(3)))
+            if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(3)))
             {
                 tracker.AddState((EState)ConstantProvider.c(111));
                 return;
@@ -337,7 +337,7 @@ namespace App
 
         private void ShowLoading(StateTracker tracker)
         {
-            if (this.Session.ak((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(5)))
+            if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(5)))
             {
                 this.ShowErrorPage(tracker);
                 return;
@@ -347,7 +347,7 @@ namespace App
 
         private void ShowCancel(StateTracker tracker)
         {
-            if (this.Session.ak((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(5)))
+            if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(5)))
             {
                 tracker.AddState((EState)ConstantProvider.c(114));
                 return;
@@ -357,7 +357,7 @@ namespace App
 
         private void ShowDialog(StateTracker tracker)
         {
-            string scanned = this.Session.ai((RecordState)ConstantProvider.c(194)).FirstText;
+            string scanned = this.Session.GetState((RecordState)ConstantProvider.c(194)).FirstText;
             // Comparing strings with == tolerates null, so the resource match is checked first and
             // a missing scan is then handled separately.
             if (scanned == StringResources.a(16381))
@@ -390,7 +390,7 @@ namespace App
 
         private void ShowDone(StateTracker tracker)
         {
-            FieldFlags mode = this.Session.am((RecordState)ConstantProvider.c(509));
+            FieldFlags mode = this.Session.GetFieldKind((RecordState)ConstantProvider.c(509));
             // Offsets 0 and 3 open the scan dialog, 1 records the default answer and adds 199, and
             // 2 deliberately adds nothing. Other modes fall through to the checks below.
             switch ((int)mode - ConstantProvider.c(2))
@@ -413,7 +413,7 @@ namespace App
             {
                 // Answer c(5) is chosen only when the first record has its flag and the second
                 // record lacks its own. Every other combination records answer c(3).
-                if (this.Session.ak((RecordState)ConstantProvider.c(2), (FieldFlags)ConstantProvider.c(3)) && !this.Session.ak((RecordState)ConstantProvider.c(234), (FieldFlags)ConstantProvider.c(7)))
+                if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(2), (FieldFlags)ConstantProvider.c(3)) && !this.Session.HasFieldKind((RecordState)ConstantProvider.c(234), (FieldFlags)ConstantProvider.c(7)))
                 {
                     tracker.AddWithResult((EState)ConstantProvider.c(250), new QuestionView.Answer()
                     {

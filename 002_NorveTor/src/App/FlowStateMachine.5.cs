@@ -10,7 +10,7 @@ namespace App
 		/// </summary>
 		private void HandleBoisInstall(StateTracker tracker)
 		{
-			bool installRecorded = Session.ak((RecordState)ConstantProvider.c(511), (FieldFlags)ConstantProvider.c(2));
+			bool installRecorded = Session.HasFieldKind((RecordState)ConstantProvider.c(511), (FieldFlags)ConstantProvider.c(2));
 			if (installRecorded)
 			{
 				// Stores the default answer and marks the follow-up before branching, so both
@@ -18,7 +18,7 @@ namespace App
 				tracker.AddWithResult((EState)ConstantProvider.c(202), new QuestionView.Answer { Id = (FieldFlags)ConstantProvider.c(2) });
 				// The same record is tested in the branch without a recorded install, but it leads
 				// to a different state there.
-				if (Session.ak((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(2)))
+				if (Session.HasFieldKind((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(2)))
 				{
 					tracker.AddState((EState)ConstantProvider.c(25));
 					return;
@@ -26,7 +26,7 @@ namespace App
 				tracker.AddState((EState)ConstantProvider.c(520));
 				return;
 			}
-			if (Session.ak((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(2)))
+			if (Session.HasFieldKind((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(2)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(559));
 				return;
@@ -38,7 +38,7 @@ namespace App
 		{
 			// Unlike ProcessPendingState, this only checks the single flag value and ignores the
 			// others.
-			if (Session.ak((RecordState)ConstantProvider.c(282), (FieldFlags)ConstantProvider.c(2)))
+			if (Session.HasFieldKind((RecordState)ConstantProvider.c(282), (FieldFlags)ConstantProvider.c(2)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(25));
 				return;
@@ -48,14 +48,14 @@ namespace App
 
 		private void ProcessPendingState(StateTracker tracker)
 		{
-			FieldFlags pending = Session.am((RecordState)ConstantProvider.c(282));
+			FieldFlags pending = Session.GetFieldKind((RecordState)ConstantProvider.c(282));
 			// Offsets the stored value by the same constant used as the "set" flag elsewhere, so
 			// case 0 means the pending record holds exactly that flag and cases 1–3 are the next
 			// values up.
 			switch ((int)pending - ConstantProvider.c(2))
 			{
 				case 0:
-					if (Session.ak((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(2)))
+					if (Session.HasFieldKind((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(2)))
 					{
 						tracker.AddState((EState)ConstantProvider.c(25));
 						return;
@@ -83,7 +83,7 @@ namespace App
 		/// </summary>
 		private void ResumeOrStart(StateTracker tracker)
 		{
-			if (Session.ak((RecordState)ConstantProvider.c(151), (FieldFlags)ConstantProvider.c(1)))
+			if (Session.HasFieldKind((RecordState)ConstantProvider.c(151), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(28));
 				return;
@@ -93,7 +93,7 @@ namespace App
 
 		private void ResumeOrRestart(StateTracker tracker)
 		{
-			if (Session.ak((RecordState)ConstantProvider.c(151), (FieldFlags)ConstantProvider.c(1)))
+			if (Session.HasFieldKind((RecordState)ConstantProvider.c(151), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(122));
 				return;
@@ -103,7 +103,7 @@ namespace App
 
 		private void ResumeOrStop(StateTracker tracker)
 		{
-			if (Session.ak((RecordState)ConstantProvider.c(230), (FieldFlags)ConstantProvider.c(1)))
+			if (Session.HasFieldKind((RecordState)ConstantProvider.c(230), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(116));
 				return;
@@ -113,7 +113,7 @@ namespace App
 
 		private void ResumeOrPause(StateTracker tracker)
 		{
-			if (Session.ak((RecordState)ConstantProvider.c(230), (FieldFlags)ConstantProvider.c(1)))
+			if (Session.HasFieldKind((RecordState)ConstantProvider.c(230), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(103));
 				return;
@@ -123,7 +123,7 @@ namespace App
 
 		private void ResumeOrExit(StateTracker tracker)
 		{
-			if (Session.ak((RecordState)ConstantProvider.c(151), (FieldFlags)ConstantProvider.c(1)))
+			if (Session.HasFieldKind((RecordState)ConstantProvider.c(151), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(118));
 				return;
@@ -133,7 +133,7 @@ namespace App
 
 		private void ResumeOrLeave(StateTracker tracker)
 		{
-			if (Session.ak((RecordState)ConstantProvider.c(230), (FieldFlags)ConstantProvider.c(1)))
+			if (Session.HasFieldKind((RecordState)ConstantProvider.c(230), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(113));
 				return;
@@ -160,7 +160,7 @@ namespace App
 				tracker.AddState((EState)ConstantProvider.c(516));
 				return;
 			}
-			if (Session.ak((RecordState)ConstantProvider.c(434), (FieldFlags)ConstantProvider.c(2)))
+			if (Session.HasFieldKind((RecordState)ConstantProvider.c(434), (FieldFlags)ConstantProvider.c(2)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(516));
 				return;

@@ -15,7 +15,7 @@ namespace App
         /// </summary>
         private void CheckAndAdvance(StateTracker tracker)
         {
-            var accepted = this.Session.ak((RecordState)ConstantProvider.c(569), (FieldFlags)ConstantProvider.c(13));
+            var accepted = this.Session.HasFieldKind((RecordState)ConstantProvider.c(569), (FieldFlags)ConstantProvider.c(13));
 
             if (accepted)
             {
@@ -33,7 +33,7 @@ namespace App
         /// </summary>
         private void ProceedIfAllowed(StateTracker tracker)
         {
-            var allowed = this.Session.ak((RecordState)ConstantProvider.c(23), (FieldFlags)ConstantProvider.c(2));
+            var allowed = this.Session.HasFieldKind((RecordState)ConstantProvider.c(23), (FieldFlags)ConstantProvider.c(2));
 
             if (allowed)
             {
@@ -49,9 +49,9 @@ namespace App
         {
             // All three session lookups run before the test. The `&` operator evaluates both
             // operands, so neither lookup is skipped.
-            var allowed = this.Session.ak((RecordState)ConstantProvider.c(2), (FieldFlags)ConstantProvider.c(3));
-            var flags = this.Session.am((RecordState)ConstantProvider.c(20));
-            var enabled = this.Session.ak((RecordState)ConstantProvider.c(12), (FieldFlags)ConstantProvider.c(2));
+            var allowed = this.Session.HasFieldKind((RecordState)ConstantProvider.c(2), (FieldFlags)ConstantProvider.c(3));
+            var flags = this.Session.GetFieldKind((RecordState)ConstantProvider.c(20));
+            var enabled = this.Session.HasFieldKind((RecordState)ConstantProvider.c(12), (FieldFlags)ConstantProvider.c(2));
 
             // A restart is shown only when both conditions hold and the stored flags match one of
             // the candidates. Every other case falls through to state 487.
@@ -80,7 +80,7 @@ namespace App
         /// </summary>
         private void EvaluatePrimaryFlags(StateTracker tracker)
         {
-            var flags = this.Session.am((RecordState)ConstantProvider.c(48));
+            var flags = this.Session.GetFieldKind((RecordState)ConstantProvider.c(48));
 
             if (flags.HasFlag((FieldFlags)ConstantProvider.c(3)))
             {
@@ -112,7 +112,7 @@ namespace App
         /// </summary>
         private void EvaluateSecondaryFlags(StateTracker tracker)
         {
-            var flags = this.Session.am((RecordState)ConstantProvider.c(48));
+            var flags = this.Session.GetFieldKind((RecordState)ConstantProvider.c(48));
 
             if (flags.HasFlag((FieldFlags)ConstantProvider.c(5)))
             {
@@ -137,7 +137,7 @@ namespace App
         /// </summary>
         private void EvaluateTertiaryFlags(StateTracker tracker)
         {
-            var flags = this.Session.am((RecordState)ConstantProvider.c(48));
+            var flags = this.Session.GetFieldKind((RecordState)ConstantProvider.c(48));
 
             if (flags.HasFlag((FieldFlags)ConstantProvider.c(7)))
             {
@@ -155,7 +155,7 @@ namespace App
         /// </summary>
         private void CheckPrimaryFlag(StateTracker tracker)
         {
-            var blocked = this.Session.ak((RecordState)ConstantProvider.c(479), (FieldFlags)ConstantProvider.c(3));
+            var blocked = this.Session.HasFieldKind((RecordState)ConstantProvider.c(479), (FieldFlags)ConstantProvider.c(3));
 
             if (blocked)
             {
@@ -169,7 +169,7 @@ namespace App
 
         private void CheckSecondaryFlag(StateTracker tracker)
         {
-            var blocked = this.Session.ak((RecordState)ConstantProvider.c(439), (FieldFlags)ConstantProvider.c(3));
+            var blocked = this.Session.HasFieldKind((RecordState)ConstantProvider.c(439), (FieldFlags)ConstantProvider.c(3));
 
             if (blocked)
             {
@@ -183,7 +183,7 @@ namespace App
 
         private void CheckTertiaryFlag(StateTracker tracker)
         {
-            var blocked = this.Session.ak((RecordState)ConstantProvider.c(480), (FieldFlags)ConstantProvider.c(3));
+            var blocked = this.Session.HasFieldKind((RecordState)ConstantProvider.c(480), (FieldFlags)ConstantProvider.c(3));
 
             if (blocked)
             {
@@ -197,7 +197,7 @@ namespace App
 
         private void CheckQuaternaryFlag(StateTracker tracker)
         {
-            var blocked = this.Session.ak((RecordState)ConstantProvider.c(524), (FieldFlags)ConstantProvider.c(3));
+            var blocked = this.Session.HasFieldKind((RecordState)ConstantProvider.c(524), (FieldFlags)ConstantProvider.c(3));
 
             if (blocked)
             {
@@ -219,14 +219,14 @@ namespace App
 
             // These checks run in order and the first match wins. Later branches are reached only
             // when every earlier session test failed.
-            if (this.Session.ak((RecordState)ConstantProvider.c(129), (FieldFlags)ConstantProvider.c(5)))
+            if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(129), (FieldFlags)ConstantProvider.c(5)))
             {
                 tracker.AddState((EState)ConstantProvider.c(591));
 
                 return;
             }
 
-            if (this.Session.ak((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(5)))
+            if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(249), (FieldFlags)ConstantProvider.c(5)))
             {
                 this.ApplyState(tracker, (EState)ConstantProvider.c(114));
 
@@ -234,10 +234,10 @@ namespace App
             }
 
             // This branch ends the method on both of its paths. State 573 is added only when the
-            // Holder191 test fails.
-            if (Holder191.a(this.Session.eyb))
+            // CanSave test fails.
+            if (this.Session.State.CanSave())
             {
-                var flags = this.Session.am((RecordState)ConstantProvider.c(20));
+                var flags = this.Session.GetFieldKind((RecordState)ConstantProvider.c(20));
                 // The array is sized by ConstantProvider.c(3), and only two slots are set. Any
                 // slot left unassigned keeps the default FieldFlags value, and IsOneOf sees that
                 // value too.
@@ -270,7 +270,7 @@ namespace App
 
         private void CheckSyncStatus(StateTracker tracker)
         {
-            var synced = this.Session.ak((RecordState)ConstantProvider.c(358), (FieldFlags)ConstantProvider.c(1));
+            var synced = this.Session.HasFieldKind((RecordState)ConstantProvider.c(358), (FieldFlags)ConstantProvider.c(1));
 
             if (synced)
             {
@@ -287,7 +287,7 @@ namespace App
         /// </summary>
         private void RouteSyncOption(StateTracker tracker)
         {
-            var option = this.Session.ak((RecordState)ConstantProvider.c(593), (FieldFlags)ConstantProvider.c(2));
+            var option = this.Session.HasFieldKind((RecordState)ConstantProvider.c(593), (FieldFlags)ConstantProvider.c(2));
 
             if (option)
             {
@@ -301,9 +301,9 @@ namespace App
 
         private void CheckOfflineStatus(StateTracker tracker)
         {
-            // The flag comes from Holder171 on the session, not from a record lookup as in the
+            // The flag comes from Options on the session, not from a record lookup as in the
             // other checks.
-            var offline = Holder171.a(this.Session.eyb).HasFlag((FieldFlags)ConstantProvider.c(2));
+            var offline = this.Session.State.Options.HasFlag((FieldFlags)ConstantProvider.c(2));
 
             if (offline)
             {
@@ -317,7 +317,7 @@ namespace App
 
         private void CheckPendingChanges(StateTracker tracker)
         {
-            var pending = this.Session.ak((RecordState)ConstantProvider.c(485), (FieldFlags)ConstantProvider.c(3));
+            var pending = this.Session.HasFieldKind((RecordState)ConstantProvider.c(485), (FieldFlags)ConstantProvider.c(3));
 
             if (pending)
             {

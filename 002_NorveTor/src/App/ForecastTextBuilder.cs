@@ -49,7 +49,7 @@ namespace App
         private static ForecastText BuildSummaryFromAnswer(ProjectReport report)
         {
             int minimum = GetSummaryMinimum(report);
-            int computed = Holder195.a(report);
+            int computed = report.Quantity;
             int value = System.Math.Max(minimum, computed);
             string title = "";
             // Placeholder code, always overwritten before return because one of the two branches
@@ -81,17 +81,17 @@ namespace App
         private static ForecastText BuildSummaryWithFlag(ProjectReport report)
         {
             int minimum = GetSummaryMinimum(report);
-            string title = string.Format(StringResources.a(15184), minimum, Holder169.a(report.State));
-            string subtitle = string.Format(StringResources.a(15208), minimum, Holder194.a(report.State), Holder169.a(report.State));
+            string title = string.Format(StringResources.a(15184), minimum, report.State.Hint);
+            string subtitle = string.Format(StringResources.a(15208), minimum, report.State.GetDetailText(), report.State.Hint);
             int code;
             // Code is the larger of the minimum and the computed value, matching the clamping done
             // in the answer-based path.
-            if (minimum > Holder195.a(report))
+            if (minimum > report.Quantity)
             {
                 code = minimum;
             }
             else {
-                code = Holder195.a(report);
+                code = report.Quantity;
             }
             string codeText = code.ToString();
             // In the flagged variants the detail is the numeric code followed by a fixed suffix
@@ -114,12 +114,12 @@ namespace App
         {
             // Integer division truncates before the floor applies, so the result is never below
             // the floor constant.
-            return System.Math.Max(Holder196.a(report) / ConstantProvider.c(5), ConstantProvider.c(251));
+            return System.Math.Max(report.Amount / ConstantProvider.c(5), ConstantProvider.c(251));
         }
         private static ForecastText BuildDetailedFromAnswer(ProjectReport report)
         {
             int minimum = GetDetailedMinimum(report);
-            int computed = Holder195.a(report);
+            int computed = report.Quantity;
             int value = System.Math.Max(minimum, computed);
             string title = "";
             int code = ConstantProvider.c(1);
@@ -143,15 +143,15 @@ namespace App
         private static ForecastText BuildDetailedWithFlag(ProjectReport report)
         {
             int minimum = GetDetailedMinimum(report);
-            string title = string.Format(StringResources.a(15184), minimum, Holder169.a(report.State));
-            string subtitle = string.Format(StringResources.a(14383), minimum, Holder169.a(report.State));
+            string title = string.Format(StringResources.a(15184), minimum, report.State.Hint);
+            string subtitle = string.Format(StringResources.a(14383), minimum, report.State.Hint);
             int code;
-            if (minimum > Holder195.a(report))
+            if (minimum > report.Quantity)
             {
                 code = minimum;
             }
             else {
-                code = Holder195.a(report);
+                code = report.Quantity;
             }
             string codeText = code.ToString();
             return new ForecastText(code, title, subtitle, codeText + StringResources.a(14525));
@@ -172,7 +172,7 @@ namespace App
             // The forecast minimum is the larger of a divided figure and a band value picked from
             // the ratio; unlike the summary bands there are only three, and the last is
             // open-ended.
-            int auv = Holder196.a(report) / ConstantProvider.c(5);
+            int auv = report.Amount / ConstantProvider.c(5);
             int @do;
             float @if = report.GetFieldFloat((RecordState)ConstantProvider.c(0));
             if (@if <= ConstantProvider.e(4))
@@ -191,7 +191,7 @@ namespace App
         private static ForecastText BuildForecastFromAnswer(ProjectReport report)
         {
             int minimum = GetForecastMinimum(report);
-            int computed = Holder195.a(report);
+            int computed = report.Quantity;
             int value = System.Math.Max(minimum, computed);
             string title = "";
             int code = ConstantProvider.c(1);
@@ -215,8 +215,8 @@ namespace App
         private static ForecastText BuildForecastWithFlag(ProjectReport report)
         {
             int minimum = GetForecastMinimum(report);
-            string title = string.Format(StringResources.a(15184), minimum, Holder169.a(report.State));
-            string subtitle = string.Format(StringResources.a(14383), minimum, Holder169.a(report.State));
+            string title = string.Format(StringResources.a(15184), minimum, report.State.Hint);
+            string subtitle = string.Format(StringResources.a(14383), minimum, report.State.Hint);
             // A note is appended to the subtitle when the minimum falls below the same floor that
             // GetDetailedMinimum enforces.
             if (minimum < ConstantProvider.c(251))
@@ -226,9 +226,9 @@ namespace App
             int code;
             // Equality goes to the computed value here, whereas the other flagged builders pick it
             // via minimum > computed; both yield the same number.
-            if (minimum <= Holder195.a(report))
+            if (minimum <= report.Quantity)
             {
-                code = Holder195.a(report);
+                code = report.Quantity;
             }
             else {
                 code = minimum;
@@ -241,9 +241,9 @@ namespace App
         /// </summary>
         public static ForecastText BuildCompact(ProjectReport report)
         {
-            int value = Holder195.a(report);
+            int value = report.Quantity;
             string title = string.Format(StringResources.a(15315), value);
-            string subtitle = string.Format(StringResources.a(14059), value, Holder197.a(report.State));
+            string subtitle = string.Format(StringResources.a(14059), value, report.State.GetPromptText());
             return new ForecastText(value, title, subtitle, title);
         }
         /// <summary>
@@ -251,10 +251,10 @@ namespace App
         /// </summary>
         public static ForecastText BuildShortSummary(ProjectReport report)
         {
-            int value = Holder196.a(report) / ConstantProvider.c(5);
+            int value = report.Amount / ConstantProvider.c(5);
             value = System.Math.Max(value, ConstantProvider.c(251));
             string title = string.Format(StringResources.a(15315), value);
-            string subtitle = string.Format(StringResources.a(14295), value, Holder197.a(report.State));
+            string subtitle = string.Format(StringResources.a(14295), value, report.State.GetPromptText());
             return new ForecastText(value, title, subtitle, title);
         }
         public static ForecastText BuildTextReport(ProjectReport report)
@@ -281,7 +281,7 @@ namespace App
                 case 3:
                     // The area term is (second² − first²) scaled by a constant ratio and formatted
                     // with a constant precision; the result must parse as an int further down.
-                    value = Holder190.a((answer.SecondNumber * answer.SecondNumber - answer.FirstNumber * answer.FirstNumber) * ConstantProvider.f(2) / ConstantProvider.f(3), ConstantProvider.c(1));
+                    value = Helpers.FormatRounded((answer.SecondNumber * answer.SecondNumber - answer.FirstNumber * answer.FirstNumber) * ConstantProvider.f(2) / ConstantProvider.f(3), ConstantProvider.c(1));
                     firstLine = answer.FirstText;
                     secondLine = answer.SecondText;
                     break;
@@ -291,9 +291,9 @@ namespace App
             // Slot 0 is never assigned and stays null, so the format string must not rely on {0}
             // producing text.
             object[] arguments = new object[ConstantProvider.c(5)];
-            arguments[ConstantProvider.c(1)] = Holder194.a(report.State);
-            arguments[ConstantProvider.c(2)] = Holder169.a(report.State);
-            arguments[ConstantProvider.c(3)] = Holder194.a(report.State);
+            arguments[ConstantProvider.c(1)] = report.State.GetDetailText();
+            arguments[ConstantProvider.c(2)] = report.State.Hint;
+            arguments[ConstantProvider.c(3)] = report.State.GetDetailText();
             arguments[ConstantProvider.c(4)] = title;
             string subtitle = string.Format(format, arguments);
             // Code is parsed from the display value, so each case's value text must be an integer
@@ -306,9 +306,9 @@ namespace App
             int second = report.GetFieldInt((RecordState)ConstantProvider.c(3));
             // Code is derived from the second field transformed then scaled by the first; both are
             // read as ints before combining.
-            int code = Holder193.a(Holder192.a(second) * first);
+            int code = Helpers.RoundToInt(Helpers.ComputeSquareArea(second) * first);
             string title = string.Format(StringResources.a(13176), first, second, code);
-            string subtitle = string.Format(StringResources.a(13734), Holder194.a(report.State), Holder169.a(report.State), title);
+            string subtitle = string.Format(StringResources.a(13734), report.State.GetDetailText(), report.State.Hint, title);
             return new ForecastText(code, title, subtitle, title);
         }
         public ForecastTextBuilder() {

@@ -41,7 +41,7 @@ namespace App
             if (state == (EState)205) {
                 list.Insert(0, new Choix() {
                     ChoiceId = (FieldFlags)1,
-                    title = string.Format(StringResources.a(62570), Holder240.a(session)),
+                    title = string.Format(StringResources.a(62570), session.GetLabelText()),
                     answerText = StringResources.a(62518)
                 });
             }
@@ -50,7 +50,7 @@ namespace App
             return new Question() {
                 State = state,
                 Kind = (RecordState)269,
-                Text = string.Format(StringResources.a(62497), Holder240.a(session)),
+                Text = string.Format(StringResources.a(62497), session.GetLabelText()),
                 Note = StringResources.a(62894),
                 Layout = (ItemKind)(-1),
                 Choices = list.ToArray()
@@ -178,7 +178,7 @@ namespace App
         public static Question CreateErrorPage(ProjectReport report) {
             return new Question() {
                 State = (EState)213,
-                Text = string.Format(StringResources.a(61905), Holder194.a(report.State))
+                Text = string.Format(StringResources.a(61905), report.State.GetDetailText())
             };
         }
 
@@ -265,7 +265,7 @@ namespace App
         public static Question CreateFailurePage(Session session) {
             return new Question() {
                 State = (EState)715,
-                Text = string.Format(StringResources.a(60308), Holder240.a(session))
+                Text = string.Format(StringResources.a(60308), session.GetLabelText())
             };
         }
 
@@ -279,7 +279,7 @@ namespace App
         public static Question CreateSkipPage(Session session) {
             return new Question() {
                 State = (EState)717,
-                Text = string.Format(StringResources.a(58991), Holder240.a(session))
+                Text = string.Format(StringResources.a(58991), session.GetLabelText())
             };
         }
 
@@ -307,14 +307,14 @@ namespace App
         public static Question CreateCountPage(Session session) {
             return new Question() {
                 State = (EState)720,
-                Text = string.Format(StringResources.a(58121), Holder240.a(session), session.GetActionText(false))
+                Text = string.Format(StringResources.a(58121), session.GetLabelText(), session.GetActionText(false))
             };
         }
 
         public static Question CreateReadyPage(Session session) {
             return new Question() {
                 State = (EState)242,
-                Text = string.Format(StringResources.a(57361), Holder240.a(session))
+                Text = string.Format(StringResources.a(57361), session.GetLabelText())
             };
         }
 
@@ -344,24 +344,24 @@ namespace App
             Choix[] choixArray = new Choix[3];
             Choix choix1 = new Choix();
             choix1.ChoiceId = (FieldFlags)1;
-            choix1.title = string.Format(StringResources.a(56302), Holder240.a(report.State), Holder169.a(report.State));
+            choix1.title = string.Format(StringResources.a(56302), report.State.GetLabelText(), report.State.Hint);
             choix1.answerText = StringResources.a(56235);
-            choix1.Info = string.Format(StringResources.a(56157), Holder240.a(report.State));
-            choix1.labelPDF = string.Format(StringResources.a(56302), Holder240.a(report.State), Holder169.a(report.State));
+            choix1.Info = string.Format(StringResources.a(56157), report.State.GetLabelText());
+            choix1.labelPDF = string.Format(StringResources.a(56302), report.State.GetLabelText(), report.State.Hint);
             choixArray[0] = choix1;
             Choix choix2 = new Choix();
             choix2.ChoiceId = (FieldFlags)2;
-            choix2.title = string.Format(StringResources.a(56082), Holder246.a(report.State), Holder169.a(report.State));
+            choix2.title = string.Format(StringResources.a(56082), report.State.GetCaptionText(), report.State.Hint);
             choix2.answerText = StringResources.a(55528);
             choix2.Info = StringResources.a(55527);
-            choix2.labelPDF = string.Format(StringResources.a(55758), Holder246.a(report.State), Holder169.a(report.State));
+            choix2.labelPDF = string.Format(StringResources.a(55758), report.State.GetCaptionText(), report.State.Hint);
             choixArray[1] = choix2;
             Choix choix3 = new Choix();
             choix3.ChoiceId = (FieldFlags)4;
-            choix3.title = string.Format(StringResources.a(55707), Holder246.a(report.State), Holder169.a(report.State));
+            choix3.title = string.Format(StringResources.a(55707), report.State.GetCaptionText(), report.State.Hint);
             choix3.answerText = StringResources.a(55677);
-            choix3.Info = string.Format(StringResources.a(55654), Holder197.a(report.State), Holder255.a(report.State));
-            choix3.labelPDF = string.Format(StringResources.a(55707), Holder246.a(report.State), Holder169.a(report.State));
+            choix3.Info = string.Format(StringResources.a(55654), report.State.GetPromptText(), report.State.GetHintText());
+            choix3.labelPDF = string.Format(StringResources.a(55707), report.State.GetCaptionText(), report.State.Hint);
             choixArray[2] = choix3;
             form.Choices = choixArray;
             return form;
@@ -399,8 +399,8 @@ namespace App
             return new Question() {
                 State = state,
                 Kind = (RecordState)2,
-                Text = string.Format(StringResources.a(55279), Holder194.a(report.State), Holder169.a(report.State)) + suffix,
-                Hint = string.Format(StringResources.a(55229), Holder194.a(report.State)),
+                Text = string.Format(StringResources.a(55279), report.State.GetDetailText(), report.State.Hint) + suffix,
+                Hint = string.Format(StringResources.a(55229), report.State.GetDetailText()),
                 Note = StringResources.a(54462),
                 Layout = layout,
                 Choices = source.ToArray()
@@ -417,10 +417,10 @@ namespace App
         /// than 1 and 2 leave the entry as it was.
         /// </summary>
         private static void FillApplianceEntry(QuestionView view, QuestionView.Answer answer) {
-            // The report comes from the shared holder, not from the view, so the view's saved
+            // The report comes from the app's shared clientState, not from the view, so the view's saved
             // state must come from that same report.
-            ProjectReport report = Holder155.a().fcd;
-            QuestionView.Answer current = report.GetState(Holder226.a(view));
+            ProjectReport report = MainApp.GetInstance().clientState;
+            QuestionView.Answer current = report.GetState(view.GetKind());
             // selectedIndex must index into Choices, otherwise the array access throws.
             FieldFlags selectedId = view.questionData.Choices[view.selectedIndex].ChoiceId;
             if (selectedId == (FieldFlags)1) {
@@ -429,22 +429,22 @@ namespace App
                 if ((int)current.Id == 1)
                     view.SetEntryText(1, current.FirstText);
                 else
-                    view.SetEntryText(1, Holder256.a(report.Appliance));
+                    view.SetEntryText(1, report.Appliance.DiametreBuse);
             } else if (selectedId == (FieldFlags)2) {
-                // Choice 2 reads its default from a different holder than choice 1. That way,
+                // Choice 2 reads its default from a different appliance field than choice 1. That way,
                 // switching between the two choices does not carry over the other's value.
                 if ((int)current.Id == 2)
                     view.SetEntryText(1, current.FirstText);
                 else
-                    view.SetEntryText(1, Holder257.a(report.Appliance));
+                    view.SetEntryText(1, report.Appliance.DiametreBuse2);
             }
         }
 
         /// <summary>
-        /// CreateBlankPage and CreateNotePage share nw and differ only in the text passed in.
+        /// CreateBlankPage and CreateNotePage share BuildReportNote and differ only in the text passed in.
         /// </summary>
         public static Question CreateBlankPage(ProjectReport report) {
-            return nw(report, string.Empty);
+            return BuildReportNote(report, string.Empty);
         }
 
         /// <summary>
@@ -522,14 +522,14 @@ namespace App
         }
 
         /// <summary>
-        /// The title is built from a value nested through two holders, plus Holder169 on the same
+        /// The title is built from a value nested through two calls, plus Hint on the same
         /// report state.
         /// </summary>
         public static Question CreateSummaryPage(ProjectReport report) {
             var form = new Question();
             form.State = (EState)99;
             form.Kind = (RecordState)11;
-            form.Text = string.Format(StringResources.a(53430), Holder241.a(Holder240.a(report.State)), Holder169.a(report.State));
+            form.Text = string.Format(StringResources.a(53430), Helpers.CapitalizeFirst(report.State.GetLabelText()), report.State.Hint);
             form.Note = StringResources.a(53436);
             form.Layout = (ItemKind)2;
             Choix[] choixes = new Choix[2];
@@ -552,7 +552,7 @@ namespace App
         }
 
         public static Question CreateNotePage(ProjectReport report) {
-            return nw(report, StringResources.a(53365));
+            return BuildReportNote(report, StringResources.a(53365));
         }
 
         public static Question CreateChecklistPage() {

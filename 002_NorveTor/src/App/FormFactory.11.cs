@@ -171,7 +171,7 @@ namespace App
                 State = state,
                 Kind = (RecordState)ConstantProvider.Get(129),
                 Text = text,
-                Hint = string.Format(StringResources.Get(51514), Holder197.Invoke(session), Holder246.Invoke(session), Holder197.Invoke(session)),
+                Hint = string.Format(StringResources.Get(51514), session.GetPromptText(), session.GetCaptionText(), session.GetPromptText()),
                 Note = note,
                 Layout = (ItemKind)ConstantProvider.Get(0),
                 Choices = choices.ToArray()
@@ -199,7 +199,7 @@ namespace App
 
         /// <summary>
         /// This is shared by the patient and contact survey pages. The Note is a fixed prefix
-        /// followed by noteSuffix, and the text is formatted from two Holder values taken from
+        /// followed by noteSuffix, and the text is formatted from two session texts taken from
         /// report.State.
         /// </summary>
         private static Question CreateSubjectPage(EState state, ProjectReport report, Choix[] choices, string noteSuffix, string hint)
@@ -208,7 +208,7 @@ namespace App
             {
                 State = state,
                 Kind = (RecordState)ConstantProvider.Get(20),
-                Text = string.Format(StringResources.Get(50403), Holder258.Invoke(report.State), Holder169.Invoke(report.State)),
+                Text = string.Format(StringResources.Get(50403), report.State.GetStatusText(), report.State.Hint),
                 Note = StringResources.Get(50309) + noteSuffix,
                 Layout = (ItemKind)ConstantProvider.Get(0),
                 Hint = hint,
@@ -286,10 +286,10 @@ namespace App
             // CreateQuestionnaireYes's state, so a change to that state changes the text shown
             // here.
             var choiceText = report.GetChoiceText(CreateQuestionnaireYes(report.State));
-            // The title is the Holder241 prefix joined with a formatted string. Holder169 fills
-            // the first placeholder, the recorded choice text fills the second, and Holder242
+            // The title is the CapitalizeFirst prefix joined with a formatted string. Hint fills
+            // the first placeholder, the recorded choice text fills the second, and GetSummaryText
             // fills the third.
-            var title = Holder241.Invoke(Holder240.Invoke(report.State)) + string.Format(StringResources.Get(49224), Holder169.Invoke(report.State), choiceText, Holder242.Invoke(report.State));
+            var title = Helpers.CapitalizeFirst(report.State.GetLabelText()) + string.Format(StringResources.Get(49224), report.State.Hint, choiceText, report.State.GetSummaryText());
             // The status and summary report pages take the questionnaire layout without answer
             // choices. Their only choice is the skip option.
             return BuildQuestionnaire((EState)ConstantProvider.Get(470), title, StringResources.Get(49429), false, true, report.State);
@@ -299,9 +299,9 @@ namespace App
         {
             // This uses the same prefix as the status report, but the format has only two
             // placeholders and no choice text.
-            var title = Holder241.Invoke(Holder240.Invoke(report.State)) + string.Format(StringResources.Get(49470),
-                            Holder169.Invoke(report.State),
-                            Holder242.Invoke(report.State)
+            var title = Helpers.CapitalizeFirst(report.State.GetLabelText()) + string.Format(StringResources.Get(49470),
+                            report.State.Hint,
+                            report.State.GetSummaryText()
                             );
             return BuildQuestionnaire((EState)ConstantProvider.Get(464), title, StringResources.Get(81917), false, true, report.State);
         }
@@ -319,7 +319,7 @@ namespace App
                 Kind = (RecordState)ConstantProvider.Get(15),
                 Note = StringResources.Get(81819),
                 Layout = (ItemKind)ConstantProvider.Get(2),
-                Text = Holder241.Invoke(Holder240.Invoke(report.State)) + string.Format(StringResources.Get(81702), Holder169.Invoke(report.State)),
+                Text = Helpers.CapitalizeFirst(report.State.GetLabelText()) + string.Format(StringResources.Get(81702), report.State.Hint),
                 Choices = new[]
                 {
                         new Choix
@@ -378,11 +378,11 @@ namespace App
                 Kind = (RecordState)ConstantProvider.Get(170),
                 Note = StringResources.Get(81054),
                 Layout = (ItemKind)ConstantProvider.Get(3),
-                Text = Holder168.Invoke(report.State) + string.Format(StringResources.Get(81030),
+                Text = report.State.Label + string.Format(StringResources.Get(81030),
                             StringTable.ConfigText1,
-                            Holder169.Invoke(report.State),
-                            Holder202.Invoke(report.Appliance),
-                            Holder169.Invoke(report.State)),
+                            report.State.Hint,
+                            report.Appliance.HautConduitMax,
+                            report.State.Hint),
                 Choices = new[]
                 {
                         new Choix
@@ -494,8 +494,8 @@ namespace App
         /// </summary>
         private static Question BuildReviewList(EState state, bool quoted, ProjectReport report)
         {
-            // The suffix comes from Holder259 applied to the whole report, not to report.State.
-            var suffix = Holder259.Invoke(report);
+            // The suffix comes from GetStatusText applied to the whole report, not to report.State.
+            var suffix = report.GetStatusText();
             var choices = new List<Choix>();
             choices.Add(new Choix
             {

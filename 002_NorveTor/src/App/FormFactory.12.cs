@@ -63,14 +63,14 @@ namespace App
         }
 
         /// <summary>
-        /// Dereferences report through the holder calls, so a null report is not handled here.
+        /// Dereferences report through the member calls, so a null report is not handled here.
         /// </summary>
         public static Question CreateSummaryPage2(global::App.ProjectReport report)
         {
             var questions = new Question();
             // Computed once and used for both Text and Note, so the screen and its note show the
             // same text.
-            var info = global::App.Holder241.a(global::App.Holder259.a(report));
+            var info = global::App.Helpers.CapitalizeFirst(report.GetStatusText());
 
             questions.State = (NorveTor.Internal.EState)global::App.ConstantProvider.c(476);
             questions.Kind = (global::App.RecordState)global::App.ConstantProvider.c(14);
@@ -189,7 +189,7 @@ namespace App
         }
 
         /// <summary>
-        /// Dereferences user through the holder calls, so a null session is not handled here.
+        /// Dereferences user through the member calls, so a null session is not handled here.
         /// </summary>
         public static Question CreateTotalsPage(global::App.Session user)
         {
@@ -201,7 +201,7 @@ namespace App
             questions.Layout = (global::App.FormFactory.ItemKind)global::App.ConstantProvider.c(0);
             // The format receives exactly two arguments. A resource string that refers to a
             // placeholder beyond {1} makes string.Format throw a FormatException.
-            questions.Text = string.Format(global::App.StringResources.a(79050),global::App.Holder240.a(user),global::App.Holder169.a(user));
+            questions.Text = string.Format(global::App.StringResources.a(79050),user.GetLabelText(),user.Hint);
             questions.Note = global::App.StringResources.a(79079);
             questions.Choices = new global::App.FormFactory.Choix[]
             {
@@ -281,7 +281,7 @@ namespace App
             return CreateStatusPage(
                 user,
                 (NorveTor.Internal.EState)global::App.ConstantProvider.c(478),
-                string.Format(global::App.StringResources.a(78556),global::App.Holder240.a(user.State),global::App.Holder169.a(user.State)),
+                string.Format(global::App.StringResources.a(78556),user.State.GetLabelText(),user.State.Hint),
                 global::App.StringResources.a(78564)
                 );
         }
@@ -297,7 +297,7 @@ namespace App
             questions.State = (NorveTor.Internal.EState)global::App.ConstantProvider.c(479);
             questions.Kind = (global::App.RecordState)global::App.ConstantProvider.c(464);
             questions.Layout = (global::App.FormFactory.ItemKind)global::App.ConstantProvider.c(0);
-            questions.Text = global::App.StringResources.a(78795) + global::App.Holder240.a(user.State);
+            questions.Text = global::App.StringResources.a(78795) + user.State.GetLabelText();
             questions.Note = global::App.StringResources.a(78477);
 
             // The explicit length 4 must match the number of initializers, or the compiler rejects
@@ -519,7 +519,7 @@ namespace App
         {
             var questions = new Question();
             // Computed once for the question text.
-            var prenom = global::App.Holder194.a(nom.State);
+            var prenom = nom.State.GetDetailText();
 
             questions.State = (NorveTor.Internal.EState)global::App.ConstantProvider.c(24);
             questions.Kind = (global::App.RecordState)global::App.ConstantProvider.c(471);
@@ -544,7 +544,7 @@ namespace App
                     // pages, and sits second in the array. Code that reads answers by id must use
                     // index 8 and not rely on the position.
                     ChoiceId = (global::App.FieldFlags)global::App.ConstantProvider.c(8),
-                    title = string.Format(global::App.StringResources.a(76188),global::App.Holder242.a(nom.State)),
+                    title = string.Format(global::App.StringResources.a(76188),nom.State.GetSummaryText()),
                     answerText = global::App.StringResources.a(76098),
                     allowMultiple = global::App.ConstantProvider.c(1) != 0,
                     Info = string.Format(global::App.StringResources.a(76155),nom.State.GetActionText(global::App.ConstantProvider.c(2) != 0)),

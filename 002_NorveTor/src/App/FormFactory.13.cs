@@ -67,7 +67,7 @@ namespace App
 		}
 
 		/// <summary>
-		/// Shared builder for a yes/no answer page. The subject goes through Holder241 for the
+		/// Shared builder for a yes/no answer page. The subject goes through CapitalizeFirst for the
 		/// question text and through string.Format for the second choice title, and titleSuffix is
 		/// appended to both titles. Neither choice sets labelPDF.
 		/// </summary>
@@ -76,9 +76,9 @@ namespace App
 			FormFactory.Question question = new FormFactory.Question();
 			question.State = state;
 			question.Kind = kind;
-			// The subject passes through Holder241 here, while the second choice title uses it as
+			// The subject passes through CapitalizeFirst here, while the second choice title uses it as
 			// given, so the two may read differently for the same subject.
-			question.Text = Holder241.a(subject) + StringResources.a(73200);
+			question.Text = Helpers.CapitalizeFirst(subject) + StringResources.a(73200);
 			question.Note = StringResources.a(72854) + noteSuffix;
 			question.Layout = (FormFactory.ItemKind)ConstantProvider.c(3);
 			question.Choices = new FormFactory.Choix[]
@@ -96,7 +96,7 @@ namespace App
 		{
 			// The title suffix depends on report.State, so the page must be rebuilt when the
 			// report state changes. A null report throws here before any page is made.
-			return BuildAnswerPage((EState)ConstantProvider.c(488), (RecordState)ConstantProvider.c(580), StringResources.a(73129), Holder240.a(report.State), StringResources.a(74224));
+			return BuildAnswerPage((EState)ConstantProvider.c(488), (RecordState)ConstantProvider.c(580), StringResources.a(73129), report.State.GetLabelText(), StringResources.a(74224));
 		}
 
 		/// <summary>
@@ -108,9 +108,9 @@ namespace App
 			FormFactory.Question question = new FormFactory.Question();
 			question.State = (EState)ConstantProvider.c(489);
 			question.Kind = (RecordState)ConstantProvider.c(478);
-			// string.Concat treats a null second part as empty, so a null result from Holder260
+			// string.Concat treats a null second part as empty, so a null result from GetTotalAreaText
 			// leaves only the leading text.
-			question.Text = string.Concat(StringResources.a(72410), Holder260.a(report));
+			question.Text = string.Concat(StringResources.a(72410), report.GetTotalAreaText());
 			question.Note = StringResources.a(72407);
 			question.Layout = (FormFactory.ItemKind)ConstantProvider.c(0);
 			question.Choices = new FormFactory.Choix[]
@@ -129,7 +129,7 @@ namespace App
 		}
 
 		/// <summary>
-		/// All three choice titles are formatted with the same Holder194 value from report.State,
+		/// All three choice titles are formatted with the same GetDetailText value from report.State,
 		/// so they differ only in their format strings.
 		/// </summary>
 		public static FormFactory.Question BuildRatingPage(ProjectReport report)
@@ -137,16 +137,16 @@ namespace App
 			FormFactory.Question question = new FormFactory.Question();
 			question.State = (EState)ConstantProvider.c(491);
 			question.Kind = (RecordState)ConstantProvider.c(439);
-			// If the Holder246 result is null, the + operator appends nothing rather than
+			// If the GetCaptionText result is null, the + operator appends nothing rather than
 			// throwing.
-			question.Text = StringResources.a(71955) + Holder246.a(report.State);
+			question.Text = StringResources.a(71955) + report.State.GetCaptionText();
 			question.Note = StringResources.a(72033);
 			question.Layout = (FormFactory.ItemKind)ConstantProvider.c(0);
 			question.Choices = new FormFactory.Choix[]
 			{
-				new FormFactory.Choix { ChoiceId = (FieldFlags)ConstantProvider.c(2), title = string.Format(StringResources.a(71974), (object)Holder194.a(report.State)), answerText = StringResources.a(71352) },
-				new FormFactory.Choix { ChoiceId = (FieldFlags)ConstantProvider.c(3), title = string.Format(StringResources.a(71350), (object)Holder194.a(report.State)), answerText = StringResources.a(71617) },
-				new FormFactory.Choix { ChoiceId = (FieldFlags)ConstantProvider.c(5), title = string.Format(StringResources.a(71667), (object)Holder194.a(report.State)), answerText = StringResources.a(71538) }
+				new FormFactory.Choix { ChoiceId = (FieldFlags)ConstantProvider.c(2), title = string.Format(StringResources.a(71974), (object)report.State.GetDetailText()), answerText = StringResources.a(71352) },
+				new FormFactory.Choix { ChoiceId = (FieldFlags)ConstantProvider.c(3), title = string.Format(StringResources.a(71350), (object)report.State.GetDetailText()), answerText = StringResources.a(71617) },
+				new FormFactory.Choix { ChoiceId = (FieldFlags)ConstantProvider.c(5), title = string.Format(StringResources.a(71667), (object)report.State.GetDetailText()), answerText = StringResources.a(71538) }
 			};
 			return question;
 		}
@@ -172,7 +172,7 @@ namespace App
 		}
 
 		/// <summary>
-		/// The question text depends on report.State through Holder242, Holder241 and Holder169.
+		/// The question text depends on report.State through GetSummaryText, CapitalizeFirst and Hint.
 		/// The seven choice ids used here are the same as the first seven on the survey page.
 		/// </summary>
 		public static FormFactory.Question BuildOptionListPage(ProjectReport report)
@@ -180,9 +180,9 @@ namespace App
 			FormFactory.Question question = new FormFactory.Question();
 			question.State = (EState)ConstantProvider.c(453);
 			question.Kind = (RecordState)ConstantProvider.c(481);
-			// This format string needs placeholders {0} and {1}, filled with the Holder241 value
-			// of Holder242's result and with Holder169's result.
-			question.Text = string.Format(StringResources.a(70378), (object)Holder241.a(Holder242.a(report.State)), (object)Holder169.a(report.State));
+			// This format string needs placeholders {0} and {1}, filled with the CapitalizeFirst value
+			// of GetSummaryText's result and with Hint's result.
+			question.Text = string.Format(StringResources.a(70378), (object)Helpers.CapitalizeFirst(report.State.GetSummaryText()), (object)report.State.Hint);
 			question.Note = StringResources.a(70338);
 			question.Layout = (FormFactory.ItemKind)ConstantProvider.c(0);
 			question.Choices = new FormFactory.Choix[]
@@ -289,7 +289,7 @@ namespace App
 
 		/// <summary>
 		/// Needs a non-null report for the question text. The text format takes {0} as the
-		/// Holder241 value of Holder240's result and {1} as the subject, and the hint format takes
+		/// CapitalizeFirst value of GetLabelText's result and {1} as the subject, and the hint format takes
 		/// hintValue as {0}.
 		/// </summary>
 		private static FormFactory.Question BuildDetailPage(ProjectReport report, EState state, RecordState kind, string subject, string hintValue, string noteSuffix)
@@ -297,7 +297,7 @@ namespace App
 			FormFactory.Question question = new FormFactory.Question();
 			question.State = state;
 			question.Kind = kind;
-			question.Text = string.Format(StringResources.a(69328), (object)Holder241.a(Holder240.a(report.State)), (object)subject);
+			question.Text = string.Format(StringResources.a(69328), (object)Helpers.CapitalizeFirst(report.State.GetLabelText()), (object)subject);
 			question.Note = StringResources.a(69340) + noteSuffix;
 			question.Hint = string.Format(StringResources.a(70044), (object)hintValue);
 			question.Layout = (FormFactory.ItemKind)ConstantProvider.c(0);

@@ -43,10 +43,10 @@ namespace App
 					// Dividing by e(36) undoes the multiplication done in the other branch, so
 					// switching one way and back gives roughly the value that was entered.
 					float converted = answer.FirstDecimal / ConstantProvider.e(36);
-					// The result is written to entry c(2) after passing through Holder190.a with
+					// The result is written to entry c(2) after passing through FormatRounded with
 					// c(4). That is the same count the choices array is sized with, but this call
 					// uses it for its own purpose.
-					view.SetEntryText(ConstantProvider.c(2), Holder190.a(converted, ConstantProvider.c(4)));
+					view.SetEntryText(ConstantProvider.c(2), Helpers.FormatRounded(converted, ConstantProvider.c(4)));
 				}
 			}
 			else if ((int)selectedId == ConstantProvider.c(3))
@@ -214,8 +214,8 @@ namespace App
 			// Its placeholders must line up with the two arguments passed here.
 			question.Text = string.Format(StringResources.a(68794), new object[]
 			{
-				Holder194.a(report.State),
-				Holder169.a(report.State)
+				report.State.GetDetailText(),
+				report.State.Hint
 			});
 			question.Layout = (FormFactory.ItemKind)ConstantProvider.c(3);
 			FormFactory.Question target = question;
@@ -229,8 +229,8 @@ namespace App
 			// report reflects the state at the moment the form was built.
 			string labelPdf = string.Format(StringResources.a(69023), new object[]
 			{
-				Holder240.a(report.State),
-				Holder169.a(report.State)
+				report.State.GetLabelText(),
+				report.State.Hint
 			});
 			choices[ConstantProvider.c(1)] = new FormFactory.Choix
 			{
@@ -260,7 +260,7 @@ namespace App
 			question.State = (EState)ConstantProvider.c(499);
 			// Reads the d member of the report's state entry for RecordState c(9) and puts it into
 			// the question text. That lookup has to succeed before this form can be built.
-			string text = report.GetState((RecordState)ConstantProvider.c(9)).d;
+			string text = report.GetState((RecordState)ConstantProvider.c(9)).ThirdText;
 			question.Kind = (RecordState)ConstantProvider.c(491);
 			question.Text = string.Format(StringResources.a(68526), new object[]
 			{

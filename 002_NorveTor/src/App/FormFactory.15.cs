@@ -180,9 +180,9 @@ namespace App
 				State = (EState)ConstantProvider.GetInt(599),
 				Kind = (RecordState)ConstantProvider.GetInt(26),
 				Text = string.Concat(
-					Holder241.Invoke(Holder242.Invoke(report.State)),
+					Helpers.CapitalizeFirst(report.State.GetSummaryText()),
 					StringResources.Get(15954),
-					Holder169.Invoke(report.State),
+					report.State.Hint,
 					StringResources.Get(94922)),
 				Note = StringResources.Get(94939),
 				Choices = new Choix[]
@@ -237,7 +237,7 @@ namespace App
 						allowMultiple = false
 					}
 				},
-				Layout = Holder261.Invoke(report.State)
+				Layout = report.State.CanDelete()
 					? (ItemKind)ConstantProvider.GetInt(2)
 					: (ItemKind)ConstantProvider.GetInt(0)
 			};
@@ -560,7 +560,7 @@ namespace App
 		{
 			// The text depends on the session passed in, so sections built for different sessions
 			// can read differently.
-			string text = string.Concat(StringResources.Get(94110), Holder240.Invoke(session));
+			string text = string.Concat(StringResources.Get(94110), session.GetLabelText());
 			// Details and the "other" choice are left out, giving three choices in total.
 			return CreateOptionalSection((EState)ConstantProvider.GetInt(564), text, true, true, false, false);
 		}

@@ -82,7 +82,7 @@ namespace App
 			choices[ConstantProvider.c(2)] = new Choix
 			{
 				ChoiceId = (FieldFlags)ConstantProvider.c(3),
-				title = string.Format(StringResources.a(93483), (object)Holder240.a(session)),
+				title = string.Format(StringResources.a(93483), (object)session.GetLabelText()),
 				answerText = StringResources.a(92925),
 				labelPDF = StringResources.a(92903)
 			};
@@ -106,7 +106,7 @@ namespace App
 			question.Note = StringResources.a(93032);
 			question.Layout = (ItemKind)ConstantProvider.c(0);
 			// Two session values fill this text, so the format string may use {0} and {1} only.
-			question.Text = string.Format(StringResources.a(92959), (object)Holder246.a(session), (object)Holder169.a(session));
+			question.Text = string.Format(StringResources.a(92959), (object)session.GetCaptionText(), (object)session.Hint);
 			question.Hint = StringResources.a(92370);
 			return question;
 		}
@@ -513,7 +513,7 @@ namespace App
 				list.Add(new Choix
 				{
 					ChoiceId = (FieldFlags)ConstantProvider.c(5),
-					title = string.Format(StringResources.a(90930), (object)Holder246.a(session)),
+					title = string.Format(StringResources.a(90930), (object)session.GetCaptionText()),
 					answerText = StringResources.a(90255),
 					labelPDF = StringResources.a(90291)
 				});
@@ -547,7 +547,7 @@ namespace App
 			// as-is.
 			if (value == null)
 			{
-				value = Holder189.a(report);
+				value = report.GetDefaultLabel();
 			}
 			Question question = new Question();
 			question.Kind = (RecordState)ConstantProvider.c(667);

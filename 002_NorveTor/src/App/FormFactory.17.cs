@@ -111,7 +111,7 @@ namespace App
 		{
 			// The label is taken from the report's state entry. When it is null or empty, a
 			// default text is used, so the formatted titles below always receive a value.
-			string label = report.GetState((RecordState)ConstantProvider.c(112)).d;
+			string label = report.GetState((RecordState)ConstantProvider.c(112)).ThirdText;
 			if (string.IsNullOrEmpty(label))
 			{
 				label = StringResources.a(88976);
@@ -482,9 +482,9 @@ namespace App
 			});
 			if (conduit != null)
 			{
-				// Holder184 and Holder249 give the accessories recorded on this pipe run. The loop
+				// Id and GetAccessoriesForProduct give the accessories recorded on this pipe run. The loop
 				// below only reads them and adds choices.
-				IList<Accessoire> accessoires = Holder249.a(Holder184.a(conduit));
+				IList<Accessoire> accessoires = DeviceRepository.GetAccessoriesForProduct(conduit.Id);
 				// Accessory choices are added only when the count passes this threshold. Below it
 				// the list holds just the fixed leading and trailing choices.
 				if (accessoires.Count > ConstantProvider.c(1))
@@ -493,15 +493,15 @@ namespace App
 					{
 						choices.Add(new FormFactory.Choix
 						{
-							ChoiceId = (FieldFlags)(ConstantProvider.c(258) | int.Parse(Holder250.a(accessoire))),
-							title = string.Format(StringResources.a(84083), Holder179.a(accessoire)) + Holder251.a(accessoire),
-							answerText = StringResources.a(84070) + Holder179.a(accessoire) + StringResources.a(35966) + Holder251.a(accessoire)
+							ChoiceId = (FieldFlags)(ConstantProvider.c(258) | int.Parse(accessoire.Id)),
+							title = string.Format(StringResources.a(84083), accessoire.Nom) + accessoire.formeCoudeToString(),
+							answerText = StringResources.a(84070) + accessoire.Nom + StringResources.a(35966) + accessoire.formeCoudeToString()
 						});
 						choices.Add(new FormFactory.Choix
 						{
-							ChoiceId = (FieldFlags)(ConstantProvider.c(260) | int.Parse(Holder250.a(accessoire))),
-							title = string.Format(StringResources.a(35923), Holder179.a(accessoire)) + Holder251.a(accessoire),
-							answerText = StringResources.a(35909) + Holder179.a(accessoire) + StringResources.a(35966) + Holder251.a(accessoire)
+							ChoiceId = (FieldFlags)(ConstantProvider.c(260) | int.Parse(accessoire.Id)),
+							title = string.Format(StringResources.a(35923), accessoire.Nom) + accessoire.formeCoudeToString(),
+							answerText = StringResources.a(35909) + accessoire.Nom + StringResources.a(35966) + accessoire.formeCoudeToString()
 						});
 					}
 				}

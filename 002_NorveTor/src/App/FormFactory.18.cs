@@ -56,7 +56,7 @@ namespace App
         }
 
         /// <summary>
-        /// The hint appends Holder194's text for the given session, so the session must be ready
+        /// The hint appends GetDetailText's text for the given session, so the session must be ready
         /// before the form is built.
         /// </summary>
         public static Question CreateSummaryForm(Session session)
@@ -67,7 +67,7 @@ namespace App
                 Kind = (RecordState)ConstantProvider.c(316),
                 Text = StringResources.a(84330),
                 Note = StringResources.a(84272),
-                Hint = StringResources.a(84269) + Holder194.a(session),
+                Hint = StringResources.a(84269) + session.GetDetailText(),
                 Layout = (ItemKind)ConstantProvider.c(0),
                 Choices = BuildDefaultChoices()
             };
@@ -343,14 +343,14 @@ namespace App
         {
             var choices = new Choix[ConstantProvider.c(5)];
             choices[ConstantProvider.c(1)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(2), title = StringResources.a(114429), answerText = StringResources.a(114404) };
-            // Both the title and the answer text append the same Holder262 value for the report,
-            // so the shown label and the stored answer stay in step. Holder262.a is evaluated
+            // Both the title and the answer text append the same GetStatusDescription value for the report,
+            // so the shown label and the stored answer stay in step. GetStatusDescription is evaluated
             // twice.
             choices[ConstantProvider.c(2)] = new Choix
             {
                 ChoiceId = (FieldFlags)ConstantProvider.c(3),
-                title = string.Concat(StringResources.a(114327), Holder262.a(report)),
-                answerText = string.Concat(StringResources.a(114363), Holder262.a(report))
+                title = string.Concat(StringResources.a(114327), report.GetStatusDescription()),
+                answerText = string.Concat(StringResources.a(114363), report.GetStatusDescription())
             };
             choices[ConstantProvider.c(3)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(5), title = StringResources.a(114355), answerText = StringResources.a(114355) };
             choices[ConstantProvider.c(4)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(7), title = StringResources.a(114345), answerText = StringResources.a(114345) };
@@ -408,7 +408,7 @@ namespace App
         public static Question CreateErrorForm(ProjectReport report)
         {
             // Only three of the ConstantProvider-indexed slots are filled; the text below is
-            // formatted from Holder194 applied to report.State.
+            // formatted from GetDetailText applied to report.State.
             var choices = new Choix[ConstantProvider.c(4)];
             choices[ConstantProvider.c(1)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(2), title = StringResources.a(114549), answerText = StringResources.a(114443) };
             choices[ConstantProvider.c(2)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(3), title = StringResources.a(114488), answerText = StringResources.a(114488) };
@@ -417,7 +417,7 @@ namespace App
             {
                 State = (EState)ConstantProvider.c(530),
                 Kind = (RecordState)ConstantProvider.c(658),
-                Text = string.Format(StringResources.a(114514), Holder194.a(report.State)),
+                Text = string.Format(StringResources.a(114514), report.State.GetDetailText()),
                 Note = StringResources.a(114609),
                 Layout = (ItemKind)ConstantProvider.c(0),
                 Choices = choices

@@ -159,7 +159,7 @@ namespace App
 		}
 
 		/// <summary>
-		/// Builds the entry whose title and hint both embed the label that Holder194.a derives from
+		/// Builds the entry whose title and hint both embed the label that GetDetailText derives from
 		/// report.State, so a null report throws before any choice is built.
 		/// </summary>
 		public static FormFactory.Question BuildRespondentSummaryPage(ProjectReport report)
@@ -168,10 +168,10 @@ namespace App
 			question.State = (NorveTor.Internal.EState)537;
 			question.Kind = (RecordState)148;
 			question.Layout = (FormFactory.ItemKind)0;
-			// The same Holder194.a value is formatted into both Text and Hint; changing the call
+			// The same GetDetailText value is formatted into both Text and Hint; changing the call
 			// in one place alone makes the two disagree.
-			question.Text = string.Format("Question 27 : Porte-à-faux des gardes corps de {0}", Holder194.a(report.State));
-			question.Hint = string.Format("Porte-à-faux des gardes corps de {0} E", Holder194.a(report.State));
+			question.Text = string.Format("Question 27 : Porte-à-faux des gardes corps de {0}", report.State.GetDetailText());
+			question.Hint = string.Format("Porte-à-faux des gardes corps de {0} E", report.State.GetDetailText());
 			question.Note = "Q27 du plus grave au moins grave";
 			// Choices run from most to least severe: slot 1 is the over-30 mm band, slot 2 the
 			// over-20 mm band, slot 3 the over-10 mm band. Slot 0 stays null.
@@ -200,7 +200,7 @@ namespace App
 
 		/// <summary>
 		/// Mirrors BuildRespondentSummaryPage with the same three severity bands and ids. The label
-		/// comes from Holder240.a instead of Holder194.a, and no Hint is set.
+		/// comes from GetLabelText instead of GetDetailText, and no Hint is set.
 		/// </summary>
 		public static FormFactory.Question BuildRespondentDetailPage(ProjectReport report)
 		{
@@ -208,7 +208,7 @@ namespace App
 			question.State = (NorveTor.Internal.EState)538;
 			question.Kind = (RecordState)134;
 			question.Layout = (FormFactory.ItemKind)0;
-			question.Text = string.Format("Question 28 : Porte-à-faux des gardes corps de {0}", Holder240.a(report.State));
+			question.Text = string.Format("Question 28 : Porte-à-faux des gardes corps de {0}", report.State.GetLabelText());
 			question.Note = "Q28 du plus grave au moins grave";
 			FormFactory.Choix[] choices = new FormFactory.Choix[4];
 			choices[1] = new FormFactory.Choix
@@ -234,23 +234,23 @@ namespace App
 		}
 
 		/// <summary>
-		/// These three entries take their second text from Holder240.a(report.State), so they share
+		/// These three entries take their second text from report.State.GetLabelText(), so they share
 		/// its label with BuildRespondentDetailPage. The last argument is "Photo" or
 		/// "Gardes_corps".
 		/// </summary>
 		public static FormFactory.Question BuildReviewPage(ProjectReport report)
 		{
-			return FormFactory.BuildAnswerPage((NorveTor.Internal.EState)539, (RecordState)402, "Question 29 : Protections des gardes corps", Holder240.a(report.State), "Photo");
+			return FormFactory.BuildAnswerPage((NorveTor.Internal.EState)539, (RecordState)402, "Question 29 : Protections des gardes corps", report.State.GetLabelText(), "Photo");
 		}
 
 		public static FormFactory.Question BuildConfirmationPage(ProjectReport report)
 		{
-			return FormFactory.BuildAnswerPage((NorveTor.Internal.EState)540, (RecordState)137, "Question 30 : Attention aux chutes d’objets d’autres étages", Holder240.a(report.State), "Gardes_corps");
+			return FormFactory.BuildAnswerPage((NorveTor.Internal.EState)540, (RecordState)137, "Question 30 : Attention aux chutes d’objets d’autres étages", report.State.GetLabelText(), "Gardes_corps");
 		}
 
 		public static FormFactory.Question BuildErrorPage(ProjectReport report)
 		{
-			return FormFactory.BuildAnswerPage((NorveTor.Internal.EState)541, (RecordState)403, "Question 31 : Inscrustations dans le maçonnerie ok", Holder240.a(report.State), "Photo");
+			return FormFactory.BuildAnswerPage((NorveTor.Internal.EState)541, (RecordState)403, "Question 31 : Inscrustations dans le maçonnerie ok", report.State.GetLabelText(), "Photo");
 		}
 
 		/// <summary>
@@ -523,9 +523,9 @@ namespace App
 			question.State = (NorveTor.Internal.EState)631;
 			question.Kind = (RecordState)532;
 			question.Layout = (FormFactory.ItemKind)3;
-			// StringResources.a(112036) is used as a format string with Holder260.a(report) as
+			// StringResources.a(112036) is used as a format string with report.GetTotalAreaText() as
 			// {0}. A null report throws before the choices are built.
-			question.Text = string.Format(StringResources.a(112036), Holder260.a(report));
+			question.Text = string.Format(StringResources.a(112036), report.GetTotalAreaText());
 			question.Hint = StringResources.a(111915);
 			question.Note = StringResources.a(111545);
 			FormFactory.Choix[] choices = new FormFactory.Choix[3];

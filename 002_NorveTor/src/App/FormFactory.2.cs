@@ -276,7 +276,7 @@ namespace App
         {
             // The note embeds the label for the report's current state, so it reflects the state
             // at the moment the step is built.
-            string note = string.Format(StringResources.Get(9613), Holder194.GetLabel(report.State), StringTable.ConfigText1);
+            string note = string.Format(StringResources.Get(9613), report.State.GetDetailText(), StringTable.ConfigText1);
             return BuildReportQuestion((EState)ConstantProvider.GetInt(229), (RecordState)ConstantProvider.GetInt(93), "", report.GetDescriptionAlt((EState)ConstantProvider.GetInt(229)), StringResources.Get(28084), note);
         }
 
@@ -308,7 +308,7 @@ namespace App
         {
             // Built from the report state at call time; later state changes are not reflected in
             // this note.
-            string note = string.Format(StringResources.Get(27905), Holder194.GetLabel(report.State));
+            string note = string.Format(StringResources.Get(27905), report.State.GetDetailText());
             return BuildReportQuestion((EState)ConstantProvider.GetInt(238), (RecordState)ConstantProvider.GetInt(228), StringResources.Get(5965), "", StringResources.Get(27507), note);
         }
 
@@ -437,7 +437,7 @@ namespace App
             BuildResultPrompt((EState)ConstantProvider.GetInt(195), report, StringResources.Get(26302));
 
         public static Question CreateRequestNotice(Session session) =>
-            BuildNoticePrompt((EState)ConstantProvider.GetInt(358), StringResources.Get(26301), string.Format(StringResources.Get(26220), Holder240.GetLabel(session)), StringResources.Get(25789));
+            BuildNoticePrompt((EState)ConstantProvider.GetInt(358), StringResources.Get(26301), string.Format(StringResources.Get(26220), session.GetLabelText()), StringResources.Get(25789));
 
         public static Question CreateContextResult(ProjectReport report) =>
             BuildResultPrompt((EState)ConstantProvider.GetInt(19), report, StringResources.Get(25692));

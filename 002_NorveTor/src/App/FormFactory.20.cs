@@ -79,7 +79,7 @@ namespace App
         {
             // The display name is computed once and used twice, as the subtitle argument of
             // BuildReport and inside the title text, so both always show the same value.
-            string name = yc(report);
+            string name = GetReportName(report);
             return BuildReport(name, (EState)ConstantProvider.c(516), string.Format(StringResources.a(108973), name));
         }
 
@@ -99,7 +99,7 @@ namespace App
 
         public static Question BuildNoticeReport(ProjectReport report)
         {
-            string name = yc(report);
+            string name = GetReportName(report);
             return BuildReport(name, (EState)ConstantProvider.c(624), string.Format(StringResources.a(107690), name));
         }
 
@@ -122,15 +122,15 @@ namespace App
             // Device and service builders differ only in state, kind, the field read for the free
             // text and the trailing string; the device variant passes an empty trailing string
             // where the service variant passes a resource text.
-            return yi((EState)ConstantProvider.c(673), (RecordState)ConstantProvider.c(115), report.HasFieldKind((RecordState)ConstantProvider.c(316), (FieldFlags)ConstantProvider.c(2)), report.SecondaryConduit, report.GetFieldText((RecordState)ConstantProvider.c(58)), "");
+            return BuildConduitReport((EState)ConstantProvider.c(673), (RecordState)ConstantProvider.c(115), report.HasFieldKind((RecordState)ConstantProvider.c(316), (FieldFlags)ConstantProvider.c(2)), report.SecondaryConduit, report.GetFieldText((RecordState)ConstantProvider.c(58)), "");
         }
 
         public static Question BuildDeviceSummary(ProjectReport report)
         {
-            // Takes the same arguments as BuildDeviceReport but goes through yk instead of yi, so
+            // Takes the same arguments as BuildDeviceReport but goes through BuildConduitSummary instead of BuildConduitReport, so
             // the report and summary of one device share their inputs and differ only in the
             // builder and the state.
-            return yk((EState)ConstantProvider.c(641), (RecordState)ConstantProvider.c(115), report.HasFieldKind((RecordState)ConstantProvider.c(316), (FieldFlags)ConstantProvider.c(2)), report.SecondaryConduit, report.GetFieldText((RecordState)ConstantProvider.c(58)), "");
+            return BuildConduitSummary((EState)ConstantProvider.c(641), (RecordState)ConstantProvider.c(115), report.HasFieldKind((RecordState)ConstantProvider.c(316), (FieldFlags)ConstantProvider.c(2)), report.SecondaryConduit, report.GetFieldText((RecordState)ConstantProvider.c(58)), "");
         }
 
         public static Question BuildDetailReport(ProjectReport report)
@@ -141,7 +141,7 @@ namespace App
             {
                 Kind = (RecordState)ConstantProvider.c(25),
                 IsVisible = ConstantProvider.c(1) != 0,
-                Text = string.Format(StringResources.a(105899), Holder169.a(report.State), Holder153.a(Holder204.a(report.Appliance), ConstantProvider.c(2))),
+                Text = string.Format(StringResources.a(105899), report.State.Hint, Helpers.FormatParsedRounded(report.Appliance.PuissanceUtileNominale, ConstantProvider.c(2))),
                 Choices = new Choix[]
                 {
                     new Choix
@@ -166,14 +166,14 @@ namespace App
         {
             // Same argument order as the device variant: state, kind, the field-kind test on the
             // report, the secondary conduit, the field text, then the trailing string.
-            return yi((EState)ConstantProvider.c(742), (RecordState)ConstantProvider.c(118), report.HasFieldKind((RecordState)ConstantProvider.c(316), (FieldFlags)ConstantProvider.c(2)), report.SecondaryConduit, report.GetFieldText((RecordState)ConstantProvider.c(250)), StringResources.a(105145));
+            return BuildConduitReport((EState)ConstantProvider.c(742), (RecordState)ConstantProvider.c(118), report.HasFieldKind((RecordState)ConstantProvider.c(316), (FieldFlags)ConstantProvider.c(2)), report.SecondaryConduit, report.GetFieldText((RecordState)ConstantProvider.c(250)), StringResources.a(105145));
         }
 
         public static Question BuildServiceSummary(ProjectReport report)
         {
-            // Mirrors BuildServiceReport with yk and its own state, keeping report and summary fed
+            // Mirrors BuildServiceReport with BuildConduitSummary and its own state, keeping report and summary fed
             // from identical report data.
-            return yk((EState)ConstantProvider.c(743), (RecordState)ConstantProvider.c(118), report.HasFieldKind((RecordState)ConstantProvider.c(316), (FieldFlags)ConstantProvider.c(2)), report.SecondaryConduit, report.GetFieldText((RecordState)ConstantProvider.c(250)), StringResources.a(105145));
+            return BuildConduitSummary((EState)ConstantProvider.c(743), (RecordState)ConstantProvider.c(118), report.HasFieldKind((RecordState)ConstantProvider.c(316), (FieldFlags)ConstantProvider.c(2)), report.SecondaryConduit, report.GetFieldText((RecordState)ConstantProvider.c(250)), StringResources.a(105145));
         }
 
         public static Question BuildRecordForm(Session session)
@@ -205,7 +205,7 @@ namespace App
                 Kind = (RecordState)ConstantProvider.c(376),
                 Hint = StringResources.a(105135),
                 Note = StringResources.a(105302),
-                Text = string.Format(StringResources.a(105339), Holder242.a(session), Holder169.a(session))
+                Text = string.Format(StringResources.a(105339), session.GetSummaryText(), session.Hint)
             };
         }
 
@@ -218,7 +218,7 @@ namespace App
                 Kind = (RecordState)ConstantProvider.c(28),
                 Hint = StringResources.a(104555),
                 Note = StringResources.a(104511),
-                Text = string.Format(StringResources.a(104501), Holder194.a(session), Holder169.a(session)),
+                Text = string.Format(StringResources.a(104501), session.GetDetailText(), session.Hint),
                 Choices = new Choix[]
                 {
                     new Choix
@@ -254,7 +254,7 @@ namespace App
                 State = (EState)ConstantProvider.c(554),
                 Note = StringResources.a(104511),
                 Hint = StringResources.a(104555),
-                Text = string.Format(StringResources.a(104861), Holder194.a(session), Holder201.a(appliance)),
+                Text = string.Format(StringResources.a(104861), session.GetDetailText(), appliance.SectionMiniAAC),
                 Choices = new Choix[]
                 {
                     new Choix

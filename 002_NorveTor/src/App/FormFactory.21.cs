@@ -13,7 +13,7 @@ namespace App
 		public static Question CreateSurveyPage(ProjectReport report)
 		{
 			var question = new Question();
-			question.Text = string.Format(StringResources.a(103749), (object)Holder260.a(report));
+			question.Text = string.Format(StringResources.a(103749), (object)report.GetTotalAreaText());
 			Choix[] array = new Choix[ConstantProvider.c(12)];
 			array[ConstantProvider.c(1)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(2), title = StringResources.a(103700), answerText = StringResources.a(71804), allowMultiple = ConstantProvider.c(1) != 0 };
 			array[ConstantProvider.c(2)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(3), title = StringResources.a(103733), answerText = StringResources.a(103122), allowMultiple = ConstantProvider.c(2) != 0 };
@@ -79,7 +79,7 @@ namespace App
 			question.State = (EState)ConstantProvider.c(561);
 			Choix[] array = new Choix[ConstantProvider.c(3)];
 			array[ConstantProvider.c(1)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(3), title = StringResources.a(102044), answerText = StringResources.a(102023), labelPDF = StringResources.a(102077) };
-			array[ConstantProvider.c(2)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(5), title = string.Format(StringResources.a(101973), (object)Holder246.a(session)), answerText = StringResources.a(90255), labelPDF = string.Format(StringResources.a(101923), (object)Holder246.a(session)) };
+			array[ConstantProvider.c(2)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(5), title = string.Format(StringResources.a(101973), (object)session.GetCaptionText()), answerText = StringResources.a(90255), labelPDF = string.Format(StringResources.a(101923), (object)session.GetCaptionText()) };
 			question.Choices = array;
 			question.Layout = (ItemKind)ConstantProvider.c(3);
 			question.Note = StringResources.a(102369);
@@ -101,7 +101,7 @@ namespace App
 			// fallback branch runs.
 			if (report.PrimaryConduit != null)
 			{
-				values = Holder270.a(Holder184.a(report.PrimaryConduit));
+				values = DeviceRepository.GetFeatureNames(report.PrimaryConduit.Id);
 			}
 
 			Choix[] choices;
@@ -149,7 +149,7 @@ namespace App
 			string label = string.Concat(StringResources.a(101576), fieldText, StringResources.a(101580));
 			if (report.PrimaryConduit != null)
 			{
-				value = Holder271.a(Holder184.a(report.PrimaryConduit), fieldText);
+				value = DeviceRepository.FindFeatureValue(report.PrimaryConduit.Id, fieldText);
 			}
 
 			Choix[] choices;
@@ -254,7 +254,7 @@ namespace App
 				// Field text is read only when a conduit exists, because it is used only for the
 				// lookup.
 				string fieldText = report.GetFieldText((RecordState)ConstantProvider.c(406));
-				values = Holder272.a(Holder184.a(report.PrimaryConduit), fieldText);
+				values = DeviceRepository.FindFeatureValues(report.PrimaryConduit.Id, fieldText);
 			}
 
 			Choix[] choices;
@@ -288,7 +288,7 @@ namespace App
 			IList<string> values = null;
 			if (report.PrimaryConduit != null)
 			{
-				values = Holder270.a(Holder184.a(report.PrimaryConduit));
+				values = DeviceRepository.GetFeatureNames(report.PrimaryConduit.Id);
 			}
 
 			string label = StringResources.a(101730);
@@ -340,7 +340,7 @@ namespace App
 		/// </summary>
 		public static Question CreateGreetingForm(ProjectReport report)
 		{
-			string name = report.GetState((RecordState)ConstantProvider.c(112)).d;
+			string name = report.GetState((RecordState)ConstantProvider.c(112)).ThirdText;
 			var question = new Question();
 			question.Text = StringResources.a(100363);
 			question.Note = StringResources.a(100792);

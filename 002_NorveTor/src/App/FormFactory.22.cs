@@ -45,7 +45,7 @@ namespace App
             // The prefix is built from the visit and then joined to a format template that gets
             // two arguments. The template must reference only {0} and {1}; a higher placeholder
             // throws FormatException at runtime.
-            string text = string.Concat(Holder241.a(Holder240.a(visit)), string.Format(StringResources.a(129032), Holder169.a(visit), Holder242.a(visit)));
+            string text = string.Concat(Helpers.CapitalizeFirst(visit.GetLabelText()), string.Format(StringResources.a(129032), visit.Hint, visit.GetSummaryText()));
             // The visit builders differ only in template, state value and the four flags passed to
             // CreateOptionalSection. The text is built the same way in each. Keep the flag order
             // in line with that method's parameters when adding a variant.
@@ -54,13 +54,13 @@ namespace App
 
         public static Question CreateAlertForVisit(Session visit)
         {
-            string text = string.Concat(Holder241.a(Holder240.a(visit)), string.Format(StringResources.a(129032), Holder169.a(visit), Holder242.a(visit)));
+            string text = string.Concat(Helpers.CapitalizeFirst(visit.GetLabelText()), string.Format(StringResources.a(129032), visit.Hint, visit.GetSummaryText()));
             return CreateOptionalSection((EState)ConstantProvider.c(573), text, false, true, true, false);
         }
 
         public static Question CreateInfoForVisit(Session visit)
         {
-            string text = string.Concat(Holder241.a(Holder240.a(visit)), string.Format(StringResources.a(128722), Holder169.a(visit), Holder242.a(visit)));
+            string text = string.Concat(Helpers.CapitalizeFirst(visit.GetLabelText()), string.Format(StringResources.a(128722), visit.Hint, visit.GetSummaryText()));
             // Same shape as the warning builder, but with a different template and the first flag
             // set to true.
             return CreateOptionalSection((EState)ConstantProvider.c(570), text, true, true, false, false);
@@ -68,13 +68,13 @@ namespace App
 
         public static Question CreateNoticeForVisit(Session visit)
         {
-            string text = string.Concat(Holder241.a(Holder240.a(visit)), string.Format(StringResources.a(128933), Holder169.a(visit), Holder242.a(visit)));
+            string text = string.Concat(Helpers.CapitalizeFirst(visit.GetLabelText()), string.Format(StringResources.a(128933), visit.Hint, visit.GetSummaryText()));
             return CreateOptionalSection((EState)ConstantProvider.c(571), text, false, true, false, false);
         }
 
         public static Question CreateCautionForVisit(Session visit)
         {
-            string text = string.Concat(Holder241.a(Holder240.a(visit)), string.Format(StringResources.a(128722), Holder169.a(visit), Holder242.a(visit)));
+            string text = string.Concat(Helpers.CapitalizeFirst(visit.GetLabelText()), string.Format(StringResources.a(128722), visit.Hint, visit.GetSummaryText()));
             // This builder shares its template with CreateInfoForVisit. It differs from that
             // builder in state and in the third flag.
             return CreateOptionalSection((EState)ConstantProvider.c(574), text, true, true, true, false);
@@ -82,13 +82,13 @@ namespace App
 
         public static Question CreateStatusForVisit(Session visit)
         {
-            string text = string.Concat(Holder241.a(Holder240.a(visit)), string.Format(StringResources.a(128017), Holder169.a(visit), Holder242.a(visit)));
+            string text = string.Concat(Helpers.CapitalizeFirst(visit.GetLabelText()), string.Format(StringResources.a(128017), visit.Hint, visit.GetSummaryText()));
             return CreateOptionalSection((EState)ConstantProvider.c(41), text, false, true, false, false);
         }
 
         public static Question CreateReminderForVisit(Session visit)
         {
-            string text = string.Concat(Holder241.a(Holder240.a(visit)), string.Format(StringResources.a(127651), Holder169.a(visit), Holder242.a(visit)));
+            string text = string.Concat(Helpers.CapitalizeFirst(visit.GetLabelText()), string.Format(StringResources.a(127651), visit.Hint, visit.GetSummaryText()));
             return CreateOptionalSection((EState)ConstantProvider.c(572), text, true, true, false, false);
         }
 
@@ -97,7 +97,7 @@ namespace App
             // Two of the three arguments are derived from report.State and the third from the
             // whole report. A null report throws NullReferenceException here, before any question
             // is built.
-            string text = string.Format(StringResources.a(127752), Holder240.a(report.State), Holder169.a(report.State), Holder260.a(report));
+            string text = string.Format(StringResources.a(127752), report.State.GetLabelText(), report.State.Hint, report.GetTotalAreaText());
             // The fixed string passed last goes to CreateStatusPage together with the report, so
             // the report must already be valid at this point.
             return CreateStatusPage(report, (EState)ConstantProvider.c(332), text, StringResources.a(127411));
@@ -111,16 +111,16 @@ namespace App
         {
             Question question = new Question();
             question.Layout = (ItemKind)ConstantProvider.c(0);
-            question.Text = string.Format(StringResources.a(127404), Holder242.a(visit), Holder169.a(visit));
+            question.Text = string.Format(StringResources.a(127404), visit.GetSummaryText(), visit.Hint);
             // String + treats a null operand as empty. If the visit yields null, the note is just
             // the fixed prefix and no exception is thrown.
-            question.Note = StringResources.a(127338) + Holder243.a(visit);
+            question.Note = StringResources.a(127338) + visit.GetFallbackText();
             question.Choices = new Choix[]
             {
                 new Choix
                 {
                     ChoiceId = (FieldFlags)ConstantProvider.c(7),
-                    title = string.Format(StringResources.a(127335), Holder242.a(visit)),
+                    title = string.Format(StringResources.a(127335), visit.GetSummaryText()),
                     answerText = StringResources.a(127288)
                 },
                 new Choix
@@ -155,7 +155,7 @@ namespace App
             Question question = new Question();
             // The hint is formatted from the visit, so it must be rebuilt if the question is
             // reused for another visit.
-            question.Hint = string.Format(StringResources.a(126429), Holder240.a(visit));
+            question.Hint = string.Format(StringResources.a(126429), visit.GetLabelText());
             question.State = (EState)ConstantProvider.c(518);
             question.Note = StringResources.a(125688);
             question.Text = StringResources.a(125687);
@@ -257,10 +257,10 @@ namespace App
 
         public static Question CreateRecordForm(ProjectReport report)
         {
-            // Both values pass through Holder138 before formatting, so the text and the second
+            // Both values pass through NormalizeDecimalSeparator before formatting, so the text and the second
             // choice's title use the same processed form.
-            string fieldValue = Holder138.a(report.GetFieldText((RecordState)ConstantProvider.c(360)));
-            string relatedValue = Holder138.a(Holder189.a(report));
+            string fieldValue = Helpers.NormalizeDecimalSeparator(report.GetFieldText((RecordState)ConstantProvider.c(360)));
+            string relatedValue = Helpers.NormalizeDecimalSeparator(report.GetDefaultLabel());
             Question question = new Question();
             question.State = (EState)ConstantProvider.c(627);
             question.Kind = (RecordState)ConstantProvider.c(570);
@@ -290,9 +290,9 @@ namespace App
         public static Question CreateConfirmationForm(Session visit)
         {
             Question question = new Question();
-            // The text depends only on the visit value from Holder242. The rest of this question
+            // The text depends only on the visit value from GetSummaryText. The rest of this question
             // is fixed.
-            question.Text = string.Format(StringResources.a(124150), Holder242.a(visit));
+            question.Text = string.Format(StringResources.a(124150), visit.GetSummaryText());
             question.State = (EState)ConstantProvider.c(40);
             question.Note = StringResources.a(124298);
             question.Kind = (RecordState)ConstantProvider.c(426);
@@ -322,7 +322,7 @@ namespace App
             };
             question.Note = StringResources.a(124191);
             question.Layout = (ItemKind)ConstantProvider.c(0);
-            question.Text = string.Format(StringResources.a(124163), Holder242.a(visit));
+            question.Text = string.Format(StringResources.a(124163), visit.GetSummaryText());
             return question;
         }
 

@@ -230,7 +230,7 @@ namespace App
 			var result = new Question();
 			// string.Format throws FormatException if the resource text refers to more arguments
 			// than the one supplied here.
-			result.Hint = string.Format(StringResources.Get(119316), Holder246.Invoke(session));
+			result.Hint = string.Format(StringResources.Get(119316), session.GetCaptionText());
 			result.State = (EState)ConstantProvider.Get(619);
 
 			var choices = new Choix[ConstantProvider.Get(4)];
@@ -313,7 +313,7 @@ namespace App
 			result.Layout = (ItemKind)ConstantProvider.Get(0);
 			// The resource text must take two format arguments in this order, and string.Format
 			// throws if it refers to more than two.
-			result.Text = string.Format(StringResources.Get(118274), Holder197.Invoke(session), Holder169.Invoke(session));
+			result.Text = string.Format(StringResources.Get(118274), session.GetPromptText(), session.Hint);
 			result.State = (EState)ConstantProvider.Get(454);
 			result.Kind = (RecordState)ConstantProvider.Get(593);
 			result.Hint = StringResources.Get(117977);
@@ -376,7 +376,7 @@ namespace App
 			result.Kind = (RecordState)ConstantProvider.Get(632);
 			// The text is set last because it is the only session-dependent value, and it needs a
 			// resource text that takes one format argument.
-			result.Text = string.Format(StringResources.Get(117649), Holder194.Invoke(session));
+			result.Text = string.Format(StringResources.Get(117649), session.GetDetailText());
 			return result;
 		}
 	}

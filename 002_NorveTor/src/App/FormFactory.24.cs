@@ -153,7 +153,7 @@ namespace App
             return new Question
             {
                 State = (EState)ConstantProvider.c(494),
-                Text = string.Format(StringResources.a(145329), Holder273.a(report))
+                Text = string.Format(StringResources.a(145329), report.GetStatusHint())
             };
         }
 
@@ -164,7 +164,7 @@ namespace App
             return new Question
             {
                 State = (EState)ConstantProvider.c(495),
-                Text = string.Format(StringResources.a(144853), Holder194.a(report.State))
+                Text = string.Format(StringResources.a(144853), report.State.GetDetailText())
             };
         }
 
@@ -232,7 +232,7 @@ namespace App
         }
 
         /// <summary>
-        /// The session object itself goes to Holder194.a, while the report screens pass
+        /// The session object itself goes to GetDetailText, while the report screens pass
         /// report.State to it.
         /// </summary>
         public static Question CreateQuotaExceeded(Session session)
@@ -240,7 +240,7 @@ namespace App
             return new Question
             {
                 State = (EState)ConstantProvider.c(749),
-                Text = string.Format(StringResources.a(141514), Holder194.a(session))
+                Text = string.Format(StringResources.a(141514), session.GetDetailText())
             };
         }
 
@@ -251,7 +251,7 @@ namespace App
             return new Question
             {
                 State = (EState)ConstantProvider.c(548),
-                Text = string.Format(StringResources.a(140995), Holder194.a(report.State), Holder194.a(report.State))
+                Text = string.Format(StringResources.a(140995), report.State.GetDetailText(), report.State.GetDetailText())
             };
         }
 
@@ -337,23 +337,23 @@ namespace App
         }
 
         /// <summary>
-        /// Builds one choice per user returned by Holder274.a(), in the order that source yields
+        /// Builds one choice per user returned by DatabaseSetup.GetAllUsers(), in the order that source yields
         /// them. An empty source gives a question with an empty Choices array, not null.
         /// </summary>
         public static Question CreateUserChoices()
         {
             List<Choix> list = new List<Choix>();
             // The predicate accepts every element, so this Where keeps the full sequence.
-            foreach (User user in Holder274.a().Where(u => true))
+            foreach (User user in DatabaseSetup.GetAllUsers().Where(u => true))
             {
-                // title and answerText come from the same Holder213 call. The ChoiceId is the
-                // Holder212 value cast to FieldFlags, so two users with the same value become
+                // title and answerText come from the same NomPrenom call. The ChoiceId is the
+                // IdServer value cast to FieldFlags, so two users with the same value become
                 // indistinguishable by id.
                 list.Add(new Choix
                 {
-                    title = Holder213.a(user),
-                    ChoiceId = (FieldFlags)Holder212.a(user),
-                    answerText = Holder213.a(user)
+                    title = user.NomPrenom,
+                    ChoiceId = (FieldFlags)user.IdServer,
+                    answerText = user.NomPrenom
                 });
             }
             // Unlike the fixed screens, this one sets Validation, and it sets no Layout, so Layout
@@ -474,14 +474,14 @@ namespace App
             // the enum member name.
             int kind = (int)report.GetFieldKind((RecordState)ConstantProvider.c(539));
             Question question = new Question();
-            User user = Holder207.a(kind.ToString());
+            User user = DatabaseSetup.GetUserByServerId(kind.ToString());
             question.State = (EState)ConstantProvider.c(701);
             question.Kind = (RecordState)ConstantProvider.c(653);
             question.Layout = (ItemKind)ConstantProvider.c(3);
             // Text and Hint both describe the looked-up user through different helpers, so a
             // lookup that finds nothing reaches both helpers.
-            question.Text = string.Format(StringResources.a(135735), Holder275.a(user));
-            question.Hint = string.Format(StringResources.a(136074), Holder276.a(user));
+            question.Text = string.Format(StringResources.a(135735), user.PrenomNOM);
+            question.Hint = string.Format(StringResources.a(136074), user.nom);
             question.Note = StringResources.a(135210);
             Choix[] choices = new Choix[ConstantProvider.c(3)];
             choices[ConstantProvider.c(1)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(2), title = StringResources.a(5335), answerText = StringResources.a(13081) };
@@ -491,7 +491,7 @@ namespace App
         }
 
         /// <summary>
-        /// Text combines two values taken from the session, in the order Holder242 then Holder169.
+        /// Text combines two values taken from the session, in the order GetSummaryText then Hint.
         /// Template 135204 must place them accordingly.
         /// </summary>
         public static Question CreateReportState(Session session)
@@ -500,7 +500,7 @@ namespace App
             question.State = (EState)ConstantProvider.c(690);
             question.Kind = (RecordState)ConstantProvider.c(697);
             question.Layout = (ItemKind)ConstantProvider.c(0);
-            question.Text = string.Format(StringResources.a(135204), Holder242.a(session), Holder169.a(session));
+            question.Text = string.Format(StringResources.a(135204), session.GetSummaryText(), session.Hint);
             question.Hint = string.Format(StringResources.a(135425), StringTable.ConfigText1);
             question.Note = StringResources.a(118372);
             Choix[] choices = new Choix[ConstantProvider.c(3)];

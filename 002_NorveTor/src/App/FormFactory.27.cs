@@ -297,10 +297,10 @@ namespace App
                     if (choix.labelPDF == null)
                     {
                         // The optional transform wraps the generated text before the final
-                        // Holder247 step. The order matters because Holder247 always runs last on
+                        // StripMarkup step. The order matters because StripMarkup always runs last on
                         // whatever text comes out.
-                        string text = applyTransform ? Holder278.a(Holder277.a(choix)) : Holder277.a(choix);
-                        choix.labelPDF = Holder247.a(text);
+                        string text = applyTransform ? Helpers.LowercaseFirst(choix.title) : choix.title;
+                        choix.labelPDF = Helpers.StripMarkup(text);
                     }
                 }
             }
@@ -308,7 +308,7 @@ namespace App
                 // The step kind is shifted by an offset before the switch, and only the four
                 // listed results produce text. Every other step kind, including the gap between
                 // cases 2 and 4, yields an empty string.
-                switch (Holder142.a(step) - ConstantProvider.c(5))
+                switch (step.GetOrder() - ConstantProvider.c(5))
                 {
                     case 0:
                         // Only this branch and the help and hint branches read step.Session. The
@@ -1166,7 +1166,7 @@ namespace App
                     case 757:
                         // Formats with a value taken from report.State, so report must be non-null
                         // for these states.
-                        return string.Format(StringResources.a(151192), Holder194.a(report.State));
+                        return string.Format(StringResources.a(151192), report.State.GetDetailText());
                     case 260:
                         return StringResources.a(82391);
                     case 140:

@@ -85,7 +85,7 @@ namespace App
       try
       {
         // The count is used twice, in title and answerText, so both show the same number.
-        int count = Holder248.CountUnits(report);
+        int count = CountryCodes.GetDossierCode(report);
         choices.Add(new FormFactory.Choix()
         {
           ChoiceId = (FieldFlags) ConstantProvider.GetInt(2),
@@ -120,7 +120,7 @@ namespace App
       {
         State = (NorveTor.Internal.EState) ConstantProvider.GetInt(319),
         Kind = (RecordState) ConstantProvider.GetInt(711),
-        Text = StringResources.Get(19766) + Holder194.Describe(report.State),
+        Text = StringResources.Get(19766) + report.State.GetDetailText(),
         Hint = StringResources.Get(19199),
         Note = StringResources.Get(19434),
         Layout = (ItemKind) ConstantProvider.GetInt(0),
@@ -179,7 +179,7 @@ namespace App
     /// </summary>
     private static Question CreateDetailedState(NorveTor.Internal.EState state, ProjectReport report, string heading, string suffix = " (hors CdR)")
     {
-      string description = Holder189.Describe(report);
+      string description = report.GetDefaultLabel();
       // This value is placed both in the question text and in the title of the second choice, so
       // both show the same recorded value.
       string value = report.GetFieldText((RecordState) ConstantProvider.GetInt(360));
@@ -225,9 +225,9 @@ namespace App
 
     public static Question CreateDiagnosisState(Session session)
     {
-      // Holder240.Describe(session) is evaluated twice, once for each placeholder in the format
+      // session.GetLabelText() is evaluated twice, once for each placeholder in the format
       // string.
-      return FormFactory.BuildTitledPrompt((NorveTor.Internal.EState) ConstantProvider.GetInt(372), StringResources.Get(17952), string.Format(StringResources.Get(18405), (object) Holder240.Describe(session), (object) Holder240.Describe(session)), StringResources.Get(17617));
+      return FormFactory.BuildTitledPrompt((NorveTor.Internal.EState) ConstantProvider.GetInt(372), StringResources.Get(17952), string.Format(StringResources.Get(18405), (object) session.GetLabelText(), (object) session.GetLabelText()), StringResources.Get(17617));
     }
 
     public static Question CreateDialogState()
@@ -291,22 +291,22 @@ namespace App
     {
       // The stored text is shortened before it goes into the warning, so long entries do not
       // overflow the message.
-      string shortened = Holder153.Shorten(report.GetFieldText((RecordState) ConstantProvider.GetInt(68)), ConstantProvider.GetInt(3));
+      string shortened = Helpers.FormatParsedRounded(report.GetFieldText((RecordState) ConstantProvider.GetInt(68)), ConstantProvider.GetInt(3));
       return FormFactory.BuildWarningQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(300), (RecordState) ConstantProvider.GetInt(613), StringResources.Get(17722), string.Format(StringResources.Get(17710), (object) shortened), StringResources.Get(17112), null);
     }
 
     public static Question CreateSecondaryWarningState(ProjectReport report)
     {
-      string shortened = Holder153.Shorten(report.GetFieldText((RecordState) ConstantProvider.GetInt(518)), ConstantProvider.GetInt(3));
+      string shortened = Helpers.FormatParsedRounded(report.GetFieldText((RecordState) ConstantProvider.GetInt(518)), ConstantProvider.GetInt(3));
       return FormFactory.BuildWarningQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(302), (RecordState) ConstantProvider.GetInt(547), StringResources.Get(17119), string.Format(StringResources.Get(17710), (object) shortened), StringResources.Get(17100), null);
     }
 
     public static Question CreateTertiaryWarningState(ProjectReport report)
     {
-      string shortened = Holder153.Shorten(report.GetFieldText((RecordState) ConstantProvider.GetInt(518)), ConstantProvider.GetInt(3));
+      string shortened = Helpers.FormatParsedRounded(report.GetFieldText((RecordState) ConstantProvider.GetInt(518)), ConstantProvider.GetInt(3));
       // Differs from the secondary warning only by its state, its format string and the extra
       // description of report.State.
-      return FormFactory.BuildWarningQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(301), (RecordState) ConstantProvider.GetInt(547), StringResources.Get(17119), string.Format(StringResources.Get(17091), (object) shortened, (object) Holder246.Describe(report.State)), StringResources.Get(17100), null);
+      return FormFactory.BuildWarningQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(301), (RecordState) ConstantProvider.GetInt(547), StringResources.Get(17119), string.Format(StringResources.Get(17091), (object) shortened, (object) report.State.GetCaptionText()), StringResources.Get(17100), null);
     }
 
     public static Question CreateConfirmState()
@@ -476,7 +476,7 @@ namespace App
     {
       int count = report.GetFieldInt((RecordState) ConstantProvider.GetInt(68));
       // Because the count is squared, doubling the count multiplies the derived figure by four.
-      string rounded = Holder190.Round(ConstantProvider.GetFactor(2) * count * count / ConstantProvider.GetFactor(3), ConstantProvider.GetInt(1));
+      string rounded = Helpers.FormatRounded(ConstantProvider.GetFactor(2) * count * count / ConstantProvider.GetFactor(3), ConstantProvider.GetInt(1));
       Choix[] choices = new Choix[ConstantProvider.GetInt(3)];
       choices[ConstantProvider.GetInt(1)] = new FormFactory.Choix()
       {

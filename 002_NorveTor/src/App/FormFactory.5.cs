@@ -10,7 +10,7 @@ namespace App
       // Both texts are read fresh from the report on every call, so the prompt reflects the
       // report's current values.
       string fieldText = report.GetFieldText((RecordState) ConstantProvider.c(308));
-      string stateText = report.GetState((RecordState) ConstantProvider.c(9)).d;
+      string stateText = report.GetState((RecordState) ConstantProvider.c(9)).ThirdText;
       FormFactory.Question question = new FormFactory.Question();
       question.Kind = (RecordState) ConstantProvider.c(90);
       question.Layout = (FormFactory.ItemKind) ConstantProvider.c(0);
@@ -29,7 +29,7 @@ namespace App
     public static FormFactory.Question CreateReviewPrompt(ProjectReport report)
     {
       string fieldText = report.GetFieldText((RecordState) ConstantProvider.c(308));
-      string stateText = report.GetState((RecordState) ConstantProvider.c(9)).d;
+      string stateText = report.GetState((RecordState) ConstantProvider.c(9)).ThirdText;
       FormFactory.Question question = new FormFactory.Question();
       question.Kind = (RecordState) ConstantProvider.c(184);
       question.Layout = (FormFactory.ItemKind) ConstantProvider.c(0);
@@ -67,7 +67,7 @@ namespace App
     public static FormFactory.Question CreateRetryPrompt(ProjectReport report)
     {
       string fieldText = report.GetFieldText((RecordState) ConstantProvider.c(308));
-      string stateText = report.GetState((RecordState) ConstantProvider.c(9)).d;
+      string stateText = report.GetState((RecordState) ConstantProvider.c(9)).ThirdText;
       FormFactory.Question question = new FormFactory.Question();
       question.Kind = (RecordState) ConstantProvider.c(85);
       question.Layout = (FormFactory.ItemKind) ConstantProvider.c(0);
@@ -117,7 +117,7 @@ namespace App
       question.Choices = choices;
       // The text uses three values: the field text and two values derived from report.State. The
       // format string must take three arguments in this order.
-      question.Text = string.Format(StringResources.a(45822), (object) report.GetFieldText((RecordState) ConstantProvider.c(3)), (object) Holder194.a(report.State), (object) Holder169.a(report.State));
+      question.Text = string.Format(StringResources.a(45822), (object) report.GetFieldText((RecordState) ConstantProvider.c(3)), (object) report.State.GetDetailText(), (object) report.State.Hint);
       question.Hint = StringResources.a(46099);
       return question;
     }
@@ -127,13 +127,13 @@ namespace App
       string str = report.GetFieldText((RecordState) ConstantProvider.c(3));
       // Two strings are formatted here from different values of report.State. They are passed in
       // the positions CreateFieldState expects for text and note.
-      return FormFactory.CreateFieldState((EState) ConstantProvider.c(81), (RecordState) ConstantProvider.c(518), string.Format(StringResources.a(45691), (object) str, (object) Holder194.a(report.State)), string.Format(StringResources.a(46045), (object) Holder246.a(report.State)), StringResources.a(17671), (FieldFlags) ConstantProvider.c(1));
+      return FormFactory.CreateFieldState((EState) ConstantProvider.c(81), (RecordState) ConstantProvider.c(518), string.Format(StringResources.a(45691), (object) str, (object) report.State.GetDetailText()), string.Format(StringResources.a(46045), (object) report.State.GetCaptionText()), StringResources.a(17671), (FieldFlags) ConstantProvider.c(1));
     }
 
     public static FormFactory.Question CreateErrorMessagePrompt(ProjectReport report)
     {
       string str = report.GetFieldText((RecordState) ConstantProvider.c(68));
-      return FormFactory.cf((EState) ConstantProvider.c(70), string.Format(StringResources.a(45187), (object) str), StringResources.a(28474), StringResources.a(28350));
+      return FormFactory.BuildNoticePrompt((EState) ConstantProvider.c(70), string.Format(StringResources.a(45187), (object) str), StringResources.a(28474), StringResources.a(28350));
     }
 
     /// <summary>

@@ -56,7 +56,7 @@ namespace App
             {
                 State = (EState)ConstantProvider.c(188),
                 Kind = (RecordState)ConstantProvider.c(81),
-                Text = string.Format(StringResources.a(43956), string_0, formScreen_0.d),
+                Text = string.Format(StringResources.a(43956), string_0, formScreen_0.ThirdText),
                 Note = StringResources.a(47316),
                 Choices = new Choix[]
                 {
@@ -267,7 +267,7 @@ namespace App
 
         public static Question CreateProfileStep(Session session)
         {
-            var string_0 = string.Format(StringResources.a(42297), Holder194.a(session));
+            var string_0 = string.Format(StringResources.a(42297), session.GetDetailText());
             return CreatePromptPage((EState)ConstantProvider.c(160), (RecordState)ConstantProvider.c(102), StringResources.a(41981), StringResources.a(17112), string_0);
         }
 
@@ -312,7 +312,7 @@ namespace App
                 fields = new ChoiceField[] { (ChoiceField)ConstantProvider.c(2) },
                 maxf = ConstantProvider.e(20),
                 answerText = StringResources.a(31505),
-                labelPDF = string.Format(StringResources.a(41182), Holder247.a(subject)),
+                labelPDF = string.Format(StringResources.a(41182), Helpers.StripMarkup(subject)),
             });
             // The layout follows the number of choices: a single remaining choice gets one layout
             // and two choices get another. If a choice is added or removed, this condition has to

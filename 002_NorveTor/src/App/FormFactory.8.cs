@@ -54,7 +54,7 @@ namespace App
 
 		public static Question CreateAlternatePage()
 		{
-			return kg((EState)ConstantProvider.c(203), (RecordState)ConstantProvider.c(280));
+			return BuildStatePage((EState)ConstantProvider.c(203), (RecordState)ConstantProvider.c(280));
 		}
 
 		/// <summary>
@@ -130,17 +130,17 @@ namespace App
 
 		public static Question CreateOptionalPage()
 		{
-			return kb((EState)ConstantProvider.c(337), (RecordState)ConstantProvider.c(336), "Validez-vous le plan du rez-de-chaussée ?", "Vous ne pourrez plus commander de métrage supplémentaire.", null);
+			return BuildValidationPage((EState)ConstantProvider.c(337), (RecordState)ConstantProvider.c(336), "Validez-vous le plan du rez-de-chaussée ?", "Vous ne pourrez plus commander de métrage supplémentaire.", null);
 		}
 
 		public static Question CreateRequiredPage()
 		{
-			return kb((EState)ConstantProvider.c(256), (RecordState)ConstantProvider.c(336), "Validez-vous l'installation du GLT ?", "Assurez-vous que les géometriques intérieur/extérieur sont bien observés conformément aux plans de zone, puis validez.", null);
+			return BuildValidationPage((EState)ConstantProvider.c(256), (RecordState)ConstantProvider.c(336), "Validez-vous l'installation du GLT ?", "Assurez-vous que les géometriques intérieur/extérieur sont bien observés conformément aux plans de zone, puis validez.", null);
 		}
 
 		public static Question CreateCompletionPage()
 		{
-			return kg((EState)ConstantProvider.c(352), (RecordState)ConstantProvider.c(336));
+			return BuildStatePage((EState)ConstantProvider.c(352), (RecordState)ConstantProvider.c(336));
 		}
 
 		/// <summary>
@@ -159,7 +159,7 @@ namespace App
 			});
 			if (conduit != null)
 			{
-				IList<Accessoire> accessories = Holder249.a(Holder184.a(conduit));
+				IList<Accessoire> accessories = DeviceRepository.GetAccessoriesForProduct(conduit.Id);
 				// Accessory entries are added only when the count is above this threshold. Below
 				// it, the page offers just the two fixed choices.
 				if (accessories.Count > ConstantProvider.c(1))
@@ -168,9 +168,9 @@ namespace App
 					{
 						list.Add(new Choix
 						{
-							ChoiceId = (FieldFlags)(ConstantProvider.c(267) | int.Parse(Holder250.a(current))),
-							title = string.Format("Le raccord {0}", Holder179.a(current)) + Holder251.a(current),
-							answerText = "Jupe " + Holder179.a(current) + " redécoupé au compteur" + Holder251.a(current)
+							ChoiceId = (FieldFlags)(ConstantProvider.c(267) | int.Parse(current.Id)),
+							title = string.Format("Le raccord {0}", current.Nom) + current.formeCoudeToString(),
+							answerText = "Jupe " + current.Nom + " redécoupé au compteur" + current.formeCoudeToString()
 						});
 					}
 				}
@@ -277,7 +277,7 @@ namespace App
 			// When the field kind read here matches this constant, the page shows a fixed "no
 			// control equipment" title. Otherwise the title is derived from that kind together
 			// with the kind of the placement field.
-			string title = (int)kind == ConstantProvider.c(14) ? "Pas de matériel contrôle pour ce politier" : Holder252.a(kind, report.GetFieldKind((RecordState)ConstantProvider.c(191)));
+			string title = (int)kind == ConstantProvider.c(14) ? "Pas de matériel contrôle pour ce politier" : ProjectReport.LookupLabel(kind, report.GetFieldKind((RecordState)ConstantProvider.c(191)));
 			return BuildFormWithChoices((EState)ConstantProvider.c(266), (RecordState)ConstantProvider.c(265), "Matériel du politier", title, "Handuyisk");
 		}
 
@@ -450,7 +450,7 @@ namespace App
 		{
 			// The figure line combines a value derived from the report with the two float fields
 			// read here. It is computed once, so Text and Subtitle always show the same figures.
-			string pdfArg = Holder254.a(Holder253.a(report), report.GetFieldFloat((RecordState)ConstantProvider.c(192)), report.GetFieldFloat((RecordState)ConstantProvider.c(193)));
+			string pdfArg = Helpers.ComputeSlopeLength(report.GetTotalArea(), report.GetFieldFloat((RecordState)ConstantProvider.c(192)), report.GetFieldFloat((RecordState)ConstantProvider.c(193)));
 			return new Question
 			{
 				State = state,
@@ -478,7 +478,7 @@ namespace App
 
 		/// <summary>
 		/// Shared by the failure, success and skip pages. The prefix leads the Text and also goes
-		/// through Holder247 for the Subtitle. Callers pass the figures already formatted as
+		/// through StripMarkup for the Subtitle. Callers pass the figures already formatted as
 		/// pdfArg.
 		/// </summary>
 		static Question BuildStatusPage(EState state, RecordState kind, string prefix, string label, string pdfArg)
@@ -489,7 +489,7 @@ namespace App
 				Kind = kind,
 				Text = string.Format("{0}<h1>{1}</h1>", prefix, pdfArg),
 				Note = string.Format("Photos en fonction du type de mise en œuvre du dormer.<h1>{0}</h1>", label, pdfArg),
-				Subtitle = string.Format("Photos en fonction du type de mise en œuvre du dormer. {0}: {1}\nVotre serveur de messagerie n'a pas pris en compte l'envoi de certaines informations: Photo (complète et zoomée) des mesures chantier avec la balle de captation, les repères OK au sol, l'alignement avec le trou du compteur.\nL'installateur n'a pas transmis ces informations. Retourner le document PDF à la main à l'installateur pour qu'il détecte votre requête par mail.\n\nRetirez ces informations de ce document s'il était joint au mail : À défaut, il sera jeté.\nEn normal cas d’utilisation de ce document, vous n'avez pas besoin de voir cet encart.", Holder247.a(prefix), pdfArg),
+				Subtitle = string.Format("Photos en fonction du type de mise en œuvre du dormer. {0}: {1}\nVotre serveur de messagerie n'a pas pris en compte l'envoi de certaines informations: Photo (complète et zoomée) des mesures chantier avec la balle de captation, les repères OK au sol, l'alignement avec le trou du compteur.\nL'installateur n'a pas transmis ces informations. Retourner le document PDF à la main à l'installateur pour qu'il détecte votre requête par mail.\n\nRetirez ces informations de ce document s'il était joint au mail : À défaut, il sera jeté.\nEn normal cas d’utilisation de ce document, vous n'avez pas besoin de voir cet encart.", Helpers.StripMarkup(prefix), pdfArg),
 				IsVisible = ConstantProvider.c(1) != 0
 			};
 		}
@@ -499,30 +499,30 @@ namespace App
 			// The failure and success pages read the same three float fields, so both pages show
 			// identical figures for the same report. Only the prefix and label differ between
 			// them.
-			string pdfArg = Holder254.a(report.GetFieldFloat((RecordState)ConstantProvider.c(102)), report.GetFieldFloat((RecordState)ConstantProvider.c(196)), report.GetFieldFloat((RecordState)ConstantProvider.c(182)));
+			string pdfArg = Helpers.ComputeSlopeLength(report.GetFieldFloat((RecordState)ConstantProvider.c(102)), report.GetFieldFloat((RecordState)ConstantProvider.c(196)), report.GetFieldFloat((RecordState)ConstantProvider.c(182)));
 			return BuildStatusPage((EState)ConstantProvider.c(431), (RecordState)ConstantProvider.c(154), "", "Handuyisk", pdfArg);
 		}
 
 		public static Question CreateSuccessPage(ProjectReport report)
 		{
-			string pdfArg = Holder254.a(report.GetFieldFloat((RecordState)ConstantProvider.c(102)), report.GetFieldFloat((RecordState)ConstantProvider.c(196)), report.GetFieldFloat((RecordState)ConstantProvider.c(182)));
+			string pdfArg = Helpers.ComputeSlopeLength(report.GetFieldFloat((RecordState)ConstantProvider.c(102)), report.GetFieldFloat((RecordState)ConstantProvider.c(196)), report.GetFieldFloat((RecordState)ConstantProvider.c(182)));
 			return BuildStatusPage((EState)ConstantProvider.c(429), (RecordState)ConstantProvider.c(154), StringResources.a(41981), StringResources.a(34138), pdfArg);
 		}
 
 		public static Question CreateSkipPage(ProjectReport report)
 		{
 			// The skip page reads a different set of three fields, under its own record kind.
-			string pdfArg = Holder254.a(report.GetFieldFloat((RecordState)ConstantProvider.c(413)), report.GetFieldFloat((RecordState)ConstantProvider.c(106)), report.GetFieldFloat((RecordState)ConstantProvider.c(341)));
+			string pdfArg = Helpers.ComputeSlopeLength(report.GetFieldFloat((RecordState)ConstantProvider.c(413)), report.GetFieldFloat((RecordState)ConstantProvider.c(106)), report.GetFieldFloat((RecordState)ConstantProvider.c(341)));
 			return BuildStatusPage((EState)ConstantProvider.c(430), (RecordState)ConstantProvider.c(411), StringResources.a(41813), StringResources.a(34129), pdfArg);
 		}
 
 		/// <summary>
 		/// Like the status pages, this one carries a Subtitle with the mail fallback instructions.
-		/// Its figure text comes from Holder189 of the report rather than from field floats.
+		/// Its figure text comes from GetDefaultLabel of the report rather than from field floats.
 		/// </summary>
 		public static Question CreateInstallingPage(ProjectReport report)
 		{
-			string str = Holder189.a(report);
+			string str = report.GetDefaultLabel();
 			return new Question
 			{
 				State = (EState)ConstantProvider.c(106),
@@ -536,11 +536,11 @@ namespace App
 
 		/// <summary>
 		/// Same layout as CreateInstallingPage, but under its own state. Both pages share the
-		/// Holder189 text, so changing that helper changes both.
+		/// GetDefaultLabel text, so changing that helper changes both.
 		/// </summary>
 		public static Question CreateFinishingPage(ProjectReport report)
 		{
-			string str = Holder189.a(report);
+			string str = report.GetDefaultLabel();
 			return new Question
 			{
 				State = (EState)ConstantProvider.c(126),

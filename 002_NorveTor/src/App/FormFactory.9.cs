@@ -217,7 +217,7 @@ namespace App
       string valeur = report.GetFieldText((RecordState)ConstantProvider.c(438));
       // GetState's result is dereferenced directly, so a null return here throws a
       // NullReferenceException.
-      string état = report.GetState((RecordState)ConstantProvider.c(9)).d;
+      string état = report.GetState((RecordState)ConstantProvider.c(9)).ThirdText;
 
       return new Question
       {
@@ -252,7 +252,7 @@ namespace App
     {
       string valeur = report.GetFieldText((RecordState)ConstantProvider.c(438));
       // As in the formatted question, a null return from GetState throws here.
-      string état = report.GetState((RecordState)ConstantProvider.c(9)).d;
+      string état = report.GetState((RecordState)ConstantProvider.c(9)).ThirdText;
 
       return new Question
       {
@@ -411,7 +411,7 @@ namespace App
       {
         State = (EState)ConstantProvider.c(270),
         Kind = (RecordState)ConstantProvider.c(613),
-        Text = string.Format(StringResources.a(63988), Holder240.a(session)),
+        Text = string.Format(StringResources.a(63988), session.GetLabelText()),
         Hint = StringResources.a(64304),
         Note = StringResources.a(64439),
         Choices = new Choix[]

@@ -22,12 +22,12 @@ namespace App
                 Choices = new[]{
                     new Choix{
                         ChoiceId = (FieldFlags)ConstantProvider.c(7),
-                        title = string.Format(StringResources.a(1433), Holder246.a(session)),
+                        title = string.Format(StringResources.a(1433), session.GetCaptionText()),
                         answerText = StringResources.a(1354)
                     },
                     new Choix{
                         ChoiceId = (FieldFlags)ConstantProvider.c(11),
-                        title = string.Format(StringResources.a(1396), Holder246.a(session)),
+                        title = string.Format(StringResources.a(1396), session.GetCaptionText()),
                         answerText = StringResources.a(710)
                     }
                 }
@@ -49,17 +49,17 @@ namespace App
                         // Choice ids here are not consecutive, 7, 8, 11 and 14, so code that
                         // indexes answers by position must not assume id equals index.
                         ChoiceId = (FieldFlags)ConstantProvider.c(7),
-                        title = string.Format(StringResources.a(1433), Holder246.a(session)),
+                        title = string.Format(StringResources.a(1433), session.GetCaptionText()),
                         answerText = StringResources.a(1354)
                     },
                     new Choix{
                         ChoiceId = (FieldFlags)ConstantProvider.c(8),
-                        title = string.Format(StringResources.a(654), Holder246.a(session)),
+                        title = string.Format(StringResources.a(654), session.GetCaptionText()),
                         answerText = StringResources.a(611)
                     },
                     new Choix{
                         ChoiceId = (FieldFlags)ConstantProvider.c(11),
-                        title = string.Format(StringResources.a(1396), Holder246.a(session)),
+                        title = string.Format(StringResources.a(1396), session.GetCaptionText()),
                         answerText = StringResources.a(710)
                     },
                     new Choix{

@@ -181,7 +181,7 @@ namespace App{
 
         public static string BuildSignature(string key)
         {
-            var device = DeviceInfo2.GetInstance();
+            var device = DeviceLabels.Instance;
             return ComputeHashHex(key + "-" + device.GetTitle() + "-" + device.GetSubtitle());
         }
 
@@ -193,7 +193,7 @@ namespace App{
         public static string GetDeviceDetails()
         {
             return
-                "Device: " + CrossDeviceInfo.Current.Manufacturer + ":" + DeviceInfo2.GetInstance().GetCaption() + " Idiom? " + CrossDeviceInfo.Current.Idiom +
+                "Device: " + CrossDeviceInfo.Current.Manufacturer + ":" + DeviceLabels.Instance.GetCaption() + " Idiom? " + CrossDeviceInfo.Current.Idiom +
                 "physical? " + (CrossDeviceInfo.Current.IsDevice ? "true" : "false") + " Plugin: 1.51";
         }
 
@@ -248,7 +248,7 @@ namespace App{
 
                         if (xdoc.Element("Body").Element("Fault").Value.Equals("NOT_FOUND"))
                         {
-                            return Holder153.a(xdoc.Element("Body").Element("VerificationResponse").Element("lien_verif").Value, 0);
+                            return Helpers.FormatParsedRounded(xdoc.Element("Body").Element("VerificationResponse").Element("lien_verif").Value, 0);
                         }
                     }
                 }

@@ -10,14 +10,14 @@ namespace App
         /// </summary>
         private void ResolveEntryState(StateTracker tracker)
         {
-            if (Session.ak((RecordState)ConstantProvider.c(83), (FieldFlags)ConstantProvider.c(8))) ShowOrSkip(tracker);
+            if (Session.HasFieldKind((RecordState)ConstantProvider.c(83), (FieldFlags)ConstantProvider.c(8))) ShowOrSkip(tracker);
             else
                 tracker.AddState((EState)ConstantProvider.c(92));
         }
 
         private void SetCheckedState(StateTracker tracker)
         {
-            if (Session.ak((RecordState)ConstantProvider.c(29), (FieldFlags)ConstantProvider.c(2))) tracker.AddState((EState)ConstantProvider.c(72));
+            if (Session.HasFieldKind((RecordState)ConstantProvider.c(29), (FieldFlags)ConstantProvider.c(2))) tracker.AddState((EState)ConstantProvider.c(72));
             else tracker.AddState((EState)ConstantProvider.c(71));
         }
 
@@ -25,7 +25,7 @@ namespace App
         {
             // When the answer is already present, the prompt is never shown and the same state as
             // SetCheckedState's positive branch is queued.
-            bool isSet = Session.ak((RecordState)ConstantProvider.c(29), (FieldFlags)ConstantProvider.c(2));
+            bool isSet = Session.HasFieldKind((RecordState)ConstantProvider.c(29), (FieldFlags)ConstantProvider.c(2));
             if (isSet)
             {
                 tracker.AddState((EState)ConstantProvider.c(72));
@@ -34,12 +34,12 @@ namespace App
             // No answer is saved yet, so a default answer is recorded alongside the prompt state
             // before continuing.
             tracker.AddWithResult((EState)ConstantProvider.c(73), new QuestionView.Answer { Id = (FieldFlags)ConstantProvider.c(3), FirstText = StringResources.a(16381) });
-            co(tracker, ConstantProvider.c(2) != 0);
+            ReportFlagState(tracker, ConstantProvider.c(2) != 0);
         }
 
         private void ApplyStateFromFlag(StateTracker tracker)
         {
-            if (Session.ak((RecordState)ConstantProvider.c(84), (FieldFlags)ConstantProvider.c(2))) tracker.AddState((EState)ConstantProvider.c(204));
+            if (Session.HasFieldKind((RecordState)ConstantProvider.c(84), (FieldFlags)ConstantProvider.c(2))) tracker.AddState((EState)ConstantProvider.c(204));
             else tracker.AddState((EState)ConstantProvider.c(72));
         }
 
@@ -49,7 +49,7 @@ namespace App
         /// </summary>
         private void ApplyStateFromSetting(StateTracker tracker, RecordState setting)
         {
-            if (Session.ak(setting, (FieldFlags)ConstantProvider.c(2))) tracker.AddState((EState)ConstantProvider.c(204));
+            if (Session.HasFieldKind(setting, (FieldFlags)ConstantProvider.c(2))) tracker.AddState((EState)ConstantProvider.c(204));
             else tracker.AddState((EState)ConstantProvider.c(72));
         }
 
@@ -90,13 +90,13 @@ namespace App
         /// </summary>
         private void ApplyFlagState(StateTracker tracker, RecordState setting)
         {
-            if (Session.ak(setting, (FieldFlags)ConstantProvider.c(2))) tracker.AddState((EState)ConstantProvider.c(207));
+            if (Session.HasFieldKind(setting, (FieldFlags)ConstantProvider.c(2))) tracker.AddState((EState)ConstantProvider.c(207));
             else tracker.AddState((EState)ConstantProvider.c(93));
         }
 
         private void ApplyPermissionState(StateTracker tracker)
         {
-            if (Session.ak((RecordState)ConstantProvider.c(230), (FieldFlags)ConstantProvider.c(1))) tracker.AddState((EState)ConstantProvider.c(103));
+            if (Session.HasFieldKind((RecordState)ConstantProvider.c(230), (FieldFlags)ConstantProvider.c(1))) tracker.AddState((EState)ConstantProvider.c(103));
             else tracker.AddState((EState)ConstantProvider.c(110));
         }
     }

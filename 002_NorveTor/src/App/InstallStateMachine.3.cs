@@ -10,11 +10,11 @@ namespace App
             // Compares the live setting with the value saved on the record; when nothing was saved
             // yet, the matching state is chosen, so a record that has never stored this setting is
             // treated as unchanged.
-            string currentValue = Holder189.Invoke(Session);
-            string storedValue = Session.GetText((RecordState)ConstantProvider.Get(360));
+            string currentValue = Session.GetDefaultLabel();
+            string storedValue = Session.GetFieldText((RecordState)ConstantProvider.Get(360));
             // Both sides get the same substring replacement before comparing, so values that
             // differ only by that substring count as equal. currentValue is dereferenced here
-            // without a null check, so a null from Holder189 throws once storedValue is non-null.
+            // without a null check, so a null from GetDefaultLabel throws once storedValue is non-null.
             if (storedValue == null
                 || storedValue.Replace(StringResources.Get(15423), StringResources.Get(15421)) == currentValue.Replace(StringResources.Get(15423), StringResources.Get(15421)))
             {
@@ -40,7 +40,7 @@ namespace App
             tracker.AddWithResult((EState)ConstantProvider.Get(162), new Answer
             {
                 Id = (FieldFlags)ConstantProvider.Get(3),
-                FirstText = Session.GetText((RecordState)ConstantProvider.Get(102))
+                FirstText = Session.GetFieldText((RecordState)ConstantProvider.Get(102))
             });
             tracker.AddWithResult((EState)ConstantProvider.Get(248), new Answer { Id = (FieldFlags)ConstantProvider.Get(2) });
             tracker.AddWithResult((EState)ConstantProvider.Get(180), new Answer { FirstText = StringResources.Get(16373) });
@@ -59,7 +59,7 @@ namespace App
             tracker.AddWithResult((EState)ConstantProvider.Get(162), new Answer
             {
                 Id = (FieldFlags)ConstantProvider.Get(3),
-                FirstText = Session.GetText((RecordState)ConstantProvider.Get(102))
+                FirstText = Session.GetFieldText((RecordState)ConstantProvider.Get(102))
             });
             tracker.AddWithResult((EState)ConstantProvider.Get(248), new Answer { Id = (FieldFlags)ConstantProvider.Get(2) });
             tracker.AddWithResult((EState)ConstantProvider.Get(180), new Answer { FirstText = StringResources.Get(16373) });
@@ -80,7 +80,7 @@ namespace App
             tracker.AddWithResult((EState)ConstantProvider.Get(269), new Answer
             {
                 Id = (FieldFlags)ConstantProvider.Get(2),
-                FirstText = Session.GetText((RecordState)ConstantProvider.Get(3))
+                FirstText = Session.GetFieldText((RecordState)ConstantProvider.Get(3))
             });
             tracker.AddWithResult((EState)ConstantProvider.Get(270), new Answer { FirstText = StringResources.Get(15368) });
             tracker.AddWithResult((EState)ConstantProvider.Get(140), new Answer { Id = (FieldFlags)ConstantProvider.Get(5) });
@@ -120,7 +120,7 @@ namespace App
         {
             // When the record carries the flag, state 196 is skipped and the flow goes straight to
             // 180.
-            if (Session.HasFlag((RecordState)ConstantProvider.Get(96), (FieldFlags)ConstantProvider.Get(3)))
+            if (Session.HasFieldKind((RecordState)ConstantProvider.Get(96), (FieldFlags)ConstantProvider.Get(3)))
             {
                 tracker.AddState((EState)ConstantProvider.Get(180));
                 return;
@@ -147,7 +147,7 @@ namespace App
         {
             // Both dispatch methods use the same preference check; only the fallback when the flag
             // is absent differs.
-            if (Session.HasFlag((RecordState)ConstantProvider.Get(364), (FieldFlags)ConstantProvider.Get(2)))
+            if (Session.HasFieldKind((RecordState)ConstantProvider.Get(364), (FieldFlags)ConstantProvider.Get(2)))
             {
                 RoutePreferredPath(tracker);
                 return;
@@ -159,7 +159,7 @@ namespace App
         {
             // A set flag queues two states in order, 365 and then 113; otherwise only 112 is
             // queued.
-            if (Session.HasFlag((RecordState)ConstantProvider.Get(229), (FieldFlags)ConstantProvider.Get(1)))
+            if (Session.HasFieldKind((RecordState)ConstantProvider.Get(229), (FieldFlags)ConstantProvider.Get(1)))
             {
                 tracker.AddState((EState)ConstantProvider.Get(365));
                 tracker.AddState((EState)ConstantProvider.Get(113));
@@ -170,7 +170,7 @@ namespace App
 
         private void SendDecisionState(StateTracker tracker)
         {
-            if (Session.HasFlag((RecordState)ConstantProvider.Get(230), (FieldFlags)ConstantProvider.Get(1)))
+            if (Session.HasFieldKind((RecordState)ConstantProvider.Get(230), (FieldFlags)ConstantProvider.Get(1)))
             {
                 tracker.AddState((EState)ConstantProvider.Get(113));
                 return;
@@ -188,7 +188,7 @@ namespace App
             // With no conduit there is nothing to prefill, so the conduit state is queued
             // unanswered. The three follow-up states are prefilled with empty answers only when
             // state 241 was tracked earlier; otherwise they stay open for the user.
-            if (Session.CurrentConduit == null)
+            if (Session.PrimaryConduit == null)
             {
                 tracker.AddState((EState)ConstantProvider.Get(366));
                 if (tracker.IsTracked((EState)ConstantProvider.Get(241)))
@@ -225,21 +225,21 @@ namespace App
             // The designation is derived from the current conduit, which is non-null on this path.
             // It drives both the answer id for state 108 and the argument passed to the follow-up
             // check.
-            Designation designation = Holder185.Invoke(Holder184.Invoke(Session.CurrentConduit));
+            Designation designation = DeviceRepository.FindDesignationForProduct(Session.PrimaryConduit.Id);
             tracker.AddWithResult((EState)ConstantProvider.Get(108), new Answer
             {
-                Id = (FieldFlags)(Holder186.Invoke(designation) ? ConstantProvider.Get(2) : ConstantProvider.Get(3))
+                Id = (FieldFlags)(designation.isClassD() ? ConstantProvider.Get(2) : ConstantProvider.Get(3))
             });
             // Runs only on the path where every preceding state was auto-answered, so the check
             // always sees 108 already filled.
-            ProceedWithCheck(tracker, Holder187.Invoke(designation));
+            ProceedWithCheck(tracker, designation.isClassW());
         }
 
         private void ProcessConduitSetup(StateTracker tracker)
         {
             // The setup path queues 370, 356, 371 and 108 unanswered regardless of the conduit;
             // only state 369 is prefilled, and only when a conduit exists.
-            if (Session.CurrentConduit == null)
+            if (Session.PrimaryConduit == null)
             {
                 tracker.AddState((EState)ConstantProvider.Get(369));
             }
@@ -265,7 +265,7 @@ namespace App
 
         private void DispatchSecondByPreference(StateTracker tracker)
         {
-            if (Session.HasFlag((RecordState)ConstantProvider.Get(364), (FieldFlags)ConstantProvider.Get(2)))
+            if (Session.HasFieldKind((RecordState)ConstantProvider.Get(364), (FieldFlags)ConstantProvider.Get(2)))
             {
                 RoutePreferredPath(tracker);
                 return;
@@ -277,7 +277,7 @@ namespace App
         {
             // A set flag queues two states in order, 375 and then 118; otherwise only 117 is
             // queued.
-            if (Session.HasFlag((RecordState)ConstantProvider.Get(374), (FieldFlags)ConstantProvider.Get(1)))
+            if (Session.HasFieldKind((RecordState)ConstantProvider.Get(374), (FieldFlags)ConstantProvider.Get(1)))
             {
                 tracker.AddState((EState)ConstantProvider.Get(375));
                 tracker.AddState((EState)ConstantProvider.Get(118));

@@ -6,7 +6,7 @@ namespace App
 	{
 		private void RouteStartup(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(151), (FieldFlags)ConstantProvider.c(1)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(151), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(118));
 				return;
@@ -27,7 +27,7 @@ namespace App
 				return;
 			}
 
-			var answer = this.Session.l((EState)ConstantProvider.c(109), (RecordState)ConstantProvider.c(332));
+			var answer = this.Session.ResolveState((EState)ConstantProvider.c(109), (RecordState)ConstantProvider.c(332));
 
 			tracker.AddWithResult((EState)ConstantProvider.c(109), answer);
 			this.ProceedWithCheck(tracker, (int)answer.Id == ConstantProvider.c(3));
@@ -35,7 +35,7 @@ namespace App
 
 		private void ProcessSecondStage(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(374), (FieldFlags)ConstantProvider.c(1)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(374), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(376));
 				tracker.AddState((EState)ConstantProvider.c(28));
@@ -47,7 +47,7 @@ namespace App
 
 		private void RouteSecondGate(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(151), (FieldFlags)ConstantProvider.c(1)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(151), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(28));
 				return;
@@ -63,7 +63,7 @@ namespace App
 
 		private void ProcessThirdStage(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(374), (FieldFlags)ConstantProvider.c(1)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(374), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(377));
 				tracker.AddState((EState)ConstantProvider.c(122));
@@ -75,7 +75,7 @@ namespace App
 
 		private void RouteThirdGate(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(151), (FieldFlags)ConstantProvider.c(1)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(151), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(122));
 				return;
@@ -98,7 +98,7 @@ namespace App
 
 		private void ProcessFifthStage(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(229), (FieldFlags)ConstantProvider.c(1)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(229), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(379));
 				tracker.AddState((EState)ConstantProvider.c(116));
@@ -110,7 +110,7 @@ namespace App
 
 		private void RouteFifthGate(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(230), (FieldFlags)ConstantProvider.c(1)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(230), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(116));
 				return;
@@ -126,7 +126,7 @@ namespace App
 
 		private void RouteSixthGate(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(237), (FieldFlags)ConstantProvider.c(2)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(237), (FieldFlags)ConstantProvider.c(2)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(147));
 				return;
@@ -137,7 +137,7 @@ namespace App
 
 		private void CompleteSixthStage(StateTracker tracker)
 		{
-			FieldFlags flags = this.Session.am((RecordState)ConstantProvider.c(316));
+			FieldFlags flags = this.Session.GetFieldKind((RecordState)ConstantProvider.c(316));
 
 			switch ((int)flags - ConstantProvider.c(2))
 			{
@@ -163,14 +163,14 @@ namespace App
 		{
 			tracker.RemoveState((EState)ConstantProvider.c(380));
 
-			if (this.Session.ak((RecordState)ConstantProvider.c(237), (FieldFlags)ConstantProvider.c(2)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(237), (FieldFlags)ConstantProvider.c(2)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(244));
 				tracker.AddState((EState)ConstantProvider.c(143));
-				tracker.AddWithResult((EState)ConstantProvider.c(388), this.Session.ai((RecordState)ConstantProvider.c(389)));
-				tracker.AddWithResult((EState)ConstantProvider.c(387), this.Session.ai((RecordState)ConstantProvider.c(70)));
+				tracker.AddWithResult((EState)ConstantProvider.c(388), this.Session.GetState((RecordState)ConstantProvider.c(389)));
+				tracker.AddWithResult((EState)ConstantProvider.c(387), this.Session.GetState((RecordState)ConstantProvider.c(70)));
 				tracker.AddState((EState)ConstantProvider.c(386));
-				tracker.AddWithResult((EState)ConstantProvider.c(390), this.Session.ai((RecordState)ConstantProvider.c(167)));
+				tracker.AddWithResult((EState)ConstantProvider.c(390), this.Session.GetState((RecordState)ConstantProvider.c(167)));
 				return;
 			}
 
@@ -199,10 +199,10 @@ namespace App
 
 		private void ApplyPanelOptions(StateTracker tracker, RecordState record, EState enabledState, EState disabledState, EState firstChoice, EState secondChoice)
 		{
-			if (this.Session.ak(record, (FieldFlags)ConstantProvider.c(2)))
+			if (this.Session.HasFieldKind(record, (FieldFlags)ConstantProvider.c(2)))
 			{
-				if (this.Session.ak((RecordState)ConstantProvider.c(226), (FieldFlags)ConstantProvider.c(3))
-					&& this.Session.ak((RecordState)ConstantProvider.c(391), (FieldFlags)ConstantProvider.c(2)))
+				if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(226), (FieldFlags)ConstantProvider.c(3))
+					&& this.Session.HasFieldKind((RecordState)ConstantProvider.c(391), (FieldFlags)ConstantProvider.c(2)))
 				{
 					tracker.AddState(enabledState);
 					return;
@@ -218,7 +218,7 @@ namespace App
 
 		private void RouteTenthGate(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(394), (FieldFlags)ConstantProvider.c(2)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(394), (FieldFlags)ConstantProvider.c(2)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(142));
 				return;
@@ -229,7 +229,7 @@ namespace App
 
 		private void RouteEleventhGate(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(395), (FieldFlags)ConstantProvider.c(2)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(395), (FieldFlags)ConstantProvider.c(2)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(143));
 				return;
@@ -240,7 +240,7 @@ namespace App
 
 		private void ProcessTwelfthStage(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(396));
 				tracker.AddState((EState)ConstantProvider.c(397));
@@ -252,7 +252,7 @@ namespace App
 
 		private void ProcessThirteenthStage(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(398));
 				tracker.AddState((EState)ConstantProvider.c(399));
@@ -264,7 +264,7 @@ namespace App
 
 		private void ProcessFourteenthStage(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(400));
 				tracker.AddState((EState)ConstantProvider.c(401));
@@ -276,7 +276,7 @@ namespace App
 
 		private void ProcessFifteenthStage(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(402));
 				tracker.AddState((EState)ConstantProvider.c(403));
@@ -288,7 +288,7 @@ namespace App
 
 		private void ProcessSixteenthStage(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(405));
 				tracker.AddState((EState)ConstantProvider.c(404));
@@ -300,7 +300,7 @@ namespace App
 
 		private void ProcessSeventeenthStage(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(406));
 				tracker.AddState((EState)ConstantProvider.c(327));
@@ -312,7 +312,7 @@ namespace App
 
 		private void RouteEighteenthGate(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(239), (FieldFlags)ConstantProvider.c(1)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(239), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(397));
 				return;
@@ -323,7 +323,7 @@ namespace App
 
 		private void RouteNineteenthGate(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(239), (FieldFlags)ConstantProvider.c(1)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(239), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(399));
 				return;
@@ -334,7 +334,7 @@ namespace App
 
 		private void RouteTwentiethGate(StateTracker tracker)
 		{
-			if (this.Session.ak((RecordState)ConstantProvider.c(239), (FieldFlags)ConstantProvider.c(1)))
+			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(239), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(401));
 				return;

@@ -7,8 +7,8 @@ namespace App
         #region Instance methods
         private void HandleStart(StateTracker tracker, EState state)
         {
-            if (!Session.ak((RecordState)ConstantProvider.c(391), (FieldFlags)ConstantProvider.c(2))
-                || !Session.ak((RecordState)ConstantProvider.c(407), (FieldFlags)ConstantProvider.c(257)))
+            if (!Session.HasFieldKind((RecordState)ConstantProvider.c(391), (FieldFlags)ConstantProvider.c(2))
+                || !Session.HasFieldKind((RecordState)ConstantProvider.c(407), (FieldFlags)ConstantProvider.c(257)))
             {
                 tracker.AddState(state);
                 return;
@@ -17,7 +17,7 @@ namespace App
             tracker.AddWithResult(state, new QuestionView.Answer
             {
                 Id = (FieldFlags)ConstantProvider.c(3),
-                FirstText = Session.ap((RecordState)ConstantProvider.c(102)),
+                FirstText = Session.GetFieldText((RecordState)ConstantProvider.c(102)),
             });
 
             if (tracker.IsTracked((EState)ConstantProvider.c(380)))
@@ -50,7 +50,7 @@ namespace App
                 return;
             }
 
-            aj(tracker);
+            ContinueToNextStage(tracker);
         }
 
         private void ReportState(StateTracker tracker, EState state)
@@ -65,8 +65,8 @@ namespace App
 
         private void HandleSetup(StateTracker tracker)
         {
-            if (!Session.ak((RecordState)ConstantProvider.c(392), (FieldFlags)ConstantProvider.c(2))
-                || !Session.ak((RecordState)ConstantProvider.c(412), (FieldFlags)ConstantProvider.c(257)))
+            if (!Session.HasFieldKind((RecordState)ConstantProvider.c(392), (FieldFlags)ConstantProvider.c(2))
+                || !Session.HasFieldKind((RecordState)ConstantProvider.c(412), (FieldFlags)ConstantProvider.c(257)))
             {
                 tracker.AddState((EState)ConstantProvider.c(164));
                 return;
@@ -75,14 +75,14 @@ namespace App
             tracker.AddWithResult((EState)ConstantProvider.c(164), new QuestionView.Answer
             {
                 Id = (FieldFlags)ConstantProvider.c(3),
-                FirstText = Session.ap((RecordState)ConstantProvider.c(413)),
+                FirstText = Session.GetFieldText((RecordState)ConstantProvider.c(413)),
             });
-            aj(tracker);
+            ContinueToNextStage(tracker);
         }
 
         private void HandleRetry(StateTracker tracker)
         {
-            if (Session.ak((RecordState)ConstantProvider.c(154), (FieldFlags)ConstantProvider.c(2)))
+            if (Session.HasFieldKind((RecordState)ConstantProvider.c(154), (FieldFlags)ConstantProvider.c(2)))
             {
                 tracker.AddState((EState)ConstantProvider.c(165));
                 return;
@@ -93,7 +93,7 @@ namespace App
 
         private void HandleCompletion(StateTracker tracker)
         {
-            if (Session.ak((RecordState)ConstantProvider.c(154), (FieldFlags)ConstantProvider.c(2)))
+            if (Session.HasFieldKind((RecordState)ConstantProvider.c(154), (FieldFlags)ConstantProvider.c(2)))
             {
                 tracker.AddState((EState)ConstantProvider.c(165));
                 return;
@@ -104,13 +104,13 @@ namespace App
 
         private void HandleSkip(StateTracker tracker)
         {
-            if (Session.ak((RecordState)ConstantProvider.c(411), (FieldFlags)ConstantProvider.c(2)))
+            if (Session.HasFieldKind((RecordState)ConstantProvider.c(411), (FieldFlags)ConstantProvider.c(2)))
             {
                 tracker.AddState((EState)ConstantProvider.c(166));
                 return;
             }
 
-            aj(tracker);
+            ContinueToNextStage(tracker);
         }
 
         private void HandleMenuSelection(StateTracker tracker)
@@ -128,7 +128,7 @@ namespace App
             if (tracker.ContainsAll(states))
             {
                 tracker.AddState((EState)ConstantProvider.c(430));
-                aj(tracker);
+                ContinueToNextStage(tracker);
                 return;
             }
 
@@ -138,7 +138,7 @@ namespace App
 
         private void HandleResultCode(StateTracker tracker)
         {
-            FieldFlags code = Session.am((RecordState)ConstantProvider.c(316));
+            FieldFlags code = Session.GetFieldKind((RecordState)ConstantProvider.c(316));
             switch ((int)code - ConstantProvider.c(2))
             {
                 case 0:
@@ -155,7 +155,7 @@ namespace App
 
         private void HandleDrawing(StateTracker tracker)
         {
-            if (!Session.ak((RecordState)ConstantProvider.c(195), (FieldFlags)ConstantProvider.c(1)))
+            if (!Session.HasFieldKind((RecordState)ConstantProvider.c(195), (FieldFlags)ConstantProvider.c(1)))
             {
                 tracker.AddState((EState)ConstantProvider.c(172));
                 return;
@@ -167,7 +167,7 @@ namespace App
 
         private void HandleTutorialInfo(StateTracker tracker)
         {
-            if (Session.ak((RecordState)ConstantProvider.c(358), (FieldFlags)ConstantProvider.c(1)))
+            if (Session.HasFieldKind((RecordState)ConstantProvider.c(358), (FieldFlags)ConstantProvider.c(1)))
             {
                 tracker.AddState((EState)ConstantProvider.c(173));
                 return;
@@ -175,16 +175,16 @@ namespace App
 
             tracker.AddWithResult((EState)ConstantProvider.c(174), new QuestionView.Answer
             {
-                Id = Holder170.a(Session.eyb),
+                Id = Session.State.Mode,
             });
             tracker.AddState((EState)ConstantProvider.c(175));
         }
 
         private void HandleDeviceCheck(StateTracker tracker)
         {
-            if (!Session.ak((RecordState)ConstantProvider.c(358), (FieldFlags)ConstantProvider.c(1)))
+            if (!Session.HasFieldKind((RecordState)ConstantProvider.c(358), (FieldFlags)ConstantProvider.c(1)))
             {
-                if (Holder191.a(Session.eyb))
+                if (Session.State.CanSave())
                 {
                     tracker.AddWithResult((EState)ConstantProvider.c(433), default(QuestionView.Answer));
                 }
@@ -199,7 +199,7 @@ namespace App
 
         private void HandleLanguage(StateTracker tracker)
         {
-            if (Session.ak((RecordState)ConstantProvider.c(226), (FieldFlags)ConstantProvider.c(3)))
+            if (Session.HasFieldKind((RecordState)ConstantProvider.c(226), (FieldFlags)ConstantProvider.c(3)))
             {
                 tracker.AddWithResult((EState)ConstantProvider.c(141), new QuestionView.Answer
                 {

@@ -11,9 +11,9 @@ namespace App
             // or a zero package status sends the tracker back to its fallback state instead of
             // going on.
             if (state == null
-                || string.IsNullOrEmpty(Holder168.a(state))
-                || string.IsNullOrEmpty(Holder169.a(state))
-                || (int)Holder170.a(state) == 0)
+                || string.IsNullOrEmpty(state.Label)
+                || string.IsNullOrEmpty(state.Hint)
+                || (int)state.Mode == 0)
             {
                 // SetState replaces the current state rather than queueing one, so any stages
                 // still pending are dropped.
@@ -32,7 +32,7 @@ namespace App
 
         private void ProcessPackageStatus(StateTracker tracker)
         {
-            FieldFlags status = Holder170.a(this.Session.State);
+            FieldFlags status = this.Session.State.Mode;
             FieldFlags[] accepted = new FieldFlags[ConstantProvider.c(3)];
             accepted[ConstantProvider.c(1)] = (FieldFlags)ConstantProvider.c(11);
             accepted[ConstantProvider.c(2)] = (FieldFlags)ConstantProvider.c(8);
@@ -49,7 +49,7 @@ namespace App
                 this.ValidateCredentials(tracker);
                 return;
             }
-            FieldFlags rights = Holder171.a(this.Session.State);
+            FieldFlags rights = this.Session.State.Options;
             // The rights are read as bit flags, so both bits, one bit or neither can be set.
             // Exactly one set bit picks a fixed answer and follow-up stage; both or neither add
             // the stage with no preset answer.
@@ -81,10 +81,10 @@ namespace App
             // All four appliance values must be non-empty for the answer to be preset; if any is
             // missing the stage is queued with no answer, so the installer fills it in and no flag
             // stages are queued.
-            if (string.IsNullOrEmpty(Holder172.a(this.Session.Appliance))
-                || string.IsNullOrEmpty(Holder173.a(this.Session.Appliance))
-                || string.IsNullOrEmpty(Holder174.a(this.Session.Appliance))
-                || string.IsNullOrEmpty(Holder175.a(this.Session.Appliance)))
+            if (string.IsNullOrEmpty(this.Session.Appliance.DebitMassiquePn)
+                || string.IsNullOrEmpty(this.Session.Appliance.TempFumee)
+                || string.IsNullOrEmpty(this.Session.Appliance.TiragePwMin)
+                || string.IsNullOrEmpty(this.Session.Appliance.TauxCO2))
             {
                 tracker.AddState((EState)ConstantProvider.c(51));
                 return;
@@ -448,14 +448,14 @@ namespace App
                     return;
                 case 3:
                     // Either the appliance check or the recorded answer is enough to take the
-                    // short route; ck runs only when both are false.
-                    if (Holder176.a(this.Session.Appliance)
+                    // short route; ReportFullRoute runs only when both are false.
+                    if (this.Session.Appliance.IsBuseConcentrique()
                         || this.Session.HasFieldKind((RecordState)ConstantProvider.c(2), (FieldFlags)ConstantProvider.c(2)))
                     {
                         tracker.AddState((EState)ConstantProvider.c(67));
                         return;
                     }
-                    this.ck(tracker);
+                    this.ReportFullRoute(tracker);
                     return;
                 default:
                     return;
@@ -477,7 +477,7 @@ namespace App
 
         /// <summary>
         /// Only this answer kind queues the retry stage; every other value, including none, is
-        /// handed to aj.
+        /// handed to ContinueToNextStage.
         /// </summary>
         private void HandleRetryState(StateTracker tracker)
         {
@@ -486,7 +486,7 @@ namespace App
                 tracker.AddState((EState)ConstantProvider.c(65));
                 return;
             }
-            this.aj(tracker);
+            this.ContinueToNextStage(tracker);
         }
     }
 }

@@ -159,7 +159,7 @@ namespace App
 		{
 			// ak is asked with flag c(1). A false result takes the short path and skips the loop
 			// entirely.
-			if (!base.Session.ak((RecordState)ConstantProvider.c(195), (FieldFlags)ConstantProvider.c(1)))
+			if (!base.Session.HasFieldKind((RecordState)ConstantProvider.c(195), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(172));
 				return;
@@ -223,18 +223,18 @@ namespace App
 
 		/// <summary>
 		/// A stored answer sends this rule back to c(173). Otherwise the choice between c(175) and
-		/// c(174) depends on whether Holder170.a gives zero for the session field.
+		/// c(174) depends on whether Mode gives zero for the session field.
 		/// </summary>
 		private void ApplyRule2(StateTracker tracker)
 		{
-			if (base.Session.ak((RecordState)ConstantProvider.c(358), (FieldFlags)ConstantProvider.c(1)))
+			if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(358), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(173));
 				return;
 			}
 			// The result is cast to int and compared with zero, so any non-zero value counts as
 			// set.
-			if ((int)Holder170.a(base.Session.eyb) != 0)
+			if ((int)base.Session.State.Mode != 0)
 			{
 				tracker.AddState((EState)ConstantProvider.c(175));
 			}
@@ -250,7 +250,7 @@ namespace App
 		/// </summary>
 		private void ApplyRule3(StateTracker tracker)
 		{
-			if (!base.Session.ak((RecordState)ConstantProvider.c(374), (FieldFlags)ConstantProvider.c(1)))
+			if (!base.Session.HasFieldKind((RecordState)ConstantProvider.c(374), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(27));
 				return;
@@ -310,7 +310,7 @@ namespace App
 		/// </summary>
 		private void ApplyRule4(StateTracker tracker)
 		{
-			if (!base.Session.ak((RecordState)ConstantProvider.c(374), (FieldFlags)ConstantProvider.c(1)))
+			if (!base.Session.HasFieldKind((RecordState)ConstantProvider.c(374), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(121));
 				return;
@@ -367,7 +367,7 @@ namespace App
 		/// </summary>
 		private void ApplyRule5(StateTracker tracker)
 		{
-			if (!base.Session.ak((RecordState)ConstantProvider.c(374), (FieldFlags)ConstantProvider.c(1)))
+			if (!base.Session.HasFieldKind((RecordState)ConstantProvider.c(374), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(117));
 				return;
@@ -424,7 +424,7 @@ namespace App
 		/// </summary>
 		private void ApplyRule6(StateTracker tracker)
 		{
-			if (!base.Session.ak((RecordState)ConstantProvider.c(229), (FieldFlags)ConstantProvider.c(1)))
+			if (!base.Session.HasFieldKind((RecordState)ConstantProvider.c(229), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(102));
 				return;
@@ -481,7 +481,7 @@ namespace App
 		/// </summary>
 		private void ApplyRule7(StateTracker tracker)
 		{
-			if (!base.Session.ak((RecordState)ConstantProvider.c(229), (FieldFlags)ConstantProvider.c(1)))
+			if (!base.Session.HasFieldKind((RecordState)ConstantProvider.c(229), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(112));
 				return;
@@ -538,7 +538,7 @@ namespace App
 		/// </summary>
 		private void ApplyRule8(StateTracker tracker)
 		{
-			if (!base.Session.ak((RecordState)ConstantProvider.c(229), (FieldFlags)ConstantProvider.c(1)))
+			if (!base.Session.HasFieldKind((RecordState)ConstantProvider.c(229), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(115));
 				return;
@@ -596,7 +596,7 @@ namespace App
 		/// </summary>
 		private void ApplyRule9(StateTracker tracker)
 		{
-			if (base.Session.ak((RecordState)ConstantProvider.c(151), (FieldFlags)ConstantProvider.c(1)))
+			if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(151), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(28));
 			}
@@ -604,7 +604,7 @@ namespace App
 
 		private void ApplyRule10(StateTracker tracker)
 		{
-			if (base.Session.ak((RecordState)ConstantProvider.c(151), (FieldFlags)ConstantProvider.c(1)))
+			if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(151), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(122));
 			}
@@ -612,7 +612,7 @@ namespace App
 
 		private void ApplyRule11(StateTracker tracker)
 		{
-			if (base.Session.ak((RecordState)ConstantProvider.c(230), (FieldFlags)ConstantProvider.c(1)))
+			if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(230), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(116));
 			}
@@ -620,7 +620,7 @@ namespace App
 
 		private void ApplyRule12(StateTracker tracker)
 		{
-			if (base.Session.ak((RecordState)ConstantProvider.c(230), (FieldFlags)ConstantProvider.c(1)))
+			if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(230), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(103));
 			}
@@ -628,7 +628,7 @@ namespace App
 
 		private void ApplyRule13(StateTracker tracker)
 		{
-			if (base.Session.ak((RecordState)ConstantProvider.c(151), (FieldFlags)ConstantProvider.c(1)))
+			if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(151), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(118));
 			}
@@ -636,7 +636,7 @@ namespace App
 
 		private void ApplyRule14(StateTracker tracker)
 		{
-			if (base.Session.ak((RecordState)ConstantProvider.c(230), (FieldFlags)ConstantProvider.c(1)))
+			if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(230), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(113));
 			}
@@ -647,7 +647,7 @@ namespace App
 		/// </summary>
 		private void ApplyRule15(StateTracker tracker)
 		{
-			if (!base.Session.ak((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
+			if (!base.Session.HasFieldKind((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(20));
 				return;
@@ -704,7 +704,7 @@ namespace App
 		/// </summary>
 		private void ApplyRule16(StateTracker tracker)
 		{
-			if (!base.Session.ak((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
+			if (!base.Session.HasFieldKind((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(132));
 				return;
@@ -761,7 +761,7 @@ namespace App
 		/// </summary>
 		private void ApplyRule17(StateTracker tracker)
 		{
-			if (!base.Session.ak((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
+			if (!base.Session.HasFieldKind((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(133));
 				return;
@@ -818,7 +818,7 @@ namespace App
 		/// </summary>
 		private void ApplyRule18(StateTracker tracker)
 		{
-			if (base.Session.ak((RecordState)ConstantProvider.c(239), (FieldFlags)ConstantProvider.c(1)))
+			if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(239), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(397));
 			}
@@ -826,7 +826,7 @@ namespace App
 
 		private void ApplyRule19(StateTracker tracker)
 		{
-			if (base.Session.ak((RecordState)ConstantProvider.c(239), (FieldFlags)ConstantProvider.c(1)))
+			if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(239), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(399));
 			}
@@ -834,7 +834,7 @@ namespace App
 
 		private void ApplyRule20(StateTracker tracker)
 		{
-			if (base.Session.ak((RecordState)ConstantProvider.c(239), (FieldFlags)ConstantProvider.c(1)))
+			if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(239), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(401));
 			}
@@ -845,7 +845,7 @@ namespace App
 		/// </summary>
 		private void ApplyRule21(StateTracker tracker)
 		{
-			if (!base.Session.ak((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
+			if (!base.Session.HasFieldKind((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(137));
 				return;
@@ -902,7 +902,7 @@ namespace App
 		/// </summary>
 		private void ApplyRule22(StateTracker tracker)
 		{
-			if (!base.Session.ak((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
+			if (!base.Session.HasFieldKind((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(138));
 				return;
@@ -959,7 +959,7 @@ namespace App
 		/// </summary>
 		private void ApplyRule23(StateTracker tracker)
 		{
-			if (!base.Session.ak((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
+			if (!base.Session.HasFieldKind((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(139));
 				return;
@@ -1013,7 +1013,7 @@ namespace App
 
 		private void ApplyRule24(StateTracker tracker)
 		{
-			if (base.Session.ak((RecordState)ConstantProvider.c(239), (FieldFlags)ConstantProvider.c(1)))
+			if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(239), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(403));
 			}
@@ -1021,7 +1021,7 @@ namespace App
 
 		private void ApplyRule25(StateTracker tracker)
 		{
-			if (base.Session.ak((RecordState)ConstantProvider.c(239), (FieldFlags)ConstantProvider.c(1)))
+			if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(239), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(405));
 			}
@@ -1029,7 +1029,7 @@ namespace App
 
 		private void ApplyRule26(StateTracker tracker)
 		{
-			if (base.Session.ak((RecordState)ConstantProvider.c(239), (FieldFlags)ConstantProvider.c(1)))
+			if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(239), (FieldFlags)ConstantProvider.c(1)))
 			{
 				tracker.AddState((EState)ConstantProvider.c(406));
 			}

@@ -133,12 +133,12 @@ namespace App
         /// </summary>
         private void LoadCurrentUser()
         {
-            this.currentUser = Holder207.a(Holder155.a().fcv);
+            this.currentUser = DatabaseSetup.GetUserByServerId(MainApp.GetInstance().userEmail);
 
             User user = this.currentUser;
-            string companyKey = user == null ? null : Holder208.a(user);
+            string companyKey = user == null ? null : user.entreprise;
 
-            this.company = Holder209.a(companyKey);
+            this.company = DatabaseSetup.GetEnterpriseByServerId(companyKey);
         }
 
         /// <summary>
@@ -150,13 +150,13 @@ namespace App
         {
             this.LoadCurrentUser();
 
-            string mode = Holder155.a().fbz;
+            string mode = MainApp.GetInstance().accountType;
 
             if (mode == StringTable.ConfigText32)
             {
                 tp.AddState((EState)ConstantProvider.c(686));
 
-                if (!Holder210.a(base.Session))
+                if (!base.Session.HasPrimaryAnswers())
                 {
                     tp.AddState((EState)ConstantProvider.c(340));
                 }
@@ -174,7 +174,7 @@ namespace App
             // When the company test passes, the user is verified at once. Otherwise the verify
             // step is deferred through state 689, which ResolveNext later routes back into
             // VerifyUser.
-            if (Holder211.a(this.company))
+            if (this.company.hasLogo)
             {
                 this.VerifyUser(tp, (EState)ConstantProvider.c(684));
 
@@ -206,8 +206,8 @@ namespace App
                     (EState)ConstantProvider.c(646),
                     new QuestionView.Answer()
                     {
-                        Id = (FieldFlags)Holder212.a(this.currentUser),
-                        FirstText = Holder213.a(this.currentUser)
+                        Id = (FieldFlags)this.currentUser.IdServer,
+                        FirstText = this.currentUser.NomPrenom
                     });
             }
 
@@ -221,7 +221,7 @@ namespace App
             // queued instead.
             tr.RemoveState((EState)ConstantProvider.c(684));
 
-            if (Holder214.a(this.currentUser))
+            if (this.currentUser.isProfileComplete())
             {
                 this.ConfirmUser(tr);
 
@@ -235,7 +235,7 @@ namespace App
         {
             // Unless the count equals c(2), the user question is left unanswered for the person to
             // fill in. Only on that exact value is the current user taken as the selected user.
-            if (Holder215.a() != ConstantProvider.c(2))
+            if (DatabaseSetup.CountUsers() != ConstantProvider.c(2))
             {
                 tt.AddState((EState)ConstantProvider.c(646));
 
@@ -249,8 +249,8 @@ namespace App
                 (EState)ConstantProvider.c(646),
                 new QuestionView.Answer()
                 {
-                    Id = (FieldFlags)Holder212.a(this.currentUser),
-                    FirstText = Holder213.a(this.currentUser)
+                    Id = (FieldFlags)this.currentUser.IdServer,
+                    FirstText = this.currentUser.NomPrenom
                 });
 
             this.VerifyAccess(tt);
@@ -260,7 +260,7 @@ namespace App
         {
             // The stored answer is cast to int and turned back into a string to form the lookup
             // key. If no user matches that key, selectedUser may be null for the steps after it.
-            this.selectedUser = Holder207.a(((int)base.Session.am((RecordState)ConstantProvider.c(539))).ToString());
+            this.selectedUser = DatabaseSetup.GetUserByServerId(((int)base.Session.GetFieldKind((RecordState)ConstantProvider.c(539))).ToString());
 
             this.VerifyAccess(tu);
         }
@@ -270,7 +270,7 @@ namespace App
             // State 696 is added before the access test, so it is queued on both paths.
             tv.AddState((EState)ConstantProvider.c(696));
 
-            if (!Holder216.a(base.Session))
+            if (!base.Session.HasInitialAnswers())
             {
                 tv.AddState((EState)ConstantProvider.c(364));
 
@@ -297,9 +297,9 @@ namespace App
         /// </summary>
         private bool IsProfileComplete()
         {
-            if (((Enum)Holder171.a(base.Session.eyb)).HasFlag((Enum)(FieldFlags)ConstantProvider.c(3)))
+            if (((Enum)base.Session.State.Options).HasFlag((Enum)(FieldFlags)ConstantProvider.c(3)))
             {
-                FieldFlags kind = base.Session.am((RecordState)ConstantProvider.c(485));
+                FieldFlags kind = base.Session.GetFieldKind((RecordState)ConstantProvider.c(485));
 
                 // A kind of 0 counts as not filled in. When kind equals c(3), one extra text field
                 // also becomes required.
@@ -307,65 +307,65 @@ namespace App
                     return ConstantProvider.c(1) != 0;
 
                 if ((int)kind == ConstantProvider.c(3)
-                    && string.IsNullOrEmpty(base.Session.ap((RecordState)ConstantProvider.c(221))))
+                    && string.IsNullOrEmpty(base.Session.GetFieldText((RecordState)ConstantProvider.c(221))))
                     return ConstantProvider.c(1) != 0;
 
-                if (string.IsNullOrEmpty(base.Session.ap((RecordState)ConstantProvider.c(100))))
+                if (string.IsNullOrEmpty(base.Session.GetFieldText((RecordState)ConstantProvider.c(100))))
                     return ConstantProvider.c(1) != 0;
 
-                if (base.Session.ak((RecordState)ConstantProvider.c(24), (FieldFlags)ConstantProvider.c(1)))
+                if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(24), (FieldFlags)ConstantProvider.c(1)))
                     return ConstantProvider.c(1) != 0;
 
-                if (string.IsNullOrEmpty(base.Session.ap((RecordState)ConstantProvider.c(444))))
+                if (string.IsNullOrEmpty(base.Session.GetFieldText((RecordState)ConstantProvider.c(444))))
                     return ConstantProvider.c(1) != 0;
 
-                if (base.Session.ak((RecordState)ConstantProvider.c(486), (FieldFlags)ConstantProvider.c(1)))
+                if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(486), (FieldFlags)ConstantProvider.c(1)))
                     return ConstantProvider.c(1) != 0;
 
-                if (base.Session.ak((RecordState)ConstantProvider.c(488), (FieldFlags)ConstantProvider.c(1)))
+                if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(488), (FieldFlags)ConstantProvider.c(1)))
                     return ConstantProvider.c(1) != 0;
 
-                if (base.Session.ak((RecordState)ConstantProvider.c(502), (FieldFlags)ConstantProvider.c(1)))
+                if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(502), (FieldFlags)ConstantProvider.c(1)))
                     return ConstantProvider.c(1) != 0;
             }
 
-            if (((Enum)Holder171.a(base.Session.eyb)).HasFlag((Enum)(FieldFlags)ConstantProvider.c(2)))
+            if (((Enum)base.Session.State.Options).HasFlag((Enum)(FieldFlags)ConstantProvider.c(2)))
             {
-                FieldFlags kind = base.Session.am((RecordState)ConstantProvider.c(587));
+                FieldFlags kind = base.Session.GetFieldKind((RecordState)ConstantProvider.c(587));
 
                 if ((int)kind == 0)
                     return ConstantProvider.c(1) != 0;
 
                 if ((int)kind == ConstantProvider.c(3)
-                    && string.IsNullOrEmpty(base.Session.ap((RecordState)ConstantProvider.c(607))))
+                    && string.IsNullOrEmpty(base.Session.GetFieldText((RecordState)ConstantProvider.c(607))))
                     return ConstantProvider.c(1) != 0;
 
-                if (string.IsNullOrEmpty(base.Session.ap((RecordState)ConstantProvider.c(18))))
+                if (string.IsNullOrEmpty(base.Session.GetFieldText((RecordState)ConstantProvider.c(18))))
                     return ConstantProvider.c(1) != 0;
 
-                if (base.Session.ak((RecordState)ConstantProvider.c(598), (FieldFlags)ConstantProvider.c(1)))
+                if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(598), (FieldFlags)ConstantProvider.c(1)))
                     return ConstantProvider.c(1) != 0;
 
-                if (string.IsNullOrEmpty(base.Session.ap((RecordState)ConstantProvider.c(75))))
+                if (string.IsNullOrEmpty(base.Session.GetFieldText((RecordState)ConstantProvider.c(75))))
                     return ConstantProvider.c(1) != 0;
 
-                if (base.Session.ak((RecordState)ConstantProvider.c(487), (FieldFlags)ConstantProvider.c(1)))
+                if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(487), (FieldFlags)ConstantProvider.c(1)))
                     return ConstantProvider.c(1) != 0;
 
-                if (base.Session.ak((RecordState)ConstantProvider.c(21), (FieldFlags)ConstantProvider.c(1)))
+                if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(21), (FieldFlags)ConstantProvider.c(1)))
                     return ConstantProvider.c(1) != 0;
 
-                if (string.IsNullOrEmpty(base.Session.ap((RecordState)ConstantProvider.c(506))))
+                if (string.IsNullOrEmpty(base.Session.GetFieldText((RecordState)ConstantProvider.c(506))))
                     return ConstantProvider.c(1) != 0;
             }
 
-            if (base.Session.ak((RecordState)ConstantProvider.c(26), (FieldFlags)ConstantProvider.c(1)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(26), (FieldFlags)ConstantProvider.c(1)))
                 return ConstantProvider.c(1) != 0;
 
-            if (base.Session.ak((RecordState)ConstantProvider.c(484), (FieldFlags)ConstantProvider.c(1)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(484), (FieldFlags)ConstantProvider.c(1)))
                 return ConstantProvider.c(1) != 0;
 
-            if (base.Session.ak((RecordState)ConstantProvider.c(489), (FieldFlags)ConstantProvider.c(1)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(489), (FieldFlags)ConstantProvider.c(1)))
                 return ConstantProvider.c(1) != 0;
 
             return ConstantProvider.c(2) != 0;
@@ -389,7 +389,7 @@ namespace App
         {
             // If the answer is not the c(2) value, flow continues with the access rights check and
             // the remaining states are not queued.
-            if (!base.Session.ak((RecordState)ConstantProvider.c(697), (FieldFlags)ConstantProvider.c(2)))
+            if (!base.Session.HasFieldKind((RecordState)ConstantProvider.c(697), (FieldFlags)ConstantProvider.c(2)))
             {
                 this.CheckAccessRights(tx);
 
@@ -398,7 +398,7 @@ namespace App
 
             // This pre-fills the related question only when the other field still holds the c(1)
             // value. State 693 is queued either way.
-            if (base.Session.ak((RecordState)ConstantProvider.c(358), (FieldFlags)ConstantProvider.c(1)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(358), (FieldFlags)ConstantProvider.c(1)))
             {
                 tx.AddWithResult(
                     (EState)ConstantProvider.c(454),
@@ -413,7 +413,7 @@ namespace App
 
         private void CheckNextAccess(StateTracker ty)
         {
-            if (Holder217.a(base.Session))
+            if (base.Session.HasSecondaryAnswers())
             {
                 this.RecordSelectedUser(ty);
 
@@ -425,7 +425,7 @@ namespace App
 
         private void HandleFirstAnswer(StateTracker tz)
         {
-            if (base.Session.ak((RecordState)ConstantProvider.c(566), (FieldFlags)ConstantProvider.c(2)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(566), (FieldFlags)ConstantProvider.c(2)))
             {
                 // SetState replaces the tracker state instead of adding to it, so any queued
                 // states are dropped.
@@ -439,7 +439,7 @@ namespace App
 
         private void HandleSecondAnswer(StateTracker ua)
         {
-            if (base.Session.ak((RecordState)ConstantProvider.c(699), (FieldFlags)ConstantProvider.c(2)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(699), (FieldFlags)ConstantProvider.c(2)))
             {
                 ua.SetState((EState)ConstantProvider.c(4));
 
@@ -455,7 +455,7 @@ namespace App
 
         private void HandleThirdAnswer(StateTracker ub)
         {
-            if (base.Session.ak((RecordState)ConstantProvider.c(575), (FieldFlags)ConstantProvider.c(2)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(575), (FieldFlags)ConstantProvider.c(2)))
             {
                 ub.SetState((EState)ConstantProvider.c(3));
 
@@ -467,7 +467,7 @@ namespace App
 
         private void HandleFourthAnswer(StateTracker uc)
         {
-            if (base.Session.ak((RecordState)ConstantProvider.c(576), (FieldFlags)ConstantProvider.c(2)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(576), (FieldFlags)ConstantProvider.c(2)))
             {
                 uc.SetState((EState)ConstantProvider.c(2));
 
@@ -476,7 +476,7 @@ namespace App
 
             // The same session test used in VerifyAccess decides here whether to go on to the next
             // access check or to ask the final question.
-            if (Holder216.a(base.Session))
+            if (base.Session.HasInitialAnswers())
             {
                 this.CheckNextAccess(uc);
 
@@ -488,7 +488,7 @@ namespace App
 
         private void HandleFinalAnswer(StateTracker ud)
         {
-            if (base.Session.ak((RecordState)ConstantProvider.c(117), (FieldFlags)ConstantProvider.c(2)))
+            if (base.Session.HasFieldKind((RecordState)ConstantProvider.c(117), (FieldFlags)ConstantProvider.c(2)))
             {
                 ud.SetState((EState)ConstantProvider.c(4));
 
@@ -508,7 +508,7 @@ namespace App
         {
             ue.AddState((EState)ConstantProvider.c(691));
 
-            if (Holder218.a(this.selectedUser))
+            if (this.selectedUser.demandeTelPourChaqueClient)
             {
                 ue.AddState((EState)ConstantProvider.c(701));
             }
@@ -522,7 +522,7 @@ namespace App
             // unanswered. The second pre-fills it with c(2), and any other value, null included,
             // pre-fills c(3). The next two methods follow the same three-way rule for their own
             // states.
-            string value = Holder219.a(this.selectedUser);
+            string value = this.selectedUser.optionTel;
 
             if (value == StringResources.a(13159))
             {
@@ -552,7 +552,7 @@ namespace App
 
         private void RecordSecondFlag(StateTracker ug)
         {
-            string value = Holder220.a(this.selectedUser);
+            string value = this.selectedUser.optionDecennale;
 
             if (value == StringResources.a(13159))
             {
@@ -582,7 +582,7 @@ namespace App
 
         private void RecordThirdFlag(StateTracker uh)
         {
-            string value = Holder221.a(this.selectedUser);
+            string value = this.selectedUser.optionCombustibles;
 
             if (value == StringResources.a(13159))
             {
@@ -614,7 +614,7 @@ namespace App
         {
             // When this company test passes, state 703 is added and the tracker check below is
             // skipped.
-            if (Holder222.a(this.company))
+            if (this.company.hasActu)
             {
                 ui.AddState((EState)ConstantProvider.c(703));
 
@@ -623,7 +623,7 @@ namespace App
 
             // State 692 depends on the tracker's current content, so it must be checked after the
             // flag states above have been added.
-            if (Holder223.a(ui))
+            if (ui.HasAnsweredState())
             {
                 ui.AddState((EState)ConstantProvider.c(692));
             }
@@ -635,7 +635,7 @@ namespace App
         /// </summary>
         private void CheckAccessRights(StateTracker uj)
         {
-            if (Holder210.a(base.Session))
+            if (base.Session.HasPrimaryAnswers())
             {
                 this.CheckNextAccess(uj);
 

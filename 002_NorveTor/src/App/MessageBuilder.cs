@@ -29,7 +29,7 @@ namespace App
             string Resultat = $"Chez {proprietaire}<br/>";
             if(!string.IsNullOrEmpty(ligne1))
             {
-                Resultat += $"{ligne1} <b /> ";
+                Resultat += $"{ligne1} <br/> ";
             }
             if (!string.IsNullOrEmpty(ligne2))
             {
@@ -42,7 +42,7 @@ namespace App
                 Resultat += " " + cp;
                 if (!string.IsNullOrEmpty(pays))
                 {
-                    Resultat += $" a é {pays} &nbsp;";
+                    Resultat += $" à {pays} &nbsp;";
                 }
             }
             else if (!string.IsNullOrEmpty(pays))

@@ -133,7 +133,7 @@ namespace App
                     {
                         lText += GetString(148749);
                     }
-                    lText += lChoice.label;
+                    lText += lChoice.title;
                 }
             }
             else
@@ -141,7 +141,7 @@ namespace App
                 var lChoice = ResolveChoice(aQuestion);
                 if (lChoice != null)
                 {
-                    lText = lChoice.label;
+                    lText = lChoice.title;
                 }
             }
 
@@ -177,7 +177,7 @@ namespace App
                         }
                     }
                     // The PDF label takes precedence over the screen label for each choice.
-                    lText += lChoice.labelPDF != null ? lChoice.labelPDF : lChoice.label;
+                    lText += lChoice.labelPDF != null ? lChoice.labelPDF : lChoice.title;
                 }
             }
             else
@@ -286,7 +286,7 @@ namespace App
                 // Blocks the calling thread until the lookup completes. A failed task surfaces
                 // here as an AggregateException. An id of 0 clears the conduit instead of
                 // querying.
-                var lTask = Conduit.GetAsync(aAnswer.IdNumber.ToString());
+                var lTask = DeviceRepository.GetConduitByIdAsync(aAnswer.IdNumber.ToString());
                 lTask.Wait();
                 PrimaryConduit = lTask.Result;
             }
@@ -366,7 +366,7 @@ namespace App
 
         private string FormatLengthRatio(QuestionView.Answer aAnswer, RecordState aReference)
         {
-            return string.Concat(NumberTools.Format(aAnswer.FirstDecimal * GetFloat(11) / GetFieldFloat(aReference), GetInt(3)), GetString(148042));
+            return string.Concat(Helpers.FormatRounded(aAnswer.FirstDecimal * GetFloat(11) / GetFieldFloat(aReference), GetInt(3)), GetString(148042));
         }
 
         /// <summary>
@@ -460,7 +460,7 @@ namespace App
                                         // answer unset, with id 0, rather than half filled.
                                         try
                                         {
-                                            var lText = NumberTools.FormatDimensions(GetTotalArea(), GetFieldFloat((RecordState)GetInt(192)), GetFieldFloat((RecordState)GetInt(193)));
+                                            var lText = Helpers.ComputeSlopeLength(GetTotalArea(), GetFieldFloat((RecordState)GetInt(192)), GetFieldFloat((RecordState)GetInt(193)));
                                             lAnswer.Id = (FieldFlags)GetInt(2);
                                             lAnswer.FirstText = lText;
                                         }
@@ -476,7 +476,7 @@ namespace App
                                         // Same blocking lookup as LoadPrimaryConduit, but it fills
                                         // SecondaryConduit. The original first text is kept in
                                         // ThirdText before anything else runs.
-                                        var lTask = Conduit.GetAsync(lAnswer.IdNumber.ToString());
+                                        var lTask = DeviceRepository.GetConduitByIdAsync(lAnswer.IdNumber.ToString());
                                         lTask.Wait();
                                         SecondaryConduit = lTask.Result;
                                     }
@@ -514,7 +514,7 @@ namespace App
                                     }
                                     else
                                     {
-                                        var lTask = AppareilBDD.GetAsync(lAnswer.IdNumber.ToString());
+                                        var lTask = DeviceRepository.GetDeviceByIdAsync(lAnswer.IdNumber.ToString());
                                         lTask.Wait();
                                         Appliance = lTask.Result;
                                         if (Appliance == null)
@@ -553,7 +553,7 @@ namespace App
                         {
                             float lValue = lAnswer.FirstDecimal / GetFloat(36);
                             lAnswer.SecondText = lValue.ToString();
-                            lAnswer.ThirdText = string.Format(GetString(11728), NumberTools.Format(lAnswer.FirstDecimal / GetFloat(36), GetInt(4)));
+                            lAnswer.ThirdText = string.Format(GetString(11728), Helpers.FormatRounded(lAnswer.FirstDecimal / GetFloat(36), GetInt(4)));
                         }
                     }
                     else if (lKind == GetInt(501))
@@ -823,7 +823,7 @@ namespace App
                     {
                         try
                         {
-                            var lText = NumberTools.FormatDimensions(GetFieldFloat((RecordState)GetInt(102)), GetFieldFloat((RecordState)GetInt(196)), GetFieldFloat((RecordState)GetInt(182)));
+                            var lText = Helpers.ComputeSlopeLength(GetFieldFloat((RecordState)GetInt(102)), GetFieldFloat((RecordState)GetInt(196)), GetFieldFloat((RecordState)GetInt(182)));
                             lAnswer.Id = (FieldFlags)GetInt(2);
                             lAnswer.FirstText = lText;
                         }
@@ -843,7 +843,7 @@ namespace App
                         {
                             try
                             {
-                                var lText = NumberTools.FormatDimensions(GetFieldFloat((RecordState)GetInt(413)), GetFieldFloat((RecordState)GetInt(106)), GetFieldFloat((RecordState)GetInt(341)));
+                                var lText = Helpers.ComputeSlopeLength(GetFieldFloat((RecordState)GetInt(413)), GetFieldFloat((RecordState)GetInt(106)), GetFieldFloat((RecordState)GetInt(341)));
                                 lAnswer.Id = (FieldFlags)GetInt(2);
                                 lAnswer.FirstText = lText;
                             }
@@ -860,7 +860,7 @@ namespace App
                         }
                         else if ((int)lAnswer.Id == GetInt(3))
                         {
-                            lAnswer.ThirdText = string.Concat(NumberTools.Format(lAnswer.FirstDecimal, GetInt(3)), GetString(148042));
+                            lAnswer.ThirdText = string.Concat(Helpers.FormatRounded(lAnswer.FirstDecimal, GetInt(3)), GetString(148042));
                         }
                     }
                 }
@@ -872,7 +872,7 @@ namespace App
                     }
                     else if ((int)lAnswer.Id == GetInt(3))
                     {
-                        lAnswer.ThirdText = string.Concat(NumberTools.Format(lAnswer.FirstDecimal, GetInt(3)), GetString(148042));
+                        lAnswer.ThirdText = string.Concat(Helpers.FormatRounded(lAnswer.FirstDecimal, GetInt(3)), GetString(148042));
                     }
                 }
                 else if (lKind == GetInt(336))
@@ -883,7 +883,7 @@ namespace App
                     }
                     else if ((int)lAnswer.Id == GetInt(3))
                     {
-                        lAnswer.ThirdText = string.Concat(NumberTools.Format(lAnswer.FirstDecimal, GetInt(3)), GetString(148042));
+                        lAnswer.ThirdText = string.Concat(Helpers.FormatRounded(lAnswer.FirstDecimal, GetInt(3)), GetString(148042));
                     }
                 }
                 else if (lKind == GetInt(193))
@@ -1240,8 +1240,8 @@ namespace App
                                 {
                                     if (lId == GetInt(2))
                                     {
-                                        double lRoot = NumberTools.ToDouble(lAnswer.FirstNumber);
-                                        aEntries.AirOutletSection = NumberTools.ToInt(lRoot).ToString();
+                                        double lRoot = Helpers.ComputeSquareArea(lAnswer.FirstNumber);
+                                        aEntries.AirOutletSection = Helpers.RoundToInt(lRoot).ToString();
                                         aEntries.AirOutletGrilleZeta = GetString(148212);
                                     }
                                     else
@@ -2063,14 +2063,14 @@ namespace App
 
                 if ((int)lAnswer.Id == GetInt(2))
                 {
-                    return NumberTools.ToInt(NumberTools.ToDouble(lFirst));
+                    return Helpers.RoundToInt(Helpers.ComputeSquareArea(lFirst));
                 }
 
                 int lSecond = lAnswer.SecondNumber;
 
                 if ((int)lAnswer.Id == GetInt(3))
                 {
-                    return NumberTools.ToInt(NumberTools.Combine(lFirst, lSecond));
+                    return Helpers.RoundToInt(Helpers.ComputeBlendedArea(lFirst, lSecond));
                 }
 
                 return lFirst * lSecond;
@@ -2094,7 +2094,7 @@ namespace App
 
                 if ((int)lId == GetInt(3))
                 {
-                    return NumberTools.ToInt(NumberTools.ToDouble(lAnswer.FirstNumber));
+                    return Helpers.RoundToInt(Helpers.ComputeSquareArea(lAnswer.FirstNumber));
                 }
 
                 return GetInt(1);
@@ -2280,12 +2280,12 @@ namespace App
 
             if (lIndex == 0)
             {
-                return NumberTools.Format(lTable[0], GetInt(3));
+                return Helpers.FormatRounded(lTable[0], GetInt(3));
             }
 
             // Linear interpolation between the two table entries that bracket the ratio. All four
             // arrays must have the same length, because one index addresses them all.
-            return NumberTools.Format(NumberTools.Interpolate(sAreaRatios[lIndex - 1], sAreaRatios[lIndex], lTable[lIndex - 1], lTable[lIndex], lRatio), GetInt(3));
+            return Helpers.FormatRounded(Helpers.InterpolateLinear(sAreaRatios[lIndex - 1], sAreaRatios[lIndex], lTable[lIndex - 1], lTable[lIndex], lRatio), GetInt(3));
         }
 
         public string GetFieldPairText(RecordState aFirst, RecordState aSecond)
@@ -2637,30 +2637,30 @@ namespace App
                 switch (lState - GetInt(232))
                 {
                     case 0:
-                        return NumberTools.Format(GetDouble(27) * GetFieldFloat((RecordState)GetInt(444)) + GetDouble(28), GetInt(2));
+                        return Helpers.FormatRounded(GetDouble(27) * GetFieldFloat((RecordState)GetInt(444)) + GetDouble(28), GetInt(2));
                     case 1:
-                        return NumberTools.Format(GetDouble(29) * GetFieldFloat((RecordState)GetInt(53)) - GetDouble(30), GetInt(2));
+                        return Helpers.FormatRounded(GetDouble(29) * GetFieldFloat((RecordState)GetInt(53)) - GetDouble(30), GetInt(2));
                     case 2:
-                        return NumberTools.Format(GetDouble(31) * GetFieldFloat((RecordState)GetInt(707)) + GetDouble(32), GetInt(1));
+                        return Helpers.FormatRounded(GetDouble(31) * GetFieldFloat((RecordState)GetInt(707)) + GetDouble(32), GetInt(1));
                 }
 
                 if (lState == GetInt(16))
                 {
-                    return NumberTools.Format(GetDouble(33) * GetFieldFloat((RecordState)GetInt(75)) - GetDouble(34), GetInt(2));
+                    return Helpers.FormatRounded(GetDouble(33) * GetFieldFloat((RecordState)GetInt(75)) - GetDouble(34), GetInt(2));
                 }
 
                 if (lState == GetInt(229))
                 {
-                    return NumberTools.Format(GetDouble(35) * GetFieldFloat((RecordState)GetInt(75)) + GetDouble(36), GetInt(1));
+                    return Helpers.FormatRounded(GetDouble(35) * GetFieldFloat((RecordState)GetInt(75)) + GetDouble(36), GetInt(1));
                 }
             }
             else if (lState == GetInt(224))
             {
-                return NumberTools.Format(GetDouble(23) * GetFieldFloat((RecordState)GetInt(444)) - GetDouble(24), GetInt(2));
+                return Helpers.FormatRounded(GetDouble(23) * GetFieldFloat((RecordState)GetInt(444)) - GetDouble(24), GetInt(2));
             }
             else if (lState == GetInt(225))
             {
-                return NumberTools.Format(GetDouble(25) * GetFieldFloat((RecordState)GetInt(444)) + GetDouble(26), GetInt(1));
+                return Helpers.FormatRounded(GetDouble(25) * GetFieldFloat((RecordState)GetInt(444)) + GetDouble(26), GetInt(1));
             }
 
             throw new ArgumentException(string.Concat(GetString(147505), aState));

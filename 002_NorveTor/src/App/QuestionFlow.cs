@@ -46,19 +46,19 @@ namespace App
             var hasFollowUp = false;
             var isValidated = false;
 
-            var answer = step.Session.GetState(Holder226.a(view));
+            var answer = step.Session.GetState(view.GetKind());
 
             if (answer.IsUnset())
             {
-                StepRecorder.a(Holder280.a(view), step.Session);
+                PostStateMessages(view.GetState(), step.Session);
             }
             else
             {
-                var answeredChoice = view.questionData.a(answer.Id);
+                var answeredChoice = view.questionData.FindChoice(answer.Id);
                 FormFactory.Choix displayedChoice = null;
                 bool isChanged;
 
-                if ((int)view.questionData.i == Code(5))
+                if ((int)view.questionData.Layout == Code(5))
                 {
                     // An unset selection (-1) counts as index 0 here, so it only counts as a
                     // change when the stored IdNumber is not 0.
@@ -67,20 +67,20 @@ namespace App
                 else
                 {
                     if (view.selectedIndex >= 0)
-                        displayedChoice = view.questionData.dpf != null ? view.questionData.dpf[view.selectedIndex] : null;
+                        displayedChoice = view.questionData.Choices != null ? view.questionData.Choices[view.selectedIndex] : null;
 
                     // Choices are compared by reference, and an answer with no matching stored
                     // choice never counts as changed.
                     isChanged = answeredChoice != null && !ReferenceEquals(answeredChoice, displayedChoice);
                 }
 
-                isValidated = step.Session.Dossier.isAnswerValidated(view.questionData.dnx);
+                isValidated = step.Session.Dossier.isAnswerValidated(view.questionData.Kind);
 
                 if (isChanged)
                 {
                     // displayedChoice is still null on this path when the question type equals
                     // Code(5), so this comparison depends on that type never matching Code(64).
-                    if ((int)Holder280.a(view) == Code(64) && (int)displayedChoice.ChoiceId == Code(7))
+                    if ((int)view.GetState() == Code(64) && (int)displayedChoice.ChoiceId == Code(7))
                     {
                         // Choosing this option clears the dependent fields right away and
                         // evaluates the condition with no popup, skipping every later step
@@ -93,12 +93,12 @@ namespace App
                         step.Session.ClearField(Field(322));
                         step.Session.ClearField(Field(326));
 
-                        return await ConditionEvaluator.a(condition);
+                        return await Helpers.RunFuncOnMainThreadAsync(condition);
                     }
 
-                    ResultRecorder.a(Holder280.a(view), step.Session);
+                    ReportStateFeedback(view.GetState(), step.Session);
 
-                    var items = ItemProvider.a(Holder280.a(view));
+                    var items = GetStateItems(view.GetState());
                     if (items != null)
                     {
                         hasFollowUp = true;
@@ -108,28 +108,28 @@ namespace App
                         onCompleted = () => step.Session.ClearFields(items);
                     }
 
-                    var chapter = ChapterCounter.a(Holder280.a(view));
+                    var chapter = GetStateCode(view.GetState());
                     if (chapter > 0)
                     {
                         hasFollowUp = true;
                         onCompleted = () => step.Session.Dossier.ResetChapitre(chapter);
                     }
 
-                    if (ChoiceValidator.a(Holder280.a(view), displayedChoice, ref nextState, ref followState))
+                    if (ResolveNextState(view.GetState(), displayedChoice, ref nextState, ref followState))
                         hasFollowUp = true;
                 }
 
                 // When this returns true no follow-up popup is shown even after a change; the
                 // option check below runs only when it is false and then switches the flow to a
-                // fixed state pair gated by SubmissionGate.
-                if (AnswerValidator2.a(Holder280.a(view), step.Session, displayedChoice, answeredChoice))
+                // fixed state pair gated by RestartFromFirstPage.
+                if (IsTransitionAllowed(view.GetState(), step.Session, displayedChoice, answeredChoice))
                 {
                     hasFollowUp = false;
                 }
-                else if (OptionChecker.a(Holder280.a(view), displayedChoice))
+                else if (IsRestartChoice(view.GetState(), displayedChoice))
                 {
                     hasFollowUp = true;
-                    condition = () => SubmissionGate.a(step);
+                    condition = () => RestartFromFirstPage(step);
                     isValidated = step.Session.Dossier.isAnswerValidated(Field(195));
                     nextState = State(727);
                     followState = State(737);
@@ -138,7 +138,7 @@ namespace App
 
             // The first popup state that the page agrees to display stops the step: it is shown
             // and false is returned, so no clearing or state change happens on this pass.
-            foreach (var popupState in PopupProvider.a(view, step.Session))
+            foreach (var popupState in GetPopupStates(view, step.Session))
             {
                 if (page.shouldDisplayPopup(popupState))
                 {
@@ -148,13 +148,13 @@ namespace App
             }
 
             if (!hasFollowUp)
-                return await ConditionEvaluator.a(condition);
+                return await Helpers.RunFuncOnMainThreadAsync(condition);
 
             // The result is applied directly only when a real follow state was set and the answer
             // is already validated; otherwise the user confirms through a popup first.
             if (followState != State(706) && isValidated)
             {
-                ResultApplier.a(page, step.Session, nextState, followState, onCompleted, condition);
+                ApplyFollowState(page, step.Session, nextState, followState, onCompleted, condition);
             }
             else
             {
@@ -172,7 +172,7 @@ namespace App
             }
 
             // A follow-up always returns false here, because the flow carries on later from the
-            // popup or from ResultApplier rather than through this return value.
+            // popup or from ApplyFollowState rather than through this return value.
             return false;
         }
 
@@ -529,10 +529,10 @@ namespace App
         {
             step.Session.State = new Session();
 
-            var firstPage = Holder155.a().MainPage.Navigation.NavigationStack.First();
+            var firstPage = MainApp.GetInstance().MainPage.Navigation.NavigationStack.First();
 
-            Holder155.a().i(() => Device.BeginInvokeOnMainThread(() =>
-                Holder228.a((MyContentPage)firstPage, step, new StateTracker(default(EState)), null, null, true)));
+            MainApp.GetInstance().RunOnMainThread(() => Device.BeginInvokeOnMainThread(() =>
+                QuestionFlow.ShowNextPage((MyContentPage)firstPage, step, new StateTracker(default(EState)), null, null, true)));
 
             return true;
         }

@@ -31,7 +31,7 @@ namespace App
         {
             // Each time the page loads, the shown question is recorded in the project before the
             // title is set.
-            _projet.AddQuestion(CurrentQuestion);
+            _projet.RefreshState(CurrentQuestion);
 
             // The title text depends on the current tracker and page state.
             Title = CurrentQuestion.questionData.GetText(_diagFlux, _state);

@@ -19,7 +19,7 @@ namespace App
         public static StateTracker CollectStates(ProjectReport diagFlux, StateTracker childFlux, ref List<FormFactory.Question> lastQ)
         {
             List<EState> list = childFlux.GetStates(false);
-            StateTracker r = new StateTracker(Holder224.a(childFlux).ToArray());
+            StateTracker r = new StateTracker(childFlux.GetHighStates().ToArray());
 
             foreach (var item in list)
             {
@@ -31,13 +31,13 @@ namespace App
                 }
 
                 QuestionView.Answer mee = cgh.Value;
-                QuestionView dnx = Holder225.a(item, diagFlux, null);
+                QuestionView dnx = QuestionView.Create(item, diagFlux, null);
                 // An answer with Id 0 and no FirstText counts as empty, so the stored answer is
                 // looked up instead; if that is unset too, the state is dropped from both the
                 // result and lastQ.
                 if (mee.Id == 0 && mee.FirstText == null)
                 {
-                    mee = diagFlux.l(item, Holder226.a(dnx));
+                    mee = diagFlux.ResolveState(item, dnx.GetKind());
                     if (mee.IsUnset())
                         continue;
                 }
@@ -79,7 +79,7 @@ namespace App
             // Counts pages below the current one, e.g. a stack of 4 gives 3.
             int navSize = (ui.Navigation.NavigationStack.Count) - 1;
 
-            Holder227.a().setReponses(parent, last, navSize);
+            MainApp.GetCurrentDossierClient().setReponses(parent, last, navSize);
         }
     }
 }

@@ -46,7 +46,7 @@ namespace App
         {
             StateTracker route = new StateTracker();
 
-            foreach (EState item in Holder224.a(flow))
+            foreach (EState item in flow.GetHighStates())
             {
                 route.AddState(item);
             }

@@ -30,1524 +30,1524 @@ namespace App
             switch ((int)l_code_page - ConstantProvider.c(43))
             {
                 case 0:
-                    return new QuestionView(Holder281.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateDetailsPage(l_bdd_prov));
                 case 1:
-                    return new QuestionView(Holder282.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateDefaultDetailPage(l_bdd_prov));
                 case 2:
-                    return new QuestionView(Holder283.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateBlankPage(l_bdd_prov));
                 case 3:
-                    return new QuestionView(Holder284.a());
+                    return new QuestionView(FormFactory.CreateStandardPage2());
                 case 8:
-                    return new QuestionView(Holder285.a());
+                    return new QuestionView(FormFactory.CreateChecklistPage());
                 case 4:
                 case 6:
-                    return new QuestionView(Holder286.a());
+                    return new QuestionView(FormFactory.CreateIntroPage2());
                 case 7:
-                    return new QuestionView(Holder287.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateNotePage(l_bdd_prov));
                 case 5:
-                    return new QuestionView(Holder288.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateSummaryPage(l_bdd_prov));
                 case 10:
-                    return new QuestionView(Holder289.a());
+                    return new QuestionView(FormFactory.CreateFinishPage2());
                 case 11:
-                    return new QuestionView(Holder290.a());
+                    return new QuestionView(FormFactory.CreateSuccessPage());
                 case 12:
-                    return new QuestionView(Holder291.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 13:
-                    return new QuestionView(Holder292.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 14:
-                    return new QuestionView(Holder293.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 15:
-                    return new QuestionView(Holder294.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 16:
-                    return new QuestionView(Holder295.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 17:
-                    return new QuestionView(Holder296.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 18:
-                    return new QuestionView(Holder297.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 19:
-                    return new QuestionView(Holder298.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 20:
-                    return new QuestionView(Holder299.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 21:
-                    return new QuestionView(Holder300.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 22:
-                    return new QuestionView(Holder301.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 23:
-                    return new QuestionView(Holder302.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 24:
-                    return new QuestionView(Holder303.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 25:
-                    return new QuestionView(Holder304.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 26:
-                    return new QuestionView(Holder305.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 27:
-                    return new QuestionView(Holder306.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 28:
-                    return new QuestionView(Holder307.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 29:
-                    return new QuestionView(Holder308.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 30:
-                    return new QuestionView(Holder309.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 31:
-                    return new QuestionView(Holder310.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 32:
-                    return new QuestionView(Holder311.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 33:
-                    return new QuestionView(Holder312.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 34:
-                    return new QuestionView(Holder313.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 35:
-                    return new QuestionView(Holder314.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 36:
-                    return new QuestionView(Holder315.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 37:
-                    return new QuestionView(Holder316.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateResultForAccount(l_bdd_prov));
                 case 38:
-                    return new QuestionView(Holder317.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateReportForm(l_prov_station));
                 case 39:
-                    return new QuestionView(Holder318.a());
+                    return new QuestionView(FormFactory.CreateContactForm2());
                 case 40:
-                    return new QuestionView(Holder319.a());
+                    return new QuestionView(FormFactory.CreateAddressForm());
                 case 41:
-                    return new QuestionView(Holder320.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateErrorForm(l_prov_station));
                 case 42:
-                    return new QuestionView(Holder321.a());
+                    return new QuestionView(FormFactory.CreateSummaryForm());
                 case 43:
-                    return new QuestionView(Holder322.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateRecordForm(l_prov_station));
                 case 44:
-                    return new QuestionView(Holder323.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateTwoChoiceQuestion(l_prov_station));
                 case 45:
-                    return new QuestionView(Holder324.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateFourChoiceQuestion(l_prov_station));
                 case 46:
-                    return new QuestionView(Holder325.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 47:
-                    return new QuestionView(Holder326.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 48:
                 case 601:
-                    return new QuestionView(Holder327.a());
+                    return new QuestionView(FormFactory.CreateWelcome());
                 case 49:
-                    return new QuestionView(Holder328.a());
+                    return new QuestionView(FormFactory.CreateAcceptance());
                 case 50:
-                    return new QuestionView(Holder329.a());
+                    return new QuestionView(FormFactory.CreateDecline());
                 case 51:
-                    return new QuestionView(Holder330.a());
+                    return new QuestionView(FormFactory.CreateChoiceAccept());
                 case 52:
-                    return new QuestionView(Holder331.a());
+                    return new QuestionView(FormFactory.CreateChoiceDecline());
                 case 53:
-                    return new QuestionView(Holder332.a());
+                    return new QuestionView(FormFactory.CreateThreeChoiceQuestion());
                 case 54:
-                    return new QuestionView(Holder333.a());
+                    return new QuestionView(FormFactory.CreateDefaultQuestion());
                 case 55:
-                    return new QuestionView(Holder334.a());
+                    return new QuestionView(FormFactory.CreateFieldQuestion());
                 case 56:
-                    return new QuestionView(Holder335.a());
+                    return new QuestionView(FormFactory.CreateRangeQuestion());
                 case 57:
-                    return new QuestionView(Holder336.a());
+                    return new QuestionView(FormFactory.CreateInfoQuestion());
                 case 58:
-                    return new QuestionView(Holder337.a());
+                    return new QuestionView(FormFactory.CreateMinMaxQuestion());
                 case 59:
-                    return new QuestionView(Holder338.a());
+                    return new QuestionView(FormFactory.CreateLabelledQuestion());
                 case 60:
-                    return new QuestionView(Holder339.a());
+                    return new QuestionView(FormFactory.CreateSimpleQuestion());
                 case 61:
-                    return new QuestionView(Holder340.a());
+                    return new QuestionView(FormFactory.CreateDefaultTextQuestion());
                 case 62:
-                    return new QuestionView(Holder341.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateContextualQuestion(l_bdd_prov));
                 case 63:
-                    return new QuestionView(Holder342.a());
+                    return new QuestionView(FormFactory.CreateDefaultTitledQuestion());
                 case 64:
-                    return new QuestionView(Holder343.a());
+                    return new QuestionView(FormFactory.CreateDefaultMultiChoiceQuestion());
                 case 65:
-                    return new QuestionView(Holder344.a());
+                    return new QuestionView(FormFactory.CreateDefaultListQuestion());
                 case 66:
-                    return new QuestionView(Holder345.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildFromContext(l_bdd_prov));
                 case 67:
-                    return new QuestionView(Holder346.a());
+                    return new QuestionView(FormFactory.CreateBinaryPrompt());
                 case 68:
-                    return new QuestionView(Holder347.a());
+                    return new QuestionView(FormFactory.CreateDefaultForm2());
                 case 69:
-                    return new QuestionView(Holder348.a());
+                    return new QuestionView(FormFactory.CreateDefaultListPrompt());
                 case 70:
-                    return new QuestionView(Holder349.a());
+                    return new QuestionView(FormFactory.CreateSizedPrompt());
                 case 71:
-                    return new QuestionView(Holder350.a());
+                    return new QuestionView(FormFactory.CreateTwoChoiceDefault());
                 case 72:
-                    return new QuestionView(Holder351.a());
+                    return new QuestionView(FormFactory.CreateValuePrompt());
                 case 73:
-                    return new QuestionView(Holder352.a());
+                    return new QuestionView(FormFactory.CreateCodePrompt());
                 case 74:
-                    return new QuestionView(Holder353.a());
+                    return new QuestionView(FormFactory.CreateNullCodePrompt());
                 case 75:
-                    return new QuestionView(Holder354.a());
+                    return new QuestionView(FormFactory.CreateUnlabeledPrompt());
                 case 76:
-                    return new QuestionView(Holder355.a());
+                    return new QuestionView(FormFactory.CreateHeaderPrompt());
                 case 77:
-                    return new QuestionView(Holder356.a());
+                    return new QuestionView(FormFactory.CreateBlankPrompt());
                 case 78:
-                    return new QuestionView(Holder357.a());
+                    return new QuestionView(FormFactory.CreateShortPrompt());
                 case 79:
-                    return new QuestionView(Holder358.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateContextPrompt(l_bdd_prov));
                 case 80:
-                    return new QuestionView(Holder359.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateReportPrompt(l_bdd_prov));
                 case 81:
-                    return new QuestionView(Holder360.a());
+                    return new QuestionView(FormFactory.CreateSummaryPrompt());
                 case 82:
-                    return new QuestionView(Holder361.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateDetailPrompt(l_bdd_prov));
                 case 83:
-                    return new QuestionView(Holder362.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateWidePrompt(l_bdd_prov));
                 case 84:
-                    return new QuestionView(Holder363.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateRequestPrompt(l_prov_station));
                 case 85:
-                    return new QuestionView(Holder364.a());
+                    return new QuestionView(FormFactory.CreateCompactPrompt());
                 case 86:
-                    return new QuestionView(Holder365.a());
+                    return new QuestionView(FormFactory.CreateTitledPrompt());
                 case 87:
-                    return new QuestionView(Holder366.a());
+                    return new QuestionView(FormFactory.CreateFieldPrompt());
                 case 88:
-                    return new QuestionView(Holder367.a());
+                    return new QuestionView(FormFactory.CreateGroupPrompt());
                 case 89:
-                    return new QuestionView(Holder368.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateLinkedPrompt(l_bdd_prov));
                 case 90:
-                    return new QuestionView(Holder369.a());
+                    return new QuestionView(FormFactory.CreateNotePrompt());
                 case 91:
-                    return new QuestionView(Holder370.a());
+                    return new QuestionView(FormFactory.CreateNamedPrompt());
                 case 92:
-                    return new QuestionView(Holder371.a());
+                    return new QuestionView(FormFactory.CreateNamedChoicePrompt());
                 case 93:
-                    return new QuestionView(Holder372.a());
+                    return new QuestionView(FormFactory.CreateLabeledPrompt());
                 case 94:
-                    return new QuestionView(Holder373.a());
+                    return new QuestionView(FormFactory.CreateLabeledListPrompt());
                 case 95:
-                    return new QuestionView(Holder374.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateResultPrompt(l_bdd_prov));
                 case 96:
-                    return new QuestionView(Holder375.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateRequestNotice(l_prov_station));
                 case 97:
-                    return new QuestionView(Holder376.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateContextResult(l_bdd_prov));
                 case 98:
-                    return new QuestionView(Holder377.a());
+                    return new QuestionView(FormFactory.CreateLookupPrompt());
                 case 99:
-                    return new QuestionView(Holder378.a());
+                    return new QuestionView(FormFactory.CreateTextPrompt());
                 case 100:
-                    return new QuestionView(Holder379.a());
+                    return new QuestionView(FormFactory.CreateIntroPage());
                 case 101:
-                    return new QuestionView(Holder380.a());
+                    return new QuestionView(FormFactory.CreateDefaultStatusPage());
                 case 102:
-                    return new QuestionView(Holder381.a());
+                    return new QuestionView(FormFactory.CreateDefaultDetailPage());
                 case 103:
-                    return new QuestionView(Holder382.a());
+                    return new QuestionView(FormFactory.CreateDefaultSummaryPage());
                 case 104:
-                    return new QuestionView(Holder383.a());
+                    return new QuestionView(FormFactory.CreateDefaultReviewPage());
                 case 105:
-                    return new QuestionView(Holder384.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateSubjectPage(l_prov_station));
                 case 106:
-                    return new QuestionView(Holder385.a());
+                    return new QuestionView(FormFactory.CreateWelcomePage2());
                 case 107:
-                    return new QuestionView(Holder386.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateRetryPage(l_prov_station));
                 case 108:
-                    return new QuestionView(Holder387.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateMeasurementPage(l_bdd_prov));
                 case 109:
-                    return new QuestionView(Holder388.a());
+                    return new QuestionView(FormFactory.CreateConfirmPage());
                 case 110:
-                    return new QuestionView(Holder389.a());
+                    return new QuestionView(FormFactory.CreateFinalPage());
                 case 111:
-                    return new QuestionView(Holder390.a());
+                    return new QuestionView(FormFactory.CreateClosingPage());
                 case 112:
-                    return new QuestionView(Holder391.a());
+                    return new QuestionView(FormFactory.CreateFeedbackPage());
                 case 113:
-                    return new QuestionView(Holder392.a());
+                    return new QuestionView(FormFactory.CreateChoicePage());
                 case 114:
-                    return new QuestionView(Holder393.a());
+                    return new QuestionView(FormFactory.CreateInfoPage());
                 case 115:
-                    return new QuestionView(Holder394.a());
+                    return new QuestionView(FormFactory.CreateSummary());
                 case 116:
-                    return new QuestionView(Holder395.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateQuestionnaireYes(l_prov_station));
                 case 117:
-                    return new QuestionView(Holder396.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateQuestionnaireNo(l_prov_station));
                 case 118:
-                    return new QuestionView(Holder397.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreatePatientSurvey(l_bdd_prov));
                 case 119:
-                    return new QuestionView(Holder398.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateContactSurvey(l_bdd_prov));
                 case 120:
-                    return new QuestionView(Holder399.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateStatusReport(l_bdd_prov));
                 case 121:
-                    return new QuestionView(Holder400.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateSummaryReport(l_bdd_prov));
                 case 122:
-                    return new QuestionView(Holder401.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateHistoryForm(l_bdd_prov));
                 case 123:
-                    return new QuestionView(Holder402.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateExamForm(l_bdd_prov));
                 case 124:
-                    return new QuestionView(Holder403.a());
+                    return new QuestionView(FormFactory.CreateEmptyForm());
                 case 125:
-                    return new QuestionView(Holder404.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateReviewPage(l_bdd_prov));
                 case 126:
-                    return new QuestionView(Holder405.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateFirstReview(l_bdd_prov));
                 case 127:
-                    return new QuestionView(Holder406.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateSecondReview(l_bdd_prov));
                 case 128:
-                    return new QuestionView(Holder407.a());
+                    return new QuestionView(FormFactory.CreateDefaultTask());
                 case 129:
-                    return new QuestionView(Holder408.a());
+                    return new QuestionView(FormFactory.CreateOptionsPage2());
                 case 130:
-                    return new QuestionView(Holder409.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 131:
-                    return new QuestionView(Holder410.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 132:
-                    return new QuestionView(Holder411.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateSummaryPage2(l_bdd_prov));
                 case 133:
-                    return new QuestionView(Holder412.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateFieldsPage(l_bdd_prov));
                 case 134:
-                    return new QuestionView(Holder413.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateTotalsPage(l_prov_station));
                 case 135:
-                    return new QuestionView(Holder414.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateErrorPage2(l_bdd_prov));
                 case 136:
-                    return new QuestionView(Holder415.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateAddressPage(l_bdd_prov));
                 case 137:
-                    return new QuestionView(Holder416.a());
+                    return new QuestionView(FormFactory.CreateConfirmPage3());
                 case 138:
-                    return new QuestionView(Holder417.a());
+                    return new QuestionView(FormFactory.CreateReviewPage2());
                 case 139:
-                    return new QuestionView(Holder418.a());
+                    return new QuestionView(FormFactory.CreateIntroPage3());
                 case 140:
-                    return new QuestionView(Holder419.a());
+                    return new QuestionView(FormFactory.CreateInterestsPage());
                 case 141:
-                    return new QuestionView(Holder420.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateDetailsPage2(l_bdd_prov));
                 case 142:
-                    return new QuestionView(Holder421.a());
+                    return new QuestionView(FormFactory.CreateClosingPage2());
                 case 143:
-                    return new QuestionView(Holder422.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 144:
-                    return new QuestionView(Holder423.a());
+                    return new QuestionView(FormFactory.BuildIntroPage());
                 case 145:
-                    return new QuestionView(Holder424.a());
+                    return new QuestionView(FormFactory.BuildChoicePage());
                 case 146:
-                    return new QuestionView(Holder425.a());
+                    return new QuestionView(FormFactory.BuildFormPage());
                 case 147:
-                    return new QuestionView(Holder426.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 148:
-                    return new QuestionView(Holder427.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildSubjectPage(l_bdd_prov));
                 case 149:
-                    return new QuestionView(Holder428.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 150:
-                    return new QuestionView(Holder429.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildSummaryPage(l_bdd_prov));
                 case 151:
-                    return new QuestionView(Holder430.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 152:
-                    return new QuestionView(Holder431.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildRatingPage(l_bdd_prov));
                 case 153:
-                    return new QuestionView(Holder432.a());
+                    return new QuestionView(FormFactory.BuildNotePage());
                 case 154:
-                    return new QuestionView(Holder433.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildOptionListPage(l_bdd_prov));
                 case 155:
-                    return new QuestionView(Holder434.a());
+                    return new QuestionView(FormFactory.BuildConfirmPage());
                 case 156:
-                    return new QuestionView(Holder435.a());
+                    return new QuestionView(FormFactory.BuildDefaultStatusPage());
                 case 157:
-                    return new QuestionView(Holder436.a());
+                    return new QuestionView(FormFactory.BuildRetryPage());
                 case 158:
-                    return new QuestionView(Holder437.a());
+                    return new QuestionView(FormFactory.BuildSurveyPage());
                 case 159:
-                    return new QuestionView(Holder438.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildStartForm(l_bdd_prov));
                 case 160:
-                    return new QuestionView(Holder439.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildResumeForm(l_bdd_prov));
                 case 161:
-                    return new QuestionView(Holder440.a());
+                    return new QuestionView(FormFactory.BuildDraftForm());
                 case 162:
-                    return new QuestionView(Holder441.a());
+                    return new QuestionView(FormFactory.BuildReviewForm());
                 case 163:
-                    return new QuestionView(Holder442.a());
+                    return new QuestionView(FormFactory.BuildSubmitForm());
                 case 164:
-                    return new QuestionView(Holder443.a());
+                    return new QuestionView(FormFactory.BuildConfirmForm());
                 case 165:
-                    return new QuestionView(Holder444.a());
+                    return new QuestionView(FormFactory.BuildPaymentForm());
                 case 166:
-                    return new QuestionView(Holder445.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildSummaryForm(l_bdd_prov));
                 case 167:
-                    return new QuestionView(Holder446.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildErrorForm(l_bdd_prov));
                 case 168:
-                    return new QuestionView(Holder447.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 169:
-                    return new QuestionView(Holder448.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 170:
-                    return new QuestionView(Holder449.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 171:
                 case 599:
                 case 600:
-                    return new QuestionView(Holder450.a());
+                    return new QuestionView(FormFactory.BuildAttachmentForm());
                 case 172:
-                    return new QuestionView(Holder451.a());
+                    return new QuestionView(FormFactory.BuildSignatureForm());
                 case 173:
-                    return new QuestionView(Holder452.a());
+                    return new QuestionView(FormFactory.BuildContactForm());
                 case 174:
-                    return new QuestionView(Holder453.a());
+                    return new QuestionView(FormFactory.BuildClosingForm());
                 case 175:
-                    return new QuestionView(Holder455.a());
+                    return new QuestionView(FormFactory.BuildAddressForm());
                 case 176:
-                    return new QuestionView(Holder456.a());
+                    return new QuestionView(FormFactory.BuildIdentityForm());
                 case 177:
-                    return new QuestionView(Holder457.a());
+                    return new QuestionView(FormFactory.BuildRefundForm());
                 case 178:
-                    return new QuestionView(Holder458.a());
+                    return new QuestionView(FormFactory.BuildEmptyForm());
                 case 179:
-                    return new QuestionView(Holder459.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildDocumentSection(l_bdd_prov));
                 case 180:
-                    return new QuestionView(Holder460.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 181:
-                    return new QuestionView(Holder461.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildAttachmentSection(l_bdd_prov));
                 case 182:
-                    return new QuestionView(Holder462.a());
+                    return new QuestionView(FormFactory.BuildIntroSection());
                 case 183:
-                    return new QuestionView(Holder463.a());
+                    return new QuestionView(FormFactory.BuildChoiceSection());
                 case 184:
-                    return new QuestionView(Holder464.a());
+                    return new QuestionView(FormFactory.BuildRatingSection());
                 case 185:
-                    return new QuestionView(Holder465.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildSummarySection(l_bdd_prov));
                 case 186:
-                    return new QuestionView(Holder466.a());
+                    return new QuestionView(FormFactory.CreateDefaultSection());
                 case 187:
-                    return new QuestionView(Holder467.a());
+                    return new QuestionView(FormFactory.CreateAlternateSection());
                 case 188:
-                    return new QuestionView(Holder468.a());
+                    return new QuestionView(FormFactory.BuildConfirmSection());
                 case 189:
-                    return new QuestionView(Holder469.a());
+                    return new QuestionView(FormFactory.BuildMultiChoiceSection());
                 case 190:
-                    return new QuestionView(Holder470.a());
+                    return new QuestionView(FormFactory.BuildShortChoiceSection());
                 case 191:
-                    return new QuestionView(Holder471.a());
+                    return new QuestionView(FormFactory.CreateStandardOptionalSection());
                 case 192:
-                    return new QuestionView(Holder472.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateLocalizedOptionalSection(l_prov_station));
                 case 193:
-                    return new QuestionView(Holder473.a());
+                    return new QuestionView(FormFactory.BuildDetailChoicePage());
                 case 194:
-                    return new QuestionView(Holder474.a(l_prov_station));
+                    return new QuestionView(FormFactory.BuildProductChoicePage(l_prov_station));
                 case 195:
-                    return new QuestionView(Holder475.a());
+                    return new QuestionView(FormFactory.BuildTwoOptionPage());
                 case 196:
-                    return new QuestionView(Holder476.a());
+                    return new QuestionView(FormFactory.BuildPrimaryYesNoPage());
                 case 197:
-                    return new QuestionView(Holder477.a());
+                    return new QuestionView(FormFactory.BuildSecondaryYesNoPage());
                 case 198:
-                    return new QuestionView(Holder478.a());
+                    return new QuestionView(FormFactory.BuildInfoChoicePage());
                 case 199:
-                    return new QuestionView(Holder479.a());
+                    return new QuestionView(FormFactory.BuildInfoListPage());
                 case 200:
-                    return new QuestionView(Holder480.a());
+                    return new QuestionView(FormFactory.BuildReadyStatusPage());
                 case 201:
-                    return new QuestionView(Holder481.a());
+                    return new QuestionView(FormFactory.BuildRunningStatusPage());
                 case 202:
-                    return new QuestionView(Holder482.a());
+                    return new QuestionView(FormFactory.BuildPausedStatusPage());
                 case 203:
-                    return new QuestionView(Holder483.a());
+                    return new QuestionView(FormFactory.BuildFailedStatusPage());
                 case 204:
-                    return new QuestionView(Holder484.a());
+                    return new QuestionView(FormFactory.BuildCancelledStatusPage());
                 case 205:
-                    return new QuestionView(Holder485.a());
+                    return new QuestionView(FormFactory.BuildNamedFailurePage());
                 case 206:
-                    return new QuestionView(Holder486.a());
+                    return new QuestionView(FormFactory.BuildNamedWarningPage());
                 case 207:
-                    return new QuestionView(Holder487.a());
+                    return new QuestionView(FormFactory.BuildSkippedStatusPage());
                 case 208:
-                    return new QuestionView(Holder488.a());
+                    return new QuestionView(FormFactory.BuildUpdateStatusPage());
                 case 209:
-                    return new QuestionView(Holder489.a());
+                    return new QuestionView(FormFactory.BuildWaitingStatusPage());
                 case 210:
-                    return new QuestionView(Holder490.a());
+                    return new QuestionView(FormFactory.BuildRetryStatusPage());
                 case 211:
-                    return new QuestionView(Holder491.a());
+                    return new QuestionView(FormFactory.BuildRollbackStatusPage());
                 case 212:
-                    return new QuestionView(Holder492.a());
+                    return new QuestionView(FormFactory.BuildRestartStatusPage());
                 case 213:
-                    return new QuestionView(Holder493.a());
+                    return new QuestionView(FormFactory.BuildVerifyStatusPage());
                 case 214:
-                    return new QuestionView(Holder494.a());
+                    return new QuestionView(FormFactory.BuildCompleteStatusPage());
                 case 215:
-                    return new QuestionView(Holder495.a());
+                    return new QuestionView(FormFactory.BuildMessageReadyPage());
                 case 216:
-                    return new QuestionView(Holder496.a());
+                    return new QuestionView(FormFactory.BuildMessageRunningPage());
                 case 217:
-                    return new QuestionView(Holder497.a());
+                    return new QuestionView(FormFactory.BuildMessagePausedPage());
                 case 218:
-                    return new QuestionView(Holder498.a());
+                    return new QuestionView(FormFactory.BuildMessageFailedPage());
                 case 219:
-                    return new QuestionView(Holder499.a());
+                    return new QuestionView(FormFactory.BuildMessageCancelledPage());
                 case 220:
-                    return new QuestionView(Holder500.a(l_prov_station));
+                    return new QuestionView(FormFactory.BuildSummaryForProduct(l_prov_station));
                 case 221:
-                    return new QuestionView(Holder501.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildSessionPage(l_bdd_prov));
                 case 222:
-                    return new QuestionView(Holder502.a());
+                    return new QuestionView(FormFactory.BuildFieldInputPage());
                 case 223:
-                    return new QuestionView(Holder503.a());
+                    return new QuestionView(FormFactory.BuildLicensePage());
                 case 224:
-                    return new QuestionView(Holder504.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 225:
-                    return new QuestionView(Holder505.a());
+                    return new QuestionView(FormFactory.CreateBlankForm());
                 case 226:
-                    return new QuestionView(Holder506.a());
+                    return new QuestionView(FormFactory.CreateScoredForm());
                 case 227:
-                    return new QuestionView(Holder507.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateAccessSection(l_bdd_prov));
                 case 228:
-                    return new QuestionView(Holder508.a());
+                    return new QuestionView(FormFactory.CreateDefaultAccessSection());
                 case 229:
-                    return new QuestionView(Holder509.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateRecordSection(l_bdd_prov));
                 case 230:
-                    return new QuestionView(Holder510.a());
+                    return new QuestionView(FormFactory.CreateDefaultRecordSection());
                 case 231:
-                    return new QuestionView(Holder511.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateSummarySection(l_bdd_prov));
                 case 232:
-                    return new QuestionView(Holder512.a());
+                    return new QuestionView(FormFactory.CreateDefaultSummarySection());
                 case 233:
-                    return new QuestionView(Holder513.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateReviewSection(l_bdd_prov));
                 case 234:
-                    return new QuestionView(Holder514.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 235:
-                    return new QuestionView(Holder515.a());
+                    return new QuestionView(FormFactory.CreateDefaultReviewSection());
                 case 236:
-                    return new QuestionView(Holder516.a());
+                    return new QuestionView(FormFactory.CreateFinalSection());
                 case 237:
-                    return new QuestionView(Holder517.a());
+                    return new QuestionView(FormFactory.CreateFourChoiceForm());
                 case 238:
-                    return new QuestionView(Holder518.a());
+                    return new QuestionView(FormFactory.CreateFiveChoiceForm());
                 case 239:
-                    return new QuestionView(Holder519.a());
+                    return new QuestionView(FormFactory.CreateThreeChoiceForm());
                 case 240:
-                    return new QuestionView(Holder520.a());
+                    return new QuestionView(FormFactory.CreateDefaultForm3());
                 case 241:
-                    return new QuestionView(Holder521.a());
+                    return new QuestionView(FormFactory.CreateEmptyNamedForm());
                 case 242:
-                    return new QuestionView(Holder522.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateConduitForm(l_bdd_prov));
                 case 243:
-                    return new QuestionView(Holder523.a());
+                    return new QuestionView(FormFactory.CreateStandardForm());
                 case 244:
-                    return new QuestionView(Holder524.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateSummaryForm(l_prov_station));
                 case 245:
-                    return new QuestionView(Holder525.a());
+                    return new QuestionView(FormFactory.CreateInitialForm());
                 case 246:
-                    return new QuestionView(Holder526.a());
+                    return new QuestionView(FormFactory.CreateWelcomeForm());
                 case 247:
-                    return new QuestionView(Holder527.a());
+                    return new QuestionView(FormFactory.CreateFeedbackPrompt());
                 case 248:
-                    return new QuestionView(Holder528.a());
+                    return new QuestionView(FormFactory.CreateAccountForm());
                 case 249:
-                    return new QuestionView(Holder529.a());
+                    return new QuestionView(FormFactory.CreateProfileForm());
                 case 250:
-                    return new QuestionView(Holder530.a());
+                    return new QuestionView(FormFactory.CreateSignInForm());
                 case 251:
-                    return new QuestionView(Holder531.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateExportForm(l_bdd_prov));
                 case 252:
-                    return new QuestionView(Holder532.a());
+                    return new QuestionView(FormFactory.CreateArchiveForm());
                 case 253:
-                    return new QuestionView(Holder533.a());
+                    return new QuestionView(FormFactory.CreateReminderForm());
                 case 254:
-                    return new QuestionView(Holder534.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateLinkForm(l_bdd_prov));
                 case 255:
-                    return new QuestionView(Holder535.a());
+                    return new QuestionView(FormFactory.CreateOptOutForm());
                 case 256:
-                    return new QuestionView(Holder536.a());
+                    return new QuestionView(FormFactory.CreateNotificationForm());
                 case 257:
-                    return new QuestionView(Holder537.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateDetailForm(l_bdd_prov));
                 case 258:
-                    return new QuestionView(Holder538.a());
+                    return new QuestionView(FormFactory.CreateRetryForm());
                 case 259:
-                    return new QuestionView(Holder539.a());
+                    return new QuestionView(FormFactory.CreateGuideForm());
                 case 260:
-                    return new QuestionView(Holder540.a());
+                    return new QuestionView(FormFactory.CreateRatingForm());
                 case 261:
-                    return new QuestionView(Holder541.a());
+                    return new QuestionView(FormFactory.CreateCompletionForm());
                 case 262:
-                    return new QuestionView(Holder542.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateResultForm(l_bdd_prov));
                 case 263:
-                    return new QuestionView(Holder543.a());
+                    return new QuestionView(FormFactory.CreateHelpForm());
                 case 264:
-                    return new QuestionView(Holder544.a());
+                    return new QuestionView(FormFactory.CreateContactForm3());
                 case 265:
-                    return new QuestionView(Holder545.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateErrorForm(l_bdd_prov));
                 case 266:
-                    return new QuestionView(Holder546.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 267:
-                    return new QuestionView(Holder547.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 268:
-                    return new QuestionView(Holder548.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 269:
-                    return new QuestionView(Holder549.a());
+                    return new QuestionView(FormFactory.CreateIntroForm());
                 case 270:
-                    return new QuestionView(Holder550.a());
+                    return new QuestionView(FormFactory.BuildIntroPage2());
                 case 271:
-                    return new QuestionView(Holder551.a());
+                    return new QuestionView(FormFactory.BuildConsentPage());
                 case 272:
-                    return new QuestionView(Holder552.a());
+                    return new QuestionView(FormFactory.BuildDemographicsPage());
                 case 273:
-                    return new QuestionView(Holder553.a());
+                    return new QuestionView(FormFactory.BuildTermsPage());
                 case 274:
-                    return new QuestionView(Holder554.a());
+                    return new QuestionView(FormFactory.BuildContactPage());
                 case 275:
-                    return new QuestionView(Holder555.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildRespondentSummaryPage(l_bdd_prov));
                 case 276:
-                    return new QuestionView(Holder556.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildRespondentDetailPage(l_bdd_prov));
                 case 277:
-                    return new QuestionView(Holder557.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildReviewPage(l_bdd_prov));
                 case 278:
-                    return new QuestionView(Holder558.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildConfirmationPage(l_bdd_prov));
                 case 279:
-                    return new QuestionView(Holder559.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildErrorPage(l_bdd_prov));
                 case 280:
-                    return new QuestionView(Holder560.a());
+                    return new QuestionView(FormFactory.BuildDurationPage());
                 case 281:
-                    return new QuestionView(Holder561.a());
+                    return new QuestionView(FormFactory.BuildDurationExtendedPage());
                 case 282:
-                    return new QuestionView(Holder562.a());
+                    return new QuestionView(FormFactory.BuildDosagePage());
                 case 283:
-                    return new QuestionView(Holder563.a());
+                    return new QuestionView(FormFactory.BuildDosageExtendedPage());
                 case 284:
-                    return new QuestionView(Holder564.a());
+                    return new QuestionView(FormFactory.BuildFrequencyPage());
                 case 285:
-                    return new QuestionView(Holder565.a());
+                    return new QuestionView(FormFactory.BuildFrequencyExtendedPage());
                 case 286:
-                    return new QuestionView(Holder566.a());
+                    return new QuestionView(FormFactory.BuildSeverityPage());
                 case 287:
-                    return new QuestionView(Holder567.a());
+                    return new QuestionView(FormFactory.BuildSeverityExtendedPage());
                 case 288:
-                    return new QuestionView(Holder568.a());
+                    return new QuestionView(FormFactory.BuildLocationPage());
                 case 289:
-                    return new QuestionView(Holder569.a());
+                    return new QuestionView(FormFactory.BuildLocationExtendedPage());
                 case 290:
-                    return new QuestionView(Holder570.a());
+                    return new QuestionView(FormFactory.BuildOnsetPage());
                 case 291:
-                    return new QuestionView(Holder571.a());
+                    return new QuestionView(FormFactory.BuildOnsetExtendedPage());
                 case 292:
-                    return new QuestionView(Holder572.a());
+                    return new QuestionView(FormFactory.BuildTriggerPage());
                 case 293:
-                    return new QuestionView(Holder573.a());
+                    return new QuestionView(FormFactory.BuildTriggerExtendedPage());
                 case 294:
-                    return new QuestionView(Holder574.a());
+                    return new QuestionView(FormFactory.BuildReliefPage());
                 case 295:
-                    return new QuestionView(Holder575.a());
+                    return new QuestionView(FormFactory.BuildReliefExtendedPage());
                 case 296:
-                    return new QuestionView(Holder576.a());
+                    return new QuestionView(FormFactory.BuildHistoryPage());
                 case 297:
-                    return new QuestionView(Holder577.a());
+                    return new QuestionView(FormFactory.BuildHistoryExtendedPage());
                 case 298:
-                    return new QuestionView(Holder578.a());
+                    return new QuestionView(FormFactory.BuildAllergyPage());
                 case 299:
-                    return new QuestionView(Holder579.a());
+                    return new QuestionView(FormFactory.BuildAllergyExtendedPage());
                 case 300:
-                    return new QuestionView(Holder580.a());
+                    return new QuestionView(FormFactory.BuildMedicationStartPage());
                 case 304:
-                    return new QuestionView(Holder581.a());
+                    return new QuestionView(FormFactory.BuildMedicationAltStartPage());
                 case 302:
-                    return new QuestionView(Holder582.a());
+                    return new QuestionView(FormFactory.BuildMedicationDosePage());
                 case 306:
-                    return new QuestionView(Holder583.a());
+                    return new QuestionView(FormFactory.BuildMedicationAltDosePage());
                 case 308:
-                    return new QuestionView(Holder584.a());
+                    return new QuestionView(FormFactory.BuildLifestylePage());
                 case 309:
-                    return new QuestionView(Holder585.a());
+                    return new QuestionView(FormFactory.BuildSleepPage());
                 case 301:
-                    return new QuestionView(Holder586.a());
+                    return new QuestionView(FormFactory.BuildMedicationStopPage());
                 case 305:
-                    return new QuestionView(Holder587.a());
+                    return new QuestionView(FormFactory.BuildMedicationAltStopPage());
                 case 303:
-                    return new QuestionView(Holder588.a());
+                    return new QuestionView(FormFactory.BuildMedicationNotesPage());
                 case 307:
-                    return new QuestionView(Holder589.a());
+                    return new QuestionView(FormFactory.BuildMedicationAltNotesPage());
                 case 310:
-                    return new QuestionView(Holder590.a());
+                    return new QuestionView(FormFactory.BuildSleepExtendedPage());
                 case 311:
-                    return new QuestionView(Holder591.a());
+                    return new QuestionView(FormFactory.BuildDietPage());
                 case 312:
-                    return new QuestionView(Holder592.a());
+                    return new QuestionView(FormFactory.BuildDietExtendedPage());
                 case 313:
-                    return new QuestionView(Holder593.a());
+                    return new QuestionView(FormFactory.BuildExercisePage());
                 case 314:
-                    return new QuestionView(Holder594.a());
+                    return new QuestionView(FormFactory.BuildExerciseExtendedPage());
                 case 315:
-                    return new QuestionView(Holder595.a());
+                    return new QuestionView(FormFactory.BuildSmokingPage());
                 case 316:
-                    return new QuestionView(Holder596.a());
+                    return new QuestionView(FormFactory.BuildSmokingExtendedPage());
                 case 317:
-                    return new QuestionView(Holder597.a());
+                    return new QuestionView(FormFactory.BuildAlcoholPage());
                 case 318:
-                    return new QuestionView(Holder598.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 319:
-                    return new QuestionView(Holder599.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildFeedbackPage(l_bdd_prov));
                 case 320:
-                    return new QuestionView(InstanceHolder1.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 321:
-                    return new QuestionView(InstanceHolder2.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 322:
-                    return new QuestionView(InstanceHolder3.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 323:
-                    return new QuestionView(InstanceHolder4.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 324:
-                    return new QuestionView(InstanceHolder5.a());
+                    return new QuestionView(FormFactory.BuildFinalPage());
                 case 325:
-                    return new QuestionView(InstanceHolder6.a());
+                    return new QuestionView(FormFactory.BuildStartForm());
                 case 326:
-                    return new QuestionView(InstanceHolder7.a());
+                    return new QuestionView(FormFactory.BuildSyncForm());
                 case 327:
-                    return new QuestionView(InstanceHolder8.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildErrorReport(l_bdd_prov));
                 case 328:
-                    return new QuestionView(InstanceHolder9.a());
+                    return new QuestionView(FormFactory.BuildWarningForm());
                 case 329:
-                    return new QuestionView(InstanceHolder10.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildNoticeReport(l_bdd_prov));
                 case 330:
-                    return new QuestionView(InstanceHolder11.a());
+                    return new QuestionView(FormFactory.BuildInfoForm());
                 case 331:
-                    return new QuestionView(InstanceHolder12.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildDeviceReport(l_bdd_prov));
                 case 332:
-                    return new QuestionView(InstanceHolder13.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildDeviceSummary(l_bdd_prov));
                 case 333:
-                    return new QuestionView(InstanceHolder14.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildDetailReport(l_bdd_prov));
                 case 334:
-                    return new QuestionView(InstanceHolder15.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 335:
-                    return new QuestionView(InstanceHolder16.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildServiceReport(l_bdd_prov));
                 case 336:
-                    return new QuestionView(InstanceHolder17.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildServiceSummary(l_bdd_prov));
                 case 337:
-                    return new QuestionView(InstanceHolder18.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 338:
-                    return new QuestionView(InstanceHolder19.a(l_prov_station));
+                    return new QuestionView(FormFactory.BuildRecordForm(l_prov_station));
                 case 339:
-                    return new QuestionView(InstanceHolder20.a(l_prov_station));
+                    return new QuestionView(FormFactory.BuildSearchForm(l_prov_station));
                 case 340:
-                    return new QuestionView(InstanceHolder21.a(l_prov_station, l_appareilBDD));
+                    return new QuestionView(FormFactory.BuildApplianceForm(l_prov_station, l_appareilBDD));
                 case 341:
-                    return new QuestionView(InstanceHolder22.a());
+                    return new QuestionView(FormFactory.BuildConfirmForm2());
                 case 342:
-                    return new QuestionView(InstanceHolder23.a());
+                    return new QuestionView(FormFactory.BuildPhotoForm());
                 case 343:
-                    return new QuestionView(InstanceHolder24.a());
+                    return new QuestionView(FormFactory.BuildSignatureForm2());
                 case 344:
-                    return new QuestionView(InstanceHolder25.a());
+                    return new QuestionView(FormFactory.BuildCompletionForm());
                 case 345:
-                    return new QuestionView(InstanceHolder26.a());
+                    return new QuestionView(FormFactory.BuildIntroForm());
                 case 346:
-                    return new QuestionView(InstanceHolder27.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateSurveyPage(l_bdd_prov));
                 case 347:
-                    return new QuestionView(InstanceHolder28.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 348:
-                    return new QuestionView(InstanceHolder29.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 349:
-                    return new QuestionView(InstanceHolder30.a());
+                    return new QuestionView(FormFactory.CreateBlankForm2());
                 case 350:
-                    return new QuestionView(InstanceHolder31.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateSummaryForm2(l_prov_station));
                 case 351:
-                    return new QuestionView(InstanceHolder32.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 352:
-                    return new QuestionView(InstanceHolder33.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateRecordForm2(l_bdd_prov));
                 case 353:
-                    return new QuestionView(InstanceHolder34.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateNoticeForm(l_bdd_prov));
                 case 354:
-                    return new QuestionView(InstanceHolder35.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateLinkedInfoForm(l_bdd_prov));
                 case 355:
-                    return new QuestionView(InstanceHolder36.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateContactForm(l_bdd_prov));
                 case 356:
-                    return new QuestionView(InstanceHolder37.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateLinkedContactForm(l_bdd_prov));
                 case 357:
-                    return new QuestionView(InstanceHolder38.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 358:
-                    return new QuestionView(InstanceHolder39.a());
+                    return new QuestionView(FormFactory.CreateDefaultRangeForm());
                 case 359:
-                    return new QuestionView(InstanceHolder40.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateAddressForm(l_bdd_prov));
                 case 360:
-                    return new QuestionView(InstanceHolder41.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateListForm(l_bdd_prov));
                 case 361:
-                    return new QuestionView(InstanceHolder42.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateListPageForm(l_bdd_prov));
                 case 362:
-                    return new QuestionView(InstanceHolder43.a());
+                    return new QuestionView(FormFactory.CreateMultiChoiceForm());
                 case 363:
-                    return new QuestionView(InstanceHolder44.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateGreetingForm(l_bdd_prov));
                 case 364:
-                    return new QuestionView(InstanceHolder45.a());
+                    return new QuestionView(FormFactory.CreatePromptForm());
                 case 365:
-                    return new QuestionView(InstanceHolder46.a());
+                    return new QuestionView(FormFactory.CreateContactForm());
                 case 366:
-                    return new QuestionView(InstanceHolder47.a());
+                    return new QuestionView(FormFactory.CreateOptionsForm());
                 case 367:
-                    return new QuestionView(InstanceHolder48.a());
+                    return new QuestionView(FormFactory.CreateSignatureForm());
                 case 368:
-                    return new QuestionView(InstanceHolder49.a());
+                    return new QuestionView(FormFactory.CreateScrollPanelForm());
                 case 369:
-                    return new QuestionView(InstanceHolder50.a());
+                    return new QuestionView(FormFactory.CreatePaymentForm());
                 case 370:
-                    return new QuestionView(InstanceHolder51.a());
+                    return new QuestionView(FormFactory.CreateDefaultForm());
                 case 371:
-                    return new QuestionView(InstanceHolder52.a());
+                    return new QuestionView(FormFactory.CreateCheckoutChoices());
                 case 372:
-                    return new QuestionView(InstanceHolder53.a());
+                    return new QuestionView(FormFactory.CreateConfirmationChoices());
                 case 373:
-                    return new QuestionView(InstanceHolder54.a());
+                    return new QuestionView(FormFactory.CreateChoiceWithInfo());
                 case 374:
-                    return new QuestionView(InstanceHolder55.a());
+                    return new QuestionView(FormFactory.CreateInfoChoicePrompt());
                 case 375:
-                    return new QuestionView(InstanceHolder56.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 376:
-                    return new QuestionView(InstanceHolder57.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 377:
-                    return new QuestionView(InstanceHolder58.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 378:
-                    return new QuestionView(InstanceHolder59.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 379:
-                    return new QuestionView(InstanceHolder60.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 380:
-                    return new QuestionView(InstanceHolder61.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 381:
-                    return new QuestionView(InstanceHolder62.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 382:
-                    return new QuestionView(InstanceHolder63.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 383:
-                    return new QuestionView(InstanceHolder64.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateWarningForVisit(l_prov_station));
                 case 384:
-                    return new QuestionView(InstanceHolder65.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateAlertForVisit(l_prov_station));
                 case 385:
-                    return new QuestionView(InstanceHolder66.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateInfoForVisit(l_prov_station));
                 case 386:
-                    return new QuestionView(InstanceHolder67.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateNoticeForVisit(l_prov_station));
                 case 387:
-                    return new QuestionView(InstanceHolder68.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateCautionForVisit(l_prov_station));
                 case 388:
-                    return new QuestionView(InstanceHolder69.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateStatusForVisit(l_prov_station));
                 case 389:
-                    return new QuestionView(InstanceHolder70.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateReminderForVisit(l_prov_station));
                 case 390:
-                    return new QuestionView(InstanceHolder71.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateFollowUpForRecord(l_bdd_prov));
                 case 391:
-                    return new QuestionView(InstanceHolder72.a());
+                    return new QuestionView(FormFactory.CreateFailureState());
                 case 392:
-                    return new QuestionView(InstanceHolder73.a());
+                    return new QuestionView(FormFactory.CreateRetryState());
                 case 393:
-                    return new QuestionView(InstanceHolder74.a());
+                    return new QuestionView(FormFactory.CreateTimeoutState());
                 case 394:
-                    return new QuestionView(InstanceHolder75.a());
+                    return new QuestionView(FormFactory.CreateOfflineState());
                 case 395:
-                    return new QuestionView(InstanceHolder76.a());
+                    return new QuestionView(FormFactory.CreateCancelledState());
                 case 396:
-                    return new QuestionView(InstanceHolder77.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 397:
-                    return new QuestionView(InstanceHolder78.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateReadingReportPage(l_bdd_prov));
                 case 398:
-                    return new QuestionView(InstanceHolder79.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateDetailsForVisit(l_prov_station));
                 case 399:
-                    return new QuestionView(InstanceHolder80.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateSummaryForVisit(l_prov_station));
                 case 400:
-                    return new QuestionView(InstanceHolder81.a());
+                    return new QuestionView(FormFactory.CreateSelectionForm());
                 case 401:
-                    return new QuestionView(InstanceHolder82.a());
+                    return new QuestionView(FormFactory.CreateChoiceForm());
                 case 402:
-                    return new QuestionView(InstanceHolder83.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateRecordForm(l_bdd_prov));
                 case 403:
-                    return new QuestionView(InstanceHolder84.a());
+                    return new QuestionView(FormFactory.CreateSetupState());
                 case 404:
-                    return new QuestionView(InstanceHolder85.a());
+                    return new QuestionView(FormFactory.CreateDefaultLabeledState());
                 case 405:
-                    return new QuestionView(InstanceHolder86.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateScoreState(l_bdd_prov));
                 case 406:
-                    return new QuestionView(InstanceHolder87.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateRangeState(l_bdd_prov));
                 case 407:
-                    return new QuestionView(InstanceHolder88.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateDetailedDefaultState(l_bdd_prov));
                 case 408:
-                    return new QuestionView(InstanceHolder89.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateDiagnosisState(l_prov_station));
                 case 409:
-                    return new QuestionView(InstanceHolder90.a());
+                    return new QuestionView(FormFactory.CreateDialogState());
                 case 410:
-                    return new QuestionView(InstanceHolder91.a());
+                    return new QuestionView(FormFactory.CreateNotedDialogState());
                 case 411:
-                    return new QuestionView(InstanceHolder92.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateNotedDetailedState(l_bdd_prov));
                 case 412:
-                    return new QuestionView(InstanceHolder93.a());
+                    return new QuestionView(FormFactory.CreateDefaultFieldState());
                 case 413:
-                    return new QuestionView(InstanceHolder94.a());
+                    return new QuestionView(FormFactory.CreateAlternateFieldState());
                 case 414:
-                    return new QuestionView(InstanceHolder95.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreatePrimaryWarningState(l_bdd_prov));
                 case 415:
-                    return new QuestionView(InstanceHolder96.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateSecondaryWarningState(l_bdd_prov));
                 case 416:
-                    return new QuestionView(InstanceHolder97.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateTertiaryWarningState(l_bdd_prov));
                 case 417:
-                    return new QuestionView(InstanceHolder98.a());
+                    return new QuestionView(FormFactory.CreateConfirmState());
                 case 418:
-                    return new QuestionView(InstanceHolder99.a());
+                    return new QuestionView(FormFactory.CreateInfoState());
                 case 419:
-                    return new QuestionView(InstanceHolder100.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateLinkedState(l_bdd_prov));
                 case 420:
-                    return new QuestionView(InstanceHolder101.a());
+                    return new QuestionView(FormFactory.CreateNoticeState());
                 case 421:
-                    return new QuestionView(InstanceHolder102.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateChoiceDetailState(l_bdd_prov));
                 case 422:
-                    return new QuestionView(InstanceHolder103.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateChoiceAltState(l_bdd_prov));
                 case 423:
-                    return new QuestionView(InstanceHolder104.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreatePromptState(l_bdd_prov));
                 case 424:
-                    return new QuestionView(InstanceHolder105.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateToggleState(l_bdd_prov));
                 case 425:
-                    return new QuestionView(InstanceHolder106.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateSkipState(l_bdd_prov));
                 case 426:
-                    return new QuestionView(InstanceHolder107.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateLinkedSkipState(l_bdd_prov));
                 case 427:
-                    return new QuestionView(InstanceHolder108.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateDeferState(l_bdd_prov));
                 case 428:
-                    return new QuestionView(InstanceHolder109.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateOptInState(l_bdd_prov));
                 case 429:
-                    return new QuestionView(InstanceHolder110.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateReminderState(l_bdd_prov));
                 case 430:
-                    return new QuestionView(InstanceHolder111.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateLinkedReminderState(l_bdd_prov));
                 case 431:
-                    return new QuestionView(InstanceHolder112.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateDismissState(l_bdd_prov));
                 case 432:
-                    return new QuestionView(InstanceHolder113.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateReviewState(l_bdd_prov));
                 case 433:
-                    return new QuestionView(InstanceHolder114.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateReviewToggleState(l_bdd_prov));
                 case 434:
-                    return new QuestionView(InstanceHolder115.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateCompleteState(l_bdd_prov));
                 case 435:
-                    return new QuestionView(InstanceHolder116.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateLinkedCompleteState(l_bdd_prov));
                 case 436:
-                    return new QuestionView(InstanceHolder117.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateCloseState(l_bdd_prov));
                 case 437:
-                    return new QuestionView(InstanceHolder118.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateCloseToggleState(l_bdd_prov));
                 case 438:
-                    return new QuestionView(InstanceHolder119.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateArchiveState(l_bdd_prov));
                 case 439:
-                    return new QuestionView(InstanceHolder120.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateLinkedArchiveState(l_bdd_prov));
                 case 440:
-                    return new QuestionView(InstanceHolder121.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateRestoreState(l_bdd_prov));
                 case 441:
-                    return new QuestionView(InstanceHolder122.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateScoreLimitState(l_bdd_prov));
                 case 442:
-                    return new QuestionView(InstanceHolder123.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateFallbackState(l_bdd_prov));
                 case 443:
-                    return new QuestionView(InstanceHolder124.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateSurveyPrompt(l_bdd_prov));
                 case 444:
-                    return new QuestionView(InstanceHolder125.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateReviewPrompt(l_bdd_prov));
                 case 445:
-                    return new QuestionView(InstanceHolder126.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateErrorPrompt(l_bdd_prov));
                 case 446:
-                    return new QuestionView(InstanceHolder127.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateRetryPrompt(l_bdd_prov));
                 case 447:
-                    return new QuestionView(InstanceHolder128.a());
+                    return new QuestionView(FormFactory.CreateWelcomePrompt());
                 case 448:
-                    return new QuestionView(InstanceHolder129.a());
+                    return new QuestionView(FormFactory.CreateExitPrompt());
                 case 449:
-                    return new QuestionView(InstanceHolder130.a());
+                    return new QuestionView(FormFactory.CreateResumePrompt());
                 case 450:
-                    return new QuestionView(InstanceHolder131.a());
+                    return new QuestionView(FormFactory.CreateHelpPrompt());
                 case 451:
-                    return new QuestionView(InstanceHolder132.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateAccountPrompt(l_bdd_prov));
                 case 452:
-                    return new QuestionView(InstanceHolder133.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateConfirmDeletePrompt(l_bdd_prov));
                 case 453:
-                    return new QuestionView(InstanceHolder134.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateErrorMessagePrompt(l_bdd_prov));
                 case 454:
-                    return new QuestionView(InstanceHolder135.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateChoicePrompt(l_bdd_prov));
                 case 455:
-                    return new QuestionView(InstanceHolder136.a());
+                    return new QuestionView(FormFactory.CreateTutorialPrompt());
                 case 456:
-                    return new QuestionView(InstanceHolder137.a());
+                    return new QuestionView(FormFactory.CreateOptionsPrompt());
                 case 457:
-                    return new QuestionView(InstanceHolder138.a());
+                    return new QuestionView(FormFactory.CreateConfirmationPrompt());
                 case 458:
-                    return new QuestionView(InstanceHolder139.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateDetailPrompt2(l_bdd_prov));
                 case 459:
-                    return new QuestionView(InstanceHolder140.a());
+                    return new QuestionView(FormFactory.CreateNotePrompt2());
                 case 460:
-                    return new QuestionView(InstanceHolder141.a());
+                    return new QuestionView(FormFactory.CreateSharePrompt());
                 case 461:
-                    return new QuestionView(aaa.a());
+                    return new QuestionView(FormFactory.CreateDismissPrompt());
                 case 462:
-                    return new QuestionView(aab.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateRatingPrompt(l_bdd_prov));
                 case 463:
-                    return new QuestionView(aac.a());
+                    return new QuestionView(FormFactory.CreateCancelPrompt());
                 case 464:
-                    return new QuestionView(aad.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateFeedbackPrompt(l_bdd_prov));
                 case 465:
-                    return new QuestionView(aae.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateReviewStep(l_bdd_prov));
                 case 466:
-                    return new QuestionView(aaf.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateConfirmStep(l_bdd_prov));
                 case 467:
-                    return new QuestionView(aag.a());
+                    return new QuestionView(FormFactory.CreateDefaultFieldStep());
                 case 468:
-                    return new QuestionView(aah.a());
+                    return new QuestionView(FormFactory.CreateDefaultInfoStep());
                 case 469:
-                    return new QuestionView(aai.a());
+                    return new QuestionView(FormFactory.CreateDefaultRangeStep());
                 case 470:
-                    return new QuestionView(aaj.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateNamedFieldStep(l_bdd_prov));
                 case 471:
-                    return new QuestionView(aak.a());
+                    return new QuestionView(FormFactory.CreateNamedInfoStep());
                 case 472:
-                    return new QuestionView(aal.a());
+                    return new QuestionView(FormFactory.CreateNamedRangeStep());
                 case 473:
-                    return new QuestionView(aam.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateAddressFieldStep(l_bdd_prov));
                 case 474:
-                    return new QuestionView(aan.a());
+                    return new QuestionView(FormFactory.CreateAddressInfoStep());
                 case 475:
-                    return new QuestionView(aao.a());
+                    return new QuestionView(FormFactory.CreateAddressRangeStep());
                 case 476:
-                    return new QuestionView(aap.a());
+                    return new QuestionView(FormFactory.CreateLabeledStep());
                 case 477:
-                    return new QuestionView(aaq.a());
+                    return new QuestionView(FormFactory.CreateLabeledStepB());
                 case 478:
-                    return new QuestionView(aar.a());
+                    return new QuestionView(FormFactory.CreateToggleStep());
                 case 479:
-                    return new QuestionView(aas.a());
+                    return new QuestionView(FormFactory.CreateToggleStepB());
                 case 480:
-                    return new QuestionView(aat.a());
+                    return new QuestionView(FormFactory.CreateToggleStepC());
                 case 481:
-                    return new QuestionView(aau.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateLinkedStep(l_bdd_prov));
                 case 482:
-                    return new QuestionView(aav.a());
+                    return new QuestionView(FormFactory.CreateSimpleStep());
                 case 483:
-                    return new QuestionView(aaw.a());
+                    return new QuestionView(FormFactory.CreateSimpleStepB());
                 case 484:
-                    return new QuestionView(aax.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateCountStep(l_bdd_prov));
                 case 485:
-                    return new QuestionView(aay.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateCountStepB(l_bdd_prov));
                 case 486:
-                    return new QuestionView(aaz.a());
+                    return new QuestionView(FormFactory.CreateCountStepC());
                 case 487:
-                    return new QuestionView(aba.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateNamedLinkStep(l_bdd_prov));
                 case 488:
-                    return new QuestionView(abb.a());
+                    return new QuestionView(FormFactory.CreateSimpleStepC());
                 case 489:
-                    return new QuestionView(abc.a());
+                    return new QuestionView(FormFactory.CreateSimpleStepD());
                 case 490:
-                    return new QuestionView(abd.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateProfileStep(l_prov_station));
                 case 491:
-                    return new QuestionView(abe.a());
+                    return new QuestionView(FormFactory.CreateProfileStepB());
                 case 492:
-                    return new QuestionView(abf.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreatePlainChoiceStep(l_bdd_prov));
                 case 493:
-                    return new QuestionView(abg.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateLabeledChoiceStep(l_bdd_prov));
                 case 494:
-                    return new QuestionView(abh.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateOptionalChoiceStep(l_bdd_prov));
                 case 495:
-                    return new QuestionView(abi.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreatePassStep(l_bdd_prov));
                 case 496:
-                    return new QuestionView(abj.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateFailStep(l_bdd_prov));
                 case 497:
-                    return new QuestionView(abk.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateWarnStep(l_bdd_prov));
                 case 498:
-                    return new QuestionView(abl.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateNoticeStep(l_bdd_prov));
                 case 499:
-                    return new QuestionView(abm.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 500:
-                    return new QuestionView(abn.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 501:
-                    return new QuestionView(abo.a());
+                    return new QuestionView(FormFactory.CreateEmptyStep());
                 case 502:
-                    return new QuestionView(abp.a());
+                    return new QuestionView(FormFactory.CreateWarningStep());
                 case 503:
-                    return new QuestionView(abq.a());
+                    return new QuestionView(FormFactory.CreateWarningStepB());
                 case 504:
-                    return new QuestionView(abr.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateProfileSummaryStep(l_prov_station));
                 case 505:
-                    return new QuestionView(abs.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateProfileSummaryStepB(l_prov_station));
                 case 506:
-                    return new QuestionView(abt.a());
+                    return new QuestionView(FormFactory.CreateStandardQuestion());
                 case 507:
-                    return new QuestionView(abu.a());
+                    return new QuestionView(FormFactory.CreateDefaultStatusQuestion());
                 case 508:
-                    return new QuestionView(abv.a());
+                    return new QuestionView(FormFactory.CreateSimpleQuestion2());
                 case 509:
-                    return new QuestionView(abw.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateAnswerQuestion(l_bdd_prov));
                 case 510:
-                    return new QuestionView(abx.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateAlternateAnswerQuestion(l_bdd_prov));
                 case 511:
-                    return new QuestionView(aby.a());
+                    return new QuestionView(FormFactory.CreateYesNoQuestion2());
                 case 512:
-                    return new QuestionView(abz.a());
+                    return new QuestionView(FormFactory.CreateTextQuestion());
                 case 513:
-                    return new QuestionView(RecordStateHolderA.a());
+                    return new QuestionView(FormFactory.CreateContactQuestion2());
                 case 514:
-                    return new QuestionView(acb.a());
+                    return new QuestionView(FormFactory.CreateAddressQuestion());
                 case 515:
-                    return new QuestionView(acc.a());
+                    return new QuestionView(FormFactory.CreatePhoneQuestion());
                 case 516:
-                    return new QuestionView(acd.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateReplyQuestion(l_bdd_prov));
                 case 517:
-                    return new QuestionView(ace.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateFollowUpQuestion(l_bdd_prov));
                 case 518:
-                    return new QuestionView(acf.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 519:
-                    return new QuestionView(acg.a());
+                    return new QuestionView(FormFactory.CreateSummaryQuestion2());
                 case 520:
-                    return new QuestionView(ach.a());
+                    return new QuestionView(FormFactory.CreateFooterQuestion());
                 case 521:
-                    return new QuestionView(aci.a());
+                    return new QuestionView(FormFactory.CreateRatingQuestion2());
                 case 522:
-                    return new QuestionView(acj.a());
+                    return new QuestionView(FormFactory.CreateCommentQuestion());
                 case 523:
-                    return new QuestionView(ack.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateValidatedQuestion(l_bdd_prov));
                 case 524:
-                    return new QuestionView(acl.a());
+                    return new QuestionView(FormFactory.CreateDefaultNoteQuestion());
                 case 525:
-                    return new QuestionView(acm.a());
+                    return new QuestionView(FormFactory.CreateOptionalQuestion());
                 case 526:
-                    return new QuestionView(acn.a());
+                    return new QuestionView(FormFactory.CreateNamedStatusQuestion());
                 case 527:
-                    return new QuestionView(aco.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateLinkedQuestion(l_bdd_prov));
                 case 528:
-                    return new QuestionView(acp.a());
+                    return new QuestionView(FormFactory.CreateCheckQuestion());
                 case 529:
-                    return new QuestionView(acq.a());
+                    return new QuestionView(FormFactory.CreateSignatureQuestion());
                 case 530:
-                    return new QuestionView(acr.a());
+                    return new QuestionView(FormFactory.CreateDateQuestion());
                 case 531:
-                    return new QuestionView(acs.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateChoicePage(l_bdd_prov));
                 case 532:
-                    return new QuestionView(act.a());
+                    return new QuestionView(FormFactory.CreateDefaultPage2());
                 case 533:
-                    return new QuestionView(acu.a());
+                    return new QuestionView(FormFactory.CreateAlternatePage());
                 case 534:
-                    return new QuestionView(acv.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateWelcomePage(l_bdd_prov));
                 case 535:
-                    return new QuestionView(acw.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateConfirmPage(l_bdd_prov));
                 case 536:
-                    return new QuestionView(acx.a());
+                    return new QuestionView(FormFactory.CreateSummaryPage2());
                 case 537:
-                    return new QuestionView(acy.a());
+                    return new QuestionView(FormFactory.CreateOptionalPage());
                 case 538:
-                    return new QuestionView(acz.a());
+                    return new QuestionView(FormFactory.CreateRequiredPage());
                 case 539:
-                    return new QuestionView(ada.a());
+                    return new QuestionView(FormFactory.CreateCompletionPage());
                 case 540:
-                    return new QuestionView(adb.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateAccessoryPage(l_bdd_prov));
                 case 541:
-                    return new QuestionView(adc.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateAccessoryReviewPage(l_bdd_prov));
                 case 542:
-                    return new QuestionView(@add.a());
+                    return new QuestionView(FormFactory.CreateOptionPage());
                 case 543:
-                    return new QuestionView(ade.a());
+                    return new QuestionView(FormFactory.CreateOptionReviewPage());
                 case 544:
-                    return new QuestionView(adf.a());
+                    return new QuestionView(FormFactory.CreateFolderPage());
                 case 545:
-                    return new QuestionView(adg.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateFolderDetailsPage(l_bdd_prov));
                 case 546:
-                    return new QuestionView(adh.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateSizePage(l_bdd_prov));
                 case 547:
-                    return new QuestionView(adi.a());
+                    return new QuestionView(FormFactory.CreateProgressPage());
                 case 548:
-                    return new QuestionView(adj.a());
+                    return new QuestionView(FormFactory.CreateRetryPage());
                 case 549:
-                    return new QuestionView(adk.a());
+                    return new QuestionView(FormFactory.CreateSizeRequirementPage());
                 case 550:
-                    return new QuestionView(adl.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateSpacePage(l_bdd_prov));
                 case 551:
-                    return new QuestionView(adm.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateSpaceWarningPage(l_bdd_prov));
                 case 552:
-                    return new QuestionView(adn.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 553:
-                    return new QuestionView(ado.a());
+                    return new QuestionView(FormFactory.CreateStandardPage());
                 case 554:
-                    return new QuestionView(adp.a());
+                    return new QuestionView(FormFactory.CreateConfirmationPage());
                 case 555:
-                    return new QuestionView(adq.a());
+                    return new QuestionView(FormFactory.CreateErrorPage());
                 case 556:
-                    return new QuestionView(adr.a());
+                    return new QuestionView(FormFactory.CreateWarningPage());
                 case 557:
-                    return new QuestionView(ads.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateReportPage(l_bdd_prov));
                 case 558:
-                    return new QuestionView(adt.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateDetailedReportPage(l_bdd_prov));
                 case 559:
-                    return new QuestionView(adu.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateFailurePage(l_bdd_prov));
                 case 560:
-                    return new QuestionView(adv.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateSuccessPage(l_bdd_prov));
                 case 561:
-                    return new QuestionView(adw.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateSkipPage(l_bdd_prov));
                 case 562:
-                    return new QuestionView(adx.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateInstallingPage(l_bdd_prov));
                 case 563:
-                    return new QuestionView(ady.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateFinishingPage(l_bdd_prov));
                 case 564:
-                    return new QuestionView(adz.a());
+                    return new QuestionView(FormFactory.CreateCancelPage());
                 case 565:
-                    return new QuestionView(aea.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateAbortPage(l_bdd_prov));
                 case 566:
-                    return new QuestionView(aeb.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 567:
-                    return new QuestionView(aec.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateFirstStepQuestion(l_bdd_prov));
                 case 568:
-                    return new QuestionView(aed.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateSecondStepQuestion(l_bdd_prov));
                 case 569:
-                    return new QuestionView(aee.a());
+                    return new QuestionView(FormFactory.CreateIntroductionQuestion());
                 case 570:
-                    return new QuestionView(aef.a());
+                    return new QuestionView(FormFactory.CreateFollowUpQuestion());
                 case 571:
-                    return new QuestionView(aeg.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateOptionalQuestion(l_bdd_prov));
                 case 572:
-                    return new QuestionView(aeh.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateFormattedQuestion(l_bdd_prov));
                 case 573:
-                    return new QuestionView(aei.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateLinkedQuestion2(l_bdd_prov));
                 case 574:
-                    return new QuestionView(aej.a());
+                    return new QuestionView(FormFactory.CreateMultiChoiceQuestion());
                 case 575:
-                    return new QuestionView(aek.a());
+                    return new QuestionView(FormFactory.CreateCheckboxQuestion());
                 case 576:
-                    return new QuestionView(ael.a());
+                    return new QuestionView(FormFactory.CreateDurationQuestion());
                 case 577:
-                    return new QuestionView(aem.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreatePdfQuestion(l_prov_station));
                 case 578:
-                    return new QuestionView(aen.a());
+                    return new QuestionView(FormFactory.CreateSummaryQuestion3());
                 case 579:
-                    return new QuestionView(aeo.a(l_prov_station));
+                    return new QuestionView(FormFactory.BuildDefaultPage(l_prov_station));
                 case 580:
-                    return new QuestionView(aep.a(l_prov_station));
+                    return new QuestionView(FormFactory.BuildAlternatePage(l_prov_station));
                 case 581:
-                    return new QuestionView(aeq.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.BuildSelectionPage(l_bdd_prov));
                 case 582:
-                    return new QuestionView(aer.a());
+                    return new QuestionView(FormFactory.CreateNoticePage2());
                 case 583:
-                    return new QuestionView(aes.a());
+                    return new QuestionView(FormFactory.CreateWarningPage2());
                 case 584:
-                    return new QuestionView(aet.a());
+                    return new QuestionView(FormFactory.CreateInfoPage2());
                 case 585:
-                    return new QuestionView(aeu.a());
+                    return new QuestionView(FormFactory.CreateOptionsPage());
                 case 586:
-                    return new QuestionView(aev.a());
+                    return new QuestionView(FormFactory.CreateFormattedPrompt());
                 case 587:
-                    return new QuestionView(aew.a());
+                    return new QuestionView(FormFactory.CreateSimpleTextPrompt());
                 case 588:
-                    return new QuestionView(aex.a());
+                    return new QuestionView(FormFactory.CreateDefaultStatePrompt());
                 case 589:
-                    return new QuestionView(aey.a());
+                    return new QuestionView(FormFactory.CreateFormattedStatePrompt());
                 case 590:
-                    return new QuestionView(aez.a());
+                    return new QuestionView(FormFactory.CreateNamedStatePrompt());
                 case 591:
-                    return new QuestionView(afa.a());
+                    return new QuestionView(FormFactory.CreateStateWithDetailsPrompt());
                 case 592:
-                    return new QuestionView(afb.a());
+                    return new QuestionView(FormFactory.CreateTextStatePrompt());
                 case 593:
-                    return new QuestionView(afc.a());
+                    return new QuestionView(FormFactory.CreateLinkedPrompt());
                 case 594:
-                    return new QuestionView(afd.a());
+                    return new QuestionView(FormFactory.CreateGreetingPrompt());
                 case 595:
-                    return new QuestionView(afe.a());
+                    return new QuestionView(FormFactory.BuildOptionsPrompt());
                 case 596:
-                    return new QuestionView(aff.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateReportState(l_prov_station));
                 case 597:
-                    return new QuestionView(afg.a());
+                    return new QuestionView(FormFactory.CreateHeadlinePrompt());
                 case 598:
-                    return new QuestionView(afh.a());
+                    return new QuestionView(FormFactory.CreateDualFormatPrompt());
                 case 602:
-                    return new QuestionView(afi.a());
+                    return new QuestionView(FormFactory.CreateGroupFormattedPrompt());
                 case 603:
-                    return new QuestionView(afj.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateCountPage(l_prov_station));
                 case 604:
-                    return new QuestionView(afk.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateReadyPage(l_prov_station));
                 case 605:
-                    return new QuestionView(afl.a());
+                    return new QuestionView(FormFactory.CreatePlainPrompt());
                 case 606:
-                    return new QuestionView(afm.a());
+                    return new QuestionView(FormFactory.CreateStatusPrompt());
                 case 607:
-                    return new QuestionView(afn.a());
+                    return new QuestionView(FormFactory.CreateLocalFormattedPrompt());
                 case 608:
-                    return new QuestionView(afo.a());
+                    return new QuestionView(FormFactory.CreateFormattedNotice());
                 case 609:
-                    return new QuestionView(afp.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 610:
-                    return new QuestionView(afq.a());
+                    return new QuestionView(FormFactory.CreateNoticePrompt());
                 case 611:
-                    return new QuestionView(afr.a());
+                    return new QuestionView(FormFactory.CreateAlertPrompt());
                 case 612:
-                    return new QuestionView(afs.a());
+                    return new QuestionView(FormFactory.CreateHeadedFormatPrompt());
                 case 613:
-                    return new QuestionView(aft.a());
+                    return new QuestionView(FormFactory.BuildFullChoicePrompt());
                 case 614:
-                    return new QuestionView(afu.a());
+                    return new QuestionView(FormFactory.CreateDetailedMessageDefault());
                 case 615:
-                    return new QuestionView(afv.a());
+                    return new QuestionView(FormFactory.CreateActionPromptDefault());
                 case 616:
-                    return new QuestionView(afw.a());
+                    return new QuestionView(FormFactory.CreateChoicePromptDefault());
                 case 617:
-                    return new QuestionView(afx.a());
+                    return new QuestionView(FormFactory.CreateSelectionPromptDefault());
                 case 618:
                     // Only these builders take the optional cell text. It is null unless the
                     // caller passed one, and BuildOptions always passes null.
-                    return new QuestionView(afy.a(ma_celule));
+                    return new QuestionView(FormFactory.CreatePrefixedPrompt(ma_celule));
                 case 619:
-                    return new QuestionView(afz.a());
+                    return new QuestionView(FormFactory.CreateDetailedMessageB());
                 case 620:
-                    return new QuestionView(aga.a());
+                    return new QuestionView(FormFactory.CreateActionPromptB());
                 case 621:
-                    return new QuestionView(agb.a());
+                    return new QuestionView(FormFactory.CreateChoicePromptB());
                 case 622:
-                    return new QuestionView(agc.a());
+                    return new QuestionView(FormFactory.CreateSelectionPromptB());
                 case 623:
-                    return new QuestionView(agd.a(ma_celule));
+                    return new QuestionView(FormFactory.CreatePrefixedPromptB(ma_celule));
                 case 624:
-                    return new QuestionView(age.a());
+                    return new QuestionView(FormFactory.CreateDetailedMessageC());
                 case 625:
-                    return new QuestionView(agf.a());
+                    return new QuestionView(FormFactory.CreateActionPromptC());
                 case 626:
-                    return new QuestionView(agg.a());
+                    return new QuestionView(FormFactory.CreateSelectionPromptC());
                 case 627:
-                    return new QuestionView(agh.a(ma_celule));
+                    return new QuestionView(FormFactory.CreatePrefixedPromptC(ma_celule));
                 case 628:
-                    return new QuestionView(agi.a());
+                    return new QuestionView(FormFactory.CreateDetailedMessageD());
                 case 629:
-                    return new QuestionView(agj.a());
+                    return new QuestionView(FormFactory.CreateActionPromptD());
                 case 630:
-                    return new QuestionView(agk.a());
+                    return new QuestionView(FormFactory.CreateSelectionPromptD());
                 case 631:
-                    return new QuestionView(agl.a(ma_celule));
+                    return new QuestionView(FormFactory.CreatePrefixedPromptD(ma_celule));
                 case 632:
-                    return new QuestionView(agm.a());
+                    return new QuestionView(FormFactory.CreateDetailedMessageE());
                 case 633:
-                    return new QuestionView(agn.a());
+                    return new QuestionView(FormFactory.CreateActionPromptE());
                 case 634:
-                    return new QuestionView(ago.a());
+                    return new QuestionView(FormFactory.CreateSelectionPromptE());
                 case 635:
-                    return new QuestionView(agp.a(ma_celule));
+                    return new QuestionView(FormFactory.CreatePrefixedPromptE(ma_celule));
                 case 636:
-                    return new QuestionView(agq.a());
+                    return new QuestionView(FormFactory.CreateWelcomePage());
                 case 637:
-                    return new QuestionView(agr.a());
+                    return new QuestionView(FormFactory.CreateWelcomeAltPage());
                 case 638:
-                    return new QuestionView(ags.a());
+                    return new QuestionView(FormFactory.CreateConsentPage());
                 case 639:
-                    return new QuestionView(agt.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateEvaluatedPage(l_bdd_prov));
                 case 640:
-                    return new QuestionView(agu.a());
+                    return new QuestionView(FormFactory.CreateSummaryPage());
                 case 641:
-                    return new QuestionView(agv.a());
+                    return new QuestionView(FormFactory.CreateReviewPage());
                 case 642:
-                    return new QuestionView(agw.a());
+                    return new QuestionView(FormFactory.CreateTargetPage());
                 case 643:
-                    return new QuestionView(agx.a());
+                    return new QuestionView(FormFactory.CreateFinishPage());
                 case 644:
-                    return new QuestionView(agy.a());
+                    return new QuestionView(FormFactory.CreateWelcomeRetryPage());
                 case 645:
-                    return new QuestionView(agz.a());
+                    return new QuestionView(FormFactory.CreateWelcomeAltRetryPage());
                 case 646:
-                    return new QuestionView(aha.a());
+                    return new QuestionView(FormFactory.CreateConsentAltPage());
                 case 647:
-                    return new QuestionView(ahb.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateEvaluatedConsentPage(l_bdd_prov));
                 case 648:
-                    return new QuestionView(ahc.a());
+                    return new QuestionView(FormFactory.CreateSummaryAltPage());
                 case 649:
-                    return new QuestionView(ahd.a());
+                    return new QuestionView(FormFactory.CreateReviewAltPage());
                 case 650:
-                    return new QuestionView(ahe.a());
+                    return new QuestionView(FormFactory.CreateTargetAltPage());
                 case 651:
-                    return new QuestionView(ahf.a());
+                    return new QuestionView(FormFactory.CreateFinishAltPage());
                 case 652:
-                    return new QuestionView(ahg.a());
+                    return new QuestionView(FormFactory.CreateReviewThirdPage());
                 case 653:
-                    return new QuestionView(ahh.a());
+                    return new QuestionView(FormFactory.CreateTargetThirdPage());
                 case 654:
-                    return new QuestionView(ahi.a());
+                    return new QuestionView(FormFactory.CreateFinishThirdPage());
                 case 655:
-                    return new QuestionView(ahj.a());
+                    return new QuestionView(FormFactory.CreateReviewFourthPage());
                 case 656:
-                    return new QuestionView(ahk.a());
+                    return new QuestionView(FormFactory.CreateTargetFourthPage());
                 case 657:
-                    return new QuestionView(ahl.a());
+                    return new QuestionView(FormFactory.CreateFinishFourthPage());
                 case 658:
-                    return new QuestionView(ahm.a());
+                    return new QuestionView(FormFactory.CreateWelcomeFifthPage());
                 case 659:
-                    return new QuestionView(ahn.a());
+                    return new QuestionView(FormFactory.CreateWelcomeSixthPage());
                 case 660:
-                    return new QuestionView(aho.a());
+                    return new QuestionView(FormFactory.CreateConsentFifthPage());
                 case 661:
-                    return new QuestionView(ahp.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateEvaluatedSummaryPage(l_bdd_prov));
                 case 662:
-                    return new QuestionView(ahq.a());
+                    return new QuestionView(FormFactory.CreateSummarySecondPage());
                 case 663:
-                    return new QuestionView(ahr.a());
+                    return new QuestionView(FormFactory.CreateReviewFifthPage());
                 case 664:
-                    return new QuestionView(ahs.a());
+                    return new QuestionView(FormFactory.CreateTargetFifthPage());
                 case 665:
-                    return new QuestionView(aht.a());
+                    return new QuestionView(FormFactory.CreateFinishFifthPage());
                 case 666:
-                    return new QuestionView(ahu.a());
+                    return new QuestionView(FormFactory.BuildOptionsPage());
                 case 667:
-                    return new QuestionView(ahv.a());
+                    return new QuestionView(FormFactory.CreateDefaultPage());
                 case 668:
-                    return new QuestionView(ahw.a());
+                    return new QuestionView(FormFactory.CreateYesLabelledPage());
                 case 669:
-                    return new QuestionView(ahx.a());
+                    return new QuestionView(FormFactory.CreateYesSimplePage());
                 case 670:
-                    return new QuestionView(ahy.a());
+                    return new QuestionView(FormFactory.CreateNoLabelledPage());
                 case 671:
-                    return new QuestionView(ahz.a());
+                    return new QuestionView(FormFactory.CreateNoSimplePage());
                 case 672:
-                    return new QuestionView(aia.a());
+                    return new QuestionView(FormFactory.CreateDetailPage());
                 case 673:
-                    return new QuestionView(aib.a());
+                    return new QuestionView(FormFactory.CreateNoticePage());
                 case 674:
-                    return new QuestionView(aic.a());
+                    return new QuestionView(FormFactory.CreateOptionsListPage());
                 case 675:
-                    return new QuestionView(aid.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 676:
-                    return new QuestionView(aie.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateConditionalPage(l_bdd_prov));
                 case 677:
-                    return new QuestionView(aif.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateConditionalYesPage(l_bdd_prov));
                 case 678:
-                    return new QuestionView(aig.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateEvaluatedWelcomePage(l_bdd_prov));
                 case 679:
-                    return new QuestionView(aih.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateConditionalConsentPage(l_bdd_prov));
                 case 680:
-                    return new QuestionView(aii.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateConditionalReviewPage(l_bdd_prov));
                 case 681:
-                    return new QuestionView(aij.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateEvaluatedTargetPage(l_bdd_prov));
                 case 682:
-                    return new QuestionView(aik.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateConditionalFinishPage(l_bdd_prov));
                 case 683:
-                    return new QuestionView(ail.a());
+                    return new QuestionView(FormFactory.CreateBlankQuestion());
                 case 685:
-                    return new QuestionView(aim.a());
+                    return new QuestionView(FormFactory.CreateIntroQuestion());
                 case 686:
-                    return new QuestionView(ain.a());
+                    return new QuestionView(FormFactory.CreateConsentQuestion());
                 case 687:
-                    return new QuestionView(aio.a());
+                    return new QuestionView(FormFactory.CreateContactQuestion());
                 case 688:
-                    return new QuestionView(aip.a());
+                    return new QuestionView(FormFactory.CreatePaymentQuestion());
                 case 689:
-                    return new QuestionView(aiq.a());
+                    return new QuestionView(FormFactory.CreateReviewQuestion());
                 case 690:
-                    return new QuestionView(air.a());
+                    return new QuestionView(FormFactory.CreateSummaryQuestion());
                 case 691:
-                    return new QuestionView(ais.a());
+                    return new QuestionView(FormFactory.CreateFeedbackQuestion());
                 case 692:
-                    return new QuestionView(ait.a());
+                    return new QuestionView(FormFactory.CreateExitQuestion());
                 case 693:
-                    return new QuestionView(aiu.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateErrorForItem(l_bdd_prov));
                 case 694:
-                    return new QuestionView(aiv.a());
+                    return new QuestionView(FormFactory.CreateThanksQuestion());
                 case 695:
-                    return new QuestionView(aiw.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 696:
-                    return new QuestionView(aix.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 697:
-                    return new QuestionView(aiy.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 698:
-                    return new QuestionView(aiz.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 699:
-                    return new QuestionView(aja.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateErrorForAccount(l_bdd_prov));
                 case 700:
-                    return new QuestionView(ajb.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateErrorPage(l_bdd_prov));
                 case 701:
                     // These four cases read a float field from the report before building. Unlike
                     // the cases above, they dereference the report directly rather than through
                     // the null-conditional access.
-                    return new QuestionView(ajc.a(l_bdd_prov.GetFieldFloat((RecordState)ConstantProvider.c(100))));
+                    return new QuestionView(FormFactory.CreateWidthPage(l_bdd_prov.GetFieldFloat((RecordState)ConstantProvider.c(100))));
                 case 702:
-                    return new QuestionView(ajd.a(l_bdd_prov.GetFieldFloat((RecordState)ConstantProvider.c(18))));
+                    return new QuestionView(FormFactory.CreateHeightPage(l_bdd_prov.GetFieldFloat((RecordState)ConstantProvider.c(18))));
                 case 703:
-                    return new QuestionView(aje.a(l_bdd_prov.GetFieldFloat((RecordState)ConstantProvider.c(221))));
+                    return new QuestionView(FormFactory.CreateDepthPage(l_bdd_prov.GetFieldFloat((RecordState)ConstantProvider.c(221))));
                 case 704:
-                    return new QuestionView(ajf.a(l_bdd_prov.GetFieldFloat((RecordState)ConstantProvider.c(607))));
+                    return new QuestionView(FormFactory.CreateLimitPage(l_bdd_prov.GetFieldFloat((RecordState)ConstantProvider.c(607))));
                 case 705:
-                    return new QuestionView(ajg.a());
+                    return new QuestionView(FormFactory.CreatePermissionDenied());
                 case 706:
-                    return new QuestionView(ajh.a());
+                    return new QuestionView(FormFactory.CreateNotFoundState());
                 case 707:
-                    return new QuestionView(aji.a());
+                    return new QuestionView(FormFactory.CreateLoginRequired());
                 case 708:
-                    return new QuestionView(ajj.a());
+                    return new QuestionView(FormFactory.CreateSessionExpired());
                 case 709:
-                    return new QuestionView(ajk.a());
+                    return new QuestionView(FormFactory.CreateUpdateAvailable());
                 case 710:
-                    return new QuestionView(ajl.a());
+                    return new QuestionView(FormFactory.CreateMaintenanceState());
                 case 711:
-                    return new QuestionView(ajm.a());
+                    return new QuestionView(FormFactory.CreateLimitReached());
                 case 712:
-                    return new QuestionView(ajn.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateQuotaExceeded(l_prov_station));
                 case 713:
-                    return new QuestionView(ajo.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateDuplicateState(l_bdd_prov));
                 case 714:
-                    return new QuestionView(ajp.a());
+                    return new QuestionView(FormFactory.CreatePaymentPending());
                 case 715:
-                    return new QuestionView(ajq.a());
+                    return new QuestionView(FormFactory.CreatePaymentFailed());
                 case 716:
-                    return new QuestionView(ajr.a());
+                    return new QuestionView(FormFactory.CreateRefundState());
                 case 717:
-                    return new QuestionView(ajs.a());
+                    return new QuestionView(FormFactory.CreateVerificationState());
                 case 719:
-                    return new QuestionView(ajt.a());
+                    return new QuestionView(FormFactory.CreateSubscriptionState());
                 case 720:
-                    return new QuestionView(aju.a());
+                    return new QuestionView(FormFactory.CreateTrialEnded());
                 case 721:
-                    return new QuestionView(ajv.a());
+                    return new QuestionView(FormFactory.CreateInviteState());
                 case 722:
-                    return new QuestionView(ajw.a());
+                    return new QuestionView(FormFactory.CreateNetworkWarning());
                 case 723:
-                    return new QuestionView(ajx.a());
+                    return new QuestionView(FormFactory.CreateSyncState());
                 case 724:
-                    return new QuestionView(ajy.a());
+                    return new QuestionView(FormFactory.CreateUserChoices());
                 case 725:
-                    return new QuestionView(ajz.a());
+                    return new QuestionView(FormFactory.CreateSaveState());
                 case 726:
-                    return new QuestionView(aka.a());
+                    return new QuestionView(FormFactory.CreateUploadState());
                 case 727:
-                    return new QuestionView(akb.a());
+                    return new QuestionView(FormFactory.CreateDownloadState());
                 case 728:
-                    return new QuestionView(akc.a());
+                    return new QuestionView(FormFactory.CreateExportState());
                 case 729:
-                    return new QuestionView(akd.a());
+                    return new QuestionView(FormFactory.CreateShareState());
                 case 730:
-                    return new QuestionView(ake.a());
+                    return new QuestionView(FormFactory.BuildDetailedChoicePrompt());
                 case 731:
-                    return new QuestionView(akf.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 732:
-                    return new QuestionView(akg.a());
+                    return new QuestionView(FormFactory.BuildAltChoicePrompt());
                 case 733:
-                    return new QuestionView(akh.a());
+                    return new QuestionView(FormFactory.CreateStateOnlyPrompt());
                 case 734:
-                    return new QuestionView(aki.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 735:
-                    return new QuestionView(akj.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 736:
-                    return new QuestionView(akk.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreatePathPage(l_bdd_prov));
                 case 737:
-                    return new QuestionView(akl.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreatePairPage(l_bdd_prov));
                 case 738:
-                    return new QuestionView(akm.a(l_bdd_prov));
+                    return new QuestionView(FormFactory.CreateSinglePage(l_bdd_prov));
                 case 739:
-                    return new QuestionView(akn.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 740:
-                    return new QuestionView(ako.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 741:
-                    return new QuestionView(akp.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 742:
-                    return new QuestionView(akq.a());
+                    return new QuestionView(FormFactory.CreateAbortPage());
                 case 743:
-                    return new QuestionView(akr.a());
+                    return new QuestionView(FormFactory.CreateCompletePage());
                 case 744:
-                    return new QuestionView(aks.a());
+                    return new QuestionView(FormFactory.CreateRestartPage());
                 case 745:
-                    return new QuestionView(akt.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateFailurePage(l_prov_station));
                 case 746:
-                    return new QuestionView(aku.a());
+                    return new QuestionView(FormFactory.CreateRetryPage2());
                 case 747:
-                    return new QuestionView(akv.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateSkipPage(l_prov_station));
                 case 748:
-                    return new QuestionView(akw.a());
+                    return new QuestionView(FormFactory.CreateConfirmPage2());
                 case 749:
-                    return new QuestionView(akx.a());
+                    return new QuestionView(FormFactory.CreateTimeoutPage());
                 case 750:
-                    return new QuestionView(aky.a());
+                    return new QuestionView(FormFactory.CreateOfflinePage());
                 case 751:
-                    return new QuestionView(akz.a());
+                    return new QuestionView(FormFactory.CreateHelpPage());
                 case 752:
-                    return new QuestionView(ala.a());
+                    return new QuestionView(FormFactory.CreateAboutPage());
                 case 753:
-                    return new QuestionView(alb.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 754:
-                    return new QuestionView(alc.a());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 755:
-                    return new QuestionView(ald.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateConfirmationForm(l_prov_station));
                 case 756:
-                    return new QuestionView(ale.a(l_prov_station));
+                    return new QuestionView(FormFactory.CreateErrorForVisit(l_prov_station));
                 case 757:
-                    return new QuestionView(alf.a());
+                    return new QuestionView(FormFactory.CreateMenuForm());
                 case 758:
-                    return new QuestionView(alg.a());
+                    return new QuestionView(FormFactory.CreateAgreementForm());
                 case 759:
-                    return new QuestionView(alh.a());
+                    return new QuestionView(FormFactory.CreateDeclineForm());
                 case 760:
-                    return new QuestionView(ali.a());
+                    return new QuestionView(FormFactory.CreateMainForm());
                 case 761:
-                    return new QuestionView(alj.a());
+                    return new QuestionView(FormFactory.CreateNoticeForm());
                 default:
                     // The message carries the raw page code, not the shifted offset used by the
                     // switch.
@@ -1667,7 +1667,7 @@ namespace App
             for (int index = 0; index < choices.Length; ++index)
             {
                 FormFactory.Choix choice = choices[index];
-                optionPicker.Items.Add(Holder277.a(choice));
+                optionPicker.Items.Add(choice.title);
             }
         }
 
@@ -1695,10 +1695,10 @@ namespace App
                     case FormFactory.ItemKind.listeimg:
                         this.BuildSwitches(page);
                         break;
-                    // This layout builds through aa. GetItemCount and ReadAnswer then expect
+                    // This layout builds through BuildChoiceList. GetItemCount and ReadAnswer then expect
                     // choiceList and selectedIndex to be set by it.
                     case FormFactory.ItemKind.listElementTravaux:
-                        this.aa(page);
+                        this.BuildChoiceList(page);
                         break;
                     // Layouts other than those listed get no answer controls here. ReadAnswer
                     // still routes them to the picker path, where a missing picker counts as index
@@ -1920,7 +1920,7 @@ namespace App
 
         /// <summary>
         /// This ORs the ChoiceId of every toggled switch into answer.Id, so ids act as bit flags.
-        /// For example, ids 1 and 4 toggled give Id 5. q is also called once per toggled choice, in
+        /// For example, ids 1 and 4 toggled give Id 5. ReadChoiceFields is also called once per toggled choice, in
         /// Choices order. The answer is not reset first, so the caller must pass a fresh one.
         /// </summary>
         protected void ApplySelection(ref QuestionView.Answer answer, bool isOptional, bool allowMultiple)
@@ -1942,7 +1942,7 @@ namespace App
                     if (!this.questionData.Choices[index].allowMultiple)
                         hasExclusiveChoice = true;
                     answer.Id |= this.questionData.Choices[index].ChoiceId;
-                    this.q(ref answer, this.questionData.Choices[index]);
+                    this.ReadChoiceFields(ref answer, this.questionData.Choices[index]);
                 }
                 index += 1;
             }
@@ -1972,7 +1972,7 @@ namespace App
             // Optional questions skip validation and can return -1, which the caller treats as no
             // answer.
             if (!isOptional)
-                AnswerValidator.a(selected);
+                InputValidator.EnsureNotNegative(selected);
             this.optionPicker.BackgroundColor = COLOR_DARK_BLUE;
             return selected;
         }
@@ -1994,7 +1994,7 @@ namespace App
                     // Here the validator runs only when the question is visible. A -1 selection
                     // then leaves answer.Id unchanged.
                     if (this.questionData.IsVisible)
-                        AnswerValidator.a(this.selectedIndex);
+                        InputValidator.EnsureNotNegative(this.selectedIndex);
                     if (this.selectedIndex >= 0)
                     {
                         answer.Id = this.questionData.Choices[this.selectedIndex].ChoiceId;
@@ -2007,7 +2007,7 @@ namespace App
                     {
                         FormFactory.Choix choice = this.questionData.Choices[pickedIndex];
                         answer.Id = choice.ChoiceId;
-                        this.q(ref answer, choice);
+                        this.ReadChoiceFields(ref answer, choice);
                     }
                     break;
             }
@@ -2035,7 +2035,7 @@ namespace App
                     FontSize = Constants.FONTSIZE_NORMAL,
                     VerticalOptions = Xamarin.Forms.LayoutOptions.Center,
                     LineBreakMode = Xamarin.Forms.LineBreakMode.WordWrap,
-                    HtmlText = Holder277.a(choice)
+                    HtmlText = choice.title
                 };
                 // Each switch stores its own index, so OnSwitchToggled can map it back to Choices
                 // and to the switches list. Both are built in the same order.
@@ -2046,21 +2046,21 @@ namespace App
                 row.Children.Add(choiceLabel);
                 // The info icon shows only when the choice has non-empty help text. The lambda
                 // captures this loop's choice.
-                if (!string.IsNullOrEmpty(alp.a(choice)))
+                if (!string.IsNullOrEmpty(choice.Info))
                 {
-                    Image infoIcon = CreateTappableImage(() => page.DisplayAlert(Holder247.a(Holder277.a(choice)), alp.a(choice), StringResources.a(16137)));
+                    Image infoIcon = CreateTappableImage(() => page.DisplayAlert(Helpers.StripMarkup(choice.title), choice.Info, StringResources.a(16137)));
                     row.Children.Add(infoIcon);
                 }
                 container.Children.Add(row);
-                // Extra inputs are laid out under the row only for choices that have fields. s
-                // receives the switch, so it can tie the fields to it.
+                // Extra inputs are laid out under the row only for choices that have fields.
+                // BuildChoiceFields receives the switch, so it can tie the fields to it.
                 if (choice.fields != null)
                 {
                     StackLayout child = new StackLayout()
                     {
                         Orientation = StackOrientation.Horizontal
                     };
-                    this.s(child, choice, mySwitch);
+                    this.BuildChoiceFields(child, choice, mySwitch);
                     container.Children.Add(child);
                 }
                 this.mainStack.Children.Add(container);
@@ -2136,8 +2136,8 @@ namespace App
             // The alert reads selectedIndex at tap time. The icon starts hidden, and showing it is
             // left to code that knows a choice is selected.
             hintImage = CreateTappableImage(() => page.DisplayAlert(
-                Holder247.a(Holder277.a(this.questionData.Choices[this.selectedIndex])),
-                alp.a(this.questionData.Choices[this.selectedIndex]),
+                Helpers.StripMarkup(this.questionData.Choices[this.selectedIndex].title),
+                this.questionData.Choices[this.selectedIndex].Info,
                 StringResources.a(16137)));
             hintImage.IsVisible = false;
             section.Children.Add(hintImage);
@@ -2158,7 +2158,7 @@ namespace App
                         this.appliedIndex = -1;
                         return;
                     }
-                    // The previous answer is read before s runs for the new choice, so OnSelect
+                    // The previous answer is read before BuildChoiceFields runs for the new choice, so OnSelect
                     // sees the values of the choice being left.
                     QuestionView.Answer previousAnswer;
                     if (this.appliedIndex == -1)
@@ -2174,7 +2174,7 @@ namespace App
                             Id = this.questionData.Choices[this.appliedIndex].ChoiceId
                         };
                     }
-                    this.s(section, this.questionData.Choices[this.selectedIndex], null);
+                    this.BuildChoiceFields(section, this.questionData.Choices[this.selectedIndex], null);
                     if (this.questionData.OnSelect != null)
                         this.questionData.OnSelect(this, previousAnswer);
                     // This is updated only after OnSelect, so the handler can still tell the old
@@ -2184,7 +2184,7 @@ namespace App
                 FormFactory.Choix[] choices = this.questionData.Choices;
                 for (int index = 0; index < choices.Length; ++index)
                 {
-                    optionPicker.Items.Add(Holder277.a(choices[index]));
+                    optionPicker.Items.Add(choices[index].title);
                 }
                 section.Children.Add(optionPicker);
             }
@@ -2193,7 +2193,7 @@ namespace App
                 // With one choice that has fields, there is no picker. The choice is taken as
                 // selected and its fields are built at once.
                 selectedIndex = 0;
-                this.s(section, this.questionData.Choices[0], null);
+                this.BuildChoiceFields(section, this.questionData.Choices[0], null);
             }
             else
             {
@@ -2272,9 +2272,9 @@ namespace App
             {
                 get
                 {
-                    // Decimal text goes through Holder152, not float.Parse. Keep the two
+                    // Decimal text goes through Helpers.ParseFloatOrDefault, not float.Parse. Keep the two
                     // properties consistent when changing either.
-                    return Holder152.a(this.FirstText);
+                    return Helpers.ParseFloatOrDefault(this.FirstText);
                 }
             }
 
@@ -2282,7 +2282,7 @@ namespace App
             {
                 get
                 {
-                    return Holder152.a(this.SecondText);
+                    return Helpers.ParseFloatOrDefault(this.SecondText);
                 }
             }
 

@@ -1,7 +1,9 @@
 using SQLite;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Threading.Tasks;
+using NorveTor.Public;
 namespace App
 {
     class SqliteDatabase
@@ -40,15 +42,16 @@ namespace App
         //Create tables
         public void Initialize()
         {
-            CreateTableAsync<CheckDt_Data>();
-            CreateTableAsync<ValuesSend_Data>();
-            CreateTableAsync<User_Data>();
+            CreateTableAsync<Chapitre>();
+            CreateTableAsync<QuestionList>();
+            CreateTableAsync<Reponse>();
+            CreateTableAsync<Resultat>();
         }
         //Create Table asynchronously
         public void CreateTableAsync<T>()
         {
             // The work runs on a pool thread, but Wait blocks the caller until the table exists,
-            // so Initialize ends only after all three tables are created.
+            // so Initialize ends only after all its tables are created.
             Task.Run(() =>  { _CreateTable<T>(); }).Wait();
         }
         public void DeleteTable<T>()
@@ -152,5 +155,30 @@ namespace App
             }
         }
         #endregion
+    }
+
+    // ouvre la base de données locale
+    internal class DatabaseConnectionFactory : ISqliteStore
+    {
+        private string name;
+
+        /// <summary>
+        /// Opens a new connection on the file of that name in the app's data folder (the
+        /// NORVETOR_HOME setting, by default ~/.norvetor), creating the file if needed.
+        /// </summary>
+        public SQLiteConnection ConnectionFor(string fileName)
+        {
+            name = fileName;
+            string folder = Environment.GetEnvironmentVariable("NORVETOR_HOME");
+            if (string.IsNullOrEmpty(folder))
+                folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".norvetor");
+            Directory.CreateDirectory(folder);
+            return new SQLiteConnection(Path.Combine(folder, fileName));
+        }
+
+        public string GetName()
+        {
+            return name;
+        }
     }
 }

@@ -19,6 +19,13 @@ namespace NorveTor
     /// </summary>
     public class HttpAPIHandlerRelease : DelegatingHandler
     {
+        /// <summary>
+        /// The requests go on to the network through a plain HttpClientHandler.
+        /// </summary>
+        public HttpAPIHandlerRelease() : base(new HttpClientHandler())
+        {
+        }
+
         protected async override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
         {
             var oauth2Token = "Bearer " + "YOUR_API_TOKEN";
@@ -32,19 +39,13 @@ namespace NorveTor
             // The value is added as given, without the typed header parser checking its format.
             request.Headers.TryAddWithoutValidation("authorization", oauth2Token);
 
-            HttpResponseMessage response = null;
-            try
-            {
-                response = await base.SendAsync(request, cancellationToken).ConfigureAwait(false);
-            }
-            catch (Exception)
-            {
-            }
+            // A failed request throws to the caller.
+            HttpResponseMessage response = await base.SendAsync(request, cancellationToken).ConfigureAwait(false);
 
             if (response.Content != null && response.Content.Headers.ContentEncoding.Contains("gzip"))
             {
-                // Buffering the body first gives an in-memory stream whose Length can be read when
-                // the unpacking wrapper is built.
+                // Buffering the body first reads it whole from the connection, so the unpacking
+                // wrapper reads from memory.
                 await response.Content.LoadIntoBufferAsync();
 
                 // Swapping in the unpacking content means callers read plain bytes through the
@@ -63,8 +64,8 @@ namespace NorveTor
 
         public HttpGZipContent(Stream deflatedStream)
         {
+            // The unpacked length is known only once the whole body is unpacked, so none is given.
             this._deflatedStream = new GZipStream(deflatedStream, CompressionMode.Decompress);
-            this.Headers.ContentLength = this._deflatedStream.BaseStream.Length;
         }
 
         protected override Task SerializeToStreamAsync(Stream stream, TransportContext context)
@@ -74,9 +75,9 @@ namespace NorveTor
 
         protected override bool TryComputeLength(out long length)
         {
-            length = this._deflatedStream.BaseStream.Length;
+            length = 0;
 
-            return true;
+            return false;
         }
 
         protected override void Dispose(bool disposing)

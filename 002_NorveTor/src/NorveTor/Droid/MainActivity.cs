@@ -40,7 +40,7 @@ namespace NorveTor.Droid
 
             Forms.Init(this, bundle);
 
-            Settings.Initialize(this, StringTable.ConfigText41);
+            Forms9Patch.Droid.Settings.Initialize(this, StringTable.ConfigText41);
 
             Popup.Init(this, bundle);
 
@@ -62,7 +62,7 @@ namespace NorveTor.Droid
                     {
                         if (page != null)
                         {
-                            var callable = Holder097.a(page);
+                            var callable = page.CustomBackButtonAction;
                             {
                                 if (callable != null)
                                     callable.Invoke();
@@ -83,7 +83,7 @@ namespace NorveTor.Droid
             {
                 if (page != null)
                 {
-                    var callable = Holder097.a(page);
+                    var callable = page.CustomBackButtonAction;
                     {
                         if (callable != null)
                             callable.Invoke();

@@ -97,15 +97,15 @@ public class Chapitre
 	public void loadFromDatabase()
 	{
         // Replaces both in-memory lists with the stored ones, so any unsaved changes are lost.
-        QuestionList = QuestionServices.GetAllQuestionsOfChapitre(this.Id);
+        QuestionList = DatabaseSetup.GetAllQuestionsOfChapitre(this.Id);
 
-        Resultats = ResultatServices.GetAllResultatOfChapitre(this.Id);
+        Resultats = DatabaseSetup.GetAllResultatOfChapitre(this.Id);
 	}
 
 	public void delete()
     {
         // Blocks until the delete finishes.
-        ChapitreServices.Delete(this.Id).Wait();
+        DatabaseSetup.DeleteChapitre(this.Id).Wait();
     }
 
     /// <summary>
@@ -115,9 +115,9 @@ public class Chapitre
     {
         ASynchroniser = toBeSynchronized;
 
-        // Recursive only for a new chapter (Id 0); after insertion Id is expected to hold the
-        // generated key used below.
-        DatabaseManager.getInstance().insertWithChildren<Chapitre>(this, recursive: Id == 0);
+        // Inserted when new (Id 0), updated otherwise; after insertion Id holds the generated key
+        // used below.
+        SqliteDatabase.Instance.SaveItem(this, Id == 0);
 
         // Save every new answer
         if (saveAnswers)
@@ -127,7 +127,7 @@ public class Chapitre
             {
                 var questionList = new QuestionList { IdChapitre = Id, VariableId = item };
 
-				QuestionListServices.Save(questionList);
+				questionList.save();
 			}
         }
 
@@ -139,7 +139,7 @@ public class Chapitre
                 // The owner is set again on each result because items can be created before the
                 // chapter has an Id.
                 item2.IdChapitre = Id; ;
-                ResultatServices.Save(item2);
+                item2.save();
             }
         }
     }

@@ -99,6 +99,21 @@ namespace NorveTor.Public
                     return this.index;
                 }
             }
+            /// <summary>
+            /// Inverse of getIndex: the country at that picker position, AUTRE when no entry has
+            /// it.
+            /// </summary>
+            public static EnumPays FromIndex(int index)
+            {
+                foreach (EnumPays enumPays in listPays)
+                {
+                    if (enumPays.getIndex() == index)
+                    {
+                        return enumPays;
+                    }
+                }
+                return EnumPays.AUTRE;
+            }
         }
 
         /// <summary>
@@ -543,6 +558,12 @@ namespace NorveTor.Public
         }
 
         /// <summary>
+        /// Empty file, as SQLite and the JSON reader build it before filling its fields: both
+        /// countries FRANCE, no answers, no chapters.
+        /// </summary>
+        public DossierClient() : this(null, null, null, null, null, null, EnumPays.FRANCE, null, null, null, false)
+        { }
+        /// <summary>
         /// Copy with its own answer and chapter lists, but without ids, dates or sync flags, so
         /// saving it creates a new record.
         /// </summary>
@@ -571,12 +592,12 @@ namespace NorveTor.Public
         /// Int64.Parse throws on null or non-numeric text. The ticks carry no kind, so forceKind
         /// takes them as UTC. Telephone2 has no source field and stays null.
         /// </summary>
-        public DossierClient(DossierClientBuild115 dossier) : this(dossier.Civilite, dossier.Nom, dossier.Prenom, dossier.Adresse, dossier.Cp, dossier.Ville, EnumPays.FromValue(dossier.Pays), dossier.Email, dossier.Telephone, null, dossier.MemeAdresseInstallation, dossier.AdresseInstallation, dossier.CpInstallation, dossier.VilleInstallation, EnumPays.FromValue(dossier.paysInstallation), dossier.IdentifiantManuel)
+        public DossierClient(DossierClientBuild115 dossier) : this(dossier.Civilite, dossier.Nom, dossier.Prenom, dossier.Adresse, dossier.Cp, dossier.Ville, EnumPays.FromValue(dossier.PaysValue), dossier.Email, dossier.Telephone, null, dossier.MemeAdresseInstallation, dossier.AdresseInstallation, dossier.CpInstallation, dossier.VilleInstallation, EnumPays.FromValue(dossier.PaysValueInstallation), dossier.IdentifiantManuel)
         {
             this.Id = dossier.Id;
             this.IdServerDC = dossier.IdServerDC;
             this.DthCreation = new DateTime(Int64.Parse(dossier.DthCreation));
-            this.DthModification = new DateTime(Int64.Parse(dossier.DateModification));
+            this.DthModification = new DateTime(Int64.Parse(dossier.DthModification));
             this.Inactif = dossier.Inactif;
             this.ASynchroniser = dossier.ASynchroniser;
             this.Version = dossier.Version;
@@ -598,6 +619,30 @@ namespace NorveTor.Public
             this.VilleInstallation = ville;
             this.PaysInstallation = pays;
             this.Chapitres = new List<Chapitre>();
+        }
+
+        /// <summary>
+        /// Takes the customer and installation details of the other file; ids, dates, sync flags,
+        /// answers and chapters of this one stay as they are.
+        /// </summary>
+        public void loadFromObject(DossierClient dossier)
+        {
+            this.Civilite = dossier.Civilite;
+            this.Nom = dossier.Nom;
+            this.Prenom = dossier.Prenom;
+            this.Adresse = dossier.Adresse;
+            this.Cp = dossier.Cp;
+            this.Ville = dossier.Ville;
+            this.Pays = dossier.Pays;
+            this.Email = dossier.Email;
+            this.Telephone = dossier.Telephone;
+            this.Telephone2 = dossier.Telephone2;
+            this.MemeAdresseInstallation = dossier.MemeAdresseInstallation;
+            this.AdresseInstallation = dossier.AdresseInstallation;
+            this.CpInstallation = dossier.CpInstallation;
+            this.VilleInstallation = dossier.VilleInstallation;
+            this.PaysInstallation = dossier.PaysInstallation;
+            this.IdentifiantManuel = dossier.IdentifiantManuel;
         }
 
         /// <summary>
@@ -672,20 +717,20 @@ namespace NorveTor.Public
                 }
 
 
-                var unitVariable = diagFlux.Session.get_value(question.Kind);
+                var unitVariable = diagFlux.Session.GetState(question.Kind);
 
-                if (reponse.Value != unitVariable.Id)
+                if (reponse.SelectValue != unitVariable.Id)
                 {
                     reponse.SelectValue = unitVariable.Id;
                     needToSave = true;
                 }
-                // The ToString calls on both sides throw if a field is null.
-                if (reponse.Field1.ToString() != unitVariable.FirstText.ToString())
+                // A field never set is null on either side; string comparison takes that.
+                if (reponse.Field1 != unitVariable.FirstText)
                 {
                     reponse.Field1 = unitVariable.FirstText;
                     needToSave = true;
                 }
-                if (reponse.Field2.ToString() != unitVariable.SecondText.ToString())
+                if (reponse.Field2 != unitVariable.SecondText)
                 {
                     reponse.Field2 = unitVariable.SecondText;
                     needToSave = true;
@@ -708,18 +753,18 @@ namespace NorveTor.Public
                 {
                     if (!chapitreEdited)
                     {
-                        this.ResetChapitre(diagFlux.getChapitreFromVariable());
+                        this.ResetChapitre(diagFlux.GetOrder());
                         chapitreEdited = true;
                     }
                     if (!nouvelleReponse)
                     {
-                        this.hNXOXirrPSpcResetChapitre(question.Kind);
+                        this.ResetChapitre(question.Kind);
                     }
                 }
                 if (needToSave || tousChap)
                 {
                     reponse.TitleShortText = question.Note;
-                    reponse.AnswerShortText = diagFlux.Session.getAnswerShortText(question);
+                    reponse.AnswerShortText = diagFlux.Session.GetChoiceText(question);
                     reponse.save(true);
                     this.save(true);
                 }
@@ -741,9 +786,9 @@ namespace NorveTor.Public
         /// Resets every chapter whose answer list includes this variable. Where always returns a
         /// list, so the null check never fails.
         /// </summary>
-        public void hNXOXirrPSpcResetChapitre(RecordState variable)
+        public void ResetChapitre(RecordState variable)
         {
-            List<Chapitre> lstChapitres = Chapitres.Where(c => c.listReponses.Contains(variable)).ToList();
+            List<Chapitre> lstChapitres = Chapitres.Where(c => c.QuestionList.Contains(variable)).ToList();
             if (lstChapitres != null)
             {
                 foreach (var chapitre in lstChapitres)
@@ -766,9 +811,9 @@ namespace NorveTor.Public
             chapitre.IdServerDC = this.IdServerDC;
             foreach (FormFactory.Question question in questions ?? Enumerable.Empty<FormFactory.Question>())
             {
-                chapitre.listReponses.Add(question.Kind);
+                chapitre.QuestionList.Add(question.Kind);
             }
-            List<Resultat> lstResultats = chapitre.listResultats;
+            List<Resultat> lstResultats = chapitre.Resultats;
             // A single result placeholder with empty content, carrying the display order.
             Resultat res = new Resultat();
             res.SetDisplayOrder(ordre);
@@ -781,14 +826,14 @@ namespace NorveTor.Public
         }
 
         /// <summary>
-        /// Marks every answer not yet validated as validated and stores it with sync off, so these
-        /// updates do not on their own queue the file for the server.
+        /// Marks every answer not yet validated as validated and updates its row; no sync flag is
+        /// set, so these updates do not on their own queue the file for the server.
         /// </summary>
         private void doClearAnswers()
         {
             foreach (Reponse reponse in Reponses)
             {
-                if (!ReponseExtensions.isValidated(reponse))
+                if (!reponse.Validated)
                 {
                     reponse.Validated = true;
                     Init_App.databaseConfig.save<Reponse>(reponse, false);
@@ -804,9 +849,19 @@ namespace NorveTor.Public
             this.Reponses = Init_App.databaseConfig.getReponsesForDossierClient(Id);
         }
 
+        /// <summary>
+        /// Drops the answers and chapters held in memory once the file is no longer worked on;
+        /// loadFromDatabase reads them back.
+        /// </summary>
+        public void close()
+        {
+            this.Reponses = new List<Reponse>();
+            this.Chapitres = new List<Chapitre>();
+        }
+
         public bool isAnswerValidated(RecordState variable)
         {
-            return this.Reponses.Any(a => a.VariableId == variable && a.isValidated());
+            return this.Reponses.Any(a => a.VariableId == variable && a.Validated);
         }
         public void deleteAnswers(List<RecordState> lst)
         {
@@ -826,7 +881,7 @@ namespace NorveTor.Public
             foreach (Reponse reponse in reponses)
             {
                 this.Reponses.Remove(reponse);
-                hNXOXirrPSpcResetChapitre(v);
+                ResetChapitre(v);
             }
         }
     }

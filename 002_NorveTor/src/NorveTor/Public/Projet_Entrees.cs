@@ -38,9 +38,9 @@ namespace NorveTor.Public
                 // stay as they are. The new slots start as null. For example, growing from length
                 // 2 to 4 keeps entries 0 and 1 and adds two null slots at 2 and 3.
                 Array.Resize(ref Entree_Air.Pb_section, nbSectionsAAC);
-                // The loop starts at 1 because sections are addressed from index 1. Slot 0 is
-                // never created here, and after growing from an empty array it stays null.
-                for (int i = 1; i < nbSectionsAAC; i++)
+                // Sections are addressed from index 0, so every slot is filled, slot 0 included
+                // after growing from an empty array.
+                for (int i = 0; i < nbSectionsAAC; i++)
                 {
                     // Only empty slots are filled, so the user's data in existing sections is
                     // never overwritten.
@@ -59,10 +59,9 @@ namespace NorveTor.Public
         //-------------------------------------------------------------------------------------------------
         public void setNbConduitsParalleles(string nbConduitsParalleles)
         {
-            // This applies the same parallel-conduit count to every air section from index 1
-            // upward. Slot 0 is skipped, in line with the 1-based convention used by
-            // setNbSectionsAAC.
-            for (int i = 1; i < Entree_Air.Pb_section.Count(); i++)
+            // This applies the same parallel-conduit count to every air section, from index 0
+            // upward like setNbSectionsAAC.
+            for (int i = 0; i < Entree_Air.Pb_section.Count(); i++)
 			{
                 Projet_EntreesEntree_AirPb_section section = Entree_Air.Pb_section[i];
                 // Null slots are skipped rather than created, so this call never changes how many
@@ -82,9 +81,8 @@ namespace NorveTor.Public
             // Array.Resize throw ArgumentOutOfRangeException. A null array is replaced by a new
             // one of the requested length.
             Array.Resize(ref carneau.section, nbCarneaux);
-            // Filling starts at index 1, so slot 0 stays null. A count of 1 therefore gives an
-            // array with only a null slot 0 and no usable section.
-            for (var i = 1; i < nbCarneaux; i++)
+            // Filling starts at index 0, so a count of 1 gives one usable section.
+            for (var i = 0; i < nbCarneaux; i++)
             {
                 // Existing sections are kept. Only the slots added by growing are given a new
                 // Projet_EntreesSection.
@@ -103,151 +101,150 @@ namespace NorveTor.Public
         [XmlIgnore()]
         public string GeneratorFoWidth
         {
-            // All generator accessors read and write element 1 of Generateur. The collection must
-            // therefore hold at least two elements, and element 1 must be non-null, or each access
-            // throws. Element 0 is never touched through these properties.
-            get { return Generateurs_Collection.Generateur[1].FO_Largeur; }
-            set { Generateurs_Collection.Generateur[1].FO_Largeur = value; }
+            // All generator accessors read and write element 0 of Generateur: the one generator
+            // that the initializer creates and that the XML written and read back holds.
+            get { return Generateurs_Collection.Generateur[0].FO_Largeur; }
+            set { Generateurs_Collection.Generateur[0].FO_Largeur = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorFoHeight
         {
-            get { return Generateurs_Collection.Generateur[1].FO_Hauteur; }
-            set { Generateurs_Collection.Generateur[1].FO_Hauteur = value; }
+            get { return Generateurs_Collection.Generateur[0].FO_Hauteur; }
+            set { Generateurs_Collection.Generateur[0].FO_Hauteur = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorFoKnownMassFlow
         {
-            get { return Generateurs_Collection.Generateur[1].FO_Debit_Massique_Connu; }
-            set { Generateurs_Collection.Generateur[1].FO_Debit_Massique_Connu = value; }
+            get { return Generateurs_Collection.Generateur[0].FO_Debit_Massique_Connu; }
+            set { Generateurs_Collection.Generateur[0].FO_Debit_Massique_Connu = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorFoCo2
         {
-            get { return Generateurs_Collection.Generateur[1].FO_CO2; }
-            set { Generateurs_Collection.Generateur[1].FO_CO2 = value; }
+            get { return Generateurs_Collection.Generateur[0].FO_CO2; }
+            set { Generateurs_Collection.Generateur[0].FO_CO2 = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorFoTwn
         {
-            get { return Generateurs_Collection.Generateur[1].FO_TWN; }
-            set { Generateurs_Collection.Generateur[1].FO_TWN = value; }
+            get { return Generateurs_Collection.Generateur[0].FO_TWN; }
+            set { Generateurs_Collection.Generateur[0].FO_TWN = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorFoPwMin
         {
-            get { return Generateurs_Collection.Generateur[1].FO_Pwmin; }
-            set { Generateurs_Collection.Generateur[1].FO_Pwmin = value; }
+            get { return Generateurs_Collection.Generateur[0].FO_Pwmin; }
+            set { Generateurs_Collection.Generateur[0].FO_Pwmin = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorQn
         {
-            get { return Generateurs_Collection.Generateur[1].QN; }
-            set { Generateurs_Collection.Generateur[1].QN = value; }
+            get { return Generateurs_Collection.Generateur[0].QN; }
+            set { Generateurs_Collection.Generateur[0].QN = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorNominalKnownMassFlow
         {
-            get { return Generateurs_Collection.Generateur[1].Debit_Massique_Connu_Nominal; }
-            set { Generateurs_Collection.Generateur[1].Debit_Massique_Connu_Nominal = value; }
+            get { return Generateurs_Collection.Generateur[0].Debit_Massique_Connu_Nominal; }
+            set { Generateurs_Collection.Generateur[0].Debit_Massique_Connu_Nominal = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorRn
         {
-            get { return Generateurs_Collection.Generateur[1].RN; }
-            set { Generateurs_Collection.Generateur[1].RN = value; }
+            get { return Generateurs_Collection.Generateur[0].RN; }
+            set { Generateurs_Collection.Generateur[0].RN = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorCo2
         {
-            get { return Generateurs_Collection.Generateur[1].CO2; }
-            set { Generateurs_Collection.Generateur[1].CO2 = value; }
+            get { return Generateurs_Collection.Generateur[0].CO2; }
+            set { Generateurs_Collection.Generateur[0].CO2 = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorTwn
         {
-            get { return Generateurs_Collection.Generateur[1].TWN; }
-            set { Generateurs_Collection.Generateur[1].TWN = value; }
+            get { return Generateurs_Collection.Generateur[0].TWN; }
+            set { Generateurs_Collection.Generateur[0].TWN = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorPwn
         {
-            get { return Generateurs_Collection.Generateur[1].PWN; }
-            set { Generateurs_Collection.Generateur[1].PWN = value; }
+            get { return Generateurs_Collection.Generateur[0].PWN; }
+            set { Generateurs_Collection.Generateur[0].PWN = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorPwMax
         {
-            get { return Generateurs_Collection.Generateur[1].PWMax; }
-            set { Generateurs_Collection.Generateur[1].PWMax = value; }
+            get { return Generateurs_Collection.Generateur[0].PWMax; }
+            set { Generateurs_Collection.Generateur[0].PWMax = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorQMin
         {
-            get { return Generateurs_Collection.Generateur[1].Qmin; }
-            set { Generateurs_Collection.Generateur[1].Qmin = value; }
+            get { return Generateurs_Collection.Generateur[0].Qmin; }
+            set { Generateurs_Collection.Generateur[0].Qmin = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorMinimalKnownMassFlow
         {
-            get { return Generateurs_Collection.Generateur[1].Debit_Massique_Connu_Minimal; }
-            set { Generateurs_Collection.Generateur[1].Debit_Massique_Connu_Minimal = value; }
+            get { return Generateurs_Collection.Generateur[0].Debit_Massique_Connu_Minimal; }
+            set { Generateurs_Collection.Generateur[0].Debit_Massique_Connu_Minimal = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorRMin
         {
-            get { return Generateurs_Collection.Generateur[1].Rmin; }
-            set { Generateurs_Collection.Generateur[1].Rmin = value; }
+            get { return Generateurs_Collection.Generateur[0].Rmin; }
+            set { Generateurs_Collection.Generateur[0].Rmin = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorCo2Min
         {
-            get { return Generateurs_Collection.Generateur[1].CO2_Mini; }
-            set { Generateurs_Collection.Generateur[1].CO2_Mini = value; }
+            get { return Generateurs_Collection.Generateur[0].CO2_Mini; }
+            set { Generateurs_Collection.Generateur[0].CO2_Mini = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorTwMin
         {
-            get { return Generateurs_Collection.Generateur[1].TWmin; }
-            set { Generateurs_Collection.Generateur[1].TWmin = value; }
+            get { return Generateurs_Collection.Generateur[0].TWmin; }
+            set { Generateurs_Collection.Generateur[0].TWmin = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorPwMinimum
         {
-            get { return Generateurs_Collection.Generateur[1].PWmin; }
-            set { Generateurs_Collection.Generateur[1].PWmin = value; }
+            get { return Generateurs_Collection.Generateur[0].PWmin; }
+            set { Generateurs_Collection.Generateur[0].PWmin = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorType
         {
-            get { return Generateurs_Collection.Generateur[1].Type_Generateur; }
-            set { Generateurs_Collection.Generateur[1].Type_Generateur = value; }
+            get { return Generateurs_Collection.Generateur[0].Type_Generateur; }
+            set { Generateurs_Collection.Generateur[0].Type_Generateur = value; }
         }
 
         [XmlIgnore()]
         public string GeneratorNozzleDiameter
         {
-            get { return Generateurs_Collection.Generateur[1].Diam_Buse; }
-            set { Generateurs_Collection.Generateur[1].Diam_Buse = value; }
+            get { return Generateurs_Collection.Generateur[0].Diam_Buse; }
+            set { Generateurs_Collection.Generateur[0].Diam_Buse = value; }
         }
 
         /// <summary>
@@ -373,8 +370,8 @@ namespace NorveTor.Public
         [XmlIgnore()]
         public string GeneratorId
         {
-            get { return Generateurs_Collection.Generateur[1].Id_Generateur; }
-            set { Generateurs_Collection.Generateur[1].Id_Generateur = value; }
+            get { return Generateurs_Collection.Generateur[0].Id_Generateur; }
+            set { Generateurs_Collection.Generateur[0].Id_Generateur = value; }
         }
 
         [XmlIgnore()]

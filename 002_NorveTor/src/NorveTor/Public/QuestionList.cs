@@ -36,11 +36,11 @@ namespace NorveTor.Public
         }
 
         /// <summary>
-        /// The whole record is handed to Holder106 to be stored.
+        /// The whole record is inserted as a new row.
         /// </summary>
         public void save()
         {
-            Holder106.instance().save(this);
+            SqliteDatabase.Instance.SaveItem(this, true);
         }
     }
 }

@@ -155,7 +155,7 @@ namespace NorveTor.Public
             // The second argument is true only when Id equals ConstantProvider.Get(1). It is
             // evaluated after ASynchroniser is set, so the stored row already carries the new
             // flag.
-            Holder106.instance().save(this, this.Id == ConstantProvider.Get(1));
+            SqliteDatabase.Instance.SaveItem(this, this.Id == ConstantProvider.Get(1));
         }
     }
 }

@@ -55,7 +55,7 @@ namespace NorveTor.Public
 
         public void save()
         {
-            Holder106.instance().save(this);
+            SqliteDatabase.Instance.SaveItem(this, true);
         }
 
     }

@@ -23,7 +23,7 @@ namespace NorveTor.Xaml
             Projet = diagFlux.Session;
             AnsweredQuestions = answeredQuestions;
 
-            MyListView lst = FindByName<MyListView>("lv");
+            MyListView lst = lv;
             lst.ItemSelected += this.OnItemSelected;
         }
         public struct Item
@@ -67,7 +67,7 @@ namespace NorveTor.Xaml
                     iLst.Answer = r;
                     iLst.IsHidden = q.IsReadOnly;
                     iLst.PageTitle = q.GetText(diagflux, null);
-                    iLst.PageIndex = Holder042.GetPageIndex(q);
+                    iLst.PageIndex = q.Index;
 
                     lst.Add(iLst);
                 }
@@ -108,15 +108,16 @@ namespace NorveTor.Xaml
                 return;
             }
 
-            // The loop walks downward from Count-3 in steps of 2, so lower positions stay valid
-            // while pages are removed. With 8 pages and index 2, it removes positions 5 and 3.
+            // The loop walks downward from the page under this one, one page at a time as in
+            // RecapPage, so lower positions stay valid while pages are removed. With 8 pages and
+            // index 2, it removes positions 6 to 3.
             int index = Selection.PageIndex;
             // -1 means the question has no page to return to, so the selection is ignored.
             if (index == -1)
                 return;
 
             // c'est pas elegant mais ca marche (semblinat).
-            for (int i = Navigation.NavigationStack.Count - 3; i > index; i -= 2)
+            for (int i = Navigation.NavigationStack.Count - ConstantProvider.c(3); i > index; i -= ConstantProvider.c(2))
                 Navigation.RemovePage(Navigation.NavigationStack[i]);
 
             // After the removals, this pop lands on the page that is now directly below this one.

@@ -21,7 +21,7 @@ namespace NorveTor.Xaml
 
             // This runs inside the base constructor, before any derived constructor body, with the
             // flow passed in.
-            Holder062.InitializeAnswerTypes(_diagFlux);
+            _diagFlux.Reset();
         }
     }
 }

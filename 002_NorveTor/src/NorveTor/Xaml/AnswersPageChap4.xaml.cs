@@ -34,7 +34,7 @@ namespace NorveTor.Xaml
                 // below is the only place it is handled.
                 await Task.Run(() => TrierColumns());
                 lblError.IsVisible = false;
-                Holder045.Instance(this);
+                UpdateProjectDisplayAndAnsweredQuestionsAccordingToModuleDisplayed();
             }
             catch (Exception ex)
             {
@@ -56,7 +56,7 @@ namespace NorveTor.Xaml
                 };
                 // The link target is built from the exception message when the tag is tapped, not
                 // when the page loads.
-                errorLabel.ActionTagTapped += (s, e) => Device.OpenUri(new Uri(Holder044.Instance(ex.Message)));
+                errorLabel.ActionTagTapped += (s, e) => Device.OpenUri(new Uri(AccountHelper.BuildSupportMailBody(ex.Message)));
                 errorLayout.Children.Add(errorLabel);
                 stkLayout.Children.Add(errorLayout);
                 btnMoreProducts.IsVisible = true;
@@ -85,11 +85,11 @@ namespace NorveTor.Xaml
 
         private void InitializeSansModules()
         {
-            defaultConstructionModuleSM = Holder225.Instance(EState.Open, _projet, null);
+            defaultConstructionModuleSM = QuestionView.Create(EState.Open, _projet, null);
             _projet.RefreshState(defaultConstructionModuleSM);
             defaultConstructionModuleSM.BuildLayout(this);
             AddElementToBeDisplayed(defaultConstructionModuleSM);
-            AddElementToBeDisplayed(Holder225.Instance(EState.Shot, _projet, null));
+            AddElementToBeDisplayed(QuestionView.Create(EState.Shot, _projet, null));
             btnSummary.IsVisible = true;
             btnMoreProducts.IsVisible = true;
             btnBackMainMenu.IsVisible = true;
@@ -107,12 +107,12 @@ namespace NorveTor.Xaml
 
         private void UpdateProjectDisplayAndAnsweredQuestionsAccordingToModuleDisplayed()
         {
-            foreach (QuestionView m in Holder039.Instance(moteur_pour_simu_sans_modifier))
+            foreach (QuestionView m in moteur_pour_simu_sans_modifier.GetReadings())
             {
                 AddElementToBeDisplayed(m);
                 AfficherInformationsChoix(m, true);
             }
-            foreach (QuestionView m in Holder040.Instance(moteur_pour_simu_sans_modifier))
+            foreach (QuestionView m in moteur_pour_simu_sans_modifier.GetAlarms())
             {
                 AfficherInformationsChoix(m, true);
             }
@@ -123,7 +123,7 @@ namespace NorveTor.Xaml
                 InitializeSansModules();
                 return;
             }
-            builtModule = Holder225.Instance(EState.Open, _projet, null);
+            builtModule = QuestionView.Create(EState.Open, _projet, null);
             builtModule.BuildLayout(this);
             AddElementToBeDisplayed(builtModule);
             btnContinuer.IsVisible = true;
@@ -131,7 +131,7 @@ namespace NorveTor.Xaml
 
         private void InitializeAvecModules()
         {
-            foreach (var assemblageDisplayed in Holder040.Instance(moteur_pour_simu_sans_modifier))
+            foreach (var assemblageDisplayed in moteur_pour_simu_sans_modifier.GetAlarms())
             {
                 AddElementToBeDisplayed(assemblageDisplayed);
             }
@@ -146,7 +146,7 @@ namespace NorveTor.Xaml
             {
                 // A view with no built stack is added only as a header, and only when its state is
                 // not the excluded one.
-                if (Holder280.Instance(pap) != (EState)ConstantProvider.c(858))
+                if (pap.GetState() != (EState)ConstantProvider.c(858))
                     stkLayout.Children.Add(pap.BuildHeader(this));
             }
         }
@@ -158,18 +158,18 @@ namespace NorveTor.Xaml
                 return;
             // Views with an unknown record state are ignored and are never added to the answered
             // questions.
-            if (Holder226.Instance(r) == RecordState.Unknown)
+            if (r.GetKind() == RecordState.Unknown)
                 return;
             try
             {
-                EState t = Holder280.Instance(r);
+                EState t = r.GetState();
                 // A view in the Quitte state stores its selected choice directly as the answer.
                 // Any other state is processed by the project.
                 if (t == EState.Quitte)
                 {
-                    _projet.SetState(Holder226.Instance(r), new QuestionView.Answer
+                    _projet.SetState(r.GetKind(), new QuestionView.Answer
                     {
-                        Id = r.questionData.Choices[r.selectedIndex].id,
+                        Id = r.questionData.Choices[r.selectedIndex].ChoiceId,
                         ThirdText = r.questionData.Subtitle
                     });
                 }
@@ -183,7 +183,7 @@ namespace NorveTor.Xaml
                 {
                     _answeredQuestions.Add(r.questionData);
                 }
-                Holder227.Instance().setReponses(_diagFlux, new List<FormFactory.Question> { r.questionData }, -1);
+                MainApp.GetCurrentDossierClient().setReponses(_diagFlux, new List<FormFactory.Question> { r.questionData }, -1);
             }
             catch (ArgumentException ex)
             {
@@ -196,7 +196,7 @@ namespace NorveTor.Xaml
 
         private void AnalyseReponses()
         {
-            Holder227.Instance().BuildUrl(ConstantProvider.c(5), _answeredQuestions, ConstantProvider.c(5));
+            MainApp.GetCurrentDossierClient().CreateChapitreWithResults(ConstantProvider.c(5), _answeredQuestions, ConstantProvider.c(5));
         }
         // When the summary button is clicked
         public void OnSummary(object sender, EventArgs args)
@@ -208,7 +208,7 @@ namespace NorveTor.Xaml
         public void OnBackMainMenu(object sender, EventArgs args)
         {
             ResetDisplays();
-            Holder155.Instance().SessionEnd(null);
+            MainApp.GetInstance().RunOnMainThread(null);
         }
 
         // When the term button is clicked
@@ -224,9 +224,9 @@ namespace NorveTor.Xaml
                 {
                     // Only the first module in the Quitte state is given the answer; the break
                     // stops after it, and modules in any other state are skipped.
-                    foreach (var module in Holder041.Instance((ChoicePage)Navigation.NavigationStack[ikp]))
+                    foreach (var module in ((ChoicePage)Navigation.NavigationStack[ikp]).getListQUI())
                     {
-                        if (Holder280.Instance(module) != EState.Quitte)
+                        if (module.GetState() != EState.Quitte)
                             continue;
                         module.SetAnswer(new QuestionView.Answer { Id = (FieldFlags)ConstantProvider.c(7) });
                         break;
@@ -241,7 +241,7 @@ namespace NorveTor.Xaml
 
                     Navigation.PopAsync();
                 }
-                else if ((int)builtModule.questionData.Choices[builtModule.selectedIndex].id != 1)
+                else if ((int)builtModule.questionData.Choices[builtModule.selectedIndex].ChoiceId != 1)
                     Navigation.PushAsync(new AnswersPageChap4(_diagFlux, _answeredQuestions, moteur_pour_simu_sans_modifier, true));
             }
             catch (Exception e)
@@ -256,7 +256,7 @@ namespace NorveTor.Xaml
             // later matches are never looked at.
             foreach (var m in from FormFactory.Question ai in _answeredQuestions
                               where ai.State == EState.Quitte
-                              select Holder042.Instance(ai))
+                              select ai.Index)
                 return m;
             return -1;
         }
@@ -271,18 +271,18 @@ namespace NorveTor.Xaml
         public void OnPDF(object sender, EventArgs args)
         {
             ResetDisplays();
-            User u = Holder207.Instance(Holder155.Instance().Utilisateur);
-            if (u != null && Holder214.Instance(u))
+            User u = DatabaseSetup.GetUserByServerId(MainApp.GetInstance().userEmail);
+            if (u != null && u.isProfileComplete())
             {
                 // Users who pass the check get their stored answer recorded and go straight to
                 // synchronisation. Everyone else, including when no user is found, gets the
                 // partial popup.
-                QuestionView d = new QuestionView(InstanceHolder3.Instance());
+                QuestionView d = new QuestionView(FormFactory.CreateUserChoices());
                 d.BuildLayout(this);
                 d.SetAnswer(new QuestionView.Answer
                 {
-                    Id = (FieldFlags)Holder212.Instance(u),
-                    FirstText = Holder213.Instance(u)
+                    Id = (FieldFlags)u.IdServer,
+                    FirstText = u.NomPrenom
                 });
                 AfficherInformationsChoix(d, false);
                 AnalyseReponses();
@@ -294,7 +294,7 @@ namespace NorveTor.Xaml
 
         private void TrierColumns()
         {
-            Holder043.Instance(moteur_pour_simu_sans_modifier);
+            moteur_pour_simu_sans_modifier.Refresh();
         }
     }
 }

@@ -30,28 +30,28 @@ namespace NorveTor.Xaml
             switch (stateEnum)
             {
                 case EState.petitbois_menuiseries_pose_pose:
-                    _postType = Holder046.Create(_projet);
+                    _postType = ForecastTextBuilder.CreateSummary(_projet);
                     break;
                 case EState.petitbois_menuiseries_pose_pose2:
-                    _postType = Holder047.Create(_projet);
+                    _postType = ForecastTextBuilder.CreateDetailed(_projet);
                     break;
                 case EState.petitbois_menuiseries_pose_pose3:
-                    _postType = Holder048.Create(_projet);
+                    _postType = ForecastTextBuilder.CreateForecast(_projet);
                     break;
                 case EState.petitpan_menuiseries_pose_pose:
-                    _postType = Holder049.Create(_projet);
+                    _postType = ForecastTextBuilder.BuildCompact(_projet);
                     break;
                 case EState.petitpan_menuiseries_pose_pose2:
-                    _postType = Holder050.Create(_projet);
+                    _postType = ForecastTextBuilder.BuildShortSummary(_projet);
                     break;
                 case EState.potelet_menuiseries_pose_pose:
-                    _postType = Holder051.Create(_projet);
+                    _postType = ForecastTextBuilder.BuildTextReport(_projet);
                     break;
                 case EState.potelet_menuiseries_pose_pose2:
-                    _postType = Holder052.Create(_projet);
+                    _postType = ForecastTextBuilder.BuildWindReport(_projet);
                     break;
                 case EState.potelet_menuiseries_pose_pose3:
-                    _postType = Holder053.Create(_projet);
+                    _postType = ForecastTextBuilder.BuildPoteletForecast(_projet);
                     break;
             }
 
@@ -95,6 +95,14 @@ namespace NorveTor.Xaml
         {
             LabelMain.Text = _postType.Title;
             LabelSub.Text  = _postType.Detail;
+        }
+
+        /// <summary>
+        /// The summary button shows only when there are answers to list.
+        /// </summary>
+        private void UpdateButtons()
+        {
+            btnSummary.IsVisible = _answeredQuestions != null && _answeredQuestions.Count > 0;
         }
 
         #endregion

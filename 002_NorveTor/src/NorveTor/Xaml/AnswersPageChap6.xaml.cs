@@ -29,7 +29,7 @@ namespace NorveTor.Xaml
         {
 		    // Updates the shared answer list in place for chapter 6, which the summary page later
 		    // shows.
-		    Holder227.GetInstance().UpdateAnswers(6, _answeredQuestions, 6);
+		    MainApp.GetCurrentDossierClient().CreateChapitreWithResults(6, _answeredQuestions, 6);
         }
 
 

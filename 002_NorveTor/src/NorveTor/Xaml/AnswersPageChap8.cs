@@ -18,7 +18,7 @@ namespace NorveTor.Xaml
 			InitializeComponent ();
 
 			// Configurer le contenu du label résumé.
-			lbl_conlusion_body.HtmlText = Holder225.GetConclusion(Holder061.GetConclusionKey(state), diagFlux.Session, null).Body.HTML;	// HTML
+			lbl_conlusion_body.HtmlText = QuestionView.Create(state.GetCurrentState(), diagFlux.Session, null).questionData.Text;	// HTML
 			// Links in the conclusion text open in the system browser with their href taken as an
 			// absolute URI.
 			lbl_conlusion_body.ActionTagTapped += (sender, args) =>
@@ -51,7 +51,7 @@ namespace NorveTor.Xaml
 		{
 			// Progress is refreshed whenever the page appears, using the questions answered so
 			// far.
-			Holder227.GetInstance().UpdateProgress(ConstantProvider.Get(7), _answeredQuestions, ConstantProvider.Get(7));
+			MainApp.GetCurrentDossierClient().CreateChapitreWithResults(ConstantProvider.Get(7), _answeredQuestions, ConstantProvider.Get(7));
 		}
 
 		protected override void OnAppearing()
@@ -71,12 +71,12 @@ namespace NorveTor.Xaml
 		{
 			// Returning to the main menu goes through the shared holder instead of popping this
 			// navigation stack.
-			Holder155.GetInstance().OpenMainMenu(null);
+			MainApp.GetInstance().RunOnMainThread(null);
 		}
 
 		public void OnAccount(object sender, EventArgs args)
 		{
-			Holder009.GetInstance();
+			AccountHelper.NavigateToStartPage();
 		}
 	}
 }

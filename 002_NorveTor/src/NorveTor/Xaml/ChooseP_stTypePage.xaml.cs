@@ -47,6 +47,25 @@ namespace NorveTor.Xaml
     }
 
         /// <summary>
+        /// The entry-mode question: guided entry (the questions of chapter 5) or free entry (its
+        /// paragraphs). Its choices carry the ids the next button reads, Read and Write.
+        /// </summary>
+        private void BuildChoices(StackLayout layout)
+        {
+            _questionView = new QuestionView(new FormFactory.Question
+            {
+                Text = AllStrings.Postpos_ChoixTypeDeMSaisie,
+                Layout = FormFactory.ItemKind.listetext,
+                Choices = new FormFactory.Choix[]
+                {
+                    new FormFactory.Choix { ChoiceId = FieldFlags.Read, title = "Saisie guidée", answerText = "Saisie guidée" },
+                    new FormFactory.Choix { ChoiceId = FieldFlags.Write, title = "Saisie libre", answerText = "Saisie libre" }
+                }
+            });
+            layout.Children.Add(_questionView.BuildLayout(this));
+        }
+
+        /// <summary>
         /// Events received from next question button.
         /// </summary>
         public void OnNextButtonClicked(object sender, EventArgs e)
@@ -57,7 +76,7 @@ namespace NorveTor.Xaml
             {
                 // Checked before indexing Choices, so an unselected or invalid index is reported
                 // rather than causing an out-of-range access.
-                AnswerValidator.Validate(_questionView.selectedIndex);
+                InputValidator.EnsureNotNegative(_questionView.selectedIndex);
 
                 FieldFlags postType = _questionView.questionData.Choices[_questionView.selectedIndex].ChoiceId;
 
@@ -69,7 +88,7 @@ namespace NorveTor.Xaml
                     // continues with the stored session data.
                     FlowStateMachine flow = new FlowStateMachine();
                     flow.Session = MainApp.GetInstance().clientState;
-                    Holder228.Navigate(this, flow, new StateTracker(EState.petitbois_menuiseries_pose), null, null, false);
+                    QuestionFlow.ShowNextPage(this, flow, new StateTracker(EState.petitbois_menuiseries_pose), null, null, false);
                 }
                 else if (postType == FieldFlags.Write)
                 {
@@ -79,7 +98,7 @@ namespace NorveTor.Xaml
                         // has to run there.
                         Device.BeginInvokeOnMainThread(() =>
                         {
-                            MainApp.GetInstance().MainPage.Navigation.PushAsync(new ParagraphesPage(EState.chap5Menu));
+                            MainApp.GetInstance().MainPage.Navigation.PushAsync(new ParagraphesPage());
                         });
                     });
                 }

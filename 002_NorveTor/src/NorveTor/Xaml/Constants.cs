@@ -33,5 +33,12 @@ namespace NorveTor.Xaml
     public static Thickness BUTTON_MARGIN = new Thickness(16, 0, 16, 0);
     public static Thickness BUTTON_MARGIN_INSIDEPADDING = new Thickness(15, 0, 15, 0);
 
+    /// <summary>
+    /// Dialog texts; their wording is absent from the repository, so each is its own name.
+    /// </summary>
+    public static string TITLE_DIALOG_ERROR = "TITLE_DIALOG_ERROR";
+    public static string TITLE_DIALOG_VALRALOR = "TITLE_DIALOG_VALRALOR";
+    public static string BUTTON_DIALOG_DISMISS = "BUTTON_DIALOG_DISMISS";
+
   }
 }

@@ -31,6 +31,25 @@ namespace NorveTor.Xaml
     }
 
     /// <summary>
+    /// Editor whose placeholder text is kept in eEditorText; a text equal to it counts as no text.
+    /// </summary>
+    public class MyEditor : Editor
+    {
+        public string eEditorText = "";
+
+        public void setPlaceHolder(string text)
+        {
+            eEditorText = text;
+            Placeholder = text;
+        }
+
+        public bool isEmpty()
+        {
+            return string.IsNullOrEmpty(Text) || Text == eEditorText;
+        }
+    }
+
+    /// <summary>
     /// List view that starts with the answer background colour. Its scroll-bar flag defaults to
     /// true.
     /// </summary>

@@ -30,8 +30,8 @@ namespace NorveTor.Xaml
 					break;
 
 				case Item.Enum_CHOIX.DERNIER_DOSSIER:
-					global::App.Holder155.a().fcd.b( myDossierClient, true );
-					global::App.Holder155.a().i( null );
+					global::App.MainApp.GetInstance().clientState.ApplyResponses( myDossierClient, true );
+					global::App.MainApp.GetInstance().RunOnMainThread( null );
 					// No page is pushed here, so the flag is released straight away.
 					prDossierClient = false;
 					break;
@@ -57,7 +57,7 @@ namespace NorveTor.Xaml
 
 		async void OnTap()
 		{
-			await global::App.Holder155.a().MainPage.Navigation.PushAsync( new ParametreUserPage() );
+			await global::App.MainApp.GetInstance().MainPage.Navigation.PushAsync( new ParametreUserPage() );
 		}
 
 		public DossierClientChoixPage()
@@ -83,8 +83,8 @@ namespace NorveTor.Xaml
 			// them.
 			if( premierAffichage )
 			{
-				global::App.NavigationReset.a();
-				global::App.Holder011.a();
+				global::App.AccountHelper.RunStartupAsync();
+				global::App.AccountHelper.SetLastUpdateStamp();
 				premierAffichage = false;
 			}
 
@@ -92,28 +92,29 @@ namespace NorveTor.Xaml
 
 			rt.Add( new Item( global::App.StringResources.a(171989), Item.Enum_CHOIX.NOUVEAU_DOSSIER) );
 
-			// If no current file is found but the count is above zero, it calls m(false) and then
-			// reads the current file again.
-			myDossierClient = global::App.Holder227.a(); if (myDossierClient == null && global::App.Holder155.a().fcn > 0 )
+			// If no current file is found but a file id is selected, the file is reloaded without
+			// replaying its answers and the current file is read again.
+			myDossierClient = global::App.MainApp.GetCurrentDossierClient(); if (myDossierClient == null && global::App.MainApp.GetInstance().selectedDossierId > 0 )
 			{
-				global::App.Holder155.a().m( false );
-				myDossierClient = global::App.Holder227.a();
+				global::App.MainApp.GetInstance().RefreshDossierClient( false );
+				myDossierClient = global::App.MainApp.GetCurrentDossierClient();
 			}
 
 			// The "current file" row appears only when a file exists, so the list holds three or
 			// four rows.
 			if (myDossierClient != null)
 			{
-				var ss = global::App.Holder012.a( global::App.Holder161.a( myDossierClient ) );
-				if( global::App.Holder013.a(myDossierClient ) )
+				var ss = myDossierClient.NumDossier.ToString();
+				if( myDossierClient.HasIdentifiantManuel )
 				{
-					// The two branches differ only in the label source, Holder014 or Holder016,
-					// picked by Holder013. A suffix is added when the count check returns zero.
+					// The two branches differ only in the label source, the manual identifier or the
+					// client name, picked by HasIdentifiantManuel. A suffix is added when the file
+					// has no server id yet.
 					rt.Add
 					( 
 						new Item
 						(
-							string.Format( global::App.StringResources.a(172010), (object)global::App.Holder014.a(myDossierClient ), (object)ss ) + (global::App.DossierCountChecker.a(myDossierClient ) != 0 ? "" : global::App.StringResources.a(171914)) + global::App.Holder015.a(myDossierClient ), Item.Enum_CHOIX.DERNIER_DOSSIER)
+							string.Format( global::App.StringResources.a(172010), (object)myDossierClient.IdentifiantManuel, (object)ss ) + (myDossierClient.IdServerDC != 0 ? "" : global::App.StringResources.a(171914)) + myDossierClient.getDthModifOrCreationLocalString(), Item.Enum_CHOIX.DERNIER_DOSSIER)
 					);
 				}
 				else
@@ -122,7 +123,7 @@ namespace NorveTor.Xaml
 					( 
 						new Item
 						(
-							string.Format( global::App.StringResources.a(172010), (object)global::App.Holder016.a( myDossierClient ), (object)ss) + (global::App.DossierCountChecker.a(myDossierClient ) != 0 ? "" : global::App.StringResources.a(171914)) + global::App.Holder015.a(myDossierClient ), Item.Enum_CHOIX.DERNIER_DOSSIER) 
+							string.Format( global::App.StringResources.a(172010), (object)myDossierClient.NomPrenom, (object)ss) + (myDossierClient.IdServerDC != 0 ? "" : global::App.StringResources.a(171914)) + myDossierClient.getDthModifOrCreationLocalString(), Item.Enum_CHOIX.DERNIER_DOSSIER) 
 					);
 				}
 			}

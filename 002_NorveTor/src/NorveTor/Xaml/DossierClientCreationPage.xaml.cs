@@ -21,7 +21,7 @@ namespace NorveTor.Xaml
 		/// Read once when the page is built, so going offline or online later does not change this
 		/// page's behaviour (country list, labels, send path).
 		/// </summary>
-		bool isOnline = !SessionContext.Current.IsOfflineMode;
+		bool isOnline = !MainApp.GetInstance().IsOfflineMode;
 		bool isFirstToggle = true;
 
         string adresseInstallation, cpInstallation, villeInstallation;
@@ -56,8 +56,8 @@ namespace NorveTor.Xaml
                 Title = StringResources.a(171802);
 				if (!isNewDossier) {
 					layoutTypeDossier.IsVisible = !isOnline;
-					eSwitchManuel.IsToggled = dossierClient.isIdentifiantManuel ();
-					eSwitchClient.IsToggled = dossierClient.isClientRenseigne ();
+					eSwitchManuel.IsToggled = dossierClient.HasIdentifiantManuel;
+					eSwitchClient.IsToggled = dossierClient.HasAccordClient;
 					// For an existing file shown read-only, the installation block is visible only
 					// when a separate installation address is on.
 					layoutAdresseInstallation.IsVisible = eSwitchAdresseInstallation.IsToggled;
@@ -95,11 +95,11 @@ namespace NorveTor.Xaml
             adresseInstallation = fillAdresseEtCoordonnees (dossierClient.AdresseInstallation, eAdresseInstallation);
             cpInstallation = dossierClient.CpInstallation;
             villeInstallation = dossierClient.VilleInstallation;
-            paysInstallation = dossierClient.IdPaysInstallation;
+            paysInstallation = dossierClient.PaysIndexInstallation;
 
-            Image infoIdentifiantManuel = InfoImage.Create(new Action(showInfoIdentifiantManuel));
+            Image infoIdentifiantManuel = QuestionView.CreateTappableImage(new Action(showInfoIdentifiantManuel));
             layoutIdentifiantManuel.Children.Insert(0, infoIdentifiantManuel);
-            Image infoAdresse = InfoImage.Create(new Action(showInfoAdresse));
+            Image infoAdresse = QuestionView.CreateTappableImage(new Action(showInfoAdresse));
             layoutAdresse.Children.Insert(0, infoAdresse);
 
             eSwitchCivilite1.Toggled += eSwitchCivilite1_Toggled;
@@ -179,7 +179,7 @@ namespace NorveTor.Xaml
             foreach (DossierClient.EnumPays pays in listPays)
             {
                 // Items are added in list order because validation turns the picker's
-                // SelectedIndex back into a country with EnumPays.fromInt. Both pickers must
+                // SelectedIndex back into a country with EnumPays.FromIndex. Both pickers must
                 // therefore keep the same order as the list.
                 this.picker_pays.Items.Add(pays.ToString());
 				this.picker_pays_installation.Items.Add(pays.ToString());
@@ -191,6 +191,24 @@ namespace NorveTor.Xaml
 			base.OnAppearing();
 			check_install_and_client_country();
 		}
+
+        /// <summary>
+        /// Shows the parts of the form that the switches ask for: the manual identifier in manual
+        /// mode, the installation block for an installation elsewhere and in manual mode (which
+        /// still asks for its postcode and city). An installation at the client's address is in the
+        /// client's country.
+        /// </summary>
+        private void check_install_and_client_country()
+        {
+            layoutIdentifiantManuel.IsVisible = eSwitchManuel.IsToggled;
+            eIdentifiantManuel.IsVisible = eSwitchManuel.IsToggled;
+            layoutAdresseInstallation.IsVisible = eSwitchAdresseInstallation.IsToggled || eSwitchManuel.IsToggled;
+
+            if (eSwitchClient.IsToggled && eSwitchMemeAdresse.IsToggled)
+            {
+                picker_pays_installation.SelectedIndex = picker_pays.SelectedIndex;
+            }
+        }
 
         /// <summary>
         /// Makes the five civility switches behave like radio buttons. Switching the others off
@@ -248,7 +266,7 @@ namespace NorveTor.Xaml
 
                 // The country comes from the picker index, so it relies on the picker keeping the
                 // list order.
-                DossierClient.EnumPays selected_pays = DossierClient.EnumPays.fromInt(picker_pays.SelectedIndex);
+                DossierClient.EnumPays selected_pays = DossierClient.EnumPays.FromIndex(picker_pays.SelectedIndex);
                 if (StateExtensions.IsOneOf(selected_pays, DossierClient.EnumPays.FRANCE, DossierClient.EnumPays.MONACO))
                 {
                     // For France and Monaco only the length is checked. "75001" passes, and so
@@ -315,7 +333,7 @@ namespace NorveTor.Xaml
                         return false;
                     }
 
-                    DossierClient.EnumPays selected_pays_installation = DossierClient.EnumPays.fromInt(picker_pays_installation.SelectedIndex);
+                    DossierClient.EnumPays selected_pays_installation = DossierClient.EnumPays.FromIndex(picker_pays_installation.SelectedIndex);
                     if (StateExtensions.IsOneOf(selected_pays_installation, DossierClient.EnumPays.FRANCE, DossierClient.EnumPays.MONACO))
                     {
                         if(eCpInstallation.Text == null || eCpInstallation.Text.Length != 5)
@@ -362,7 +380,7 @@ namespace NorveTor.Xaml
 
             // The manual branch still requires an installation postcode and city, but not an
             // installation street address.
-            DossierClient.EnumPays pays_installation = DossierClient.EnumPays.fromInt(picker_pays_installation.SelectedIndex);
+            DossierClient.EnumPays pays_installation = DossierClient.EnumPays.FromIndex(picker_pays_installation.SelectedIndex);
             if (StateExtensions.IsOneOf(pays_installation, DossierClient.EnumPays.FRANCE, DossierClient.EnumPays.MONACO))
             {
                 if(string.IsNullOrEmpty(eCpInstallation.Text))
@@ -420,7 +438,7 @@ namespace NorveTor.Xaml
                 && (adresseInstallation != dossierClient.AdresseInstallation
                     || cpInstallation != dossierClient.CpInstallation
                     || villeInstallation != dossierClient.VilleInstallation
-                    || paysInstallation != dossierClient?.IdPaysInstallation))
+                    || paysInstallation != dossierClient?.PaysIndexInstallation))
             {
                 List<RecordState> listResponse = new List<RecordState> { RecordState.Pending, RecordState.Active };
                 // In read-only mode the user must confirm through a popup. Cancelling stops the
@@ -429,11 +447,11 @@ namespace NorveTor.Xaml
                 if(readOnly)
                 {
                     bool isCancelled = false;
-                    await showPopup(EState.COTE_15, SessionContext.Current.DossierManager).ContinueWith(result =>
+                    await showPopup(EState.COTE_15, MainApp.GetInstance().clientState).ContinueWith(result =>
                     {
                         if (result.Result)
                         {
-                            SessionContext.Current.DossierManager.deleteAnswers(listResponse);
+                            MainApp.GetInstance().clientState.ClearFields(listResponse);
                             return;
                         }
                         isCancelled = true;
@@ -453,9 +471,9 @@ namespace NorveTor.Xaml
             // device. The server send and the navigation at the end are skipped.
             if (readOnly)
             {
-                SessionContext.Current.DossierManager.DossierCourant.loadFromObject(dossierClient);
-                SessionContext.Current.DossierManager.DossierCourant.save(true);
-                SessionContext.Current.ShowMenu(null);
+                MainApp.GetInstance().clientState.Dossier.loadFromObject(dossierClient);
+                MainApp.GetInstance().clientState.Dossier.save(true);
+                MainApp.GetInstance().RunOnMainThread(null);
                 return;
             }
 
@@ -498,7 +516,7 @@ namespace NorveTor.Xaml
                             await DisplayAlertAsync(StringResources.a(16150), DossierSyncService.DefaultMessage, StringResources.a(16137));
                             // After this status the session is switched to disconnected, so later
                             // actions follow the offline path.
-                            SessionContext.Current.SetConnected(false);
+                            MainApp.GetInstance().SetConnected(false);
                         }
                         return;
                     }
@@ -511,17 +529,17 @@ namespace NorveTor.Xaml
             }
             else
             {
-                // The file is saved first so that its IdLocal exists before the answers and
+                // The file is saved first so that its Id exists before the answers and
                 // chapters are linked to it and saved.
                 dossierClient.save(true);
                 foreach (Reponse reponse in dossierClient.Reponses ?? Enumerable.Empty<Reponse>())
                 {
-                    reponse.IdLocalDC = dossierClient.IdLocal;
+                    reponse.IdLocalDC = dossierClient.Id;
                     reponse.save(true);
                 }
                 foreach (Chapitre chapitre in dossierClient.Chapitres ?? Enumerable.Empty<Chapitre>())
                 {
-                    chapitre.IdLocalDC = dossierClient.IdLocal;
+                    chapitre.IdLocalDC = dossierClient.Id;
                     chapitre.save(true, true, true);
                 }
             }
@@ -530,14 +548,14 @@ namespace NorveTor.Xaml
             // editable pages.
             if (!readOnly)
             {
-                SessionContext.Current.DossierManager.setDossierCourant(dossierClient, true);
+                MainApp.GetInstance().clientState.ApplyResponses(dossierClient, true);
             }
-            SessionContext.Current.PushPage(new TutorialPage(EState.MENU_DOSSIER, null));
+            MainApp.GetInstance().MainPage.Navigation.PushAsync(new TutorialPage(EState.MENU_DOSSIER, null));
 		}
 
 		public void OnDelete(object sender, System.EventArgs args) {
-			SessionContext.Current.DossierManager.deleteDossier(dossierClient);
-			SessionContext.Current.ShowMenu(null);
+			MainApp.GetInstance().clientState.DeleteDossier(dossierClient);
+			MainApp.GetInstance().RunOnMainThread(null);
 		}
 
         private void TapGestureRecognizer_OnEmailChangeText(object sender, TextChangedEventArgs e)

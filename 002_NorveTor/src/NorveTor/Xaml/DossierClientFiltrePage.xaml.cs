@@ -1,6 +1,7 @@
 using App;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using NorveTor.Internal;
 using NorveTor.Public;
 using Xamarin.Forms;
@@ -26,24 +27,23 @@ namespace NorveTor.Xaml
 			wherePicker.Items.Add(StringResources.a(169849));
 			wherePicker.Items.Add(StringResources.a(169907));
 			wherePicker.SelectedIndex = ConstantProvider.c(1);
-			// Any change of sort choice hands the whole page to Holder027.a, which works from the
-			// current selection.
+			// Any change of sort choice reorders the list from the current selection.
 			wherePicker.SelectedIndexChanged += new EventHandler(delegate
 			{
-				Holder027.a(this);
+				SortDossiers();
 			});
 			aa.ItemTapped += new EventHandler<ItemTappedEventArgs>(delegate (object obj, ItemTappedEventArgs args)
 			{
 				DossierClientWithReponses d = args.Item as DossierClientWithReponses;
 				if (!dupliquerDossier)
 				{
-					Holder155.a().fcd.b(Holder028.a(d), ConstantProvider.c(2) != 0);
-					Holder155.a().i(null);
+					MainApp.GetInstance().clientState.ApplyResponses(d.getDossierClient(), ConstantProvider.c(2) != 0);
+					MainApp.GetInstance().RunOnMainThread(null);
 					return;
 				}
 				// In duplicate mode the tutorial is shown first; the copy page only opens when the
 				// tutorial calls back.
-				ama.a(d);
+				d.loadFromDatabase();
 				Action callback = delegate
 				{
 					base.Navigation.PushAsync(new DossierClientCreationPage(new DossierClient(d), ConstantProvider.c(1) != 0));
@@ -57,8 +57,38 @@ namespace NorveTor.Xaml
 			base.OnAppearing();
 			// The list is replaced only after the await completes, so it may show older items for
 			// a moment.
-			this.dossiers = await Holder036.a();
+			this.dossiers = await Init_App.databaseConfig.getDossiersClientsAsync();
 			this.aa.ItemsSource = this.dossiers;
+		}
+
+		/// <summary>
+		/// Shows the loaded files in the order of the picked entry: last change first, then by
+		/// name, town, appliance type or appliance model. The loaded list itself is not changed.
+		/// </summary>
+		private void SortDossiers()
+		{
+			if (this.dossiers == null)
+				return;
+			IEnumerable<DossierClientWithReponses> sorted;
+			switch (this.ci.SelectedIndex)
+			{
+				case 1:
+					sorted = this.dossiers.OrderBy(d => d.NomPrenom);
+					break;
+				case 2:
+					sorted = this.dossiers.OrderBy(d => d.VilleInstallationOrVille);
+					break;
+				case 3:
+					sorted = this.dossiers.OrderBy(d => d.TypeAppareilName);
+					break;
+				case 4:
+					sorted = this.dossiers.OrderBy(d => d.NomModeleAppareil);
+					break;
+				default:
+					sorted = this.dossiers.OrderByDescending(d => d.DthModification);
+					break;
+			}
+			this.aa.ItemsSource = sorted.ToList();
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using App;
-using NorveTor.Requests;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -35,7 +34,7 @@ namespace NorveTor.Xaml
 			BtnForgotPass.IsEnabled = false;
 			try
 			{
-				await Holder010.ForgotPassword(this, mail);
+				await Public.WebServices.ForgotPassword(this, mail);
 				await Navigation.PushAsync(new TutorialPage(Internal.EState.forgotPass));
 			}
 			catch (Refit.ApiException apiEx)

@@ -72,7 +72,7 @@ namespace NorveTor.Xaml
         {
             var result = "";
             foreach (var license in licences)
-                result += Holder096.a(license);
+                result += license.Render();
             return result;
         }
 

@@ -48,11 +48,12 @@ namespace NorveTor.Xaml
         {
             InitializeComponent();
             _nextLayout = NextLayout;
+            _nextButton = NextButton;
 
             // Keeps RecordState.Unknown only on brand screens, where brandKey is never read.
             var brandKey = RecordState.Unknown;
 
-            switch (CurrentQuestion.EState)
+            switch (CurrentQuestion.GetState())
             {
                 // Every brand state, whether add, sync or modify, is grouped here; LoadMarques
                 // chooses the service call for each one.
@@ -80,7 +81,7 @@ namespace NorveTor.Xaml
                     break;
                 default:
 
-                    var dbg = (int)CurrentQuestion.EState;
+                    var dbg = (int)CurrentQuestion.GetState();
                     throw new ArgumentException("DEBUG " + dbg);
             }
             
@@ -88,14 +89,14 @@ namespace NorveTor.Xaml
             // brand id already stored in the project and list items for that brand.
             if (!_isBrand)
             {
-                NextButton.Text = GlobalVariables.LAYOUT_BUTTONS[Layout.BUTTON_VALIDATE];
+                NextButton.Text = GlobalVariables.LAYOUT_BUTTONS[GlobalVariables.Layout.BUTTON_VALIDATE];
                 // The stored brand id is read once here, during Init. When it is negative,
                 // LoadMarques fetches nothing and the empty-list path runs.
-                _brandId = (int)_projet.GetAsInt(brandKey);
+                _brandId = (int)_projet.GetFieldKind(brandKey);
             }
             else
             {
-                NextButton.Text = GlobalVariables.LAYOUT_BUTTONS[Layout.BUTTON_ADD_BRAND];
+                NextButton.Text = GlobalVariables.LAYOUT_BUTTONS[GlobalVariables.Layout.BUTTON_ADD_BRAND];
             }
 
             Title = CurrentQuestion.questionData.GetText(_diagFlux, _state);
@@ -135,7 +136,7 @@ namespace NorveTor.Xaml
             if (_isBrand)
             {
                 IList<Marque> marques;
-                switch (CurrentQuestion.EState)
+                switch (CurrentQuestion.GetState())
                 {
                     case EState.ADD_BRAND:
 
@@ -155,16 +156,16 @@ namespace NorveTor.Xaml
                         break;
                     default:
 
-                        var dbg1 = (int)CurrentQuestion.EState;
+                        var dbg1 = (int)CurrentQuestion.GetState();
                         throw new ArgumentOutOfRangeException("DEBUG " + dbg1);
                 }
 
                 // Stored ids are ints but list ids are strings, so the stored value is turned into
                 // a string to match it against each row.
-                id = ((int)_projet.GetAsInt(CurrentQuestion.questionData.Kind)).ToString();
+                id = ((int)_projet.GetFieldKind(CurrentQuestion.questionData.Kind)).ToString();
                 foreach (var i in marques)
                 {
-                    items.Add(new Item { Title = i.MarqueTitre, Id = i.MarqueId });
+                    items.Add(new Item { Title = i.Nom, Id = i.Id });
 
                     // Only the last match is kept, so if the service returns the same id twice,
                     // the later row is the one pre-selected.
@@ -174,16 +175,16 @@ namespace NorveTor.Xaml
                     }
                 }
             }
-            else if (CurrentQuestion.EState == EState.ADD_DEVICE)
+            else if (CurrentQuestion.GetState() == EState.ADD_DEVICE)
             {
                 if (_brandId >= 0)
                 {
                     IList<AppareilBDD> devices = await Data.GetAppareilsIllimiter(_brandId.ToString());
 
-                    id = ((int)_projet.GetAsInt(Marque.GetId(CurrentQuestion))).ToString();
+                    id = ((int)_projet.GetFieldKind(CurrentQuestion.GetKind())).ToString();
                     foreach (var device in devices)
                     {
-                        items.Add(new Item { Id = device.AppareilId, Title = device.Title });
+                        items.Add(new Item { Id = device.ID, Title = device.Modele });
 
                         if (items.Last().Id.Equals(id))
                         {
@@ -196,7 +197,7 @@ namespace NorveTor.Xaml
             {
                 IList<Conduit> conduits = null;
 
-                switch (CurrentQuestion.EState)
+                switch (CurrentQuestion.GetState())
                 {
                     case EState.SYNC_INSTALL:
 
@@ -216,15 +217,15 @@ namespace NorveTor.Xaml
                         break;
                     default:
 
-                        var dbg2 = (int)CurrentQuestion.EState;
+                        var dbg2 = (int)CurrentQuestion.GetState();
                         throw new ArgumentOutOfRangeException("DEBUG " + dbg2);
                 }
 
-                id = ((int)_projet.GetAsInt(Marque.GetId(CurrentQuestion))).ToString();
+                id = ((int)_projet.GetFieldKind(CurrentQuestion.GetKind())).ToString();
 
                 foreach (var conduit in conduits)
                 {
-                    items.Add(new Item { Id = Conduit.GetId(conduit), Title = Conduit.GetStr(conduit) });
+                    items.Add(new Item { Id = conduit.Id, Title = conduit.Modele });
 
                     if (items.Last().Id.Equals(id))
                     {
@@ -270,8 +271,33 @@ namespace NorveTor.Xaml
             }
             else
             {
-                if (!await AlertYesNo.Construct(this, _diagFlux, CurrentQuestion, callback)) Application.Current.Quit();
+                if (!await QuestionFlow.RunStepAsync(this, _diagFlux, CurrentQuestion, callback)) Application.Current.Quit();
             }
+        }
+
+        /// <summary>
+        /// The not-found answer: the question keeps the id c(1) with the button's text, which the
+        /// step reads as absent from the list (free entry follows) and SetReachedScanner sends
+        /// back here.
+        /// </summary>
+        private bool OnDisplayAlertAsync()
+        {
+            try
+            {
+                var answers = new List<FormFactory.Question>(_answeredQuestions);
+                answers.Add(CurrentQuestion.questionData);
+
+                CurrentQuestion.selectedIndex = ConstantProvider.c(1);
+                _projet.UpdateState(CurrentQuestion, (FieldFlags)ConstantProvider.c(1), "Absent de la liste", "Absent de la liste");
+
+                goToNextScreen(answers);
+                return true;
+            }
+            catch (ArgumentException e)
+            {
+                DisplayAlert("Erreur dans les données", e.Message, "Continuer");
+            }
+            return false;
         }
 
         void Cell_OnClick(object sender, SelectedItemChangedEventArgs args)
@@ -286,6 +312,11 @@ namespace NorveTor.Xaml
             _nextLayout.IsVisible = true;
 
             _checkedItem = (Item)args.SelectedItem;
+        }
+
+        protected override async Task NextAsync(bool automatic)
+        {
+            await OnNextButtonClickAsync(automatic);
         }
 
         async public Task OnNextButtonClickAsync(bool automatic)
@@ -312,7 +343,7 @@ namespace NorveTor.Xaml
 
                     conduits.Add(question.questionData);
 
-                    _projet.CreateModifyConduit
+                    _projet.UpdateState
                     (
                         question,
                         (FieldFlags)selectedId,
@@ -330,7 +361,7 @@ namespace NorveTor.Xaml
                 return false;
             });
 
-            // Automatic mode runs the callback at once; otherwise AlertYesNo asks the user first.
+            // Automatic mode runs the callback at once; otherwise RunStepAsync asks the user first.
             // In both paths a false result quits the app.
             if (automatic)
             {
@@ -338,7 +369,7 @@ namespace NorveTor.Xaml
             }
             else
             {
-                if (!await AlertYesNo.Construct(this, _diagFlux, CurrentQuestion, callback)) Application.Current.Quit();
+                if (!await QuestionFlow.RunStepAsync(this, _diagFlux, CurrentQuestion, callback)) Application.Current.Quit();
             }
         }
     }

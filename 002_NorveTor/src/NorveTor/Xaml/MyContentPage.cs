@@ -102,13 +102,13 @@ namespace NorveTor.Xaml
         {
             QuestionView message = QuestionView.Create(s, projet, null);
 
-            string messaget = Holder247.a(message.questionData.doj);
+            string messaget = Helpers.StripMarkup(message.questionData.Text);
 
-            // Two buttons are built from dpf[0] and dpf[1], yet the guard only checks for a
-            // non-empty array, so a one-element dpf throws IndexOutOfRange.
-            if (message.questionData.dpf != null && message.questionData.dpf.Length > 0)
+            // Two buttons are built from Choices[0] and Choices[1], yet the guard only checks for a
+            // non-empty array, so a one-element Choices throws IndexOutOfRange.
+            if (message.questionData.Choices != null && message.questionData.Choices.Length > 0)
             {
-                return await DisplayAlert(Constants.TITLE_DIALOG_VALRALOR, messaget, Holder247.a(Holder277.a(message.questionData.dpf[0])), Holder247.a(Holder277.a(message.questionData.dpf[1])));
+                return await DisplayAlert(Constants.TITLE_DIALOG_VALRALOR, messaget, Helpers.StripMarkup(message.questionData.Choices[0].title), Helpers.StripMarkup(message.questionData.Choices[1].title));
             }
             else
             {

@@ -29,7 +29,7 @@ namespace NorveTor.Xaml
 
 		public ParagraphesQuestionsPage(string title, List<Question> questions, EState chapitreParent)
 		{
-			_report = Holder155.GetInstance().CurrentReport;
+			_report = MainApp.GetInstance().clientState;
 			_questions = questions;
 			InitializeComponent();
 			this.Title = title;
@@ -52,7 +52,7 @@ namespace NorveTor.Xaml
 					// Clearing the selection lets the same row fire ItemSelected again when tapped
 					// after returning.
 					aa.SelectedItem = null;
-					Holder228.ShowQuestionPage(this, new InstallStepHandler { Session = _report }, state, null, null, ConstantProvider.Get(1) != 0);
+					QuestionFlow.ShowNextPage(this, new InstallStepHandler { Session = _report }, state, null, null, ConstantProvider.Get(1) != 0);
 				}
 			};
 		}
@@ -76,7 +76,7 @@ namespace NorveTor.Xaml
 						Question = ((int)StringTable.DefaultFlags >= ConstantProvider.Get(3)) ? String.Format("clé {0}: {1}", question.State, question.Note) : question.Note,
 						Answer = AnswerCurrent,
 						State = question.State,
-						PageIndex = Holder042.GetPageIndex(question),
+						PageIndex = question.Index,
 					});
 				}
 				catch (Exception)

@@ -4,6 +4,10 @@ using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using System.Collections.Generic;
+using Plugin.VersionTracking;
+
+[assembly: Xamarin.Forms.Xaml.XamlResourceId("NorveTor.src.NorveTor.Xaml.ParametreUserPage.xaml", "src/NorveTor/Xaml/ParametreUserPage.xaml", typeof(NorveTor.Xaml.ParametreUserPage))]
 
 namespace NorveTor.Xaml
 {
@@ -45,12 +49,46 @@ namespace NorveTor.Xaml
             }
         }
 
+        /// <summary>
+        /// The settings menu, the app's name and version, and the signed-in user's details, which
+        /// are filled in on the main thread once the user is read.
+        /// </summary>
+        public ParametreUserPage()
+        {
+            this.InitializeComponent();
+            this.lstRapportDay.ItemsSource = new List<Item>
+            {
+                new Item("Synchroniser les dossiers clients", Item.Enum_CHOIX.SYNCHRO_DC),
+                new Item("Synchroniser les produits", Item.Enum_CHOIX.SYNCHRO_PRODUITS),
+                new Item("Profil personnel", Item.Enum_CHOIX.PROFIL_PERSO),
+                new Item("À propos", Item.Enum_CHOIX.ABOUT),
+                new Item("Déconnexion", Item.Enum_CHOIX.DECONNEXION)
+            };
+            EventHandler<SelectedItemChangedEventArgs> handler = ClickHandlers.selectedItemChanged;
+            if (handler == null)
+            {
+                handler = new EventHandler<SelectedItemChangedEventArgs>(ClickHandlers.instance.ClearSelection);
+                ClickHandlers.selectedItemChanged = handler;
+            }
+            this.lstRapportDay.ItemSelected += handler;
+
+            this.appId.Text = global::App.StringTable.ConfigText1;
+            this.version.Text = CrossVersionTracking.Current.CurrentVersion;
+
+            User user = global::App.DatabaseSetup.GetUserByServerId(global::App.MainApp.GetInstance().userEmail);
+            if (user != null)
+            {
+                UserDetailsUpdater updater = new UserDetailsUpdater { user = user, page = this };
+                Device.BeginInvokeOnMainThread(new Action(updater.RefreshUserDetails));
+            }
+        }
+
         private void ConfirmDisconnect()
         {
             string message;
             // The offline warning is shown whenever the stored mode differs from the configured
             // online value; otherwise the plain confirmation is asked.
-            if (global::App.Holder155.a().fbz != global::App.StringTable.ConfigText31)
+            if (global::App.MainApp.GetInstance().accountType != global::App.StringTable.ConfigText31)
             {
                 message = "Attention tu es en mode hors ligne de données, l'application est allégée au maximum pour vous permettre la saisie depuis un chantier";
             }
@@ -84,12 +122,12 @@ namespace NorveTor.Xaml
         private void InitializeComponent()
         {
             global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(ParametreUserPage));
-            this.nomUser = (global::Xamarin.Forms.Label)global::Xamarin.Forms.NameScopeExtensions.FindByName(this, "nomUser");
-            this.PrenomUser = (global::Xamarin.Forms.Label)global::Xamarin.Forms.NameScopeExtensions.FindByName(this, "PrenomUser");
-            this.emailUser = (global::Xamarin.Forms.Label)global::Xamarin.Forms.NameScopeExtensions.FindByName(this, "emailUser");
-            this.appId = (global::Xamarin.Forms.Label)global::Xamarin.Forms.NameScopeExtensions.FindByName(this, "appId");
-            this.version = (global::Xamarin.Forms.Label)global::Xamarin.Forms.NameScopeExtensions.FindByName(this, "version");
-            this.lstRapportDay = (MyListView)global::Xamarin.Forms.NameScopeExtensions.FindByName(this, "lstRapportDay");
+            this.nomUser = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "nomUser");
+            this.PrenomUser = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "PrenomUser");
+            this.emailUser = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "emailUser");
+            this.appId = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "appId");
+            this.version = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "version");
+            this.lstRapportDay = global::Xamarin.Forms.NameScopeExtensions.FindByName<MyListView>(this, "lstRapportDay");
         }
 
         /// <summary>
@@ -162,13 +200,13 @@ namespace NorveTor.Xaml
             {
                 // The name label is filled and shown only when the checked value is non-empty;
                 // otherwise it keeps its XAML text and visibility.
-                if (global::App.Holder213.a(this.user).Length > 0)
+                if (this.user.NomPrenom.Length > 0)
                 {
-                    this.page.nomUser.Text = global::App.Holder276.a(this.user);
+                    this.page.nomUser.Text = this.user.nom;
                     this.page.nomUser.IsVisible = true;
                 }
-                this.page.PrenomUser.Text = global::App.UserDetailProvider.a(this.user);
-                this.page.emailUser.Text = global::App.Holder038.a(this.user);
+                this.page.PrenomUser.Text = this.user.prenom;
+                this.page.emailUser.Text = this.user.email;
             }
         }
 
@@ -195,7 +233,7 @@ namespace NorveTor.Xaml
 
             internal void ApplyPreference()
             {
-                global::App.Holder155.a().c(true);
+                global::App.MainApp.GetInstance().ShowStartPage(true);
             }
         }
 

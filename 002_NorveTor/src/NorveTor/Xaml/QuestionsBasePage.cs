@@ -4,6 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Threading.Tasks;
 using App;
+using NorveTor.Core;
 using NorveTor.Internal;
 using NorveTor.Public;
 using Xamarin.Forms;
@@ -37,16 +38,55 @@ namespace NorveTor.Xaml
             (EState)ConstantProvider.c(706)
         };
 
+        /// <summary>
+        /// The page shows questions (the first is CurrentQuestion), or, with null, only what
+        /// tracker holds. Init builds the view; a page whose view has no next button gets one in
+        /// _nextLayout.
+        /// </summary>
+        protected QuestionsBasePage(QuestionStep diagFlux, StateTracker state, List<QuestionView> questions, List<FormFactory.Question> answeredQuestions)
+        {
+            _diagFlux = diagFlux;
+            _projet = diagFlux.Session;
+            _state = state;
+            _listQUI = questions;
+            _answeredQuestions = answeredQuestions ?? new List<FormFactory.Question>();
+            CurrentQuestion = (questions != null && questions.Count > 0) ? questions[0] : null;
+
+            // A new page may go on by itself once, on its first appearance (NavigateAsync).
+            hasReachedScanner = ConstantProvider.c(2) != 0;
+            RemoveStates();
+
+            Init();
+
+            if (_nextButton == null)
+            {
+                _nextButton = new MyButton { Text = AllStrings.Action_QuestionSuivante };
+                _nextLayout.Children.Add(_nextButton);
+            }
+            _nextButton.Clicked += (sender, e) => NextButton_Clicked(ConstantProvider.c(1) != 0);
+        }
+
         protected abstract void Init();
         protected abstract Task LoadPage();
         protected abstract Task NextAsync(bool automatic);
+
+        /// <summary>
+        /// The page on top takes taps again, whichever page the last tap was on; LoadPage runs, then
+        /// the automatic advance of NavigateAsync.
+        /// </summary>
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            allowNewClick();
+            LoadPage().ContinueWith(NavigateAsync);
+        }
 
         private void RemoveStates()
         {
             // Without a question list, only the state tied to _state is cleared.
             if (_listQUI is null)
             {
-                if (_diagFlux.State == Holder237.a(_state))
+                if (_diagFlux.State == _state.GetCurrentState())
                 {
                     _diagFlux.State = (EState)ConstantProvider.c(706);
                 }
@@ -60,7 +100,7 @@ namespace NorveTor.Xaml
 
             foreach (var qui in _listQUI)
             {
-                if (_diagFlux.State == Holder280.a(qui))
+                if (_diagFlux.State == qui.GetState())
                 {
                     _diagFlux.State = (EState)ConstantProvider.c(706);
                     break;
@@ -86,15 +126,15 @@ namespace NorveTor.Xaml
             {
                 foreach (QuestionView qUI in _listQUI)
                 {
-                    if (Holder226.a(qUI) != 0)
+                    if (qUI.GetKind() != 0)
                     {
-                        QuestionView.Answer answer = _projet.GetState(Holder226.a(qUI));
+                        QuestionView.Answer answer = _projet.GetState(qUI.GetKind());
                         if (answer.IsUnset())
                         {
                             reachedScanner = ConstantProvider.c(1) != 0;
                             // An unanswered question ends automatic mode through the same call
                             // stopBoostMode uses, so the user has to answer by hand.
-                            Holder062.a(_diagFlux);
+                            _diagFlux.Reset();
                             break;
                         }
 
@@ -142,7 +182,7 @@ namespace NorveTor.Xaml
 
         protected void stopBoostMode()
         {
-            Holder062.a(_diagFlux);
+            _diagFlux.Reset();
             allowNewClick();
         }
 
@@ -178,7 +218,7 @@ namespace NorveTor.Xaml
         {
             // Pending popups are cleared before moving on so the next screen can show them again.
             _pendingStates.Clear();
-            Device.BeginInvokeOnMainThread(() => Holder228.a(this, _diagFlux, _state, answeredQ, _answeredQuestions, ConstantProvider.c(2) != 0));
+            Device.BeginInvokeOnMainThread(() => QuestionFlow.ShowNextPage(this, _diagFlux, _state, answeredQ, _answeredQuestions, ConstantProvider.c(2) != 0));
         }
 
         /// <summary>
@@ -206,13 +246,15 @@ namespace NorveTor.Xaml
 
         private async void PopupModal_WithoutDSEEvent(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new DossierClientCreationPage(new DossierClient(Holder155.a().fcd.Dossier, ConstantProvider.c(1) != 0), ConstantProvider.c(2) != 0));
+            await Navigation.PushAsync(new DossierClientCreationPage(new DossierClient(MainApp.GetInstance().clientState.Dossier, ConstantProvider.c(1) != 0), ConstantProvider.c(2) != 0));
         }
 
         private async Task NavigateAsync(Task previousTask)
         {
             if (hasReachedScanner)
             {
+                // A page the user comes back to waits for a tap.
+                hasReachedScanner = ConstantProvider.c(1) != 0;
                 // Waits in fixed delays until the navigation stack has a page. There is no
                 // timeout, so an empty stack makes this loop forever.
                 while (Navigation.NavigationStack.Count == 0)
@@ -220,7 +262,7 @@ namespace NorveTor.Xaml
                     await Task.Delay(ConstantProvider.c(236));
                 }
 
-                Holder087.a(this);
+                SetReachedScanner();
             }
         }
     }

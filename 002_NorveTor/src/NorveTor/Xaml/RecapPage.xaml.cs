@@ -48,7 +48,7 @@ namespace NorveTor.Xaml
             foreach (FormFactory.Question qfa in _answeredQuestions)
             {
                 if (qfa.Kind == q)
-                    return Holder042.a(qfa);
+                    return qfa.Index;
             }
 
             // Fallback when no answered question has the requested kind.
@@ -64,9 +64,9 @@ namespace NorveTor.Xaml
                 // Index shared by every default question, derived from the current stack depth.
                 int number = Navigation.NavigationStack.Count - ConstantProvider.c(2);
 
-                if (_projet.ak((RecordState)ConstantProvider.c(195), (FieldFlags)ConstantProvider.c(1)))
+                if (_projet.HasFieldKind((RecordState)ConstantProvider.c(195), (FieldFlags)ConstantProvider.c(1)))
                 {
-                    FormFactory.Question qBat = Holder389.a();
+                    FormFactory.Question qBat = FormFactory.CreateWelcome();
                     qBat.Index = number;
                     // The Contains check keeps the same question from being listed twice if this
                     // runs more than once.
@@ -75,27 +75,27 @@ namespace NorveTor.Xaml
                 }
                 else
                 {
-                    FormFactory.Question qBat = Holder388.a();
+                    FormFactory.Question qBat = FormFactory.CreateSuccessPage();
                     qBat.Index = number;
                     _answeredQuestions.Add(qBat);
                 }
 
-                if (_projet.ak((RecordState)ConstantProvider.c(358), (FieldFlags)ConstantProvider.c(1)))
+                if (_projet.HasFieldKind((RecordState)ConstantProvider.c(358), (FieldFlags)ConstantProvider.c(1)))
                 {
-                    FormFactory.Question qTravaux = Holder391.a();
+                    FormFactory.Question qTravaux = FormFactory.CreateDecline();
                     qTravaux.Index = number;
                     if (!_answeredQuestions.Contains(qTravaux))
                         _answeredQuestions.Add(qTravaux);
                 }
                 else
                 {
-                    FormFactory.Question qTravaux = Holder390.a();
+                    FormFactory.Question qTravaux = FormFactory.CreateAcceptance();
                     qTravaux.Index = number;
                     if (!_answeredQuestions.Contains(qTravaux))
                         _answeredQuestions.Add(qTravaux);
                 }
 
-                FormFactory.Question qSource = Holder393.a();
+                FormFactory.Question qSource = FormFactory.CreateChoiceDecline();
                 qSource.Index = number;
                 qSource.IsReadOnly = ConstantProvider.c(2) != 0;
                 if (!_answeredQuestions.Contains(qSource))
@@ -107,14 +107,28 @@ namespace NorveTor.Xaml
                 // exactly.
                 if (!_state.MatchesExactly(states))
                 {
-                    FormFactory.Question qConception = Holder392.a();
+                    FormFactory.Question qConception = FormFactory.CreateChoiceAccept();
                     qConception.Index = number;
                     if (!_answeredQuestions.Contains(qConception))
                         _answeredQuestions.Add(qConception);
                 }
             }
 
-            Holder228.a(this, _diagFlux, _state, _answeredQuestions, null, ConstantProvider.c(2) != 0);
+            QuestionFlow.ShowNextPage(this, _diagFlux, _state, _answeredQuestions, null, ConstantProvider.c(2) != 0);
+        }
+
+        /// <summary>
+        /// One row per answered question, rebuilt on each appearance, with the answer text stored
+        /// with the answer; a question the flow answered by itself is listed read-only.
+        /// </summary>
+        protected override async Task LoadPage()
+        {
+            var items = new List<Item>();
+            foreach (FormFactory.Question q in _answeredQuestions)
+            {
+                items.Add(new Item(q.Note, _projet.GetState(q.Kind).ThirdText, q.State, PageNumber(q.Kind), q.IsReadOnly));
+            }
+            aa.ItemsSource = items;
         }
 
         protected override void Init()
@@ -131,12 +145,12 @@ namespace NorveTor.Xaml
                 return;
 
             var item = (Item)e.SelectedItem;
-            int pageIndex = Holder088.a(item);
+            int pageIndex = item.PageIndex;
             // Clearing the selection raises ItemSelected again with a null item, which the check
             // above ignores; it also lets the same entry be picked again later.
             aa.SelectedItem = null;
 
-            if (Holder089.a(item))
+            if (item.IsHidden)
             {
                 showPopup((EState)ConstantProvider.c(724), _projet);
                 return;
@@ -147,7 +161,7 @@ namespace NorveTor.Xaml
             if (pageIndex == ConstantProvider.c(6))
             {
                 _state.SetState((EState)ConstantProvider.c(7));
-                Holder228.a(this, _diagFlux, _state, _answeredQuestions, _answeredQuestions, ConstantProvider.c(2) != 0);
+                QuestionFlow.ShowNextPage(this, _diagFlux, _state, _answeredQuestions, _answeredQuestions, ConstantProvider.c(2) != 0);
                 return;
             }
 
@@ -158,7 +172,7 @@ namespace NorveTor.Xaml
                 if (Navigation.NavigationStack.Count == ConstantProvider.c(5))
                     Navigation.RemovePage(Navigation.NavigationStack[ConstantProvider.c(3)]);
 
-                QuestionView qChoix = Holder225.a((EState)ConstantProvider.c(171), _projet, null);
+                QuestionView qChoix = QuestionView.Create((EState)ConstantProvider.c(171), _projet, null);
                 int number = ConstantProvider.c(3);
                 qChoix.questionData.Index = number;
                 // Each InsertPageBefore places the new page directly under this one, so pages end
@@ -167,17 +181,17 @@ namespace NorveTor.Xaml
 
                 // When the chosen entry is the first question itself, only that page is rebuilt;
                 // otherwise the pages following it are recreated up to the chosen one.
-                if ((int)Holder090.a(item) != ConstantProvider.c(171))
+                if ((int)item.State != ConstantProvider.c(171))
                 {
                     var et = new List<FormFactory.Question>() { qChoix.questionData };
 
-                    if (_projet.ak((RecordState)ConstantProvider.c(195), (FieldFlags)ConstantProvider.c(1)))
+                    if (_projet.HasFieldKind((RecordState)ConstantProvider.c(195), (FieldFlags)ConstantProvider.c(1)))
                     {
-                        QuestionView qBat = Holder225.a((EState)ConstantProvider.c(432), _projet, null);
+                        QuestionView qBat = QuestionView.Create((EState)ConstantProvider.c(432), _projet, null);
                         // number is advanced and stored in one step, so each inserted page gets
                         // the next index in sequence, and number ends at the last one.
                         qBat.questionData.Index = number = number + ConstantProvider.c(2);
-                        QuestionView qSource = Holder225.a((EState)ConstantProvider.c(173), _projet, null);
+                        QuestionView qSource = QuestionView.Create((EState)ConstantProvider.c(173), _projet, null);
                         qSource.questionData.Index = number;
 
                         var choiceState = new StateTracker();
@@ -192,29 +206,29 @@ namespace NorveTor.Xaml
                     }
                     else
                     {
-                        QuestionView qTravaux = Holder225.a((EState)ConstantProvider.c(172), _projet, null);
+                        QuestionView qTravaux = QuestionView.Create((EState)ConstantProvider.c(172), _projet, null);
                         qTravaux.questionData.Index = number = number + ConstantProvider.c(2);
                         Navigation.InsertPageBefore(new MarqueListPage(_diagFlux, new StateTracker((EState)ConstantProvider.c(172)), qTravaux, new List<FormFactory.Question>(et)), this);
                         et.Add(qTravaux.questionData);
 
-                        if (((int)Holder090.a(item) != ConstantProvider.c(172)) && (_projet.ak((RecordState)ConstantProvider.c(358), (FieldFlags)ConstantProvider.c(1))))
+                        if (((int)item.State != ConstantProvider.c(172)) && (_projet.HasFieldKind((RecordState)ConstantProvider.c(358), (FieldFlags)ConstantProvider.c(1))))
                         {
-                            QuestionView qSource = Holder225.a((EState)ConstantProvider.c(173), _projet, null);
+                            QuestionView qSource = QuestionView.Create((EState)ConstantProvider.c(173), _projet, null);
                             qSource.questionData.Index = number = number + ConstantProvider.c(2);
                             Navigation.InsertPageBefore(new ChoicePage(_diagFlux, new StateTracker((EState)ConstantProvider.c(173)), new List<QuestionView>() { qSource }, new List<FormFactory.Question>(et)), this);
                             et.Add(qSource.questionData);
                         }
                     }
 
-                    if ((int)Holder090.a(item) != ConstantProvider.c(172) && (int)Holder090.a(item) != ConstantProvider.c(432) && (int)Holder090.a(item) != ConstantProvider.c(173))
+                    if ((int)item.State != ConstantProvider.c(172) && (int)item.State != ConstantProvider.c(432) && (int)item.State != ConstantProvider.c(173))
                     {
-                        QuestionView qDiagnostic = Holder225.a((EState)ConstantProvider.c(174), _projet, null);
+                        QuestionView qDiagnostic = QuestionView.Create((EState)ConstantProvider.c(174), _projet, null);
                         qDiagnostic.questionData.Index = number = number + ConstantProvider.c(2);
                         Navigation.InsertPageBefore(new DiagnosticQuestionPage(_diagFlux, new StateTracker((EState)ConstantProvider.c(174)), qDiagnostic, new List<FormFactory.Question>(et)), this);
 
-                        if ((int)Holder090.a(item) != ConstantProvider.c(174))
+                        if ((int)item.State != ConstantProvider.c(174))
                         {
-                            QuestionView qConception = Holder225.a((EState)ConstantProvider.c(175), _projet, null);
+                            QuestionView qConception = QuestionView.Create((EState)ConstantProvider.c(175), _projet, null);
                             qConception.questionData.Index = number = number + ConstantProvider.c(2);
                             // The conception page is the only one whose answered list also
                             // includes the diagnostic question, because it follows the diagnostic

@@ -8,7 +8,7 @@ namespace NorveTor.Xaml
     public partial class ServicesPage : MyContentPage
     {
         /// <summary>
-        /// Static, so it is shared by every instance of this page: the navigation reset in
+        /// Static, so it is shared by every instance of this page: the start-up check in
         /// OnAppearing runs at most once per process, not once per page instance.
         /// </summary>
         private static bool FromReset = true;
@@ -22,11 +22,11 @@ namespace NorveTor.Xaml
             TapGestureRecognizer tapBack = new TapGestureRecognizer();
             // The header icon has one of two roles: a back image that opens user settings, or a
             // menu image that opens synchronisation.
-            if (DeviceInfo3.a())
+            if (Device.Idiom != TargetIdiom.Phone)
             {
                 tapBack.Tapped += async (sender, e) =>
                 {
-                    await Holder155.a().MainPage.Navigation.PushAsync(new ParametreUserPage());
+                    await MainApp.GetInstance().MainPage.Navigation.PushAsync(new ParametreUserPage());
                 };
                 BackIcon.Source = ImageConstants.btnBack;
             }
@@ -37,9 +37,9 @@ namespace NorveTor.Xaml
             }
             BackIcon.GestureRecognizers.Add(tapBack);
             BackIcon.IsVisible = true;
-            Public.DossierClient dossier = Holder227.a();
-            Title = Holder017.a(dossier) ? Holder016.a(dossier) : Holder014.a(dossier);
-            screenFlags = Holder155.a().sessionStore;
+            Public.DossierClient dossier = MainApp.GetCurrentDossierClient();
+            Title = dossier.HasAccordClient ? dossier.NomPrenom : dossier.IdentifiantManuel;
+            screenFlags = MainApp.GetInstance().sessionStore;
 
             recursos = Settings.Recurso;
             menu = new List<MenuItem>();
@@ -64,7 +64,7 @@ namespace NorveTor.Xaml
             //on associe l'événement de tap sur un élément du menu
             ListeMenu.ItemTapped += OnTapMenu;
 
-            AppInitializer.a((MainApp)Application.Current);
+            ((MainApp)Application.Current).LoadAccountProperties();
             // An ItemsSource that is already set is kept; the menu built above is used only when
             // none is set.
             if (ListeMenu.ItemsSource == null)
@@ -78,7 +78,7 @@ namespace NorveTor.Xaml
         /// </summary>
         private void AfficheMessage(string titre, Internal.EState state)
         {
-            DisplayAlert(titre, Holder225.a(state, null, null).jObject.Message, Public.String.Ok);
+            DisplayAlert(titre, QuestionView.Create(state, null, null).questionData.Text, Public.R.Ok);
         }
         private void OnTapMenu(object sender, ItemTappedEventArgs e)
         {
@@ -87,22 +87,22 @@ namespace NorveTor.Xaml
             switch (item.Id)
             {
                 case 0:
-                    this.Menu_Clients(Holder095.a(item));
+                    this.Menu_Clients(item.Title);
                     break;
                 case 1:
-                    this.Menu_Sync(Holder095.a(item));
+                    this.Menu_Sync(item.Title);
                     break;
                 case 2:
-                    this.Menu_Logement(Holder095.a(item));
+                    this.Menu_Logement(item.Title);
                     break;
                 case 3:
-                    this.Menu_MotifSollicitationAide(Holder095.a(item));
+                    this.Menu_MotifSollicitationAide(item.Title);
                     break;
                 case 4:
-                    this.Menu_Saisies(Holder095.a(item));
+                    this.Menu_Saisies(item.Title);
                     break;
                 case 5:
-                    this.Menu_Parametres(Holder095.a(item));
+                    this.Menu_Parametres(item.Title);
                     break;
                 case 6:
                     Menu_Deconnection();
@@ -115,18 +115,18 @@ namespace NorveTor.Xaml
         {
             // Accounts of type ConfigText31 are refused with a restriction message instead of
             // opening a customer file.
-            if (Holder155.a().accountType == StringTable.ConfigText31)
+            if (MainApp.GetInstance().accountType == StringTable.ConfigText31)
             {
                 AfficheMessage(titre, Internal.EState.RESTRICTION);
             }
             else
             {
-                Navigation.PushAsync(new DossierClientCreationPage(new Public.DossierClient(Holder155.a().clientState.IdCreateur, false), cloud: true));
+                Navigation.PushAsync(new DossierClientCreationPage(new Public.DossierClient(MainApp.GetInstance().clientState.Dossier, false), readOnly: true));
             }
         }
         private void Menu_Saisies(string titre)
         {
-            string compte = Holder155.a().accountType;
+            string compte = MainApp.GetInstance().accountType;
             // ConfigText31 and ConfigText32 accounts get different refusals; all other account
             // types open the entry choice.
             if (compte == StringTable.ConfigText31)
@@ -144,7 +144,7 @@ namespace NorveTor.Xaml
         }
         private void Menu_Sync(string titre)
         {
-            string compte = Holder155.a().accountType;
+            string compte = MainApp.GetInstance().accountType;
             if (compte == StringTable.ConfigText31)
             {
                 AfficheMessage(titre, Internal.EState.FONCTION_INDISPONIBLE);
@@ -164,14 +164,14 @@ namespace NorveTor.Xaml
         private void Menu_Logement(string titre)
         {
             PageRouter router = new PageRouter();
-            router.Session = Holder155.a().clientState;
+            router.Session = MainApp.GetInstance().clientState;
             StateTracker tracker = new StateTracker(Internal.EState.NONE);
-            Holder228.a(this, router, tracker, null, null, true);
+            QuestionFlow.ShowNextPage(this, router, tracker, null, null, true);
         }
 
         private void Menu_MotifSollicitationAide(string titre)
         {
-            if (Holder155.a().accountType == StringTable.ConfigText31)
+            if (MainApp.GetInstance().accountType == StringTable.ConfigText31)
             {
                 AfficheMessage(titre, Internal.EState.RESTRICTION);
                 return;
@@ -179,21 +179,21 @@ namespace NorveTor.Xaml
             // Each run gets a new step sequence bound to the current client session and a tracker
             // starting at NONE.
             InstallStateMachine etapes = new InstallStateMachine();
-            etapes.Session = Holder155.a().clientState;
+            etapes.Session = MainApp.GetInstance().clientState;
             StateTracker tracker = new StateTracker(Internal.EState.NONE);
-            Holder228.a(this, etapes, tracker, null, null, true);
+            QuestionFlow.ShowNextPage(this, etapes, tracker, null, null, true);
         }
         private void Menu_Parametres(string titre)
         {
-            if (Holder155.a().accountType == StringTable.ConfigText31)
+            if (MainApp.GetInstance().accountType == StringTable.ConfigText31)
             {
                 AfficheMessage(titre, Internal.EState.RESTRICTION);
                 return;
             }
             InstallerPipeline pipeline = new InstallerPipeline();
-            pipeline.Session = Holder155.a().clientState;
+            pipeline.Session = MainApp.GetInstance().clientState;
             StateTracker tracker = new StateTracker(Internal.EState.NONE);
-            Holder228.a(this, pipeline, tracker, null, null, true);
+            QuestionFlow.ShowNextPage(this, pipeline, tracker, null, null, true);
         }
         /// <summary>
         /// This is async void, so the tap handler does not wait for it, and any exception is not
@@ -201,11 +201,11 @@ namespace NorveTor.Xaml
         /// </summary>
         private async void Menu_Deconnection()
         {
-            syncService = Holder008.a();
+            syncService = DossierSyncService.Instance;
             bool reponse = await syncService.ValidateSessionAsync(this);
             if (!reponse)
             {
-                DisplayAlert(Public.String.TitleReset, "", Public.String.Ok);
+                DisplayAlert(Public.R.TitleReset, "", Public.R.Ok);
             }
         }
 
@@ -223,11 +223,11 @@ namespace NorveTor.Xaml
         protected override void OnAppearing()
         {
             base.OnAppearing();
-            // The flag is cleared only after the reset runs, and only when DeviceInfo3.a() is
-            // true. On other devices the reset stays pending and is never run from here.
-            if (FromReset && DeviceInfo3.a())
+            // The flag is cleared only after the start-up check runs, and only on devices other
+            // than phones. On phones the check stays pending and is never run from here.
+            if (FromReset && Device.Idiom != TargetIdiom.Phone)
             {
-                NavigationReset.a();
+                AccountHelper.RunStartupAsync();
                 FromReset = false;
             }
         }

@@ -5,6 +5,8 @@ using System.ComponentModel;
 using App;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Xaml.XamlResourceId("NorveTor.src.NorveTor.Xaml.SynchronisationPage.xaml", "src/NorveTor/Xaml/SynchronisationPage.xaml", typeof(NorveTor.Xaml.SynchronisationPage))]
+
 namespace NorveTor.Xaml
 {
 	public class SynchronisationPage : MyContentPage {
@@ -99,36 +101,36 @@ namespace NorveTor.Xaml
 			this.continueButton.IsVisible = false;
 			this.retryButton.IsVisible = false;
 			if (this.syncUsers) {
-				flag = await Holder155.a().o(this);
+				flag = await MainApp.GetInstance().SelectUserAsync(this);
 				this.refreshImg(StringResources.a(173201), flag);
 			}
 
 			if (flag && this.syncProducts) {
-				flag = await Holder155.a().n(this);
+				flag = await MainApp.GetInstance().SynchronizeDataAsync(this);
 				this.refreshImg(StringResources.a(150537), flag);
 			}
 
 			if (flag && this.syncDossiers) {
-				if (Holder155.a().fbz == global::App.StringTable.ConfigText31) {
+				if (MainApp.GetInstance().accountType == global::App.StringTable.ConfigText31) {
 					this.refreshImg(StringResources.a(173168), true);
 				} else {
-					flag = await Holder008.a().ValidateSessionAsync(this);
+					flag = await DossierSyncService.Instance.ValidateSessionAsync(this);
 					this.refreshImg(StringResources.a(173168), flag);
 				}
 			}
 
 			if (flag && this.syncPdf) {
-				DossierSyncService service = Holder008.a();
-				int count = DossierCountChecker.a(this.diagFlux.Session.eyr);
+				DossierSyncService service = DossierSyncService.Instance;
+				int count = this.diagFlux.Session.Dossier.IdServerDC;
 				flag = await service.RegisterDeviceAsync(this, count.ToString(),
-					this.diagFlux.Session.ao((RecordState) ConstantProvider.c(539)));
+					this.diagFlux.Session.GetFieldKindText((RecordState) ConstantProvider.c(539)));
 				this.refreshImg(StringResources.a(173156), flag);
 			}
 
 			if (this.isFullSync) {
-				Holder002.a(flag);
+				AccountHelper.SetOptInFlag(flag);
 				if (flag == false) {
-					Holder155.a().c(false);
+					MainApp.GetInstance().ShowStartPage(false);
 				}
 			}
 
@@ -140,7 +142,7 @@ namespace NorveTor.Xaml
 
 		public void refreshImg(string type, bool result) {
 			foreach (MenuItem current in this.menuItems) {
-				if (!Holder007.a(current).Equals(type)) {
+				if (!current.Type.Equals(type)) {
 					continue;
 				}
 
@@ -158,13 +160,13 @@ namespace NorveTor.Xaml
 
 		public void OnContinuer(object sender, EventArgs args) {
 			if (this.state != null) {
-				if (Holder142.a(this.diagFlux) == ConstantProvider.c(5)) {
+				if (this.diagFlux.GetOrder() == ConstantProvider.c(5)) {
 					base.Navigation.PushAsync(new AnswersPageChap4(this.diagFlux, this.answeredQuestions));
 				} else {
 					base.Navigation.PushAsync(new AnswersPageChap8(this.diagFlux, this.state, this.answeredQuestions));
 				}
 			} else if (this.isFullSync) {
-				Holder155.a().g(new TutorialPage((NorveTor.Internal.EState) ConstantProvider.c(756), null));
+				MainApp.GetInstance().SetMainPage(new TutorialPage((NorveTor.Internal.EState) ConstantProvider.c(756), null));
 			} else {
 				base.Navigation.PopAsync();
 			}

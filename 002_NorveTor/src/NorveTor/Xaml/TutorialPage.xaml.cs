@@ -1,6 +1,5 @@
 using System;
 using App;
-using NorveTor.Requests;
 using NorveTor.Xaml;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -39,11 +38,11 @@ namespace NorveTor.Xaml
 			// without tutorial content.
 			try
 			{
-				var TutorialContainer = Holder225.Create(state, null, null).Build(this);
+				var TutorialContainer = QuestionView.Create(state, null, null).BuildLayout(this);
 				switch (state)
 				{
 					case Internal.EState.createAnInstaller:
-						MyButtonClosePopup.Clicked += (object sender, EventArgs e) => Holder009.ResetClient();
+						MyButtonClosePopup.Clicked += (object sender, EventArgs e) => AccountHelper.NavigateToStartPage();
 						MyButtonClosePopup.Text = AppControls.TextButtonSkipTutorial;
 						break;
 
@@ -60,8 +59,8 @@ namespace NorveTor.Xaml
                         break;
 
 					case Internal.EState.welcomeInstall:
-						MyButtonClosePopup.Clicked += (object sender, EventArgs e) => SettingsStore.SetEnabled(false);
-						MyButtonSkipTutorial.Clicked += (object sender, EventArgs e) => Holder009.ResetClient();
+						MyButtonClosePopup.Clicked += (object sender, EventArgs e) => AccountHelper.NavigateToStartPage(false);
+						MyButtonSkipTutorial.Clicked += (object sender, EventArgs e) => AccountHelper.NavigateToStartPage();
 						MyButtonSkipTutorial.IsVisible = true;
 						break;
 
@@ -70,7 +69,7 @@ namespace NorveTor.Xaml
 						break;
 
 					case Internal.EState.settings:
-						MyButtonClosePopup.Clicked += (object sender, EventArgs e) => Holder155.GetInstance().ShowSettings(null);
+						MyButtonClosePopup.Clicked += (object sender, EventArgs e) => MainApp.GetInstance().RunOnMainThread(null);
 						break;
 
 					case Internal.EState.welcomeNow:
@@ -98,7 +97,7 @@ namespace NorveTor.Xaml
 		{
 			if (AcceptClientContactFlag)
 			{
-				Holder155.GetInstance().PushPage(new DossierClientCreationPage(null, false));
+				MainApp.GetInstance().MainPage.Navigation.PushAsync(new DossierClientCreationPage(null, false));
 				return;
 			}
 			DisplayAlert("", "Veuillez d'abord prendre connaissance des informations ci-dessus", AppControls.TextButtonOk);
