@@ -37,7 +37,7 @@ namespace App
 
             if (i < ConstantProvider.c(613))
             {
-                ConfigWriter.a(ConstantProvider.c(0));
+                Init_App.databaseConfig.resetChapitreDossiersClients(ConstantProvider.c(0));
                 flag = true;
             }
 
@@ -57,9 +57,9 @@ namespace App
             {
                 SqliteDatabase.Instance.DeleteTable<Entreprise>();
                 IList<DossierClient> list = ReadLegacyDossiers();
-                SqliteDatabase.Instance.DeleteTable<DossierClient>();
+                SqliteDatabase.Instance.DeleteTable<DossierClientWithReponses>();
                 if (0 < list.Count)
-                    SqliteDatabase.Instance.InsertAllAsync(list);
+                    lock (SqliteDatabase.SyncRoot) SqliteDatabase.Connection.InsertAll(list, "OR REPLACE");
                 flag = true;
             }
 

@@ -13,7 +13,9 @@ using Xamarin.Forms.Xaml;
 using NorveTor;
 using NorveTor.Xaml;
 using NorveTor.Public;
+using static NorveTor.Public.WebServices;
 using NorveTor.Shared;
+using NorveTor.Internal;
 
 using Plugin.VersionTracking;
 
@@ -313,8 +315,8 @@ namespace App
         }
 
         /// <summary>
-        /// The file becomes the selected one, kept in the saved account so that the next start
-        /// reopens it (LoadAccountProperties reads it back).
+        /// The file becomes the selected one; it is kept in the saved account, where
+        /// LoadAccountProperties reads it back at the next start.
         /// </summary>
         public void SetCurrentDossier(int idDossier)
         {
@@ -335,7 +337,7 @@ namespace App
         /// </summary>
         public void RefreshDossierClient(bool keepExistingStack = true)
         {
-            clientState.Dossier = DatabaseApp.MyDb.GetFirstEntryFromDBWithId<DossierClient>(selectedDossierId);
+            clientState.Dossier = Init_App.databaseConfig.getDossierClient(selectedDossierId);
             if (keepExistingStack)
             {
                 if (GetCurrentDossierClient() != null)
@@ -444,7 +446,7 @@ namespace App
         {
             // The user row is keyed by the saved e-mail, so LoadAccountProperties must have run
             // first.
-            User userInDB = DatabaseApp.MyDb.GetFirstEntryFromDBWithId<User>(userEmail);
+            User userInDB = DatabaseSetup.GetUserByServerId(userEmail);
             if (userInDB == null)
                 throw new Exception(StringResources.a(177956));
 
@@ -455,7 +457,7 @@ namespace App
                 return false;
             }
 
-            Entreprise entreprise = DatabaseApp.MyDb.GetFirstEntryFromDBWithId<Entreprise>(DatabaseApp.Convert_To_int(userInDB));
+            Entreprise entreprise = DatabaseSetup.GetEnterpriseByServerId(userInDB.entreprise);
             if (entreprise == null)
                 throw new Exception(StringResources.a(177346));
 

@@ -669,6 +669,58 @@ namespace App
 		{
 			AddValueRow(alarms, state, value, extra);
 		}
+
+		/// <summary>
+		/// Builds the row's question on the page and puts the value and the extra text in its
+		/// inputs, where the page reads them back as the row's answer. A colour other than the
+		/// default goes behind the row's header; rows without inputs (titles) only take the colour.
+		/// </summary>
+		private QuestionView AddRow(List<QuestionView> tableau,
+			EState state,
+			string value,
+			string extra,
+			Color? color)
+		{
+			QuestionView row = QuestionView.Create(state, report, null);
+			row.BuildLayout(page);
+
+			if (value != null && !row.IsEntryMissing(1))
+				row.SetEntryText(1, value);
+
+			if (extra != null && !row.IsEntryMissing(2))
+				row.SetEntryText(2, extra);
+
+			if (color.HasValue && color.Value != Color.Default)
+				row.mainStack.Children[0].BackgroundColor = color.Value;
+
+			tableau.Add(row);
+			return row;
+		}
+
+		/// <summary>
+		/// The summary row comes first in readings, coloured by the verdict, and takes the verdict
+		/// level as its answer.
+		/// </summary>
+		private void SetSummary(EState state,
+			FieldFlags level,
+			Color color)
+		{
+			QuestionView summary = AddReading(state, null, null, color);
+			summary.SetAnswer(new QuestionView.Answer { Id = level });
+		}
+
+		/// <summary>
+		/// Would pick the conclusion row for one line from its failures and options. No state or
+		/// builder in the code names a conclusion row, so the result so far is kept: it stays None
+		/// and AddConclusion adds no row.
+		/// </summary>
+		private EState SelectConclusion(int failures,
+			EState conclusion,
+			bool firstActive,
+			bool secondActive)
+		{
+			return conclusion;
+		}
 		#endregion
 	}
 }

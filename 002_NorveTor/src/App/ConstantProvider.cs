@@ -70,7 +70,7 @@ namespace App
             { 45, 578 },  // CreateAbortPage, case 565
             { 46, 12 },   // keeps the values distinct
             { 47, 15 },   // keeps the values distinct
-            { 48, 415 },  // CreateReadingReportPage, case 402
+            { 48, 410 },  // CreateReadingReportPage, case 397
             { 50, 591 },  // CreateSummaryQuestion3, case 578
             { 51, 19 },   // keeps the values distinct
             { 52, 20 },   // keeps the values distinct
@@ -237,7 +237,7 @@ namespace App
             { 214, 713 }, // CreateErrorPage, case 700
             { 216, 45 },  // keeps the values distinct
             { 219, 48 },  // keeps the values distinct
-            { 220, 50 },  // keeps the values distinct
+            { 220, 794 },  // keeps the values distinct
             { 221, 143 }, // keeps the values distinct
             { 222, 144 }, // keeps the values distinct
             { 223, 714 }, // CreateWidthPage, case 701
@@ -260,7 +260,7 @@ namespace App
             { 240, 183 }, // keeps the values distinct
             { 241, 193 }, // keeps the values distinct
             { 242, 237 }, // keeps the values distinct
-            { 243, 412 }, // CreateReadyPage, case 399
+            { 243, 617 }, // CreateReadyPage, case 604
             { 244, 247 }, // keeps the values distinct
             { 245, 279 }, // keeps the values distinct
             { 247, 204 }, // CreateStandardOptionalSection, case 191
@@ -449,8 +449,8 @@ namespace App
             { 465, 135 }, // CreateHistoryForm, case 122
             { 466, 136 }, // CreateExamForm, case 123
             { 467, 129 }, // CreateQuestionnaireYes, case 116
-            { 468, 388 }, // CreateFailureState, case 375
-            { 469, 389 }, // CreateRetryState, case 376
+            { 468, 404 }, // CreateFailureState, case 391
+            { 469, 405 }, // CreateRetryState, case 392
             { 470, 133 }, // CreateStatusReport, case 120
             { 471, 139 }, // CreateFirstReview, case 126
             { 472, 137 }, // CreateEmptyForm, case 124
@@ -462,8 +462,8 @@ namespace App
             { 479, 149 }, // CreateAddressPage, case 136
             { 480, 151 }, // CreateReviewPage2, case 138
             { 481, 152 }, // CreateIntroPage3, case 139
-            { 482, 391 }, // CreateOfflineState, case 378
-            { 483, 392 }, // CreateCancelledState, case 379
+            { 482, 407 }, // CreateOfflineState, case 394
+            { 483, 408 }, // CreateCancelledState, case 395
             { 484, 370 }, // keeps the values distinct
             { 485, 157 }, // BuildIntroPage, case 144
             { 486, 159 }, // BuildFormPage, case 146
@@ -482,20 +482,20 @@ namespace App
             { 501, 185 }, // BuildSignatureForm, case 172
             { 502, 394 }, // keeps the values distinct
             { 503, 395 }, // keeps the values distinct
-            { 504, 404 }, // keeps the values distinct
-            { 505, 405 }, // keeps the values distinct
+            { 504, 786 }, // keeps the values distinct
+            { 505, 788 }, // keeps the values distinct
             { 506, 187 }, // BuildClosingForm, case 174
             { 507, 188 }, // BuildAddressForm, case 175
             { 508, 189 }, // BuildIdentityForm, case 176
-            { 509, 406 }, // keeps the values distinct
+            { 509, 792 }, // keeps the values distinct
             { 510, 192 }, // BuildDocumentSection, case 179
             { 511, 194 }, // BuildAttachmentSection, case 181
-            { 512, 512 }, // CreateDetailsForVisit, case 499
+            { 512, 411 }, // CreateDetailsForVisit, case 398
             { 513, 206 }, // BuildDetailChoicePage, case 193
             { 514, 207 }, // BuildProductChoicePage, case 194
             { 516, 340 }, // BuildErrorReport, case 327
             { 517, 341 }, // BuildWarningForm, case 328
-            { 518, 513 }, // CreateSummaryForVisit, case 500
+            { 518, 412 }, // CreateSummaryForVisit, case 399
             { 519, 208 }, // BuildTwoOptionPage, case 195
             { 520, 212 }, // BuildInfoListPage, case 199
             { 521, 250 }, // CreateFourChoiceForm, case 237
@@ -519,13 +519,13 @@ namespace App
             { 541, 292 }, // BuildErrorPage, case 279
             { 543, 339 }, // BuildSyncForm, case 326
             { 544, 359 }, // CreateSurveyPage, case 346
-            { 546, 408 }, // CreateSelectionForm, case 395
-            { 547, 409 }, // CreateChoiceForm, case 396
+            { 546, 413 }, // CreateSelectionForm, case 400
+            { 547, 414 }, // CreateChoiceForm, case 401
             { 548, 726 }, // CreateDuplicateState, case 713
             { 549, 346 }, // BuildDetailReport, case 333
             { 550, 734 }, // CreateInviteState, case 721
             { 551, 351 }, // BuildRecordForm, case 338
-            { 552, 407 }, // keeps the values distinct
+            { 552, 790 }, // keeps the values distinct
             { 553, 352 }, // BuildSearchForm, case 339
             { 554, 353 }, // BuildApplianceForm, case 340
             { 555, 362 }, // CreateBlankForm2, case 349
@@ -547,8 +547,8 @@ namespace App
             { 572, 402 }, // CreateReminderForVisit, case 389
             { 573, 397 }, // CreateAlertForVisit, case 384
             { 574, 400 }, // CreateCautionForVisit, case 387
-            { 575, 616 }, // keeps the values distinct
-            { 576, 617 }, // keeps the values distinct
+            { 575, 796 }, // keeps the values distinct
+            { 576, 784 }, // keeps the values distinct
             { 577, 772 }, // CreateDeclineForm, case 759
             { 578, 55 },  // CreateSummaryForm, case 42
             { 579, 203 }, // BuildShortChoiceSection, case 190
@@ -573,7 +573,7 @@ namespace App
             { 598, 155 }, // CreateClosingPage2, case 142
             { 599, 198 }, // BuildSummarySection, case 185
             { 600, 171 }, // BuildSurveyPage, case 158
-            { 602, 390 }, // CreateTimeoutState, case 377
+            { 602, 406 }, // CreateTimeoutState, case 393
             { 603, 383 }, // CreateDefaultForm, case 370
             { 604, 24 },  // CreateSuccessPage, case 11
             { 605, 196 }, // BuildChoiceSection, case 183
@@ -598,7 +598,7 @@ namespace App
             { 624, 342 }, // BuildNoticeReport, case 329
             { 625, 376 }, // CreateGreetingForm, case 363
             { 626, 731 }, // keeps the values distinct
-            { 627, 410 }, // CreateRecordForm, case 397
+            { 627, 415 }, // CreateRecordForm, case 402
             { 628, 744 }, // keeps the values distinct
             { 629, 386 }, // CreateChoiceWithInfo, case 373
             { 630, 387 }, // CreateInfoChoicePrompt, case 374
@@ -620,8 +620,8 @@ namespace App
             { 646, 737 }, // CreateUserChoices, case 724
             { 647, 753 }, // keeps the values distinct
             { 648, 754 }, // keeps the values distinct
-            { 649, 764 }, // keeps the values distinct
-            { 650, 765 }, // keeps the values distinct
+            { 649, 797 }, // keeps the values distinct
+            { 650, 798 }, // keeps the values distinct
             { 651, 766 }, // keeps the values distinct
             { 652, 738 }, // CreateSaveState, case 725
             { 653, 767 }, // keeps the values distinct
@@ -663,10 +663,10 @@ namespace App
             { 696, 746 }, // CreateStateOnlyPrompt, case 733
             { 698, 600 }, // CreateSimpleTextPrompt, case 587
             { 700, 602 }, // CreateFormattedStatePrompt, case 589
-            { 701, 47 },  // CreateResultForAccount, case 34
+            { 701, 50 },  // CreateResultForAccount, case 37
             { 702, 745 }, // BuildAltChoicePrompt, case 732
             // Also the web status of an update that conflicts with the server's copy.
-            { 703, 742 }, // CreateShareState, case 729
+            { 703, 409 }, // CreateShareState, case 396; the conflict status DossierSyncService checks
             { 706, 779 }, // keeps the values distinct
             { 708, 84 },  // CreateTwoChoiceDefault, case 71
             // The lower bound of an entry in negative mode, whose upper bound is c(1): a negative
@@ -682,9 +682,9 @@ namespace App
             { 718, 760 }, // CreateSkipPage, case 747
             { 719, 762 }, // CreateTimeoutPage, case 749
             { 720, 763 }, // CreateOfflinePage, case 750
-            { 721, 411 }, // CreateCountPage, case 398
-            { 722, 413 }, // CreateHelpPage, case 400
-            { 723, 414 }, // CreateAboutPage, case 401
+            { 721, 616 }, // CreateCountPage, case 603
+            { 722, 764 }, // CreateHelpPage, case 751
+            { 723, 765 }, // CreateAboutPage, case 752
             { 724, 23 },  // CreateFinishPage2, case 10
             { 727, 213 }, // BuildReadyStatusPage, case 200
             { 728, 214 }, // BuildRunningStatusPage, case 201

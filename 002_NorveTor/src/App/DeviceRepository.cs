@@ -23,6 +23,9 @@ namespace App
                 t.CreateTable<Accessoire>();
                 t.CreateTable<Caracteristique>();
                 t.CreateTable<Designation>();
+                // The product-feature links GetFeatureNames reads: each feature belongs to the
+                // product of its IdProduit, so the links follow the features as they are stored.
+                t.Execute("create view if not exists JonctionProduitCaracteristique as select IdProduit, Id as IdCaracteristique from Caracteristique");
             }
         });
 
@@ -222,10 +225,9 @@ namespace App
                     }
                     if (diam != null)
                     {
-                        requete += " and C.di";
                         if (!requete.Contains("where")) requete += " where";
                         else requete += " and";
-                        requete += " = ?";
+                        requete += " C.di = ?";
                         parametres.Add(diam);
                     }
                     if (!string.IsNullOrEmpty(idMax))

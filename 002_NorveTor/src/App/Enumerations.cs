@@ -515,6 +515,20 @@ namespace App
         /// a plain cast to int round-trips without loss.
         /// </summary>
         Field871 = 871,
+        /// <summary>
+        /// Records that the code names, each the record ConstantProvider.c(N) reads in its
+        /// questions: the fuel options chosen for the appliance (c(19), the multi-choice page whose
+        /// answer ProjectReport copies to State.Options), the boiler record (c(219), the last
+        /// question of the wood figures, which ProcessPackageStatus presets to Read in the boiler
+        /// modes), the minimal point of the wood line (c(485)) and of the gas line (c(587)), whose
+        /// Write choice asks the minimal figures (InstallerPipeline.IsProfileComplete), and the
+        /// brand (c(195), the Kind of the brand question).
+        /// </summary>
+        Appliance = Field110,
+        Boiler = Field48,
+        FlowLine = Field157,
+        ReturnLine = Field158,
+        BRAND = Field108,
     }
 
     // indicateurs décrivant un champ
@@ -615,5 +629,11 @@ namespace App
         /// SetJ3 = 3 is SetJ1 | SetJ2.
         /// </summary>
         SetJ3 = 3,
+        /// <summary>
+        /// The two appliance modes (Session.ParseMode gives c(8) and c(11)) in which the chapter
+        /// skips both lines and goes straight to the boiler (InstallStateMachine.ProcessPackageStatus).
+        /// </summary>
+        Boiler = 16,
+        MultiBoiler = 32,
     }
 }

@@ -1,9 +1,3 @@
-using Android.App;
-using Android.Content.PM;
-using Android.Runtime;
-using Android.Views;
-using Android.Widget;
-using Android.OS;
 using NorveTor.Xaml;
 
 namespace App

@@ -151,6 +151,39 @@ namespace App
 		}
 
 		/// <summary>
+		/// The height that goes with BuildDocument's value (ProjectReport.GetSurfaceLabel reads it
+		/// as id c(2) and its decimal), or c(5) when it is not known. The caller's suffixes end the
+		/// hint and the note.
+		/// </summary>
+		private static FormFactory.Question BuildAlternateDocument(EState state, RecordState kind, string hintSuffix, string noteSuffix)
+		{
+			FormFactory.Question question = new FormFactory.Question();
+			question.State = state;
+			question.Kind = kind;
+			question.Hint = hintSuffix;
+			question.Note = noteSuffix;
+			question.Layout = (FormFactory.ItemKind)ConstantProvider.c(3);
+			FormFactory.ChoiceField[] decimalFields = new FormFactory.ChoiceField[ConstantProvider.c(2)];
+			decimalFields[ConstantProvider.c(1)] = (FormFactory.ChoiceField)ConstantProvider.c(2);
+			FormFactory.Choix[] choices = new FormFactory.Choix[ConstantProvider.c(3)];
+			choices[ConstantProvider.c(1)] = new FormFactory.Choix
+			{
+				ChoiceId = (FieldFlags)ConstantProvider.c(2),
+				title = StringResources.a(29745),
+				fields = decimalFields,
+				answerText = StringResources.a(31505)
+			};
+			choices[ConstantProvider.c(2)] = new FormFactory.Choix
+			{
+				ChoiceId = (FieldFlags)ConstantProvider.c(5),
+				title = StringResources.a(70523),
+				answerText = StringResources.a(81710)
+			};
+			question.Choices = choices;
+			return question;
+		}
+
+		/// <summary>
 		/// Built with BuildAlternateDocument, which takes the same state, kind, hint and note
 		/// arguments as BuildDocument.
 		/// </summary>
@@ -526,7 +559,7 @@ namespace App
 		{
 			// A result page with no extra content, built from a fixed state and text. The last
 			// argument is passed as null.
-			return FormFactory.CreateResultPage((EState)ConstantProvider.c(622), StringResources.a(97831), null);
+			return FormFactory.BuildDriftPage((EState)ConstantProvider.c(622), StringResources.a(97831), null);
 		}
 	}
 }

@@ -240,22 +240,132 @@ namespace App
             BuildValuePrompt((EState)ConstantProvider.GetInt(74), (RecordState)ConstantProvider.GetInt(293), StringResources.Get(28947), StringResources.Get(28373));
 
         /// <summary>
+        /// A step that only informs: its text, a hint and a note, no choices and no record.
+        /// </summary>
+        private static Question BuildNoticePrompt(EState state, string text, string hint, string note) => new Question
+        {
+            State = state,
+            Text = text,
+            Hint = hint,
+            Note = note
+        };
+
+        /// <summary>
         /// Unlike the two siblings below, this one passes a note; the others pass null.
         /// </summary>
         public static Question CreateCodePrompt()
         {
             string note = StringResources.Get(28350);
-            return BuildCodePrompt((EState)ConstantProvider.GetInt(69), StringResources.Get(28493), StringResources.Get(28474), note);
+            return BuildNoticePrompt((EState)ConstantProvider.GetInt(69), StringResources.Get(28493), StringResources.Get(28474), note);
         }
 
         /// <summary>
         /// Passing null as note leaves the step without a note.
         /// </summary>
         public static Question CreateNullCodePrompt() =>
-            BuildCodePrompt((EState)ConstantProvider.GetInt(607), StringResources.Get(28459), StringResources.Get(27715), null);
+            BuildNoticePrompt((EState)ConstantProvider.GetInt(607), StringResources.Get(28459), StringResources.Get(27715), null);
 
         public static Question CreateUnlabeledPrompt() =>
-            BuildCodePrompt((EState)ConstantProvider.GetInt(71), StringResources.Get(27757), StringResources.Get(28474), null);
+            BuildNoticePrompt((EState)ConstantProvider.GetInt(71), StringResources.Get(27757), StringResources.Get(28474), null);
+
+        /// <summary>
+        /// The generator's characteristics (ProjectReport.FillProjectEntries hands the answers'
+        /// first text to the calculation). Each step takes one decimal; those whose value may be
+        /// unknown offer the value (id 1) or "unknown" (id 2), or the reverse where the report
+        /// reads id 2 as the value. noteSuffix names the generator in the note.
+        /// </summary>
+        private static Question BuildStatusPrompt(EState state, RecordState kind, string noteSuffix) => new Question
+        {
+            State = state,
+            Kind = kind,
+            Note = noteSuffix,
+            Choices = new Choix[1] { new Choix { fields = new ChoiceField[1] { (ChoiceField)1 }, answerText = StringResources.Get(31505) } }
+        };
+
+        private static Question BuildDetailedStatusPrompt(EState state, RecordState kind, string text, string noteSuffix) => new Question
+        {
+            State = state,
+            Kind = kind,
+            Text = text,
+            Note = noteSuffix,
+            Layout = (ItemKind)2,
+            Choices = new Choix[2]
+            {
+                new Choix { ChoiceId = (FieldFlags)1, title = StringResources.Get(29745), fields = new ChoiceField[1] { (ChoiceField)1 }, answerText = StringResources.Get(31505) },
+                new Choix { ChoiceId = (FieldFlags)2, title = StringResources.Get(70523), answerText = StringResources.Get(81710) }
+            }
+        };
+
+        private static Question BuildErrorPrompt(EState state, RecordState kind, string noteSuffix) =>
+            BuildStatusPrompt(state, kind, noteSuffix);
+
+        private static Question BuildInfoPrompt(EState state, RecordState kind, string text, string noteSuffix) =>
+            BuildDetailedStatusPrompt(state, kind, text, noteSuffix);
+
+        private static Question BuildReportQuestion(EState state, RecordState kind, string subject, string text, string noteSuffix, string hint) => new Question
+        {
+            State = state,
+            Kind = kind,
+            Text = subject + text,
+            Hint = hint,
+            Note = noteSuffix,
+            Choices = new Choix[1] { new Choix { fields = new ChoiceField[1] { (ChoiceField)1 }, answerText = StringResources.Get(31505) } }
+        };
+
+        private static Question BuildRangePrompt(EState state, RecordState kind, string subject, string text, string noteSuffix) =>
+            BuildReportQuestion(state, kind, subject, text, noteSuffix, null);
+
+        /// <summary>
+        /// The report reads id 2 as the typed value; id 1 leaves the calculation's default.
+        /// </summary>
+        private static Question BuildTargetPrompt(ProjectReport report, EState state, RecordState kind, string noteSuffix, string hint) => new Question
+        {
+            State = state,
+            Kind = kind,
+            Hint = hint,
+            Note = noteSuffix,
+            Layout = (ItemKind)2,
+            Choices = new Choix[2]
+            {
+                new Choix { ChoiceId = (FieldFlags)1, title = StringResources.Get(70523), answerText = StringResources.Get(81710) },
+                new Choix { ChoiceId = (FieldFlags)2, title = StringResources.Get(29745), fields = new ChoiceField[1] { (ChoiceField)1 }, answerText = StringResources.Get(31505) }
+            }
+        };
+
+        /// <summary>
+        /// The steps read this record as a choice, id 1 or id 2 (InstallStateMachine).
+        /// </summary>
+        private static Question BuildRespondentQuestion(ProjectReport report, EState state, RecordState kind, string noteSuffix, string hint) => new Question
+        {
+            State = state,
+            Kind = kind,
+            Hint = hint,
+            Note = noteSuffix,
+            Layout = (ItemKind)2,
+            Choices = new Choix[2]
+            {
+                new Choix { ChoiceId = (FieldFlags)1, title = StringResources.Get(13081), answerText = StringResources.Get(13081) },
+                new Choix { ChoiceId = (FieldFlags)2, title = StringResources.Get(8150), answerText = StringResources.Get(8150) }
+            }
+        };
+
+        private static Question BuildSubjectQuestion(Session session, EState state, RecordState kind, string noteSuffix) =>
+            BuildRespondentQuestion(null, state, kind, noteSuffix, null);
+
+        private static Question BuildNamedQuestion(EState state, RecordState kind, string noteSuffix) =>
+            BuildStatusPrompt(state, kind, noteSuffix);
+
+        private static Question BuildLinkedQuestion(EState state, RecordState kind, string noteSuffix) =>
+            BuildDetailedStatusPrompt(state, kind, null, noteSuffix);
+
+        private static Question BuildFieldQuestion(EState state, RecordState kind, string text, string noteSuffix) =>
+            BuildReportQuestion(state, kind, text, null, noteSuffix, null);
+
+        /// <summary>
+        /// Id 1 takes the value; the report reads id 2 as "the same as the nominal value".
+        /// </summary>
+        private static Question BuildNoteQuestion(EState state, RecordState kind, string text, string noteSuffix) =>
+            BuildDetailedStatusPrompt(state, kind, text, noteSuffix);
 
         public static Question CreateHeaderPrompt() =>
             BuildStatusPrompt((EState)ConstantProvider.GetInt(94), (RecordState)ConstantProvider.GetInt(18), StringResources.Get(28084));
@@ -371,11 +481,31 @@ namespace App
             Layout = (ItemKind)ConstantProvider.GetInt(5)
         };
 
+        /// <summary>
+        /// The labeled step's typed counterpart, as BuildNamedChoicePrompt is BuildNamedPrompt's:
+        /// same kind, label and note, one unnumbered choice taking a text field.
+        /// </summary>
+        private static Question BuildLabeledChoicePrompt(RecordState kind, EState state, string label) => new Question
+        {
+            State = state,
+            Kind = kind,
+            Text = string.Format(StringResources.Get(26871), label),
+            Note = StringResources.Get(26852) + label,
+            Choices = new Choix[1]
+            {
+                new Choix
+                {
+                    fields = new ChoiceField[1] { (ChoiceField)2 },
+                    answerText = StringResources.Get(317)
+                }
+            }
+        };
+
         public static Question CreateLabeledPrompt() =>
             BuildLabeledPrompt((RecordState)ConstantProvider.GetInt(230), (EState)ConstantProvider.GetInt(102), StringResources.Get(26761));
 
         public static Question CreateLabeledListPrompt() =>
-            BuildLabeledListPrompt((RecordState)ConstantProvider.GetInt(230), (EState)ConstantProvider.GetInt(103), StringResources.Get(26761));
+            BuildLabeledChoicePrompt((RecordState)ConstantProvider.GetInt(230), (EState)ConstantProvider.GetInt(103), StringResources.Get(26761));
 
         /// <summary>
         /// Builds a result step whose choices depend on whether the report already holds the
@@ -441,6 +571,19 @@ namespace App
 
         public static Question CreateContextResult(ProjectReport report) =>
             BuildResultPrompt((EState)ConstantProvider.GetInt(19), report, StringResources.Get(25692));
+
+        /// <summary>
+        /// BuildTextPrompt's counterpart, as BuildNamedPrompt is BuildNamedChoicePrompt's: the same
+        /// kind and wording, with no choices and the catalogue layout instead of a typed value.
+        /// </summary>
+        private static Question BuildLookupPrompt(EState state, string name) => new Question
+        {
+            State = state,
+            Kind = (RecordState)ConstantProvider.GetInt(42),
+            Text = string.Format(StringResources.Get(26041), name),
+            Note = string.Format(StringResources.Get(25972), name),
+            Layout = (ItemKind)ConstantProvider.GetInt(5)
+        };
 
         public static Question CreateLookupPrompt() =>
             BuildLookupPrompt((EState)ConstantProvider.GetInt(105), StringResources.Get(26761));

@@ -75,6 +75,14 @@ namespace App
             };
         }
 
+        /// <summary>
+        /// The name of the report's installation, as the other pages show it.
+        /// </summary>
+        private static string GetReportName(ProjectReport report)
+        {
+            return report.State.GetLabelText();
+        }
+
         public static Question BuildErrorReport(ProjectReport report)
         {
             // The display name is computed once and used twice, as the subtitle argument of
@@ -117,6 +125,22 @@ namespace App
             };
         }
 
+        /// <summary>
+        /// A conduit's accessories to pick (BuildChoicesFromConduit), under the value the caller read
+        /// from the report and its trailing text. Without withAccessories only the fixed choices are
+        /// offered.
+        /// </summary>
+        private static Question BuildConduitReport(EState state, RecordState kind, bool withAccessories, Conduit conduit, string value, string suffix)
+        {
+            return new Question
+            {
+                State = state,
+                Kind = kind,
+                Text = value + suffix,
+                Choices = BuildChoicesFromConduit(withAccessories ? conduit : null)
+            };
+        }
+
         public static Question BuildDeviceReport(ProjectReport report)
         {
             // Device and service builders differ only in state, kind, the field read for the free
@@ -127,10 +151,9 @@ namespace App
 
         public static Question BuildDeviceSummary(ProjectReport report)
         {
-            // Takes the same arguments as BuildDeviceReport but goes through BuildConduitSummary instead of BuildConduitReport, so
-            // the report and summary of one device share their inputs and differ only in the
-            // builder and the state.
-            return BuildConduitSummary((EState)ConstantProvider.c(641), (RecordState)ConstantProvider.c(115), report.HasFieldKind((RecordState)ConstantProvider.c(316), (FieldFlags)ConstantProvider.c(2)), report.SecondaryConduit, report.GetFieldText((RecordState)ConstantProvider.c(58)), "");
+            // Takes the same arguments as BuildDeviceReport, so the report and summary of one
+            // device share their inputs and differ only in the state.
+            return BuildConduitReport((EState)ConstantProvider.c(641), (RecordState)ConstantProvider.c(115), report.HasFieldKind((RecordState)ConstantProvider.c(316), (FieldFlags)ConstantProvider.c(2)), report.SecondaryConduit, report.GetFieldText((RecordState)ConstantProvider.c(58)), "");
         }
 
         public static Question BuildDetailReport(ProjectReport report)
@@ -171,9 +194,9 @@ namespace App
 
         public static Question BuildServiceSummary(ProjectReport report)
         {
-            // Mirrors BuildServiceReport with BuildConduitSummary and its own state, keeping report and summary fed
-            // from identical report data.
-            return BuildConduitSummary((EState)ConstantProvider.c(743), (RecordState)ConstantProvider.c(118), report.HasFieldKind((RecordState)ConstantProvider.c(316), (FieldFlags)ConstantProvider.c(2)), report.SecondaryConduit, report.GetFieldText((RecordState)ConstantProvider.c(250)), StringResources.a(105145));
+            // Mirrors BuildServiceReport with its own state, keeping report and summary fed from
+            // identical report data.
+            return BuildConduitReport((EState)ConstantProvider.c(743), (RecordState)ConstantProvider.c(118), report.HasFieldKind((RecordState)ConstantProvider.c(316), (FieldFlags)ConstantProvider.c(2)), report.SecondaryConduit, report.GetFieldText((RecordState)ConstantProvider.c(250)), StringResources.a(105145));
         }
 
         public static Question BuildRecordForm(Session session)

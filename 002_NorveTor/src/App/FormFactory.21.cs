@@ -89,6 +89,30 @@ namespace App
 		}
 
 		/// <summary>
+		/// The choices offered when the conduit gives no list: the default options with the first
+		/// one reaching the selection put in front (BuildChoices(string)), their answer text made
+		/// from label as BuildChoices(values, label) does. withEntry adds a last choice whose value
+		/// is typed in.
+		/// </summary>
+		private static Choix[] BuildRangedChoices(string selected, string label, bool withEntry)
+		{
+			var choices = new List<Choix>(BuildChoices(selected));
+			foreach (Choix choice in choices)
+			{
+				choice.answerText = label == null ? choice.title : string.Format(label, (int)choice.ChoiceId);
+			}
+			if (withEntry)
+			{
+				var entry = new Choix();
+				entry.max = ConstantProvider.c(601);
+				entry.answerText = StringResources.a(4524);
+				entry.fields = new ChoiceField[ConstantProvider.c(2)];
+				choices.Add(entry);
+			}
+			return choices.ToArray();
+		}
+
+		/// <summary>
 		/// Shared builder for forms whose choices come from the primary conduit's records. When
 		/// there is no primary conduit, or the lookup yields null, it falls back to ranged choices.
 		/// A non-null but empty list still goes to BuildChoices, unlike CreateListForm and

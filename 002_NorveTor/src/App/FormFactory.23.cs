@@ -215,11 +215,11 @@ namespace App
 		}
 
 		/// <summary>
-		/// Hands off to CreateResultPage, passing a state and two texts.
+		/// Hands off to BuildDriftPage, passing a state and two texts.
 		/// </summary>
 		public static Question CreateDefaultForm()
 		{
-			return CreateResultPage((EState)ConstantProvider.Get(603), StringResources.Get(52344), StringResources.Get(120076));
+			return BuildDriftPage((EState)ConstantProvider.Get(603), StringResources.Get(52344), StringResources.Get(120076));
 		}
 
 		/// <summary>

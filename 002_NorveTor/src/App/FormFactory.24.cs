@@ -366,7 +366,7 @@ namespace App
                 Hint = string.Format(StringResources.a(139195), StringTable.ConfigText5),
                 Note = StringResources.a(138296),
                 Choices = list.ToArray(),
-                Validation = (ValidationKind)ConstantProvider.c(3)
+                Validation = (ValidationRule)ConstantProvider.c(3)
             };
         }
 

@@ -123,7 +123,7 @@ namespace App
                 State = (EState)ConstantProvider.Get(689),
                 Text = string.Format(StringResources.Get(131294), StringTable.ConfigText1),
                 Hint = StringResources.Get(131135),
-                Validation = (ValidationMode)ConstantProvider.Get(2)
+                Validation = (ValidationRule)ConstantProvider.Get(2)
             };
         }
 

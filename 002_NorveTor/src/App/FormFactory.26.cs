@@ -31,6 +31,22 @@ namespace App
             return BuildWelcomePage((EState)ConstantProvider.Get(797), (RecordState)ConstantProvider.Get(706));
         }
 
+        /// <summary>
+        /// The template of the alternate, alternate retry and sixth welcome pages: the welcome
+        /// page's one required decimal, without wording of its own (the page shows the state's
+        /// message).
+        /// </summary>
+        private static FormFactory.Question BuildWelcomeAltPage(EState state, RecordState next)
+        {
+            return new FormFactory.Question()
+            {
+                State = state,
+                Kind = next,
+                Choices = new Choix[] { new FormFactory.Choix() { fields = new FormFactory.ChoiceField[] { (FormFactory.ChoiceField)ConstantProvider.Get(2) }, answerText = StringResources.Get(11097) } },
+                IsMandatory = ConstantProvider.Get(2) != 0
+            };
+        }
+
         public static FormFactory.Question CreateWelcomeAltPage()
         {
             return BuildWelcomeAltPage((EState)ConstantProvider.Get(798), (RecordState)ConstantProvider.Get(799));
@@ -52,6 +68,15 @@ namespace App
         public static FormFactory.Question CreateConsentPage()
         {
             return BuildConsentPage((EState)ConstantProvider.Get(800), (RecordState)ConstantProvider.Get(801));
+        }
+
+        /// <summary>
+        /// The evaluated pages take the same required decimal. The report they receive is not
+        /// read.
+        /// </summary>
+        private static FormFactory.Question BuildEvaluatedPage(ProjectReport question, EState state, RecordState next)
+        {
+            return BuildWelcomeAltPage(state, next);
         }
 
         public static FormFactory.Question CreateEvaluatedPage(ProjectReport question)

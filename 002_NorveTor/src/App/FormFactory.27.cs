@@ -108,6 +108,47 @@ namespace App
             };
         }
         /// <summary>
+        /// The question of a page state that has no builder of its own (QuestionView.Create): the
+        /// state alone, so the page shows the state's messages (GetText) and records nothing.
+        /// </summary>
+        public static FormFactory.Question CreateStatePage(NorveTor.Internal.EState state) {
+            return new FormFactory.Question
+            {
+                State = state
+            };
+        }
+        /// <summary>
+        /// How a question lays out its choices (QuestionView.BuildLayout), by the values the
+        /// builders take from ConstantProvider: c(1) a picker (the default), c(2) switches of which
+        /// several may be on, c(3) and c(0) switches of which one may be on, c(5) a list, which
+        /// for the questions without choices is the catalogue list of MarqueListPage.
+        /// </summary>
+        public enum ItemKind
+        {
+            multipleChoix = 0,
+            listetext = 1,
+            listenumerique = 2,
+            listElementTravaux = 4,
+            listeimg = 5
+        }
+        /// <summary>
+        /// The kind of one input of a choice (QuestionView.CreateInput and ReadChoiceFields): 0 a
+        /// whole number and c(2) a decimal, both on the numeric keyboard, then three kinds of text;
+        /// c(0) marks an unused slot, which getNbFields leaves out.
+        /// </summary>
+        public enum ChoiceField
+        {
+            Volt = 2,
+            Maps = 3,
+            Puissance = 4
+        }
+        /// <summary>
+        /// The check a question asks for, c(1) to c(4). Builders set it; nothing reads it.
+        /// </summary>
+        public enum ValidationRule
+        {
+        }
+        /// <summary>
         /// One answer option of a question. It carries integer and float limits, input fields, the
         /// text shown and the label used in the report, and an optional action on the entry
         /// control.
@@ -387,7 +428,7 @@ namespace App
                         // The only branches that read the report are here and the formatted help
                         // text further down, so report must be non-null for these states. For all
                         // other states a null report is never touched.
-                        return string.Format(StringResources.a(152004), Holder240.a(report.State), Holder169.a(report.State));
+                        return string.Format(StringResources.a(152004), report.State.GetLabelText(), report.State.Hint);
                     case 38:
                     case 755:
                     case 758:

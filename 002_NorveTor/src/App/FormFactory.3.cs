@@ -220,6 +220,23 @@ namespace App
             return CreatePromptPage((EState)ConstantProvider.GetInt(15), (RecordState)ConstantProvider.GetInt(102), "", "", lHint);
         }
 
+        /// <summary>
+        /// Carries the report to the action of CreateMeasurementPage's choice.
+        /// </summary>
+        private class QuestionContext
+        {
+            public ProjectReport Context;
+
+            /// <summary>
+            /// The choice's button: puts the value the report holds for the question's record
+            /// back into the entry.
+            /// </summary>
+            public void HandleSelection(NorveTor.Xaml.MyEntry pEntry)
+            {
+                pEntry.Text = Context.GetFieldText((RecordState)ConstantProvider.GetInt(103));
+            }
+        }
+
         public static Question CreateMeasurementPage(ProjectReport pReport)
         {
             // The context holds the report so that the selection handler attached to the choice
@@ -254,8 +271,8 @@ namespace App
             // Validation is set after the initializer because it depends on a runtime check rather
             // than on a fixed constant, so each call may yield a different mode.
             lQuestion.Validation = MainApp.GetInstance().HasRestrictedRole()
-                ? (ValidationMode)ConstantProvider.GetInt(4)
-                : (ValidationMode)ConstantProvider.GetInt(1);
+                ? (ValidationRule)ConstantProvider.GetInt(4)
+                : (ValidationRule)ConstantProvider.GetInt(1);
             return lQuestion;
         }
 

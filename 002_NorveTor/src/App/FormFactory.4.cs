@@ -227,12 +227,12 @@ namespace App
     {
       // session.GetLabelText() is evaluated twice, once for each placeholder in the format
       // string.
-      return FormFactory.BuildTitledPrompt((NorveTor.Internal.EState) ConstantProvider.GetInt(372), StringResources.Get(17952), string.Format(StringResources.Get(18405), (object) session.GetLabelText(), (object) session.GetLabelText()), StringResources.Get(17617));
+      return FormFactory.BuildNoticePrompt((NorveTor.Internal.EState) ConstantProvider.GetInt(372), StringResources.Get(17952), string.Format(StringResources.Get(18405), (object) session.GetLabelText(), (object) session.GetLabelText()), StringResources.Get(17617));
     }
 
     public static Question CreateDialogState()
     {
-      return FormFactory.BuildStateNotice((NorveTor.Internal.EState) ConstantProvider.GetInt(125), StringResources.Get(26302));
+      return FormFactory.BuildLookupPrompt((NorveTor.Internal.EState) ConstantProvider.GetInt(125), StringResources.Get(26302));
     }
 
     public static Question CreateNotedDialogState()
@@ -285,6 +285,23 @@ namespace App
       // Records into the field that the secondary and tertiary warnings and the review steps read
       // back.
       return FormFactory.CreateFieldState((NorveTor.Internal.EState) ConstantProvider.GetInt(80), (RecordState) ConstantProvider.GetInt(518), StringResources.Get(17802), StringResources.Get(17737), StringResources.Get(17671), (FieldFlags) ConstantProvider.GetInt(1));
+    }
+
+    /// <summary>
+    /// A step without choices: a text, a hint, the note, and a subtitle that stands for the
+    /// answer in the report (ProjectReport.BuildAnswerText).
+    /// </summary>
+    private static Question BuildWarningQuestion(NorveTor.Internal.EState state, RecordState kind, string text, string hint, string note, string subtitle)
+    {
+      return new Question()
+      {
+        State = state,
+        Kind = kind,
+        Text = text,
+        Hint = hint,
+        Note = note,
+        Subtitle = subtitle
+      };
     }
 
     public static Question CreatePrimaryWarningState(ProjectReport report)

@@ -1,4 +1,3 @@
-using NorveTor.DataModel.Base;
 using NorveTor.Internal;
 using NorveTor.Xaml;
 using Newtonsoft.Json;

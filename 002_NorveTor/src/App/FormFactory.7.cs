@@ -383,6 +383,44 @@ namespace App {
             }
         }
 
+        /// <summary>
+        /// Two choices, each with a text to type, picked from a list; picking one writes its
+        /// default message into the entry (ShowChoiceMessage). A report, when given, is named in
+        /// the hint.
+        /// </summary>
+        private static Question BuildOptionalQuestion(EState state, RecordState kind, string text, string note, ProjectReport report) {
+            return new Question {
+                State = state,
+                Kind = kind,
+                Text = text,
+                Note = note,
+                Hint = report == null ? null : report.State.GetDetailText(),
+                OnSelect = new Question.NavigationHandler(FormFactory.ShowChoiceMessage),
+                Choices = new Choix[] {
+                    new Choix {
+                        ChoiceId = (FieldFlags)ConstantProvider.c(2),
+                        title = StringResources.a(13081),
+                        fields = new ChoiceField[] { ChoiceField.Volt },
+                        answerText = StringResources.a(317)
+                    },
+                    new Choix {
+                        ChoiceId = (FieldFlags)ConstantProvider.c(3),
+                        title = StringResources.a(8150),
+                        fields = new ChoiceField[] { ChoiceField.Volt },
+                        answerText = StringResources.a(317)
+                    }
+                }
+            };
+        }
+
+        /// <summary>
+        /// A yes or no check on the state's record (BuildValidationPage) whose wording is the state's
+        /// message (Question.GetText).
+        /// </summary>
+        private static Question BuildCheckQuestion(EState state, RecordState kind) {
+            return FormFactory.BuildValidationPage(state, kind, null, null, null);
+        }
+
         public static Question CreateCheckQuestion() {
             return FormFactory.BuildCheckQuestion((EState)ConstantProvider.c(280), (RecordState)ConstantProvider.c(322));
         }

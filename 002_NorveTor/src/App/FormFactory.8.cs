@@ -54,7 +54,7 @@ namespace App
 
 		public static Question CreateAlternatePage()
 		{
-			return BuildStatePage((EState)ConstantProvider.c(203), (RecordState)ConstantProvider.c(280));
+			return BuildCheckQuestion((EState)ConstantProvider.c(203), (RecordState)ConstantProvider.c(280));
 		}
 
 		/// <summary>
@@ -128,6 +128,27 @@ namespace App
 			};
 		}
 
+		/// <summary>
+		/// A yes or no validation: the question, then what validating implies as its hint.
+		/// </summary>
+		static Question BuildValidationPage(EState state, RecordState kind, string text, string hint, string note)
+		{
+			return new Question
+			{
+				State = state,
+				Kind = kind,
+				Text = text,
+				Hint = hint,
+				Note = note,
+				Layout = (ItemKind)ConstantProvider.c(3),
+				Choices = new Choix[]
+				{
+					new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(2), title = StringResources.a(13081), answerText = StringResources.a(13081) },
+					new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(3), title = StringResources.a(8150), answerText = StringResources.a(8150) }
+				}
+			};
+		}
+
 		public static Question CreateOptionalPage()
 		{
 			return BuildValidationPage((EState)ConstantProvider.c(337), (RecordState)ConstantProvider.c(336), "Validez-vous le plan du rez-de-chaussée ?", "Vous ne pourrez plus commander de métrage supplémentaire.", null);
@@ -140,7 +161,7 @@ namespace App
 
 		public static Question CreateCompletionPage()
 		{
-			return BuildStatePage((EState)ConstantProvider.c(352), (RecordState)ConstantProvider.c(336));
+			return BuildCheckQuestion((EState)ConstantProvider.c(352), (RecordState)ConstantProvider.c(336));
 		}
 
 		/// <summary>

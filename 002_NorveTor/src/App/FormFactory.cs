@@ -267,7 +267,7 @@ namespace App
         /// resource string.
         /// </summary>
         public static Question CreateDefaultTextQuestion() =>
-            CreateTextQuestion((EState)ConstantProvider.c(293), (RecordState)ConstantProvider.c(613), "", "", "", StringResources.a(30975));
+            BuildWarningQuestion((EState)ConstantProvider.c(293), (RecordState)ConstantProvider.c(613), "", "", "", StringResources.a(30975));
         /// <summary>
         /// Words the prompt from two fields of the given project report, so the question text
         /// changes from one project to another. The report must not be null, because both fields

@@ -291,10 +291,10 @@ namespace App{
 
         public static string BuildDossierQuery(DossierClient dossierClient)
         {
-            string prenom = dossierClient.PRENOM_MO == null ? "" : Uri.EscapeUriString(dossierClient.PRENOM_MO) + ",";
-            string nom = dossierClient.NOM_MO_Prospect == null ? "" : Uri.EscapeUriString(dossierClient.NOM_MO_Prospect) + ",";
-            return prenom + nom + Uri.EscapeUriString(dossierClient.ADR_MO) + "," +
-                   Uri.EscapeUriString(dossierClient.VILLE_MO.ToString());
+            string prenom = dossierClient.Prenom == null ? "" : Uri.EscapeUriString(dossierClient.Prenom) + ",";
+            string nom = dossierClient.Nom == null ? "" : Uri.EscapeUriString(dossierClient.Nom) + ",";
+            return prenom + nom + Uri.EscapeUriString(dossierClient.Adresse) + "," +
+                   Uri.EscapeUriString(dossierClient.Ville.ToString());
         }
 
         public static double InterpolateLinear(double x0, double x1, double y0, double y1, double x)

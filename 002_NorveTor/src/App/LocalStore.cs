@@ -43,6 +43,23 @@ namespace App
         }
 
         /// <summary>
+        /// Drops that chapter from every stored file, as DossierClient.ResetChapitre does for one
+        /// file, so that it is worked out again from the answers: the update from an older build.
+        /// </summary>
+        public void resetChapitreDossiersClients(int numChapitre)
+        {
+            List<Chapitre> chapitres;
+            lock (SqliteDatabase.SyncRoot)
+            {
+                chapitres = SqliteDatabase.Connection.Table<Chapitre>().Where(c => c.NumChapitre == numChapitre).ToList();
+            }
+            foreach (Chapitre chapitre in chapitres)
+            {
+                deleteChapitreReponses(chapitre);
+            }
+        }
+
+        /// <summary>
         /// The file of that local key, without its answers and chapters; null when there is none.
         /// </summary>
         public DossierClient getDossierClient(int id)
@@ -226,6 +243,8 @@ namespace App
         /// </summary>
         public static void InitFileManager()
         {
+            // The customer files' table: the list page's class has every column of it.
+            SqliteDatabase.Instance.CreateTableAsync<DossierClientWithReponses>();
             SqliteDatabase.Instance.Initialize();
             DatabaseSetup.CreateTablesAsync().Wait();
             DeviceRepository.CreateTablesAsync().Wait();

@@ -61,9 +61,9 @@ namespace App
             // dossier survives into the one being loaded.
             Init();
 
-            Dossier.load();
+            Dossier.loadFromDatabase();
             Slots = new QuestionView.Answer[GetInt(910)];
-            var lReponses = Dossier.lireToutesReponses();
+            var lReponses = Dossier.Reponses;
 
             // A null response list loads as empty. Each response is replayed with aFromLoad true,
             // and an exception from one response is swallowed so the rest still load. A failing
@@ -86,6 +86,24 @@ namespace App
             {
                 Dossier = null;
             }
+        }
+
+        /// <summary>
+        /// Deactivates the dossier, which queues it for the server, then releases it.
+        /// </summary>
+        public void DeleteDossier(DossierClient aDossier)
+        {
+            aDossier.setInactif();
+            ReleaseDossier(aDossier);
+        }
+
+        /// <summary>
+        /// The filter of the catalogue lists (brands, flues): the fuel flags of the installation,
+        /// which DeviceRepository reads through Designation.GetCombustiblePrincipal.
+        /// </summary>
+        public FieldFlags User
+        {
+            get { return State.Options; }
         }
 
         public FormFactory.Choix ResolveChoice(FormFactory.Question aQuestion)
@@ -146,6 +164,15 @@ namespace App
             }
 
             return lText;
+        }
+
+        /// <summary>
+        /// The text of the stored answer, as ProcessState built it from the choice labels and as
+        /// the PDF shows it. Null when the question has no answer.
+        /// </summary>
+        public string GetAnswer(FormFactory.Question aQuestion)
+        {
+            return GetState(aQuestion.Kind).ThirdText;
         }
 
         public string BuildAnswerText(FormFactory.Question aQuestion, QuestionView.Answer aAnswer)
@@ -242,6 +269,36 @@ namespace App
             }
 
             return ResolveDefaultState(aState, aKind);
+        }
+
+        /// <summary>
+        /// Only the appliance figures have a default: the appliance's own value, or the one worked
+        /// out from the line's figures (GetDescription), put in the first choice that takes a
+        /// value. Any other state, and a figure with no value, stays unset.
+        /// </summary>
+        private QuestionView.Answer ResolveDefaultState(EState aState, RecordState aKind)
+        {
+            var lAnswer = GetState(aKind);
+            string lValue;
+
+            try
+            {
+                lValue = GetDescription(aState);
+            }
+            catch (ArgumentException)
+            {
+                return lAnswer;
+            }
+
+            var lChoice = lValue == null ? null : QuestionView.Create(aState, this, null).questionData.Choices?.FirstOrDefault(c => c.fields != null);
+
+            if (lChoice != null)
+            {
+                lAnswer.Id = lChoice.ChoiceId;
+                lAnswer.FirstText = lValue;
+            }
+
+            return lAnswer;
         }
 
         public bool HasInitialAnswers()
@@ -958,7 +1015,7 @@ namespace App
 
             bool lFound = false;
 
-            foreach (var lReponse in Dossier.lireToutesReponses() ?? Enumerable.Empty<Reponse>())
+            foreach (var lReponse in Dossier.Reponses ?? Enumerable.Empty<Reponse>())
             {
                 if ((RecordState)lReponse.order == aKind)
                 {
@@ -969,7 +1026,7 @@ namespace App
                     lReponse.LabelPDF = aThird;
                     // The short text is rebuilt from a freshly created view for aState, so it
                     // follows the current answers rather than the ones saved before.
-                    lReponse.AnswerShortText = GetQuestionText(QuestionView.Create(aState, this, null).questionData);
+                    lReponse.AnswerShortText = GetChoiceText(QuestionView.Create(aState, this, null).questionData);
                     lReponse.save(true);
                     Dossier.ResetChapitre(aKind);
                     break;
@@ -1987,7 +2044,7 @@ namespace App
 
         public string GetDefaultLabel()
         {
-            var lText = GetQuestionText(FormFactory.CreateDefaultQuestion());
+            var lText = GetChoiceText(FormFactory.CreateDefaultQuestion());
 
             if (string.IsNullOrEmpty(lText))
             {
@@ -2449,6 +2506,34 @@ namespace App
         public string GetLabelForField(RecordState aSize, RecordState aGroup)
         {
             return LookupSizeLabel(GetFieldInt(aSize), GetFieldKind(aGroup));
+        }
+
+        /// <summary>
+        /// Nothing in the code words a size by its group (LookupLabel and LookupPairLabel read
+        /// choice ids, not sizes), so the label is the size's number.
+        /// </summary>
+        private static string LookupSizeLabel(int aSize, FieldFlags aGroup)
+        {
+            return aSize.ToString();
+        }
+
+        /// <summary>
+        /// The section that enters the vertical conduit: the second flue section when the flue has
+        /// two (record GetInt(96) + 9 at GetInt(3), which sizes the sections in FillEntries), else
+        /// the first.
+        /// </summary>
+        private RecordState GetUpstreamKind()
+        {
+            return HasFieldKind((RecordState)(GetInt(96) + 9), (FieldFlags)GetInt(3)) ? (RecordState)GetInt(250) : (RecordState)GetInt(57);
+        }
+
+        /// <summary>
+        /// The vertical conduit's diameter as FillEntries pairs it with the conduit type (record
+        /// GetInt(57) + 3): GetInt(330) for the first type, GetInt(327) otherwise.
+        /// </summary>
+        private RecordState GetDownstreamKind()
+        {
+            return HasFieldKind((RecordState)(GetInt(57) + 3), (FieldFlags)GetInt(2)) ? (RecordState)GetInt(330) : (RecordState)GetInt(327);
         }
 
         /// <summary>

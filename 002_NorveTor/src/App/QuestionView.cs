@@ -673,8 +673,6 @@ namespace App
                     return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 321:
                     return new QuestionView(FormFactory.CreateStatePage(l_code_page));
-                case 322:
-                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 323:
                     return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 324:
@@ -822,7 +820,7 @@ namespace App
                 case 395:
                     return new QuestionView(FormFactory.CreateCancelledState());
                 case 396:
-                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
+                    return new QuestionView(FormFactory.CreateShareState());
                 case 397:
                     return new QuestionView(FormFactory.CreateReadingReportPage(l_bdd_prov));
                 case 398:
@@ -1472,6 +1470,7 @@ namespace App
                     return new QuestionView(FormFactory.CreateNetworkWarning());
                 case 723:
                     return new QuestionView(FormFactory.CreateSyncState());
+                case 322:
                 case 724:
                     return new QuestionView(FormFactory.CreateUserChoices());
                 case 725:
@@ -1483,7 +1482,7 @@ namespace App
                 case 728:
                     return new QuestionView(FormFactory.CreateExportState());
                 case 729:
-                    return new QuestionView(FormFactory.CreateShareState());
+                    return new QuestionView(FormFactory.CreateStatePage(l_code_page));
                 case 730:
                     return new QuestionView(FormFactory.BuildDetailedChoicePrompt());
                 case 731:
@@ -1885,8 +1884,8 @@ namespace App
             {
                 case FormFactory.ChoiceField.Maps:
                     this.usesEditor = true;
-                    // usesEditor is never reset to false, so once a Maps field is created, index 1
-                    // keeps pointing at the Editor.
+                    // usesEditor stays set until BuildChoiceFields builds the inputs of another
+                    // choice, so index 1 keeps pointing at the Editor meanwhile.
                     this.textEditor = new Editor()
                     {
                         VerticalOptions = Xamarin.Forms.LayoutOptions.Center,
@@ -1904,6 +1903,110 @@ namespace App
                     // Only the default kind asks for the numeric keyboard.
                     this.valueEntry = new MyEntry() { Placeholder = StringResources.a(150550), IsNumericKeyboard = true, VerticalOptions = Xamarin.Forms.LayoutOptions.Center, WidthRequest = ConstantProvider.f(14) };
                     break;
+            }
+        }
+
+        /// <summary>
+        /// Builds the inputs of a choice in layout, one per field (CreateInput): the first is input
+        /// 1 and the second input 2, and a slot holding c(0) gets none. The picker calls this again
+        /// on every pick, so the inputs of the choice left are taken out first. A switch passed in
+        /// is turned on as soon as the user types in one of the inputs.
+        /// </summary>
+        protected void BuildChoiceFields(StackLayout layout, FormFactory.Choix choice, MySwitch mySwitch)
+        {
+            foreach (View previous in new View[] { this.valueEntry, this.secondEntry, this.textEditor, this.iconImage })
+            {
+                if (previous != null)
+                    layout.Children.Remove(previous);
+            }
+            this.valueEntry = null;
+            this.secondEntry = null;
+            this.textEditor = null;
+            this.usesEditor = false;
+            this.iconImage = null;
+            // Only the picker section has the hint icon. It shows when the picked choice has help.
+            if (mySwitch == null && this.hintImage != null)
+                this.hintImage.IsVisible = !string.IsNullOrEmpty(choice.Info);
+            if (choice.fields == null)
+                return;
+            int index = 1;
+            foreach (FormFactory.ChoiceField field in choice.fields)
+            {
+                if ((int)field == ConstantProvider.c(0) || index > 2)
+                    continue;
+                // CreateInput always makes input 1. The second field's input is moved to input 2.
+                MyEntry first = this.valueEntry;
+                this.CreateInput(field, choice.placeHolder);
+                if (index == 2)
+                {
+                    this.secondEntry = this.valueEntry;
+                    this.valueEntry = first;
+                }
+                View input = (View)this.GetEntryElement(index);
+                if (mySwitch != null)
+                {
+                    // Text written by SetEntryText leaves the switch as it is.
+                    EventHandler<TextChangedEventArgs> typed = (sender, e) =>
+                    {
+                        if (!this.isSettingText && !string.IsNullOrEmpty(e.NewTextValue))
+                            mySwitch.IsToggled = true;
+                    };
+                    Editor editor = input as Editor;
+                    if (editor != null)
+                        editor.TextChanged += typed;
+                    else
+                        ((Entry)input).TextChanged += typed;
+                }
+                layout.Children.Add(input);
+                index += 1;
+            }
+            // The choice's button hands input 1 to its action.
+            if (choice.selectionAction != null && this.valueEntry != null)
+            {
+                MyEntry entry = this.valueEntry;
+                this.iconImage = CreateTappableImage(() => choice.selectionAction(entry));
+                if (choice.buttonImage != null)
+                    this.iconImage.Source = choice.buttonImage;
+                layout.Children.Add(this.iconImage);
+            }
+        }
+
+        /// <summary>
+        /// Reads the inputs of a choice into the answer, input 1 into FirstText and input 2 into
+        /// SecondText. Whole numbers are checked against min and max, decimals (ChoiceField c(2))
+        /// against minf and maxf, and text is kept as typed. An empty input is refused unless the
+        /// choice does not require an answer. A refused input stays highlighted and its
+        /// ArgumentException goes to the caller.
+        /// </summary>
+        protected void ReadChoiceFields(ref QuestionView.Answer answer, FormFactory.Choix choice)
+        {
+            if (choice.fields == null)
+                return;
+            bool allowEmpty = !choice.answerRequired;
+            int index = 1;
+            foreach (FormFactory.ChoiceField field in choice.fields)
+            {
+                if ((int)field == ConstantProvider.c(0) || index > 2)
+                    continue;
+                if (!this.IsEntryMissing(index))
+                {
+                    this.SetEntryColor(index, COLOR_LITE_BLUE);
+                    string value = InputValidator.GetTextOrEmpty(this.GetEntryText(index), allowEmpty);
+                    bool isText = field == FormFactory.ChoiceField.Maps || field == FormFactory.ChoiceField.Volt || field == FormFactory.ChoiceField.Puissance;
+                    if (value.Length > 0 && !isText)
+                    {
+                        if ((int)field == ConstantProvider.c(2))
+                            value = InputValidator.ParseFloatInRange(value, choice.minf, choice.maxf, allowEmpty).ToString();
+                        else
+                            value = InputValidator.ParseIntInRange(value, choice.min, choice.max, allowEmpty, choice.isNegativeValue).ToString();
+                    }
+                    this.SetEntryColor(index, COLOR_DARK_BLUE);
+                    if (index == 1)
+                        answer.FirstText = value;
+                    else
+                        answer.SecondText = value;
+                }
+                index += 1;
             }
         }
 
@@ -2011,6 +2114,50 @@ namespace App
                     }
                     break;
             }
+        }
+
+        /// <summary>
+        /// Shows an answer on the controls that BuildLayout built: the switches, row or picked
+        /// choice that its Id names (the switches of listetext by flag), then its texts in the
+        /// inputs of the choice shown. An unset answer leaves the controls as they are.
+        /// </summary>
+        public void SetAnswer(QuestionView.Answer answer)
+        {
+            if (answer.IsUnset() || this.questionData.Choices == null)
+                return;
+            FormFactory.Choix[] choices = this.questionData.Choices;
+            int answered = Array.FindIndex(choices, choice => choice != null && choice.ChoiceId == answer.Id);
+            switch (this.questionData.Layout)
+            {
+                case FormFactory.ItemKind.listetext:
+                case FormFactory.ItemKind.listenumerique:
+                case FormFactory.ItemKind.listeimg:
+                    for (int index = 0; index < this.switches.Count; ++index)
+                    {
+                        FieldFlags id = choices[index].ChoiceId;
+                        bool toggled = this.questionData.Layout == FormFactory.ItemKind.listetext
+                            ? (int)id != 0 && (answer.Id & id) == id
+                            : index == answered;
+                        this.SetSwitchToggled(this.switches[index], toggled);
+                    }
+                    break;
+                case FormFactory.ItemKind.listElementTravaux:
+                    if (answered >= 0)
+                    {
+                        this.choiceList.SelectedItem = choices[answered];
+                        this.selectedIndex = answered;
+                    }
+                    break;
+                default:
+                    // Picking builds the inputs of the picked choice, which take the texts below.
+                    if (this.optionPicker != null && answered >= 0)
+                        this.optionPicker.SelectedIndex = answered;
+                    break;
+            }
+            if (!this.IsEntryMissing(1))
+                this.SetEntryText(1, answer.FirstText);
+            if (!this.IsEntryMissing(2))
+                this.SetEntryText(2, answer.SecondText);
         }
 
         protected void BuildSwitches(Xamarin.Forms.ContentPage page)
@@ -2207,6 +2354,20 @@ namespace App
                 section.Children.Add(this.optionPicker);
             }
             this.mainStack.Children.Add(section);
+        }
+
+        /// <summary>
+        /// The listElementTravaux layout: the choices as rows of a list, titled with their help
+        /// under them. The tapped row is the selected choice.
+        /// </summary>
+        protected void BuildChoiceList(Xamarin.Forms.ContentPage page)
+        {
+            DataTemplate row = new DataTemplate(typeof(MyTextCell));
+            row.SetBinding(TextCell.TextProperty, "title");
+            row.SetBinding(TextCell.DetailProperty, "Info");
+            this.choiceList = new MyListView() { ItemsSource = this.questionData.Choices, ItemTemplate = row };
+            this.choiceList.ItemSelected += (sender, e) => this.selectedIndex = Array.IndexOf(this.questionData.Choices, e.SelectedItem);
+            this.mainStack.Children.Add(this.choiceList);
         }
 
         /// <summary>

@@ -65,10 +65,10 @@ namespace App
         public const string ConfigText19 = "ConfigText19";
 
         // Account property keys: the token is written under TokenPropertyKey and read back under
-        // ConfigText21.
+        // ConfigText21; the user id is written under UserIdPropertyKey and read back under ConfigText25.
         public const string ConfigText21 = "ConfigText21";
         public const string TokenPropertyKey = ConfigText21;
-        public const string UserIdPropertyKey = "UserIdPropertyKey";
+        public const string UserIdPropertyKey = ConfigText25;
         public const string ConfigText22 = "ConfigText22";
         public const string ConfigText23 = "ConfigText23";
         public const string ConfigText24 = "ConfigText24";

@@ -2547,6 +2547,26 @@ namespace NorveTor.Public
             return this.BuchesEtanche == "non";
         }
 
+        /// <summary>
+        /// The figures ProjectReport reads, under the names it reads them by: the operating mode
+        /// and fuel, then for each line its CO2, its flue temperature and its measured flue
+        /// temperature. The first line takes the nominal and reduced-pace figures, the second line
+        /// the log-fuel set; the open-fire CO2 is the reference, which no field is linked to.
+        /// Derived, so neither a column nor a JSON key.
+        /// </summary>
+        [Ignore, JsonIgnore] public string Mode => ModeFonction;
+        [Ignore, JsonIgnore] public string Options => Combustible;
+        [Ignore, JsonIgnore] public string Co2Nominal => TauxCO2;
+        [Ignore, JsonIgnore] public string TwNominal => TempTwPn;
+        [Ignore, JsonIgnore] public string TwNominalMeasured => TempTaPn;
+        [Ignore, JsonIgnore] public string Co2Minimal => TauxCO2Pr;
+        [Ignore, JsonIgnore] public string TwMinimal => TempTwPr;
+        [Ignore, JsonIgnore] public string TwMinimalMeasured => TempTaPr;
+        [Ignore, JsonIgnore] public string Co2Fo => TauxCO2Buche;
+        [Ignore, JsonIgnore] public string TwFo => TempTwPnBuche;
+        [Ignore, JsonIgnore] public string TwFoMeasured => TempTaPnBuche;
+        [Ignore, JsonIgnore] public string Co2Reference => CO2feuOuvert;
+
     }
 
 }

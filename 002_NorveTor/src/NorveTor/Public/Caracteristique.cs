@@ -101,6 +101,26 @@ namespace NorveTor.Public
         public String NatureParoi { get => natureParoi; set => natureParoi = value; }
 
         /// <summary>
+        /// The feature's wording, the code it is sorted by, and its works and price codes, which
+        /// DeviceRepository reads for the flue's features.
+        /// </summary>
+        string libelle;
+        [JsonProperty(PropertyName = "libelle")]
+        public String Libelle { get => libelle; set => libelle = value; }
+
+        string code;
+        [JsonProperty(PropertyName = "code")]
+        public String Code { get => code; set => code = value; }
+
+        string codeTravaux;
+        [JsonProperty(PropertyName = "codeTravaux")]
+        public String CodeTravaux { get => codeTravaux; set => codeTravaux = value; }
+
+        string codeTarif;
+        [JsonProperty(PropertyName = "codeTarif")]
+        public String CodeTarif { get => codeTarif; set => codeTarif = value; }
+
+        /// <summary>
         /// Maps a stored nature-of-wall code to the enum; a null or unparsable input gives
         /// NOT_FOUND instead of an exception.
         /// </summary>

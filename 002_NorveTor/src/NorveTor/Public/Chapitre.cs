@@ -117,12 +117,16 @@ public class Chapitre
 
         // Inserted when new (Id 0), updated otherwise; after insertion Id holds the generated key
         // used below.
-        SqliteDatabase.Instance.SaveItem(this, Id == 0);
+        bool isNew = Id == 0;
+        SqliteDatabase.Instance.SaveItem(this, isNew);
+        int idChapitre = Id;
 
         // Save every new answer
         if (saveAnswers)
         {
-            // A null list is treated as empty. Each answer is saved again on every call.
+            // A stored chapter's rows are replaced, so each answer is stored once. A null list is
+            // treated as empty.
+            if (!isNew) lock (SqliteDatabase.SyncRoot) SqliteDatabase.Connection.Table<QuestionList>().Delete(q => q.IdChapitre == idChapitre);
             foreach (RecordState item in (IEnumerable<RecordState>)QuestionList ?? (IEnumerable<RecordState>)Enumerable.Empty<RecordState>())
             {
                 var questionList = new QuestionList { IdChapitre = Id, VariableId = item };
@@ -134,6 +138,7 @@ public class Chapitre
         // Save every new result
         if (saveResults)
         {
+            if (!isNew) lock (SqliteDatabase.SyncRoot) SqliteDatabase.Connection.Table<Resultat>().Delete(r => r.IdChapitre == idChapitre);
             foreach (Resultat item2 in (IEnumerable<Resultat>)Resultats ?? (IEnumerable<Resultat>)Enumerable.Empty<Resultat>())
             {
                 // The owner is set again on each result because items can be created before the

@@ -14,6 +14,12 @@ namespace NorveTor.Public
         {
             CIRCULAIRE   = 50, //>Circulaire
             OBLONG   = 51, //>Oblong
+            /// <summary>
+            /// The search filters of DeviceRepository: the oval form is the oblong one; no stored
+            /// form is square, so Carre has a number of its own and matches no conduit.
+            /// </summary>
+            Ovale = OBLONG,
+            Carre = 52,
         }
 
         /// <summary>
@@ -29,7 +35,29 @@ namespace NorveTor.Public
             CONCENTRIQUE = 10, //>Concentrique
             TP = 11, //>TP
             FLEXIBLE_PRE_ISOLE = 167, //>Flexible pré-isolé
+            /// <summary>
+            /// The search filters of DeviceRepository. Tubage and Isole are the rigid lining and
+            /// the insulated double wall; the other filters name no stored type, so each has a
+            /// number of its own and matches no conduit.
+            /// </summary>
+            Tubage = TUBAGE_RIGIDE_SIMPLE_PAROI,
+            Isole = DP_ISOLE,
+            Metz = 1001,
+            All = 1002,
+            Ronde = 1003,
+            Ovale = 1004,
         }
+
+        /// <summary>
+        /// The base of DeviceRepository's conduit search: each conduit with its diameters (C.di,
+        /// one row per feature), its brand (M, with its name as libelle) and its designation (R,
+        /// whose flue-gas fuel is code_racine). It ends inside the where clause, so the search
+        /// adds its filters with " and".
+        /// </summary>
+        public const string SqlFormat = "select C.* from (select Conduit.*, Conduit.IdMarque as di_marque, Caracteristique.Di as di from Conduit inner join Caracteristique on Caracteristique.IdProduit = Conduit.Id) C"
+            + " inner join (select Marque.*, Marque.Nom as libelle from Marque) M on M.Id = C.IdMarque"
+            + " left join (select Designation.*, Designation.EvacCombustible as code_racine from Designation) R on R.IdProduit = C.Id"
+            + " where 1 = 1";
 
         string id;
         [SQLite.PrimaryKey][JsonProperty(PropertyName = "id")]

@@ -7,9 +7,11 @@ namespace NorveTor.Public
     public class Entreprise
     {
         /// <summary>
-        /// The server id is mapped to IdServer; no SQLite primary key is declared on this class.
+        /// The server id is mapped to IdServer; it is also the SQLite primary key, so a second
+        /// sync replaces the row.
         /// </summary>
         string id;
+        [PrimaryKey]
         [JsonProperty(PropertyName = "id")]
         public String IdServer { get => id; set => id = value; }
 

@@ -1249,5 +1249,20 @@ namespace NorveTor.Public
             }
         }
         #endregion
+
+        /// <summary>
+        /// The two calculation options the results page reads back from the inputs it sent: the
+        /// draught regulator, which spares the maximum-draught check, and the dry or wet
+        /// operation, on which ProjectReport makes the outlet temperature Tuo depend.
+        /// </summary>
+        public string GetFirstOption()
+        {
+            return GeneralDraftRegulation;
+        }
+
+        public string GetSecondOption()
+        {
+            return GeneralDryWetAmbience;
+        }
     }
 }

@@ -157,5 +157,22 @@ namespace NorveTor.Public
             // flag.
             SqliteDatabase.Instance.SaveItem(this, this.Id == ConstantProvider.Get(1));
         }
+
+        /// <summary>
+        /// The record the answer belongs to, as the number ProjectReport stores answers by.
+        /// </summary>
+        [Ignore, JsonIgnore]
+        public int order
+        {
+            get { return (int)VariableId; }
+        }
+
+        /// <summary>
+        /// Removes the stored row; the dossier's list in memory is left as it is.
+        /// </summary>
+        public void delete()
+        {
+            SqliteDatabase.Instance.DeleteAsync(this).Wait();
+        }
     }
 }

@@ -7,6 +7,7 @@ namespace NorveTor.Public
     public class User
     {
         int id;
+        [PrimaryKey]
         [JsonProperty(PropertyName = "id")]
         public int IdServer { get => id; set => id = value; }
 

@@ -492,7 +492,7 @@ namespace NorveTor.Xaml
                     {
                         // An ApiException is kept and handled below by status code. Any other
                         // exception is shown and ends the save, and the page stays open.
-                        await ApiService.SendDossierClientAsync(dossierClient);
+                        if (dossierClient.IdServerDC == 0) await WebServices.createDossierClient(dossierClient); else await WebServices.updateDossierClient(dossierClient);
                     }
                     catch (ApiException ex)
                     {

@@ -66,7 +66,7 @@ namespace NorveTor.Xaml
 
                 if (_projet.HasFieldKind((RecordState)ConstantProvider.c(195), (FieldFlags)ConstantProvider.c(1)))
                 {
-                    FormFactory.Question qBat = FormFactory.CreateWelcome();
+                    FormFactory.Question qBat = FormFactory.CreateFinalPage();
                     qBat.Index = number;
                     // The Contains check keeps the same question from being listed twice if this
                     // runs more than once.
@@ -75,27 +75,27 @@ namespace NorveTor.Xaml
                 }
                 else
                 {
-                    FormFactory.Question qBat = FormFactory.CreateSuccessPage();
+                    FormFactory.Question qBat = FormFactory.CreateConfirmPage();
                     qBat.Index = number;
                     _answeredQuestions.Add(qBat);
                 }
 
                 if (_projet.HasFieldKind((RecordState)ConstantProvider.c(358), (FieldFlags)ConstantProvider.c(1)))
                 {
-                    FormFactory.Question qTravaux = FormFactory.CreateDecline();
+                    FormFactory.Question qTravaux = FormFactory.CreateFeedbackPage();
                     qTravaux.Index = number;
                     if (!_answeredQuestions.Contains(qTravaux))
                         _answeredQuestions.Add(qTravaux);
                 }
                 else
                 {
-                    FormFactory.Question qTravaux = FormFactory.CreateAcceptance();
+                    FormFactory.Question qTravaux = FormFactory.CreateClosingPage();
                     qTravaux.Index = number;
                     if (!_answeredQuestions.Contains(qTravaux))
                         _answeredQuestions.Add(qTravaux);
                 }
 
-                FormFactory.Question qSource = FormFactory.CreateChoiceDecline();
+                FormFactory.Question qSource = FormFactory.CreateInfoPage();
                 qSource.Index = number;
                 qSource.IsReadOnly = ConstantProvider.c(2) != 0;
                 if (!_answeredQuestions.Contains(qSource))
@@ -107,7 +107,7 @@ namespace NorveTor.Xaml
                 // exactly.
                 if (!_state.MatchesExactly(states))
                 {
-                    FormFactory.Question qConception = FormFactory.CreateChoiceAccept();
+                    FormFactory.Question qConception = FormFactory.CreateChoicePage();
                     qConception.Index = number;
                     if (!_answeredQuestions.Contains(qConception))
                         _answeredQuestions.Add(qConception);

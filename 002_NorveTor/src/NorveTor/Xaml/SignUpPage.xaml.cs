@@ -1,4 +1,5 @@
-using NorveTor.Model;
+using NorveTor.Public;
+using App;
 using Xamarin.Auth;
 using Xamarin.Forms.Xaml;
 using System;
@@ -67,12 +68,13 @@ namespace NorveTor.Xaml
             OK.Text = "Patientez... Encore qq instants...";
             OK.IsEnabled = false;
 
-            var retour = await UserHelper.SubmitUserOnServer(this, true, email, textpw.Text, textpseudo.Text);//On soumet l'inscription
+            var retour = await WebServices.SignInUp(true, textpseudo.Text, textpw.Text, email, this);//On soumet l'inscription
 
-            // The confirmation code is e-mailed only when the server accepted the registration.
+            // Once the server accepted the registration, the new account is signed in and goes on
+            // as after a sign-in (LoginPage); the server sends no confirmation code.
             if (retour == true)
             {
-                await UserHelper.SendCode();//On envoie l'email
+                await AccountHelper.LoadTutorialAsync();
             }
 
             // Restored whatever the result, so a failed sign-up can be retried.
