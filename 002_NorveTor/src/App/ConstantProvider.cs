@@ -51,7 +51,7 @@ namespace App
             { 18, 78 },   // CreateDefaultListQuestion, case 65
             { 19, 110 },  // CreateContextResult, case 97
             { 20, 116 },  // CreateDefaultSummaryPage, case 103
-            { 21, 11 },   // keeps the values distinct
+            { 21, 30 },   // keeps the values distinct
             { 22, 130 },  // CreateQuestionnaireNo, case 117
             { 23, 141 },  // CreateDefaultTask, case 128
             { 24, 154 },  // CreateDetailsPage2, case 141
@@ -235,7 +235,8 @@ namespace App
             { 212, 587 }, // CreateMultiChoiceQuestion, case 574
             { 213, 593 }, // BuildAlternatePage, case 580
             { 214, 713 }, // CreateErrorPage, case 700
-            { 216, 45 },  // keeps the values distinct
+            { 216, 12 },  // a start of the flattened loops (InstallStepHandler, Session); a record, c(46) a state
+            { 218, 11 },  // a jump of InstallStepHandler's flattened loops
             { 219, 48 },  // keeps the values distinct
             { 220, 794 },  // keeps the values distinct
             { 221, 143 }, // keeps the values distinct
@@ -430,10 +431,10 @@ namespace App
             { 438, 70 },  // CreateInfoQuestion, case 57
             { 439, 150 }, // CreateConfirmPage3, case 137
             { 440, 17 },  // CreateIntroPage2, case 4
-            { 442, 350 }, // keeps the values distinct
+            { 442, 19 },  // a jump of the flattened loops (InstallStepHandler, Session); as a record cleared with c(51)
             { 444, 360 }, // keeps the values distinct
             { 445, 21 },  // CreateChecklistPage, case 8
-            { 448, 361 }, // keeps the values distinct
+            { 448, 85 },  // a start of InstallStepHandler's flattened loops; as a record cleared with c(74)
             { 453, 167 }, // BuildOptionListPage, case 154
             { 454, 54 },  // CreateErrorForm, case 41
             { 455, 176 }, // BuildSubmitForm, case 163
@@ -668,6 +669,7 @@ namespace App
             // Also the web status of an update that conflicts with the server's copy.
             { 703, 409 }, // CreateShareState, case 396; the conflict status DossierSyncService checks
             { 706, 779 }, // keeps the values distinct
+            { 707, 22 },  // a jump of InstallStepHandler's flattened loops; as a record cleared with c(53)
             { 708, 84 },  // CreateTwoChoiceDefault, case 71
             // The lower bound of an entry in negative mode, whose upper bound is c(1): a negative
             // number.

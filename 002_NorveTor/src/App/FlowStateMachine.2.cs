@@ -220,12 +220,12 @@ namespace App {
 				return;
 			}
 			tracker.AddWithResult((EState)ConstantProvider.Get(500), new QuestionView.Answer { Id = (FieldFlags)ConstantProvider.Get(7) });
-			this.ResetProgress(tracker);
+			base.SetInitialState(tracker);
 		}
 		private void ReportRemoteState(StateTracker tracker)
 		{
 			if (this.Session.HasFieldKind((RecordState)ConstantProvider.Get(491), (FieldFlags)ConstantProvider.Get(3))) {
-				this.ResetProgress(tracker);
+				base.SetInitialState(tracker);
 				return;
 			}
 			tracker.AddState((EState)ConstantProvider.Get(500));
@@ -233,7 +233,7 @@ namespace App {
 		private void ReportRemoteFallbackState(StateTracker tracker)
 		{
 			if (this.Session.HasFieldKind((RecordState)ConstantProvider.Get(491), (FieldFlags)ConstantProvider.Get(3))) {
-				this.ResetProgress(tracker);
+				base.SetInitialState(tracker);
 				return;
 			}
 			tracker.AddState((EState)ConstantProvider.Get(500));
@@ -265,7 +265,7 @@ namespace App {
 			// kinds below the offset fall through to the final equality check.
 			switch (kind - ConstantProvider.Get(2)) {
 				case 0:
-					this.ResetProgress(tracker);
+					base.SetInitialState(tracker);
 					return;
 				case 1:
 				case 2:
@@ -284,7 +284,7 @@ namespace App {
 				this.ReportStandbyNone(tracker);
 				return;
 			}
-			this.ResetProgress(tracker);
+			base.SetInitialState(tracker);
 		}
 		private void ReportStandbyNone(StateTracker tracker)
 		{
@@ -296,7 +296,7 @@ namespace App {
 				this.ReportStandbyTimeout(tracker);
 				return;
 			}
-			this.ResetProgress(tracker);
+			base.SetInitialState(tracker);
 		}
 		private void ReportStandbyTimeout(StateTracker tracker)
 		{
@@ -308,7 +308,7 @@ namespace App {
 				this.ReportIdleTimeout(tracker);
 				return;
 			}
-			this.ResetProgress(tracker);
+			base.SetInitialState(tracker);
 		}
 		private void ReportIdleTimeout(StateTracker tracker)
 		{

@@ -44,7 +44,7 @@ namespace App
             {
                 tracker.AddState((EState)ConstantProvider.c(637));
                 tracker.AddState((EState)ConstantProvider.c(638));
-                this.EvaluateSession(tracker);
+                this.EvaluatePrimaryFlags(tracker);
                 return;
             }
             // Without this marker none of the branches above matched, so the tracker is left
@@ -54,7 +54,7 @@ namespace App
                 return;
             }
             // This branch and the fallback below add the same two state pairs as ShowHome, but
-            // with the condition reversed. It also never calls EvaluateSession.
+            // with the condition reversed. It also never calls EvaluatePrimaryFlags.
             if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(470), (FieldFlags)ConstantProvider.c(3)))
             {
                 tracker.AddState((EState)ConstantProvider.c(640));
@@ -73,7 +73,7 @@ namespace App
             {
                 tracker.AddState((EState)ConstantProvider.c(637));
                 tracker.AddState((EState)ConstantProvider.c(638));
-                this.EvaluateSession(tracker);
+                this.EvaluatePrimaryFlags(tracker);
                 return;
             }
             tracker.AddState((EState)ConstantProvider.c(640));

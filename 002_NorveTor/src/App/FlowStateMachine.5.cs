@@ -88,7 +88,7 @@ namespace App
 				tracker.AddState((EState)ConstantProvider.c(28));
 				return;
 			}
-			HandleScrollViewState(tracker);
+			NotifyBusy(tracker);
 		}
 
 		private void ResumeOrRestart(StateTracker tracker)
@@ -98,7 +98,7 @@ namespace App
 				tracker.AddState((EState)ConstantProvider.c(122));
 				return;
 			}
-			HandleScrollViewState(tracker);
+			NotifyBusy(tracker);
 		}
 
 		private void ResumeOrStop(StateTracker tracker)
@@ -128,7 +128,7 @@ namespace App
 				tracker.AddState((EState)ConstantProvider.c(118));
 				return;
 			}
-			HandleScrollViewState(tracker);
+			NotifyBusy(tracker);
 		}
 
 		private void ResumeOrLeave(StateTracker tracker)

@@ -14,10 +14,22 @@ namespace App
         }
 
         /// <summary>
+        /// ChooseP_stTypePage opens the chapter with this state, the other entries with the enum
+        /// default.
+        /// </summary>
+        protected override bool IsStart(StateTracker states)
+        {
+            return base.IsStart(states) || states.MatchesExactly(EState.petitbois_menuiseries_pose);
+        }
+
+        /// <summary>
         /// The chapter is seeded with its answered steps, then asks what ReportFlagState picks.
+        /// The opening state is not kept: the base expansion carries it over when its number lies
+        /// above c(902), and a tracker holding it alone would open the chapter again.
         /// </summary>
         protected override void ResolveStart(StateTracker tracker)
         {
+            tracker.RemoveState(EState.petitbois_menuiseries_pose);
             this.ResolveInitialState(tracker);
         }
 
@@ -33,11 +45,6 @@ namespace App
             {
                 // While this state is tracked no rule runs, as in InstallStepHandler.
                 new Rule((EState)ConstantProvider.c(591), this.DoNothing),
-                // ChooseP_stTypePage opens the chapter with this state; SetInitialState queues
-                // the chapter's own state.
-                new Rule(EState.petitbois_menuiseries_pose, this.ResolveInitialState),
-                new Rule((EState)ConstantProvider.c(0), this.ResolveInitialState),
-
                 new Rule((EState)ConstantProvider.c(119), this.ProcessSecondStage),
                 new Rule((EState)ConstantProvider.c(120), this.ProcessThirdStage),
                 new Rule((EState)ConstantProvider.c(25), this.ProcessAlternateStatus),

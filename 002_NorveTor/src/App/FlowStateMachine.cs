@@ -11,7 +11,7 @@ namespace App
         }
 
         /// <summary>
-        /// When the test passes, routing is handed to HandleSubmitStep and nothing is added here.
+        /// When the test passes nothing is added here.
         /// </summary>
         private void CheckAndAdvance(StateTracker tracker)
         {
@@ -19,7 +19,7 @@ namespace App
 
             if (accepted)
             {
-                this.HandleSubmitStep(tracker);
+                this.DoNothing(tracker);
 
                 return;
             }

@@ -10,7 +10,7 @@ namespace App
         /// </summary>
         private void ResolveEntryState(StateTracker tracker)
         {
-            if (Session.HasFieldKind((RecordState)ConstantProvider.c(83), (FieldFlags)ConstantProvider.c(8))) ShowOrSkip(tracker);
+            if (Session.HasFieldKind((RecordState)ConstantProvider.c(83), (FieldFlags)ConstantProvider.c(8))) ShowPromptState(tracker);
             else
                 tracker.AddState((EState)ConstantProvider.c(92));
         }
@@ -69,7 +69,7 @@ namespace App
 
         private void StartRecovery(StateTracker tracker)
         {
-            ConfigureDevice(tracker);
+            DoNothing(tracker);
         }
 
         private void ClearAndContinue(StateTracker tracker)

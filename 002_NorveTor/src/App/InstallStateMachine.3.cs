@@ -1,5 +1,6 @@
 using NorveTor.Internal;
 using NorveTor.Public;
+using Answer = App.QuestionView.Answer;
 
 namespace App
 {
@@ -149,10 +150,10 @@ namespace App
             // is absent differs.
             if (Session.HasFieldKind((RecordState)ConstantProvider.Get(364), (FieldFlags)ConstantProvider.Get(2)))
             {
-                RoutePreferredPath(tracker);
+                DoNothing(tracker);
                 return;
             }
-            ShowCompletion2(tracker);
+            DoNothing(tracker);
         }
 
         private void ReportOutcomeCode(StateTracker tracker)
@@ -232,7 +233,7 @@ namespace App
             });
             // Runs only on the path where every preceding state was auto-answered, so the check
             // always sees 108 already filled.
-            ProceedWithCheck(tracker, designation.isClassW());
+            ReportFlagState(tracker, designation.isClassW());
         }
 
         private void ProcessConduitSetup(StateTracker tracker)
@@ -267,7 +268,7 @@ namespace App
         {
             if (Session.HasFieldKind((RecordState)ConstantProvider.Get(364), (FieldFlags)ConstantProvider.Get(2)))
             {
-                RoutePreferredPath(tracker);
+                DoNothing(tracker);
                 return;
             }
             SendFinalizeStates(tracker);

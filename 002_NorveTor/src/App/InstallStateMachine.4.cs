@@ -30,7 +30,7 @@ namespace App
 			var answer = this.Session.ResolveState((EState)ConstantProvider.c(109), (RecordState)ConstantProvider.c(332));
 
 			tracker.AddWithResult((EState)ConstantProvider.c(109), answer);
-			this.ProceedWithCheck(tracker, (int)answer.Id == ConstantProvider.c(3));
+			this.ReportFlagState(tracker, (int)answer.Id == ConstantProvider.c(3));
 		}
 
 		private void ProcessSecondStage(StateTracker tracker)
@@ -92,7 +92,7 @@ namespace App
 		private void ShowFourthPanel(StateTracker tracker)
 		{
 			tracker.AddWithResult((EState)ConstantProvider.c(378), default(QuestionView.Answer));
-			this.ShowWelcome(tracker);
+			this.SetStateWithFlag(tracker);
 			tracker.AddWithResult((EState)ConstantProvider.c(315), default(QuestionView.Answer));
 		}
 
@@ -208,12 +208,12 @@ namespace App
 					return;
 				}
 
-				this.SetEitherState(tracker, firstChoice, secondChoice);
+				this.SelectStateFromSetting(tracker, firstChoice, secondChoice);
 				return;
 			}
 
 			tracker.AddState(disabledState);
-			this.SetEitherState(tracker, firstChoice, secondChoice);
+			this.SelectStateFromSetting(tracker, firstChoice, secondChoice);
 		}
 
 		private void RouteTenthGate(StateTracker tracker)
@@ -224,7 +224,7 @@ namespace App
 				return;
 			}
 
-			this.SetAltStates(tracker);
+			this.DoNothing(tracker);
 		}
 
 		private void RouteEleventhGate(StateTracker tracker)
@@ -235,7 +235,7 @@ namespace App
 				return;
 			}
 
-			this.SetAltStatesTwo(tracker);
+			this.DoNothing(tracker);
 		}
 
 		private void ProcessTwelfthStage(StateTracker tracker)
@@ -290,8 +290,8 @@ namespace App
 		{
 			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
 			{
-				tracker.AddState((EState)ConstantProvider.c(405));
 				tracker.AddState((EState)ConstantProvider.c(404));
+				tracker.AddState((EState)ConstantProvider.c(405));
 				return;
 			}
 
@@ -302,8 +302,8 @@ namespace App
 		{
 			if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(238), (FieldFlags)ConstantProvider.c(1)))
 			{
-				tracker.AddState((EState)ConstantProvider.c(406));
 				tracker.AddState((EState)ConstantProvider.c(327));
+				tracker.AddState((EState)ConstantProvider.c(406));
 				return;
 			}
 
@@ -318,7 +318,7 @@ namespace App
 				return;
 			}
 
-			this.ProcessSequence(tracker);
+			this.DoNothing(tracker);
 		}
 
 		private void RouteNineteenthGate(StateTracker tracker)
@@ -329,7 +329,7 @@ namespace App
 				return;
 			}
 
-			this.ProcessSequence(tracker);
+			this.DoNothing(tracker);
 		}
 
 		private void RouteTwentiethGate(StateTracker tracker)
@@ -340,7 +340,7 @@ namespace App
 				return;
 			}
 
-			this.ProcessSequence(tracker);
+			this.DoNothing(tracker);
 		}
 	}
 }

@@ -50,7 +50,7 @@ namespace App
                 return;
             }
 
-            ContinueToNextStage(tracker);
+            DoNothing(tracker);
         }
 
         private void ReportState(StateTracker tracker, EState state)
@@ -77,7 +77,7 @@ namespace App
                 Id = (FieldFlags)ConstantProvider.c(3),
                 FirstText = Session.GetFieldText((RecordState)ConstantProvider.c(413)),
             });
-            ContinueToNextStage(tracker);
+            DoNothing(tracker);
         }
 
         private void HandleRetry(StateTracker tracker)
@@ -110,7 +110,7 @@ namespace App
                 return;
             }
 
-            ContinueToNextStage(tracker);
+            DoNothing(tracker);
         }
 
         private void HandleMenuSelection(StateTracker tracker)
@@ -128,7 +128,7 @@ namespace App
             if (tracker.ContainsAll(states))
             {
                 tracker.AddState((EState)ConstantProvider.c(430));
-                ContinueToNextStage(tracker);
+                DoNothing(tracker);
                 return;
             }
 

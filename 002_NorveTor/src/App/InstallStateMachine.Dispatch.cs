@@ -18,9 +18,9 @@ namespace App
         /// <summary>
         /// The first block is InstallStepHandler's table (InstallStepHandler.cs:25-150), same
         /// states in the same order, each handed to this class's own rule. The second block holds
-        /// the states that only this class answers; each rule reads the record of the question
-        /// whose state it answers (the builder of that state sets it as Kind), or continues the
-        /// stage that the rule before it queued last.
+        /// the states that only this class answers: a rule reads the record that the builder of
+        /// its state sets as Kind, or, where no builder sets one, answers the state that the rule
+        /// before it queues last (the stage that continues the flow, as ReportFlagState says).
         /// </summary>
         protected override List<Rule> BuildRules()
         {
@@ -64,6 +64,9 @@ namespace App
                 new Rule((EState)ConstantProvider.c(175), this.HandleDeviceCheck),
                 new Rule((EState)ConstantProvider.c(29), this.ReportAvailability),
                 new Rule((EState)ConstantProvider.c(51), this.ApplyFlagState),
+                // These read the record numbered as the state that ReportFlagState and
+                // ReportPageState queue last; HandleVersionCheck is the variant without the
+                // stage of c(58), so it answers the shorter branch's c(53).
                 new Rule((EState)ConstantProvider.c(52), this.HandleVersionState),
                 new Rule((EState)ConstantProvider.c(53), this.HandleVersionCheck),
                 new Rule((EState)ConstantProvider.c(60), this.HandleNavigation),

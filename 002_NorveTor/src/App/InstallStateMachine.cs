@@ -448,14 +448,14 @@ namespace App
                     return;
                 case 3:
                     // Either the appliance check or the recorded answer is enough to take the
-                    // short route; ReportFullRoute runs only when both are false.
+                    // short route; nothing is queued when both are false.
                     if (this.Session.Appliance.IsBuseConcentrique()
                         || this.Session.HasFieldKind((RecordState)ConstantProvider.c(2), (FieldFlags)ConstantProvider.c(2)))
                     {
                         tracker.AddState((EState)ConstantProvider.c(67));
                         return;
                     }
-                    this.ReportFullRoute(tracker);
+                    this.DoNothing(tracker);
                     return;
                 default:
                     return;
@@ -463,21 +463,21 @@ namespace App
         }
 
         /// <summary>
-        /// A matching answer takes the second failure path; otherwise control passes to HandleMenu.
+        /// A matching answer takes the second failure path; otherwise HandleMenuSelection routes on.
         /// </summary>
         private void HandleLaunchState(StateTracker tracker)
         {
             if (this.Session.HasFieldKind((RecordState)ConstantProvider.c(234), (FieldFlags)ConstantProvider.c(2)))
             {
-                this.ReportFailure2(tracker);
+                this.DoNothing(tracker);
                 return;
             }
-            this.HandleMenu(tracker);
+            this.HandleMenuSelection(tracker);
         }
 
         /// <summary>
         /// Only this answer kind queues the retry stage; every other value, including none, is
-        /// handed to ContinueToNextStage.
+        /// ends the questionnaire here.
         /// </summary>
         private void HandleRetryState(StateTracker tracker)
         {
@@ -486,7 +486,7 @@ namespace App
                 tracker.AddState((EState)ConstantProvider.c(65));
                 return;
             }
-            this.ContinueToNextStage(tracker);
+            this.DoNothing(tracker);
         }
     }
 }

@@ -165,7 +165,7 @@ namespace App
 				return;
 			}
 			int value = ConstantProvider.c(462);
-			int selector = MyScrollView.MapIndexToValue(42);
+			int selector = ControlFlowCodes.Get(42);
 			// The loop has no exit condition of its own. It ends only through the return case of
 			// the inner switch, so whether it terminates rests entirely on the values the helper
 			// calls produce.
@@ -177,7 +177,7 @@ namespace App
 				{
 				case 0:
 					value = ConstantProvider.c(462);
-					selector = MyScrollView.MapIndexToValue(42);
+					selector = ControlFlowCodes.Get(42);
 					continue;
 				case 1:
 					// Every non-returning case rewrites value and then falls through to the xor
@@ -205,17 +205,17 @@ namespace App
 						continue;
 					}
 					value ^= ConstantProvider.c(708);
-					selector = MyScrollView.MapIndexToValue(32);
+					selector = ControlFlowCodes.Get(32);
 					continue;
 				case 2:
 					selector = -4;
 					continue;
 				case 3:
 					value ^= ConstantProvider.c(708);
-					selector = MyScrollView.MapIndexToValue(32);
+					selector = ControlFlowCodes.Get(32);
 					continue;
 				default:
-					selector = MyScrollView.MapIndexToValue(32);
+					selector = ControlFlowCodes.Get(32);
 					continue;
 				}
 			}
@@ -257,7 +257,7 @@ namespace App
 			}
 			// The starting value and selector are also restored by case 2, so that case restarts
 			// the sequence from the beginning.
-			int value = MyScrollView.MapIndexToValue(37);
+			int value = ControlFlowCodes.Get(37);
 			int selector = ConstantProvider.c(44);
 			while (true)
 			{
@@ -290,7 +290,7 @@ namespace App
 					selector = ConstantProvider.c(216);
 					continue;
 				case 2:
-					value = MyScrollView.MapIndexToValue(37);
+					value = ControlFlowCodes.Get(37);
 					selector = ConstantProvider.c(44);
 					continue;
 				case 3:
@@ -373,7 +373,7 @@ namespace App
 				return;
 			}
 			int value = ConstantProvider.c(7);
-			int selector = TutorialPage.ResolveStateCode(86);
+			int selector = ControlFlowCodes.Get(86);
 			while (true)
 			{
 				switch ((selector ^ ConstantProvider.c(95)) + 82)
@@ -383,7 +383,7 @@ namespace App
 					continue;
 				case 1:
 					value = ConstantProvider.c(7);
-					selector = TutorialPage.ResolveStateCode(86);
+					selector = ControlFlowCodes.Get(86);
 					continue;
 				case 2:
 					switch (value)
@@ -406,14 +406,14 @@ namespace App
 						continue;
 					}
 					value ^= ConstantProvider.c(607);
-					selector = OnDrawableTouchListener.ComputeCode(68);
+					selector = ControlFlowCodes.Get(68);
 					continue;
 				case 3:
 					value ^= ConstantProvider.c(607);
-					selector = OnDrawableTouchListener.ComputeCode(68);
+					selector = ControlFlowCodes.Get(68);
 					continue;
 				default:
-					selector = OnDrawableTouchListener.ComputeCode(68);
+					selector = ControlFlowCodes.Get(68);
 					continue;
 				}
 			}
@@ -429,7 +429,7 @@ namespace App
 				tracker.AddState((EState)ConstantProvider.c(102));
 				return;
 			}
-			int value = InputTypeEntryRenderer.ResolveInputCode(51);
+			int value = ControlFlowCodes.Get(51);
 			int selector = 16;
 			while (true)
 			{
@@ -443,7 +443,7 @@ namespace App
 						value = -30;
 						break;
 					case -80:
-						value = InputTypeEntryRenderer.ResolveInputCode(52);
+						value = ControlFlowCodes.Get(52);
 						break;
 					case -79:
 						tracker.AddState((EState)ConstantProvider.c(316));
@@ -459,7 +459,7 @@ namespace App
 					selector = ConstantProvider.c(442);
 					continue;
 				case 1:
-					value = InputTypeEntryRenderer.ResolveInputCode(51);
+					value = ControlFlowCodes.Get(51);
 					selector = 16;
 					continue;
 				case 2:
@@ -543,7 +543,7 @@ namespace App
 				tracker.AddState((EState)ConstantProvider.c(115));
 				return;
 			}
-			int value = OnDrawableTouchListener.ComputeCode(88);
+			int value = ControlFlowCodes.Get(88);
 			int selector = -7;
 			while (true)
 			{
@@ -561,7 +561,7 @@ namespace App
 						value = -3;
 						break;
 					case -92:
-						value = SynchronisationPage.MenuItem.ResolveCode(59);
+						value = ControlFlowCodes.Get(59);
 						break;
 					case -91:
 						return;
@@ -570,21 +570,21 @@ namespace App
 						continue;
 					}
 					value ^= ConstantProvider.c(71);
-					selector = OnDrawableTouchListener.ComputeCode(88);
+					selector = ControlFlowCodes.Get(88);
 					continue;
 				case 1:
-					value = OnDrawableTouchListener.ComputeCode(88);
+					value = ControlFlowCodes.Get(88);
 					selector = -7;
 					continue;
 				case 2:
-					selector = MyScrollView.MapIndexToValue(41);
+					selector = ControlFlowCodes.Get(41);
 					continue;
 				case 3:
 					value ^= ConstantProvider.c(71);
-					selector = OnDrawableTouchListener.ComputeCode(88);
+					selector = ControlFlowCodes.Get(88);
 					continue;
 				default:
-					selector = OnDrawableTouchListener.ComputeCode(88);
+					selector = ControlFlowCodes.Get(88);
 					continue;
 				}
 			}
@@ -653,7 +653,7 @@ namespace App
 				return;
 			}
 			int value = ConstantProvider.c(2);
-			int selector = TutorialPage.ResolveStateCode(92);
+			int selector = ControlFlowCodes.Get(92);
 			while (true)
 			{
 				switch ((selector ^ ConstantProvider.c(708)) + 80)
@@ -679,21 +679,21 @@ namespace App
 						continue;
 					}
 					value ^= ConstantProvider.c(18);
-					selector = InputTypeEntryRenderer.ResolveInputCode(53);
+					selector = ControlFlowCodes.Get(53);
 					continue;
 				case 1:
 					value = ConstantProvider.c(2);
-					selector = TutorialPage.ResolveStateCode(92);
+					selector = ControlFlowCodes.Get(92);
 					continue;
 				case 2:
 					selector = -26;
 					continue;
 				case 3:
 					value ^= ConstantProvider.c(18);
-					selector = InputTypeEntryRenderer.ResolveInputCode(53);
+					selector = ControlFlowCodes.Get(53);
 					continue;
 				default:
-					selector = InputTypeEntryRenderer.ResolveInputCode(53);
+					selector = ControlFlowCodes.Get(53);
 					continue;
 				}
 			}
@@ -709,14 +709,14 @@ namespace App
 				tracker.AddState((EState)ConstantProvider.c(132));
 				return;
 			}
-			int value = OnDrawableTouchListener.ComputeCode(78);
+			int value = ControlFlowCodes.Get(78);
 			int selector = -2;
 			while (true)
 			{
 				switch ((selector ^ ConstantProvider.c(295)) + 82)
 				{
 				case 0:
-					value = OnDrawableTouchListener.ComputeCode(78);
+					value = ControlFlowCodes.Get(78);
 					selector = -2;
 					continue;
 				case 1:
@@ -739,18 +739,18 @@ namespace App
 					case -83:
 						return;
 					default:
-						selector = InputTypeEntryRenderer.ResolveInputCode(51);
+						selector = ControlFlowCodes.Get(51);
 						continue;
 					}
 					value ^= ConstantProvider.c(18);
-					selector = MyScrollView.MapIndexToValue(42);
+					selector = ControlFlowCodes.Get(42);
 					continue;
 				case 3:
 					value ^= ConstantProvider.c(18);
-					selector = MyScrollView.MapIndexToValue(42);
+					selector = ControlFlowCodes.Get(42);
 					continue;
 				default:
-					selector = MyScrollView.MapIndexToValue(42);
+					selector = ControlFlowCodes.Get(42);
 					continue;
 				}
 			}
@@ -766,14 +766,14 @@ namespace App
 				tracker.AddState((EState)ConstantProvider.c(133));
 				return;
 			}
-			int value = SynchronisationPage.MenuItem.ResolveCode(62);
+			int value = ControlFlowCodes.Get(62);
 			int selector = ConstantProvider.c(2);
 			while (true)
 			{
 				switch ((selector ^ ConstantProvider.c(69)) - 84)
 				{
 				case 0:
-					value = SynchronisationPage.MenuItem.ResolveCode(62);
+					value = ControlFlowCodes.Get(62);
 					selector = ConstantProvider.c(2);
 					continue;
 				case 1:
@@ -876,11 +876,11 @@ namespace App
 					case 81:
 						return;
 					default:
-						selector = SynchronisationPage.MenuItem.ResolveCode(59);
+						selector = ControlFlowCodes.Get(59);
 						continue;
 					}
 					value ^= ConstantProvider.c(230);
-					selector = MyScrollView.MapIndexToValue(32);
+					selector = ControlFlowCodes.Get(32);
 					continue;
 				case 2:
 					value = ConstantProvider.c(44);
@@ -888,10 +888,10 @@ namespace App
 					continue;
 				case 3:
 					value ^= ConstantProvider.c(230);
-					selector = MyScrollView.MapIndexToValue(32);
+					selector = ControlFlowCodes.Get(32);
 					continue;
 				default:
-					selector = MyScrollView.MapIndexToValue(32);
+					selector = ControlFlowCodes.Get(32);
 					continue;
 				}
 			}
@@ -907,8 +907,8 @@ namespace App
 				tracker.AddState((EState)ConstantProvider.c(138));
 				return;
 			}
-			int value = MyScrollView.MapIndexToValue(32);
-			int selector = InputTypeEntryRenderer.ResolveInputCode(53);
+			int value = ControlFlowCodes.Get(32);
+			int selector = ControlFlowCodes.Get(53);
 			while (true)
 			{
 				switch ((selector ^ ConstantProvider.c(69)) + 81)
@@ -928,7 +928,7 @@ namespace App
 						break;
 					case -89:
 						tracker.AddState((EState)ConstantProvider.c(404));
-						value = MyScrollView.MapIndexToValue(42);
+						value = ControlFlowCodes.Get(42);
 						break;
 					case -88:
 						return;
@@ -937,18 +937,18 @@ namespace App
 						continue;
 					}
 					value ^= ConstantProvider.c(95);
-					selector = SynchronisationPage.MenuItem.ResolveCode(64);
+					selector = ControlFlowCodes.Get(64);
 					continue;
 				case 2:
-					value = MyScrollView.MapIndexToValue(32);
-					selector = InputTypeEntryRenderer.ResolveInputCode(53);
+					value = ControlFlowCodes.Get(32);
+					selector = ControlFlowCodes.Get(53);
 					continue;
 				case 3:
 					value ^= ConstantProvider.c(95);
-					selector = SynchronisationPage.MenuItem.ResolveCode(64);
+					selector = ControlFlowCodes.Get(64);
 					continue;
 				default:
-					selector = SynchronisationPage.MenuItem.ResolveCode(64);
+					selector = ControlFlowCodes.Get(64);
 					continue;
 				}
 			}
@@ -964,14 +964,14 @@ namespace App
 				tracker.AddState((EState)ConstantProvider.c(139));
 				return;
 			}
-			int value = MyScrollView.MapIndexToValue(38);
+			int value = ControlFlowCodes.Get(38);
 			int selector = 8;
 			while (true)
 			{
 				switch ((selector ^ ConstantProvider.c(94)) - 78)
 				{
 				case 0:
-					value = MyScrollView.MapIndexToValue(38);
+					value = ControlFlowCodes.Get(38);
 					selector = 8;
 					continue;
 				case 1:
@@ -986,7 +986,7 @@ namespace App
 						break;
 					case -90:
 						tracker.AddState((EState)ConstantProvider.c(327));
-						value = MyScrollView.MapIndexToValue(31);
+						value = ControlFlowCodes.Get(31);
 						break;
 					case -89:
 						return;

@@ -1,6 +1,5 @@
 using App;
 using NorveTor.Internal;
-using NorveTor.Manager;
 using NorveTor.Public;
 using System;
 

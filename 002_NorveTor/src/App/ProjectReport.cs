@@ -252,7 +252,7 @@ namespace App
                 lHandler(this, ref lAnswer, aView.GetState());
             }
 
-            aView.ApplyAnswer(lAnswer);
+            aView.SetAnswer(lAnswer);
         }
 
         /// <summary>

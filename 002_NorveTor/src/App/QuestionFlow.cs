@@ -521,6 +521,128 @@ namespace App
         }
 
         /// <summary>
+        /// The questions that choose the dwelling from the list (the list itself, whose layout
+        /// leaves choice null, and the page for a dwelling not in the list) open a new session when
+        /// their answer is changed: both ask record Field(195).
+        /// </summary>
+        private static bool IsRestartChoice(EState state, FormFactory.Choix choice)
+        {
+            var code = (int)state;
+
+            return code == Code(171) || code == Code(432);
+        }
+
+        /// <summary>
+        /// The popups a view asks for before its answer is taken. No question asks for one.
+        /// </summary>
+        private static IEnumerable<EState> GetPopupStates(QuestionView view, ProjectReport report)
+        {
+            return Enumerable.Empty<EState>();
+        }
+
+        /// <summary>
+        /// The answer is already validated, so no confirmation is asked: followState is shown as
+        /// information, then onCompleted and the condition run as after a confirmed popup.
+        /// </summary>
+        private static async void ApplyFollowState(QuestionsBasePage page, ProjectReport report, EState nextState, EState followState, Action onCompleted, Func<bool> condition)
+        {
+            await page.showPopup(followState, report);
+            onCompleted();
+            Device.BeginInvokeOnMainThread(() => condition());
+        }
+
+        /// <summary>
+        /// Shows what follows state. The step names the next states; those it answered itself are
+        /// stored read-only (CollectStates), the answers given so far are saved in the customer
+        /// file (SaveResponses), and the page that suits the questions left is pushed on page's
+        /// stack: several questions on a ChoicePage, a catalogue list on MarqueListPage, a list
+        /// layout on DiagnosticQuestionPage (the one question page without a scroll view), any
+        /// other question on QuestionPage. With no question left the summary (RecapPage) comes
+        /// first; going on from it opens the chapter's results page. A flow opened by hand
+        /// (automatic false) does not run on by itself through questions already answered.
+        /// </summary>
+        public static void ShowNextPage(MyContentPage page, QuestionStep step, StateTracker state, List<FormFactory.Question> answered, List<FormFactory.Question> previous, bool automatic)
+        {
+            // A flow opened from a menu or a list has no answers yet; the list passed in stays the
+            // caller's.
+            List<FormFactory.Question> answers = answered == null ? new List<FormFactory.Question>() : new List<FormFactory.Question>(answered);
+
+            StateTracker next = QuestionPageHelper.CollectStates(step.Session, step.ResolveNext(state), ref answers);
+            QuestionPageHelper.SaveResponses(page, step, answers, previous);
+
+            if (!automatic)
+            {
+                // State(706) marks "no state to run on to", so SetReachedScanner waits for the user.
+                step.State = State(706);
+            }
+
+            // Each question keeps the stack position of its page, which the summaries use to go
+            // back to it.
+            int pageIndex = page.Navigation.NavigationStack.Count;
+            List<QuestionView> views = new List<QuestionView>();
+            foreach (EState question in next.GetStates(false))
+            {
+                // QuestionView.Create builds the states from Code(43) on; those below it (NONE and
+                // the steps' closing states) are marks, not questions.
+                if ((int)question < Code(43))
+                    continue;
+
+                QuestionView view = QuestionView.Create(question, step.Session);
+                view.questionData.Index = pageIndex;
+                views.Add(view);
+            }
+
+            Page nextPage;
+            if (views.Count == 0 && page is RecapPage)
+            {
+                // The results page of the step's chapter, picked as Question.GetText picks its
+                // text: Code(5) is chapter 4.
+                switch (step.GetOrder() - Code(5))
+                {
+                    case 0:
+                        nextPage = new AnswersPageChap4(step, answers);
+                        break;
+                    case 1:
+                        nextPage = new AnswersPageChap5(step, state, answers);
+                        break;
+                    case 2:
+                        nextPage = new AnswersPageChap6(step, answers);
+                        break;
+                    case 4:
+                        nextPage = new AnswersPageChap8(step, state, answers);
+                        break;
+                    default:
+                        throw new ArgumentException("Pas de page de résultats pour le chapitre " + step.GetOrder());
+                }
+            }
+            else if (views.Count == 0)
+            {
+                nextPage = new RecapPage(step, next, answers);
+            }
+            else if (views.Count > 1)
+            {
+                nextPage = new ChoicePage(step, next, views, answers);
+            }
+            else if ((int)views[0].questionData.Layout == Code(5))
+            {
+                // The layout whose answer is an id picked in a catalogue list, as RunStepAsync and
+                // SetReachedScanner read it: the brand, appliance and flue lists.
+                nextPage = new MarqueListPage(step, next, views[0], answers);
+            }
+            else if (views[0].questionData.Layout == FormFactory.ItemKind.listElementTravaux)
+            {
+                // This layout is a list view, which cannot sit in QuestionPage's scroll view.
+                nextPage = new DiagnosticQuestionPage(step, next, views[0], answers);
+            }
+            else
+            {
+                nextPage = new QuestionPage(step, next, views[0], answers);
+            }
+
+            page.Navigation.PushAsync(nextPage);
+        }
+
+        /// <summary>
         /// Replaces the session state with a new Session, then reopens the first page of the
         /// navigation stack on the main thread, starting from the default EState. Always returns
         /// true.

@@ -56,7 +56,7 @@ namespace App
             return r;
         }
 
-        private static void SaveResponses(ContentPage ui, QuestionStep parent, List<FormFactory.Question> last, List<FormFactory.Question> firstPass)
+        internal static void SaveResponses(ContentPage ui, QuestionStep parent, List<FormFactory.Question> last, List<FormFactory.Question> firstPass)
         {
             if (last.IsNullOrEmpty())
             {

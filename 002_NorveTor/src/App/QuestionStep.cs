@@ -31,12 +31,12 @@ namespace App
         }
 
         /// <summary>
-        /// Clears the skip flag and sets State back to its zero value.
+        /// Clears the skip flag and sets State to the no-target marker c(706).
         /// </summary>
         public void Reset()
         {
             IsSkippable = false;
-            State = 0;
+            State = (EState)ConstantProvider.c(706);
         }
 
         /// <summary>

@@ -2132,7 +2132,7 @@ namespace App
                 case FormFactory.ItemKind.listetext:
                 case FormFactory.ItemKind.listenumerique:
                 case FormFactory.ItemKind.listeimg:
-                    for (int index = 0; index < this.switches.Count; ++index)
+                    for (int index = 0; this.switches != null && index < this.switches.Count; ++index)
                     {
                         FieldFlags id = choices[index].ChoiceId;
                         bool toggled = this.questionData.Layout == FormFactory.ItemKind.listetext
@@ -2142,7 +2142,7 @@ namespace App
                     }
                     break;
                 case FormFactory.ItemKind.listElementTravaux:
-                    if (answered >= 0)
+                    if (answered >= 0 && this.choiceList != null)
                     {
                         this.choiceList.SelectedItem = choices[answered];
                         this.selectedIndex = answered;

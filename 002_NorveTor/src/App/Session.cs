@@ -256,7 +256,7 @@ namespace App
         public string GetLabelText()
         {
             FieldFlags current = this.Mode;
-            int state = InputTypeEntryRenderer.ResolveInputCode(33);
+            int state = ControlFlowCodes.Get(33);
             while (true)
             {
                 state ^= ConstantProvider.c(71);
@@ -274,7 +274,7 @@ namespace App
                             case 2:
                                 return StringResources.a(149345);
                             default:
-                                state = NorveTor.Xaml.MyScrollView.MapIndexToValue(32);
+                                state = ControlFlowCodes.Get(32);
                                 break;
                         }
                         break;
@@ -306,7 +306,7 @@ namespace App
                     case 4:
                         return StringResources.a(149345);
                     default:
-                        state = InputTypeEntryRenderer.ResolveInputCode(33);
+                        state = ControlFlowCodes.Get(33);
                         break;
                 }
             }
@@ -517,7 +517,7 @@ namespace App
         public string GetPromptText()
         {
             FieldFlags current = this.Mode;
-            int state = NorveTor.Xaml.OnDrawableTouchListener.ComputeCode(77);
+            int state = ControlFlowCodes.Get(77);
             while (true)
             {
                 state ^= ConstantProvider.c(229);
@@ -560,12 +560,12 @@ namespace App
                         state = -23;
                         break;
                     case 3:
-                        state = InputTypeEntryRenderer.ResolveInputCode(48);
+                        state = ControlFlowCodes.Get(48);
                         break;
                     case 4:
                         return StringResources.a(148752);
                     default:
-                        state = NorveTor.Xaml.OnDrawableTouchListener.ComputeCode(77);
+                        state = ControlFlowCodes.Get(77);
                         break;
                 }
             }
@@ -616,7 +616,7 @@ namespace App
             }
             // Every exit of this loop appends a(148791). The separator is added first only when
             // the text is already longer than c(1), which keeps the same joining rule as above.
-            int state = NorveTor.Xaml.TutorialPage.ResolveStateCode(86);
+            int state = ControlFlowCodes.Get(86);
             while (true)
             {
                 state ^= ConstantProvider.c(94);
@@ -635,13 +635,13 @@ namespace App
                         state = -24;
                         break;
                     case -77:
-                        state = NorveTor.Xaml.OnDrawableTouchListener.ComputeCode(68);
+                        state = ControlFlowCodes.Get(68);
                         break;
                     case -76:
                         text += StringResources.a(148791);
                         return text;
                     default:
-                        state = NorveTor.Xaml.TutorialPage.ResolveStateCode(86);
+                        state = ControlFlowCodes.Get(86);
                         break;
                 }
             }
@@ -724,6 +724,50 @@ namespace App
                 return this.Options.HasFlag((FieldFlags)ConstantProvider.c(2));
             }
             return ConstantProvider.c(1) != 0;
+        }
+
+        /// <summary>
+        /// The installation kind is the mode: the boiler modes c(8) and c(11) skip the line
+        /// computations (CommissioningPresenter).
+        /// </summary>
+        public FieldFlags GetKind()
+        {
+            return this.Mode;
+        }
+
+        /// <summary>
+        /// The wood fuel, flag c(3), asks for the flow line.
+        /// </summary>
+        public bool RequiresFlowLine()
+        {
+            return this.Options.HasFlag((FieldFlags)ConstantProvider.c(3));
+        }
+
+        /// <summary>
+        /// The gas fuel, flag c(2), asks for the return line.
+        /// </summary>
+        public bool RequiresReturnLine()
+        {
+            return this.Options.HasFlag((FieldFlags)ConstantProvider.c(2));
+        }
+
+        /// <summary>
+        /// Sets Options from an appliance's fuel, the reverse of Designation.GetCombustiblePrincipal:
+        /// gas gives flag c(2), wood flag c(3), any other fuel no flag.
+        /// </summary>
+        public void ApplyOptions(string fuel)
+        {
+            if (fuel == NorveTor.Public.Designation.GetCombustiblePrincipal((FieldFlags)ConstantProvider.c(2)))
+            {
+                this.Options = (FieldFlags)ConstantProvider.c(2);
+                return;
+            }
+            if (fuel == NorveTor.Public.Designation.GetCombustiblePrincipal((FieldFlags)ConstantProvider.c(3)))
+            {
+                this.Options = (FieldFlags)ConstantProvider.c(3);
+                return;
+            }
+            this.Options = (FieldFlags)ConstantProvider.c(1);
         }
 
         /// <summary>

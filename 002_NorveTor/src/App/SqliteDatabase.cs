@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using NorveTor.Public;
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("NorveTor.Tests")]
 namespace App
 {
     class SqliteDatabase

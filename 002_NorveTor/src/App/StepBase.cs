@@ -43,6 +43,15 @@ namespace App
         protected abstract void ResolveStart(StateTracker tracker);
 
         /// <summary>
+        /// The start is recognised the way InstallerPipeline does: the tracker holds exactly one
+        /// state, the enum default.
+        /// </summary>
+        protected virtual bool IsStart(StateTracker states)
+        {
+            return states.MatchesExactly(new EState[ConstantProvider.c(2)]);
+        }
+
+        /// <summary>
         /// Starts from the base expansion and lets at most one rule add to it. A tracker whose
         /// tracked states have no rule gets the base expansion alone, which ends the questionnaire.
         /// </summary>
@@ -50,9 +59,7 @@ namespace App
         {
             StateTracker result = base.ExpandStates(states);
 
-            // The start is recognised the way InstallerPipeline does: the tracker holds exactly
-            // one state, the enum default.
-            if (states.MatchesExactly(new EState[ConstantProvider.c(2)]))
+            if (this.IsStart(states))
             {
                 this.ResolveStart(result);
                 return result;
@@ -76,8 +83,10 @@ namespace App
         }
 
         /// <summary>
-        /// Queues the step's own chapter state, whose number is the step's order (GetOrder): its
-        /// rule opens the chapter again, so stages queued before this call are asked first.
+        /// Queues the step's own chapter state, whose number is the step's order (GetOrder), after
+        /// the stages already queued. It is no question (it lies below c(43)), so the summary
+        /// comes next; going on from the summary runs the step's rule for that state, if it has
+        /// one, else opens the chapter's results.
         /// </summary>
         protected void SetInitialState(StateTracker tracker)
         {

@@ -771,6 +771,12 @@ namespace NorveTor.Public
             }
         }
 
+        // Le chapitre de ce numero, ou null s'il n'a pas encore de reponses.
+        public Chapitre getChapAnswersData(int numChapitre)
+        {
+            return Chapitres.FirstOrDefault(c => c.NumChapitre == numChapitre);
+        }
+
         //reinitialise toutes les reponses du chapitre.
         public void ResetChapitre(int numChapitre)
         {

@@ -61,7 +61,7 @@ namespace NorveTor.Xaml
 
                 try
                 {
-                    String r = Projet.AnswertToString(q);
+                    String r = Projet.GetAnswer(q);
                     iLst = new Item();
                     iLst.Question = Settings.DebugMode ? string.Format("{0} : {1}", q.State, q.Note) : q.Note;
                     iLst.Answer = r;

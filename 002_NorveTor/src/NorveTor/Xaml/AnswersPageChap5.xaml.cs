@@ -50,9 +50,6 @@ namespace NorveTor.Xaml
                 case EState.potelet_menuiseries_pose_pose2:
                     _postType = ForecastTextBuilder.BuildWindReport(_projet);
                     break;
-                case EState.potelet_menuiseries_pose_pose3:
-                    _postType = ForecastTextBuilder.BuildPoteletForecast(_projet);
-                    break;
             }
 
 			// The question is hidden and read-only, so it records the entry-mode choice without

@@ -140,19 +140,19 @@ namespace NorveTor.Xaml
                 {
                     case EState.ADD_BRAND:
 
-                        marques = await Data.GetMarquesIllimiter(_projet.User);
+                        marques = await DeviceRepository.SearchBrandsByTypeOne(_projet.User);
                         break;
                     case EState.SYNC_BRAND_INIT:
                     case EState.SYNC_BRAND_INSTALL:
                     case EState.SYNC_BRAND_REFRESH:
 
-                        marques = await Data.GetMarquesSynchroniser(_projet.User);
+                        marques = await DeviceRepository.SearchBrandsByTypeTwo(_projet.User);
                         break;
                     case EState.MODIFY_BRAND_INIT:
                     case EState.MODIFY_BRAND_INSTALL:
                     case EState.MODIFY_BRAND_REFRESH:
 
-                        marques = await Data.GetMarquesModifier(_projet.User);
+                        marques = await DeviceRepository.SearchBrandsByTypeThree(_projet.User);
                         break;
                     default:
 
@@ -179,7 +179,7 @@ namespace NorveTor.Xaml
             {
                 if (_brandId >= 0)
                 {
-                    IList<AppareilBDD> devices = await Data.GetAppareilsIllimiter(_brandId.ToString());
+                    IList<AppareilBDD> devices = await DeviceRepository.GetDevicesByBrandAsync(_brandId.ToString());
 
                     id = ((int)_projet.GetFieldKind(CurrentQuestion.GetKind())).ToString();
                     foreach (var device in devices)
@@ -201,19 +201,19 @@ namespace NorveTor.Xaml
                 {
                     case EState.SYNC_INSTALL:
 
-                        conduits = await Data.GetConduitssToSynchronise(_projet.User, _brandId.ToString());
+                        conduits = await DeviceRepository.SearchConduitsByTypeOne(_projet.User, _brandId.ToString());
                         break;
                     case EState.MODIFY_REFRESH:
 
-                        conduits = await Data.UpdateConduits(_projet.User, _brandId.ToString());
+                        conduits = await DeviceRepository.SearchConduitsByTypeTwo(_projet.User, _brandId.ToString());
                         break;
                     case EState.MODIFY_INIT:
 
-                        conduits = await Data.GetConduitForModify(_projet.User, _brandId.ToString());
+                        conduits = await DeviceRepository.SearchConduitsByTypeThree(_projet.User, _brandId.ToString());
                         break;
                     case EState.MODIFY_INSTALL:
 
-                        conduits = await Data.GetInstallConduits(_projet.User, _brandId.ToString(), null);
+                        conduits = await DeviceRepository.SearchConduitsByTypeWithText(_projet.User, _brandId.ToString(), null);
                         break;
                     default:
 

@@ -1,0 +1,180 @@
+using App;
+using NorveTor.Internal;
+using NorveTor.Public;
+using Xunit;
+
+namespace NorveTor.Tests
+{
+    /// <summary>
+    /// Runs a step as QuestionFlow.ShowNextPage does: the step names the next states, those it
+    /// answered itself are stored (QuestionPageHelper.CollectStates), each question left is built
+    /// by QuestionView.Create and answered in the report, and the page's states go back to the
+    /// step. With no question left the summary comes; with none again, the chapter's results.
+    /// </summary>
+    internal static class StepWalk
+    {
+        public static EState S(int index) => (EState)ConstantProvider.c(index);
+
+        public static void Answer(ProjectReport report, int record, int choice)
+        {
+            report.SetField((RecordState)ConstantProvider.c(record), (FieldFlags)ConstantProvider.c(choice));
+        }
+
+        /// <summary>
+        /// The states asked, in order, up to the results page. choose gives the answer to a
+        /// question; null takes its first choice.
+        /// </summary>
+        public static List<EState> Run(QuestionStep step, StateTracker state, Func<EState, FieldFlags?> choose = null)
+        {
+            var asked = new List<EState>();
+            var answered = new List<FormFactory.Question>();
+            bool summary = false;
+            for (int page = 0; page < 50; page++)
+            {
+                StateTracker next = QuestionPageHelper.CollectStates(step.Session, step.ResolveNext(state), ref answered);
+                List<EState> questions = next.GetStates(false).Where(s => (int)s >= ConstantProvider.c(43)).ToList();
+                if (questions.Count == 0 && summary)
+                    return asked;
+                summary = questions.Count == 0;
+                foreach (EState question in questions)
+                {
+                    FormFactory.Question data = QuestionView.Create(question, step.Session).questionData;
+                    FieldFlags id = choose?.Invoke(question) ?? data.Choices?.FirstOrDefault()?.ChoiceId ?? (FieldFlags)ConstantProvider.c(2);
+                    step.Session.SetField(data.Kind, id, "1");
+                    asked.Add(question);
+                }
+                state = next;
+            }
+            throw new InvalidOperationException("the step does not end");
+        }
+
+        public static List<EState> Next(QuestionStep step, params EState[] states)
+        {
+            return step.ResolveNext(new StateTracker(states)).GetStates(false);
+        }
+    }
+
+    public class QuestionStepTests
+    {
+        static EState S(int index) => StepWalk.S(index);
+
+        [Fact]
+        public void TheDwellingQuestionnaireAsksTheListTheWorksAndTheConceptionThenEnds()
+        {
+            var step = new PageRouter { Session = new ProjectReport() };
+
+            Assert.Equal(new[] { S(171), S(172), S(175) }, StepWalk.Run(step, new StateTracker(EState.NONE)));
+        }
+
+        [Theory]
+        [InlineData(true, new[] { 172 })]
+        [InlineData(false, new[] { 432, 173 })]
+        public void AChoiceInTheDwellingListLeadsToTheWorksElseToTheBuildingAndTheSource(bool chosen, int[] expected)
+        {
+            var step = new PageRouter { Session = new ProjectReport() };
+            if (chosen)
+                StepWalk.Answer(step.Session, 195, 2);
+
+            Assert.Equal(expected.Select(S), StepWalk.Next(step, S(171)));
+        }
+
+        [Fact]
+        public void Chapter4AsksTheDwellingFirstThenItsOwnQuestionsUpToItsResults()
+        {
+            var step = new InstallStateMachine { Session = new ProjectReport() };
+
+            Assert.Equal(new[] { S(171), S(172), S(175), S(29), S(94) }, StepWalk.Run(step, new StateTracker(EState.NONE)));
+        }
+
+        [Theory]
+        [InlineData(2, 94)]
+        [InlineData(3, 54)]
+        public void Chapter4FollowsTheAvailabilityAnswer(int choice, int expected)
+        {
+            var step = new InstallStateMachine { Session = new ProjectReport() };
+            StepWalk.Answer(step.Session, 217, choice);
+
+            Assert.Equal(new[] { S(expected) }, StepWalk.Next(step, S(29)));
+        }
+
+        [Fact]
+        public void Chapter5StoresItsPresetStepsAndAsksTheRestUpToItsResults()
+        {
+            var step = new FlowStateMachine { Session = new ProjectReport() };
+
+            List<EState> asked = StepWalk.Run(step, new StateTracker(EState.petitbois_menuiseries_pose), s => s == S(551) ? (FieldFlags)ConstantProvider.c(3) : null);
+
+            Assert.Equal(new[] { S(551), S(553) }, asked);
+        }
+
+        [Theory]
+        [InlineData(2, 552)]
+        [InlineData(3, 553)]
+        public void Chapter5FollowsTheAccessAnswer(int choice, int expected)
+        {
+            var step = new FlowStateMachine { Session = new ProjectReport() };
+            StepWalk.Answer(step.Session, 376, choice);
+
+            Assert.Equal(new[] { S(expected) }, StepWalk.Next(step, S(551)));
+        }
+
+        [Fact]
+        public void AParagraphOpensItsStageAndEndsAfterIt()
+        {
+            var step = new InstallStepHandler { Session = new ProjectReport() };
+
+            Assert.Equal(new[] { S(316), S(103) }, StepWalk.Run(step, new StateTracker(S(101))));
+        }
+
+        [Theory]
+        [InlineData(true, new[] { 102 })]
+        [InlineData(false, new[] { 316, 103 })]
+        public void AnAnsweredStageGoesToItsGateElseToItsTwoClosingQuestions(bool answered, int[] expected)
+        {
+            var step = new InstallStepHandler { Session = new ProjectReport() };
+            if (answered)
+                StepWalk.Answer(step.Session, 229, 2);
+
+            Assert.Equal(expected.Select(S), StepWalk.Next(step, S(101)));
+        }
+
+        [Theory]
+        [InlineData(true, new int[0])]
+        [InlineData(false, new[] { 698 })]
+        public void TheSettingsEndOnTheFirstAnswerElseAskTheNextQuestion(bool ends, int[] expected)
+        {
+            var step = new InstallerPipeline { Session = new ProjectReport() };
+            if (ends)
+                StepWalk.Answer(step.Session, 566, 2);
+
+            Assert.Equal(expected.Select(S), StepWalk.Next(step, S(340)).Where(s => (int)s >= ConstantProvider.c(43)));
+        }
+    }
+    /// <summary>
+    /// The settings step starts from the signed-in account, so it needs the app.
+    /// </summary>
+    [Collection("app")]
+    public class SettingsStepTests
+    {
+        public SettingsStepTests(LocalDatabase database) { }
+
+        [Fact]
+        public void TheSettingsOfAFileWithoutAnswersAskTheUserAndTheFirstQuestionThenEnd()
+        {
+            MainApp app = MainApp.GetInstance();
+            string accountType = app.accountType;
+            app.accountType = StringTable.ConfigText32;
+            try
+            {
+                var report = new ProjectReport { Dossier = new DossierClient("M1", "75001", "Paris", DossierClient.EnumPays.FRANCE) };
+                var step = new InstallerPipeline { Session = report };
+
+                Assert.Equal(new[] { StepWalk.S(686), StepWalk.S(340) }, StepWalk.Run(step, new StateTracker(EState.NONE)));
+            }
+            finally
+            {
+                app.accountType = accountType;
+            }
+        }
+    }
+}
