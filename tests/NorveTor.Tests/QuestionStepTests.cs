@@ -150,13 +150,28 @@ namespace NorveTor.Tests
             Assert.Equal(expected.Select(S), StepWalk.Next(step, S(340)).Where(s => (int)s >= ConstantProvider.c(43)));
         }
     }
+
     /// <summary>
-    /// The settings step starts from the signed-in account, so it needs the app.
+    /// The settings step starts from the signed-in account and the navigator pushes pages, so
+    /// these need the app.
     /// </summary>
     [Collection("app")]
-    public class SettingsStepTests
+    public class StepsInTheAppTests
     {
-        public SettingsStepTests(LocalDatabase database) { }
+        public StepsInTheAppTests(LocalDatabase database) { }
+
+        [Fact]
+        public void TheNavigatorShowsTheFirstQuestionOfTheDwellingOnTheListPage()
+        {
+            var root = new NorveTor.Xaml.MyContentPage();
+            var navigation = new Xamarin.Forms.NavigationPage(root);
+            var step = new PageRouter { Session = new ProjectReport() };
+
+            QuestionFlow.ShowNextPage(root, step, new StateTracker(EState.NONE), null, null, true);
+
+            // c(171) is answered by an id picked in a catalogue list (record BRAND).
+            Assert.IsType<NorveTor.Xaml.MarqueListPage>(navigation.CurrentPage);
+        }
 
         [Fact]
         public void TheSettingsOfAFileWithoutAnswersAskTheUserAndTheFirstQuestionThenEnd()
