@@ -15,24 +15,27 @@ namespace NorveTor.Tests
         public ResultsScratch(LocalDatabase database, ITestOutputHelper o) { this.o = o; }
 
         [Fact]
-        public async Task Explore()
+        public void Explore8()
         {
-            var report = new ProjectReport();
-            var dc = new DossierClient("R1", "75001", "Paris", DossierClient.EnumPays.FRANCE);
-            dc.save(true);
-            report.Dossier = dc;
-            MainApp.GetInstance().clientState = report;
-            var step = new InstallStateMachine { Session = report };
-            var asked = StepWalk.Run(step, new StateTracker(EState.NONE));
-            var questions = asked.Select(s => QuestionView.Create(s, report).questionData).ToList();
-            o.WriteLine(string.Join(",", asked.Select(a => (int)a)));
-            o.WriteLine("order " + step.GetOrder());
-            var entries = report.BuildProjectEntries(questions);
-            string xml = ProjectSerializer.SerializeInputs(entries);
-            o.WriteLine(xml.Substring(0, Math.Min(800, xml.Length)));
-            try { o.WriteLine(ProjectSerializer.PerformCalculation(xml)); } catch (Exception e) { o.WriteLine("CALC: " + e); }
-            var presenter = new CommissioningPresenter(report, questions, new MyContentPage());
-            try { presenter.Refresh(); o.WriteLine("refresh ok " + presenter.GetReadings().Count); } catch (Exception e) { o.WriteLine("REFRESH: " + e); }
+            MainApp app = MainApp.GetInstance();
+            app.accountType = StringTable.ConfigText32;
+            var report = new ProjectReport { Dossier = new DossierClient("M1", "75001", "Paris", DossierClient.EnumPays.FRANCE) };
+            report.Dossier.save(true);
+            app.clientState = report;
+            var step = new InstallerPipeline { Session = report };
+            StateTracker state = new StateTracker(EState.NONE);
+            var answered = new List<FormFactory.Question>();
+            for (int i = 0; i < 10; i++)
+            {
+                StateTracker next = QuestionPageHelper.CollectStates(step.Session, step.ResolveNext(state), ref answered);
+                o.WriteLine("next: " + string.Join(",", next.GetStates(true).Select(s => (int)s)));
+                var qs = next.GetStates(false).Where(s => (int)s >= ConstantProvider.c(43)).ToList();
+                foreach (var q in qs) { var d = QuestionView.Create(q, report).questionData; report.SetField(d.Kind, d.Choices?.FirstOrDefault()?.ChoiceId ?? (FieldFlags)1, "1"); answered.Add(d);}
+                if (qs.Count == 0) { 
+                    try { var p = new AnswersPageChap8(step, next, answered); o.WriteLine("chap8 ok"); } catch (Exception e) { o.WriteLine("CHAP8 " + e.Message); }
+                }
+                state = next;
+            }
         }
     }
 }

@@ -120,16 +120,17 @@ namespace App
         /// <summary>
         /// How a question lays out its choices (QuestionView.BuildLayout), by the values the
         /// builders take from ConstantProvider: c(1) a picker (the default), c(2) switches of which
-        /// several may be on, c(3) and c(0) switches of which one may be on, c(5) a list, which
-        /// for the questions without choices is the catalogue list of MarqueListPage.
+        /// several may be on, c(3) and c(5) switches of which one may be on, c(5) being also the
+        /// catalogue list of MarqueListPage for the questions without choices, and c(0) a list,
+        /// shown on DiagnosticQuestionPage (RecapPage reopens c(174) there).
         /// </summary>
         public enum ItemKind
         {
             multipleChoix = 0,
             listetext = 1,
             listenumerique = 2,
-            listElementTravaux = 4,
-            listeimg = 5
+            listeimg = 4,
+            listElementTravaux = 5
         }
         /// <summary>
         /// The kind of one input of a choice (QuestionView.CreateInput and ReadChoiceFields): 0 a
