@@ -1,12 +1,15 @@
 // Part of the console stand-in for the phone (see Program.cs): what the phone's system and the
 // Xamarin.Forms renderer do around the app. It runs the main thread's queue, tells each page that
-// comes on top that it appears (and the one it covers that it disappears), and holds the alerts and
-// action sheets that the app's pages open until they are answered.
+// comes on top that it appears (and the one it covers that it disappears), carries out the pushes and
+// pops of navigation pages, and holds the alerts and action sheets that the app's pages open until
+// they are answered.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Threading;
+using System.Threading.Tasks;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -31,6 +34,7 @@ namespace NorveTorDevice
         readonly List<object> alerts = new List<object>();
         readonly WebCalls webCalls = new WebCalls();
         List<Page> shown = new List<Page>();
+        readonly ConditionalWeakTable<NavigationPage, object> rendered = new ConditionalWeakTable<NavigationPage, object>();
 
         public Phone(FormsAppCompatActivity activity)
         {
@@ -53,7 +57,8 @@ namespace NorveTorDevice
 
         /// <summary>
         /// Runs the main thread's queue until the app is idle: nothing queued for a while, no web call
-        /// under way, no busy page on top, or until the phone's patience runs out.
+        /// or background work (Task.Run) under way, no busy page on top, or until the phone's
+        /// patience runs out.
         /// </summary>
         public void Settle()
         {
@@ -63,9 +68,19 @@ namespace NorveTorDevice
             {
                 var ran = Forms.Pump(Quiet);
                 var changed = Refresh();
-                if (ran == 0 && !changed && !webCalls.Busy && !Screen.IsBusy(Top))
+                if (ran == 0 && !changed && !webCalls.Busy && !BackgroundBusy() && !Screen.IsBusy(Top))
                     return;
             }
+        }
+
+        /// <summary>
+        /// Whether a thread of the pool is running work; the main thread is not one of them.
+        /// </summary>
+        static bool BackgroundBusy()
+        {
+            ThreadPool.GetMaxThreads(out var most, out _);
+            ThreadPool.GetAvailableThreads(out var free, out _);
+            return most - free > 0;
         }
 
         /// <summary>
@@ -92,7 +107,10 @@ namespace NorveTorDevice
                 }
             }
             foreach (var navigation in all.OfType<NavigationPage>().ToList())
+            {
+                Render(navigation);
                 all.AddRange(navigation.Navigation.NavigationStack);
+            }
             foreach (var page in all)
                 page.IsPlatformEnabled = true;
 
@@ -103,6 +121,28 @@ namespace NorveTorDevice
             foreach (var page in now.Except(before))
                 page.SendAppearing();
             return !before.SequenceEqual(now);
+        }
+
+        /// <summary>
+        /// Takes over a navigation page's pushes and pops as its renderer does: each one is an
+        /// animation that ends on a later turn of the main thread, and until then the page being
+        /// left stays in the stack.
+        /// </summary>
+        void Render(NavigationPage navigation)
+        {
+            if (!rendered.TryAdd(navigation, null))
+                return;
+            var controller = (INavigationPageController)navigation;
+            controller.PushRequested += Animate;
+            controller.PopRequested += Animate;
+            controller.PopToRootRequested += Animate;
+        }
+
+        static void Animate(object sender, NavigationRequestedEventArgs args)
+        {
+            var done = new TaskCompletionSource<bool>();
+            Device.BeginInvokeOnMainThread(() => done.SetResult(true));
+            args.Task = done.Task;
         }
 
         static IEnumerable<Page> Shows(Page page)

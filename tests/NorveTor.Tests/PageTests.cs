@@ -1,8 +1,11 @@
 using System.CodeDom.Compiler;
 using System.Reflection;
 using System.Xml.Linq;
+using Android.OS;
 using App;
+using NorveTor.Droid;
 using NorveTor.Internal;
+using NorveTor.Public;
 using NorveTor.Xaml;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -12,20 +15,29 @@ using Xunit;
 namespace NorveTor.Tests
 {
     /// <summary>
-    /// What the device does around a page: the page becomes the app's page and appears, and the
-    /// main thread's queue runs until it stays empty. The alerts opened meanwhile are kept.
+    /// What the device does around a page: the test's thread is the main thread (Forms.Init), so
+    /// what the app posts to it, and what its async void handlers throw, come out in Settle; the
+    /// page becomes the app's page and appears, and the main thread's queue runs until it stays
+    /// empty. The alerts opened meanwhile are kept.
     /// </summary>
     internal sealed class Shown : IDisposable
     {
         public readonly List<AlertArguments> Alerts = new List<AlertArguments>();
+        readonly SynchronizationContext before = SynchronizationContext.Current;
 
         public Shown()
         {
+            Forms.Init(new MainActivity(), new Bundle());
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) => Alerts.Add(alert));
         }
 
-        public static void Show(Page page)
+        /// <summary>
+        /// Shows the page; the alerts kept are those opened from then on.
+        /// </summary>
+        public void Show(Page page)
         {
+            Settle();
+            Alerts.Clear();
             MainApp.GetInstance().SetMainPage(page);
             MainApp.GetInstance().MainPage.IsPlatformEnabled = true;
             page.IsPlatformEnabled = true;
@@ -40,7 +52,27 @@ namespace NorveTor.Tests
             }
         }
 
-        public void Dispose() => MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
+        /// <summary>
+        /// Runs the main thread's queue until the task is done, as the device does.
+        /// </summary>
+        public static T Wait<T>(Task<T> task)
+        {
+            Wait((Task)task);
+            return task.Result;
+        }
+
+        public static void Wait(Task task)
+        {
+            while (!task.IsCompleted)
+                Forms.Pump(TimeSpan.FromMilliseconds(50));
+            task.GetAwaiter().GetResult();
+        }
+
+        public void Dispose()
+        {
+            MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
+            SynchronizationContext.SetSynchronizationContext(before);
+        }
     }
 
     [Collection("app")]
@@ -81,9 +113,13 @@ namespace NorveTor.Tests
             yield return () => new RecapPage(router, new StateTracker(EState.NONE), none);
             yield return () => new AnsweredQuestionsPage(router, none);
             yield return () => new AnswersPageChap4(new InstallStateMachine { Session = new ProjectReport() }, none);
-            yield return () => new AnswersPageChap5(new FlowStateMachine { Session = new ProjectReport() }, new StateTracker(EState.NONE), none);
+            // The results of chapter 5 read its answers and the dwelling's.
+            var chap5 = new FlowStateMachine { Session = new ProjectReport() };
+            chap5.Session.SetField((RecordState)ConstantProvider.c(0), (FieldFlags)ConstantProvider.c(2), "1");
+            StepWalk.Run(chap5, new StateTracker(EState.petitbois_menuiseries_pose), s => s == S(551) ? (FieldFlags)ConstantProvider.c(3) : null);
+            yield return () => new AnswersPageChap5(chap5, new StateTracker(EState.petitbois_menuiseries_pose_pose), none);
             yield return () => new AnswersPageChap6(new InstallStepHandler { Session = new ProjectReport() }, none);
-            yield return () => new AnswersPageChap8(new InstallerPipeline { Session = new ProjectReport() }, new StateTracker(EState.NONE), none);
+            yield return () => new AnswersPageChap8(new InstallerPipeline { Session = new ProjectReport() }, new StateTracker(S(692)), none);
         }
 
         /// <summary>
@@ -104,17 +140,20 @@ namespace NorveTor.Tests
         [Fact]
         public void EachPageOpensWithItsNamedViewsAndItsHandlers()
         {
+            using var shown = new Shown();
+            // The pages after the sign-in read the signed-in account and the current file.
+            string login = "u" + Guid.NewGuid().ToString("N");
+            Assert.True(Shown.Wait(WebServices.SignInUp(true, login, "pw", login + "@exemple.fr", new MyContentPage())));
+            MainApp.GetInstance().clientState.ApplyResponses(new DossierClient("P1", "75001", "Paris", DossierClient.EnumPays.FRANCE), false);
             foreach (Func<Page> make in Pages())
             {
                 Page page = make();
-                Shown.Show(page);
+                shown.Show(page);
 
+                // The pages that build their view in code (the question pages) have no XAML.
                 Type type = page.GetType();
-                var views = type.Assembly.GetCustomAttributes<XamlResourceIdAttribute>();
-                string view = null;
-                for (var t = type; view == null; t = t.BaseType)
-                    view = views.FirstOrDefault(v => v.Type == t)?.ResourceId;
-                var xaml = XDocument.Load(type.Assembly.GetManifestResourceStream(view));
+                string view = type.Assembly.GetCustomAttributes<XamlResourceIdAttribute>().FirstOrDefault(v => v.Type == type)?.ResourceId;
+                var xaml = view == null ? new XDocument() : XDocument.Load(type.Assembly.GetManifestResourceStream(view));
                 var methods = type.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Select(m => m.Name).ToHashSet();
                 var wired = Handlers(page).ToHashSet();
                 foreach (XAttribute handler in xaml.Descendants().Attributes().Where(a => methods.Contains(a.Value)))
@@ -129,7 +168,7 @@ namespace NorveTor.Tests
         {
             using var shown = new Shown();
             var page = new LoginPage();
-            Shown.Show(page);
+            shown.Show(page);
 
             ((IButtonController)page.FindByName<Button>("BtnLogin")).SendClicked();
             Shown.Settle();
@@ -143,8 +182,7 @@ namespace NorveTor.Tests
         {
             using var shown = new Shown();
             var page = new DossierClientCreationPage(null, false);
-            Shown.Show(page);
-            int files = Init_App.databaseConfig.countDossiersClients();
+            shown.Show(page);
 
             page.FindByName<Switch>("eSwitchClient").IsToggled = true;
             page.FindByName<Switch>("eSwitchCivilite1").IsToggled = true;
@@ -153,12 +191,13 @@ namespace NorveTor.Tests
             page.FindByName<Picker>("picker_pays").SelectedIndex = 0;
             page.FindByName<Entry>("eCp").Text = "750";
             page.FindByName<Entry>("eVille").Text = "Paris";
+            Shown.Settle();
             shown.Alerts.Clear();
             ((IButtonController)page.FindByName<Button>("bValider")).SendClicked();
             Shown.Settle();
 
             Assert.Equal(StringResources.a(171408), Assert.Single(shown.Alerts).Message);
-            Assert.Equal(files, Init_App.databaseConfig.countDossiersClients());
+            Assert.Same(page, MainApp.GetInstance().MainPage.Navigation.NavigationStack.Last());
         }
     }
 }

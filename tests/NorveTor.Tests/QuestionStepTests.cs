@@ -97,6 +97,17 @@ namespace NorveTor.Tests
             Assert.Equal(new[] { S(expected) }, StepWalk.Next(step, S(29)));
         }
 
+        [Theory]
+        [InlineData(2, 64)]
+        [InlineData(3, 62)]
+        public void Chapter4GoesToItsEndWhenTheSummaryQuestionIsAnswered(int choice, int expected)
+        {
+            var step = new InstallStateMachine { Session = new ProjectReport() };
+            StepWalk.Answer(step.Session, 12, choice);
+
+            Assert.Equal(new[] { S(expected) }, StepWalk.Next(step, S(100)));
+        }
+
         [Fact]
         public void Chapter5StoresItsPresetStepsAndAsksTheRestUpToItsResults()
         {
@@ -116,6 +127,17 @@ namespace NorveTor.Tests
             StepWalk.Answer(step.Session, 376, choice);
 
             Assert.Equal(new[] { S(expected) }, StepWalk.Next(step, S(551)));
+        }
+
+        [Theory]
+        [InlineData(202, 5, 120)]
+        [InlineData(559, 3, 119)]
+        public void Chapter5FollowsTheYesNoQuestions(int question, int choice, int expected)
+        {
+            var step = new FlowStateMachine { Session = new ProjectReport() };
+            StepWalk.Answer(step.Session, 282, choice);
+
+            Assert.Equal(new[] { S(expected) }, StepWalk.Next(step, S(question)));
         }
 
         [Fact]
@@ -171,6 +193,45 @@ namespace NorveTor.Tests
 
             // c(171) is answered by an id picked in a catalogue list (record BRAND).
             Assert.IsType<NorveTor.Xaml.MarqueListPage>(navigation.CurrentPage);
+        }
+
+        /// <summary>
+        /// An account of type ConfigText32 whose file has chapter 5 done: the pages run on by
+        /// themselves (automatic), the text c(686) presets the user and leaves the closing text
+        /// c(695), which is not asked but kept for the summary and the results page.
+        /// </summary>
+        [Fact]
+        public void Chapter8ConcludesOnItsClosingTextOnItsResultsPage()
+        {
+            MainApp app = MainApp.GetInstance();
+            string accountType = app.accountType;
+            app.accountType = StringTable.ConfigText32;
+            try
+            {
+                using var shown = new Shown();
+                var dossier = new DossierClient("C8", "75001", "Paris", DossierClient.EnumPays.FRANCE);
+                dossier.save(true);
+                dossier.CreateChapitreWithResults(ConstantProvider.c(0), null, ConstantProvider.c(0));
+                app.clientState = new ProjectReport { Dossier = dossier };
+                var root = new NorveTor.Xaml.MyContentPage();
+                var navigation = new Xamarin.Forms.NavigationPage(root);
+                shown.Show(navigation);
+
+                QuestionFlow.ShowNextPage(root, new InstallerPipeline { Session = app.clientState }, new StateTracker(EState.NONE), null, null, true);
+                for (int i = 0; i < 5 && !(navigation.CurrentPage is NorveTor.Xaml.AnswersPageChap8); i++)
+                {
+                    ((Xamarin.Forms.IPageController)navigation.CurrentPage).SendAppearing();
+                    Shown.Settle();
+                }
+
+                var page = Assert.IsType<NorveTor.Xaml.AnswersPageChap8>(navigation.CurrentPage);
+                Assert.Equal(QuestionView.Create(StepWalk.S(695), app.clientState).questionData.Text, Xamarin.Forms.NameScopeExtensions.FindByName<Forms9Patch.Label>(page, "lbl_conlusion_body").HtmlText);
+                Assert.Equal("Je vois ces sanctions complémentaires", Xamarin.Forms.NameScopeExtensions.FindByName<NorveTor.Xaml.MyButton>(page, "btn_details").Text);
+            }
+            finally
+            {
+                app.accountType = accountType;
+            }
         }
 
         [Fact]

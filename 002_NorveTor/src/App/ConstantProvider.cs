@@ -17,7 +17,11 @@ namespace App
         /// builder's State takes the value at which QuestionView.Create reaches that builder,
         /// c(43) + case (the line names both). Where such values take the number of another
         /// position used as the same enum, that position takes a number they left free ("keeps
-        /// the values distinct").
+        /// the values distinct"). A page state that has no builder takes c(43) plus a case that
+        /// has none, so Create builds its plain question (FormFactory.CreateStatePage); a state
+        /// that the steps keep as a marker takes a number above c(902), which the trackers carry
+        /// from one page to the next (StateTracker.GetHighStates), and below c(910) where it is
+        /// also a record.
         /// </summary>
         private static readonly SortedDictionary<int, int> Ints = new SortedDictionary<int, int>
         {
@@ -72,9 +76,9 @@ namespace App
             { 47, 15 },   // keeps the values distinct
             { 48, 410 },  // CreateReadingReportPage, case 397
             { 50, 591 },  // CreateSummaryQuestion3, case 578
-            { 51, 19 },   // keeps the values distinct
+            { 51, 45 },   // case 32, no builder: the page ValidateCredentials queues
             { 52, 20 },   // keeps the values distinct
-            { 53, 22 },   // keeps the values distinct
+            { 53, 31 },   // case 18, no builder: the page ReportFlagState queues last
             { 54, 25 },   // keeps the values distinct
             { 55, 26 },   // keeps the values distinct
             { 56, 27 },   // keeps the values distinct
@@ -238,21 +242,21 @@ namespace App
             { 216, 12 },  // a start of the flattened loops (InstallStepHandler, Session); a record, c(46) a state
             { 218, 11 },  // a jump of InstallStepHandler's flattened loops
             { 219, 48 },  // keeps the values distinct
-            { 220, 794 },  // keeps the values distinct
+            { 220, 38 },  // case 25, no builder: the first page ReportFlagState queues
             { 221, 143 }, // keeps the values distinct
             { 222, 144 }, // keeps the values distinct
             { 223, 714 }, // CreateWidthPage, case 701
-            { 224, 156 }, // keeps the values distinct
-            { 225, 160 }, // keeps the values distinct
+            { 224, 33 },  // case 20, no builder; BuildDescription wants c(225) = c(224) + 1 < c(16)
+            { 225, 34 },  // case 21, no builder
             { 226, 162 }, // keeps the values distinct
             { 227, 715 }, // CreateHeightPage, case 702
             { 228, 91 },  // CreateShortPrompt, case 78
             { 229, 93 },  // CreateReportPrompt, case 80
             { 230, 94 },  // CreateSummaryPrompt, case 81
             { 231, 716 }, // CreateDepthPage, case 703
-            { 232, 164 }, // keeps the values distinct
-            { 233, 181 }, // keeps the values distinct
-            { 234, 182 }, // keeps the values distinct
+            { 232, 35 },  // case 22, no builder; BuildDescription wants c(232) > c(225), c(233) = c(232) + 1
+            { 233, 36 },  // case 23, no builder; and c(234) = c(232) + 2
+            { 234, 37 },  // case 24, no builder
             { 235, 717 }, // CreateLimitPage, case 704
             { 236, 100 }, // CreateFieldPrompt, case 87
             { 237, 101 }, // CreateGroupPrompt, case 88
@@ -413,6 +417,7 @@ namespace App
             { 409, 471 }, // CreateDetailPrompt2, case 458
             { 410, 491 }, // CreateToggleStep, case 478
             { 411, 495 }, // CreateSimpleStep, case 482
+            { 412, 794 }, // keeps the values distinct (a record; c(518) is 412)
             { 413, 492 }, // CreateToggleStepB, case 479
             { 414, 494 }, // CreateLinkedStep, case 481
             { 415, 496 }, // CreateSimpleStepB, case 483
@@ -431,7 +436,7 @@ namespace App
             { 438, 70 },  // CreateInfoQuestion, case 57
             { 439, 150 }, // CreateConfirmPage3, case 137
             { 440, 17 },  // CreateIntroPage2, case 4
-            { 442, 19 },  // a jump of the flattened loops (InstallStepHandler, Session); as a record cleared with c(51)
+            { 442, 19 },  // a jump of the flattened loops (InstallStepHandler, Session)
             { 444, 360 }, // keeps the values distinct
             { 445, 21 },  // CreateChecklistPage, case 8
             { 448, 85 },  // a start of InstallStepHandler's flattened loops; as a record cleared with c(74)
@@ -483,12 +488,12 @@ namespace App
             { 501, 185 }, // BuildSignatureForm, case 172
             { 502, 394 }, // keeps the values distinct
             { 503, 395 }, // keeps the values distinct
-            { 504, 786 }, // keeps the values distinct
-            { 505, 788 }, // keeps the values distinct
+            { 504, 388 }, // case 375, no builder: a page of ApplyEndState
+            { 505, 389 }, // case 376, no builder: a page of ApplyCompletionState
             { 506, 187 }, // BuildClosingForm, case 174
             { 507, 188 }, // BuildAddressForm, case 175
             { 508, 189 }, // BuildIdentityForm, case 176
-            { 509, 792 }, // keeps the values distinct
+            { 509, 390 }, // case 377, no builder: a page of ApplyTypeState
             { 510, 192 }, // BuildDocumentSection, case 179
             { 511, 194 }, // BuildAttachmentSection, case 181
             { 512, 411 }, // CreateDetailsForVisit, case 398
@@ -526,7 +531,7 @@ namespace App
             { 549, 346 }, // BuildDetailReport, case 333
             { 550, 734 }, // CreateInviteState, case 721
             { 551, 351 }, // BuildRecordForm, case 338
-            { 552, 790 }, // keeps the values distinct
+            { 552, 709 }, // case 696, no builder: a page of ReportTextState
             { 553, 352 }, // BuildSearchForm, case 339
             { 554, 353 }, // BuildApplianceForm, case 340
             { 555, 362 }, // CreateBlankForm2, case 349
@@ -649,19 +654,20 @@ namespace App
             { 681, 287 }, // BuildContactPage, case 274
             { 682, 357 }, // BuildCompletionForm, case 344
             { 683, 53 },  // CreateAddressForm, case 40
-            { 684, 775 }, // keeps the values distinct
+            { 684, 1000 }, // a marker the trackers carry; no record
             { 685, 604 }, // CreateStateWithDetailsPrompt, case 591
             { 686, 599 }, // CreateFormattedPrompt, case 586
             { 687, 740 }, // CreateDownloadState, case 727
             { 688, 741 }, // CreateExportState, case 728
             { 689, 606 }, // CreateLinkedPrompt, case 593
             { 690, 609 }, // CreateReportState, case 596
-            { 691, 777 }, // keeps the values distinct
+            { 691, 909 }, // a marker the trackers carry
             { 692, 603 }, // CreateNamedStatePrompt, case 590
             { 693, 605 }, // CreateTextStatePrompt, case 592
             { 694, 620 }, // CreateLocalFormattedPrompt, case 607
             { 695, 601 }, // CreateDefaultStatePrompt, case 588
             { 696, 746 }, // CreateStateOnlyPrompt, case 733
+            { 697, 742 }, // case 729, no builder: the flag InstallerPipeline asks between c(593) and c(702)
             { 698, 600 }, // CreateSimpleTextPrompt, case 587
             { 700, 602 }, // CreateFormattedStatePrompt, case 589
             { 701, 50 },  // CreateResultForAccount, case 37
@@ -669,7 +675,7 @@ namespace App
             // Also the web status of an update that conflicts with the server's copy.
             { 703, 409 }, // CreateShareState, case 396; the conflict status DossierSyncService checks
             { 706, 779 }, // keeps the values distinct
-            { 707, 22 },  // a jump of InstallStepHandler's flattened loops; as a record cleared with c(53)
+            { 707, 22 },  // a jump of InstallStepHandler's flattened loops
             { 708, 84 },  // CreateTwoChoiceDefault, case 71
             // The lower bound of an entry in negative mode, whose upper bound is c(1): a negative
             // number.

@@ -130,8 +130,8 @@ namespace App
         {
             try
             {
-                // The app's current version is sent with the credentials so the server knows which
-                // build registers.
+                // The report request: the file's server id and the user's id (SynchronisationPage),
+                // with the app's current version so the server knows which build asks.
                 await WebServices.generatePDF(userName, password, CrossVersionTracking.Current.CurrentVersion);
                 return true;
             }

@@ -79,6 +79,14 @@ namespace App
                 new Rule((EState)ConstantProvider.c(518), this.CheckInstalledVersion),
                 new Rule((EState)ConstantProvider.c(562), this.ShowIntro),
                 new Rule((EState)ConstantProvider.c(519), this.HandleBoisInstall),
+                // Both ask record c(282): c(202) with the choices c(2), c(3), c(5) that
+                // ProcessPendingState tells apart (its c(2) case is what HandleBoisInstall does
+                // after presetting c(202) at c(2)), c(559) with c(2) and c(3) alone.
+                new Rule((EState)ConstantProvider.c(202), this.ProcessPendingState),
+                new Rule((EState)ConstantProvider.c(559), this.CheckPendingUpdate),
+                // Record c(485) is asked by c(457); what follows it is what ResolveInitialState
+                // queues after c(457): c(59), then c(94) or c(460).
+                new Rule((EState)ConstantProvider.c(457), this.CheckPendingChanges),
                 // 578 and 513 both ask record c(509); ShowDone presets the answer of c(250), which
                 // ReportRegistryOutcome presets only when it does not queue 578.
                 new Rule((EState)ConstantProvider.c(578), this.ShowDone),

@@ -73,6 +73,9 @@ namespace App
                 // Both questions ask record c(74); the second is the fallback of the first.
                 new Rule((EState)ConstantProvider.c(97), this.ReportConnectionState),
                 new Rule((EState)ConstantProvider.c(98), this.ReportAccessState),
+                // The question asks record c(12), which only ReportStartState reads; its matching
+                // answer goes to done, as HandleLicenseState does after presetting that answer.
+                new Rule((EState)ConstantProvider.c(100), this.ReportStartState),
                 new Rule((EState)ConstantProvider.c(128), this.RouteSixthGate),
                 // Both questions ask record c(316); nothing in the code ties either rule to
                 // either state, so this pairing follows the order the rules are declared in.

@@ -583,8 +583,10 @@ namespace App
             foreach (EState question in next.GetStates(false))
             {
                 // QuestionView.Create builds the states from Code(43) on; those below it (NONE and
-                // the steps' closing states) are marks, not questions.
-                if ((int)question < Code(43))
+                // the steps' closing states) are marks, not questions. Chapter 8's closing texts are
+                // not asked either: they stay pending for its results page, which concludes on them.
+                if ((int)question < Code(43)
+                    || (step.GetOrder() == Code(7) && AnswersPageChap8.Conclusions.Contains(question)))
                     continue;
 
                 QuestionView view = QuestionView.Create(question, step.Session);

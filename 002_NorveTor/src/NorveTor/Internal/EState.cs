@@ -3,9 +3,12 @@ namespace NorveTor.Internal
     /// <summary>
     /// The states of the questionnaire and of the pages. Most states are read from the constant
     /// pool, (EState)ConstantProvider.c(N), and take the value the pool gives N; the members below
-    /// are the states the code names. No number in the code gives theirs, apart from the two
-    /// "no state" markers and the two list screens that the questions c(171) and c(172) open,
-    /// so each other name takes a value of its own, above the pool's.
+    /// are the states the code names. A name that a page builds through QuestionView.Create takes
+    /// the value at which Create reaches the builder of that page, c(43) + case (the comment names
+    /// both); where the code shows no builder for it, the value of a case that has none, so Create
+    /// builds the plain question of the state (FormFactory.CreateStatePage). The names that no
+    /// page builds keep a value of their own above c(902), where the trackers keep them as
+    /// markers (StateTracker.GetHighStates).
     /// </summary>
     public enum EState : int
     {
@@ -13,7 +16,9 @@ namespace NorveTor.Internal
         NONE = 0,
         None = NONE,
 
-        // Rows of the results page (CommissioningPresenter).
+        // Rows of the results page (CommissioningPresenter). AddRow builds each through
+        // QuestionView.Create, which does not reach these values: the cases without a builder
+        // left free are fewer than the rows.
         BoilerCo2 = 1001,
         BoilerExitSpeed = 1002,
         BoilerFlueFlow = 1003,
@@ -102,18 +107,24 @@ namespace NorveTor.Internal
 
         // Screens of the brand and device lists (MarqueListPage). The list opens for the questions
         // c(171) and c(172) (RecapPage), so those two take their values (ConstantProvider).
+        // The others are catalogue lists too (Layout c(5), no choices). Two families of them come
+        // in threes as SYNC_* and MODIFY_* come in INIT, INSTALL, REFRESH, each a brand list
+        // (record c(238)) followed by its flue list (record c(239)): the lists of
+        // FormFactory.CreateStatusPage / CreateSummaryPage and of CreateStartForm /
+        // CreateFeedbackForm, taken in the order of their cases. Only the INSTALL flue list of
+        // the first family has a name.
         ADD_BRAND = 122,
         ADD_DEVICE = 124,
-        MODIFY_BRAND_INIT = 1084,
-        MODIFY_BRAND_INSTALL = 1085,
-        MODIFY_BRAND_REFRESH = 1086,
-        MODIFY_INIT = 1087,
-        MODIFY_INSTALL = 1088,
-        MODIFY_REFRESH = 1089,
-        SYNC_BRAND_INIT = 1090,
-        SYNC_BRAND_INSTALL = 1091,
-        SYNC_BRAND_REFRESH = 1092,
-        SYNC_INSTALL = 1093,
+        MODIFY_BRAND_INIT = 258,     // c(134), FormFactory.CreateInitialForm, case 245
+        MODIFY_BRAND_INSTALL = 322,  // c(135), FormFactory.BuildSleepPage, case 309
+        MODIFY_BRAND_REFRESH = 326,  // c(136), FormFactory.BuildExercisePage, case 313
+        MODIFY_INIT = 260,           // c(137), FormFactory.CreateFeedbackPrompt, case 247
+        MODIFY_INSTALL = 324,        // c(138), FormFactory.BuildDietPage, case 311
+        MODIFY_REFRESH = 328,        // c(139), FormFactory.BuildSmokingPage, case 315
+        SYNC_BRAND_INIT = 114,       // c(129), FormFactory.CreateDefaultStatusPage, case 101
+        SYNC_BRAND_INSTALL = 313,    // c(130), FormFactory.BuildMedicationStartPage, case 300
+        SYNC_BRAND_REFRESH = 317,    // c(131), FormFactory.BuildMedicationAltStartPage, case 304
+        SYNC_INSTALL = 315,          // c(132), FormFactory.BuildMedicationDosePage, case 302
 
         // Chapter 5 results (AnswersPageChap5).
         petitbois_menuiseries_pose = 1094,
@@ -126,33 +137,50 @@ namespace NorveTor.Internal
         potelet_menuiseries_pose_pose2 = 1101,
         potelet_menuiseries_pose_pose3 = 1102,
 
-        // Chapter 4 result modules (AnswersPageChap4).
-        Open = 1103,
-        Partial = 1104,
+        // Chapter 4 result modules (AnswersPageChap4). Open and Shot are built through Create and
+        // no builder shows for them: each takes a case without one. Partial is a popup
+        // (showPopup), whose text comes from the question: the message with the session's label
+        // at case 603. Quitte is only compared with the states of built questions.
+        Open = 512,      // case 499, no builder
+        Partial = 616,   // c(721), FormFactory.CreateCountPage, case 603
         Quitte = 1105,
-        Shot = 1106,
+        Shot = 513,      // case 500, no builder
 
         // Default states of FlowStateMachine.
         Q295 = 1107,
         Q296 = 1108,
         Q93_CF_DP = 1109,
 
-        // Messages, tutorial and menus.
-        COTE_15 = 1110,
-        createAnInstaller = 1111,
+        // Messages, tutorial and menus. Cases 594 to 612 of Create hold, besides two pages of
+        // InstallerPipeline (596, 607), text pages that no step asks. The tutorial (TutorialPage)
+        // opens two of them: c(756) after the first full synchronisation and c(763) from the
+        // profile item of the settings, so welcomeInstall (its buttons go on to the start page)
+        // and settings (it went back to the settings) take those. The other pages of the group go
+        // to the other names shown by a text: the tutorials on the pages formatted like those two,
+        // the messages (ServicesPage alerts, the chapter 6 heading) on the plain ones, the two
+        // popups with a report on the two pages that read the session, and COTE_15, a popup whose
+        // two choices make its two buttons, on the one page with two choices.
+        // Synonyms: TutorialPage handles only its own names, so its callers' names take the value
+        // of the one whose buttons do what the caller needs: Start (no customer file yet) is
+        // dossierClient, whose button opens a new customer file; MENU_DOSSIER (after a customer
+        // file is saved) is settings, whose button opens that file's services menu;
+        // DupliquerDossier (passes the copy page as doNext) is welcomeNow, the one that runs doNext.
+        // dossierClient is never built (TutorialPage shows its own content).
+        COTE_15 = 608,                         // c(711), FormFactory.BuildOptionsPrompt, case 595
+        createAnInstaller = 607,               // c(754), FormFactory.CreateGreetingPrompt, case 594
         dossierClient = 1112,
-        doublefenetre_Composer = 1113,
-        DupliquerDossier = 1114,
-        FONCTION_INDISPONIBLE = 1115,
-        forgotPass = 1116,
-        IncoherenceAReglerDansParcours = 1117,
-        LICENCESTATUS_CRITICAL = 1118,
-        MENU_DOSSIER = 1119,
-        RESTRICTION = 1120,
-        settings = 1121,
-        Start = 1122,
-        welcome = 1123,
-        welcomeInstall = 1124,
-        welcomeNow = 1125,
+        doublefenetre_Composer = 624,          // c(762), FormFactory.CreateAlertPrompt, case 611
+        DupliquerDossier = welcomeNow,
+        FONCTION_INDISPONIBLE = 623,           // c(761), FormFactory.CreateNoticePrompt, case 610
+        forgotPass = 610,                      // c(755), FormFactory.CreateHeadlinePrompt, case 597
+        IncoherenceAReglerDansParcours = 617,  // c(243), FormFactory.CreateReadyPage, case 604
+        LICENCESTATUS_CRITICAL = 619,          // c(759), FormFactory.CreateStatusPrompt, case 606
+        MENU_DOSSIER = settings,
+        RESTRICTION = 618,                     // c(758), FormFactory.CreatePlainPrompt, case 605
+        settings = 625,                        // c(763), FormFactory.CreateHeadedFormatPrompt, case 612
+        Start = dossierClient,
+        welcome = 615,                         // c(757), FormFactory.CreateGroupFormattedPrompt, case 602
+        welcomeInstall = 611,                  // c(756), FormFactory.CreateDualFormatPrompt, case 598
+        welcomeNow = 621,                      // c(760), FormFactory.CreateFormattedNotice, case 608
     }
 }

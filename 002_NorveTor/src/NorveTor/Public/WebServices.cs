@@ -214,6 +214,9 @@ namespace NorveTor.Public
         public static async Task<int> createDossierClient(DossierClient dc)
         {
             var idServer = dc.Id;
+            // The file is dated as it is sent, so the server's copy and the local one bear the
+            // same dates.
+            dc.setDth();
             var data = await webservicesDossierClient().CreateDossierClient(new OutCreateDossierClient()
             {
                 Token = ((global::App.MainApp)Application.Current).storedToken,

@@ -25,7 +25,7 @@ namespace NorveTor.Xaml
 
             EState stateEnum = state.GetCurrentState();
 
-            // Only these eight states set _postType; any other state leaves it null, and reading
+            // Only these seven states set _postType; any other state leaves it null, and reading
             // Subtitle below then throws a NullReferenceException.
             switch (stateEnum)
             {

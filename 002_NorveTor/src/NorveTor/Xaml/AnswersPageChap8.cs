@@ -18,7 +18,7 @@ namespace NorveTor.Xaml
 			InitializeComponent ();
 
 			// Configurer le contenu du label résumé.
-			lbl_conlusion_body.HtmlText = QuestionView.Create(state.GetCurrentState(), diagFlux.Session, null).questionData.Text;	// HTML
+			lbl_conlusion_body.HtmlText = QuestionView.Create(GetConclusionKey(state), diagFlux.Session, null).questionData.Text;	// HTML
 			// Links in the conclusion text open in the system browser with their href taken as an
 			// absolute URI.
 			lbl_conlusion_body.ActionTagTapped += (sender, args) =>
@@ -46,6 +46,27 @@ namespace NorveTor.Xaml
 
 
 
+
+		/// <summary>
+		/// The closing texts that conclude chapter 8, the ones the constructor checks: InstallerPipeline
+		/// queues each of them last, has no rule for any, and their text alone carries the site's
+		/// address (StringTable.ConfigText11), whose link the page opens.
+		/// </summary>
+		public static readonly EState[] Conclusions = { (EState)ConstantProvider.Get(695), (EState)ConstantProvider.Get(692), (EState)ConstantProvider.Get(685) };
+
+		/// <summary>
+		/// The conclusion the chapter reached: the closing text still pending in state, else the
+		/// state's current one.
+		/// </summary>
+		public static EState GetConclusionKey(StateTracker state)
+		{
+			foreach (EState conclusion in Conclusions)
+			{
+				if (state.IsTracked(conclusion))
+					return conclusion;
+			}
+			return state.GetCurrentState();
+		}
 
 		private void ShowProgress()
 		{

@@ -54,18 +54,19 @@ namespace NorveTor.Xaml
     }
 
     /// <summary>
-    /// Image file names of the services page. No such file ships with the app, so each image shows
-    /// blank.
+    /// The services page's header images, by file name (no such file ships with the app, so each
+    /// shows blank), and the titles of its menu entries, which the page gives as each entry's
+    /// title.
     /// </summary>
     public static class ImageConstants
     {
         public static string btnBack = "btnBack.png";
         public static string imgMenu = "imgMenu.png";
-        public static string imgSaisie = "imgSaisie.png";
-        public static string imgMotif = "imgMotif.png";
-        public static string imgSaisieLibre = "imgSaisieLibre.png";
-        public static string imgParametres = "imgParametres.png";
-        public static string imgClient = "imgClient.png";
+        public static string imgSaisie = "Saisie";
+        public static string imgMotif = "Motif";
+        public static string imgSaisieLibre = "Saisie libre";
+        public static string imgParametres = "Paramètres";
+        public static string imgClient = "Client";
     }
 
     /// <summary>
