@@ -196,6 +196,27 @@ namespace NorveTor.Tests
         }
 
         /// <summary>
+        /// A brand not in the list (MarqueListPage stores id c(1)) is typed on the page of the
+        /// brand and the model: going on runs the page's answer, without a popup.
+        /// </summary>
+        [Fact]
+        public void TheBrandTypedByHandGoesOnToTheNextQuestion()
+        {
+            using var shown = new Shown();
+            var step = new InstallStateMachine { Session = new ProjectReport { Dossier = new DossierClient("B1", "75001", "Paris", DossierClient.EnumPays.FRANCE) } };
+            step.Session.SetField((RecordState)ConstantProvider.c(195), (FieldFlags)ConstantProvider.c(1), "Absent de la liste");
+            var views = new List<QuestionView> { QuestionView.Create(StepWalk.S(432), step.Session), QuestionView.Create(StepWalk.S(173), step.Session) };
+            var page = new NorveTor.Xaml.ChoicePage(step, new StateTracker(StepWalk.S(432)), views, null);
+            bool answered = false;
+
+            Task<bool> run = QuestionFlow.RunStepAsync(page, step, views[0], () => answered = true);
+            Shown.Settle();
+
+            Assert.True(run.IsCompleted && run.Result && answered);
+            Assert.Empty(shown.Alerts);
+        }
+
+        /// <summary>
         /// An account of type ConfigText32 whose file has chapter 5 done: the pages run on by
         /// themselves (automatic), the text c(686) presets the user and leaves the closing text
         /// c(695), which is not asked but kept for the summary and the results page.

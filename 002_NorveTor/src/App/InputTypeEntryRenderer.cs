@@ -34,7 +34,7 @@ namespace App
                     {
                         return;
                     }
-                    if (Holder093.a(entry))
+                    if (entry.IsNumericKeyboard)
                     {
                         inputFlags = InputTypes.ClassText;
                     }

@@ -521,15 +521,14 @@ namespace App
         }
 
         /// <summary>
-        /// The questions that choose the dwelling from the list (the list itself, whose layout
-        /// leaves choice null, and the page for a dwelling not in the list) open a new session when
-        /// their answer is changed: both ask record Field(195).
+        /// The choice that starts the questionnaire again. No question names one: a changed brand
+        /// (record Field(195)) already gets its popups and clearing from ResolveNextState, and the
+        /// restart keeps the answers, so a check on the state alone would restart on every pass
+        /// over an answered brand.
         /// </summary>
         private static bool IsRestartChoice(EState state, FormFactory.Choix choice)
         {
-            var code = (int)state;
-
-            return code == Code(171) || code == Code(432);
+            return false;
         }
 
         /// <summary>
