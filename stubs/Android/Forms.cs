@@ -21,6 +21,9 @@ namespace Xamarin.Forms
         public static void Init(Activity activity, Bundle bundle)
         {
             looper.AttachToCurrentThread();
+            // The phone's locale: every thread of the app formats and parses in French, as on the
+            // French phones the app is written for.
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo("fr-FR");
             Device.PlatformServices = new PlatformServices(looper, activity, uri => UriOpened?.Invoke(uri));
             Device.SetIdiom(TargetIdiom.Phone);
             DependencyService.Register<ISystemResourcesProvider, SystemResourcesProvider>();

@@ -13,8 +13,6 @@ namespace NorveTorServer
     /// </summary>
     public class Routes
     {
-        /// <summary>Length of the subscription a sign-up starts (Entreprise.dthExpiration).</summary>
-        const int SubscriptionDays = 365;
         const string LoginTaken = "Cet identifiant est déjà utilisé.";
         const string LoginMissing = "Identifiant et mot de passe obligatoires.";
 
@@ -43,7 +41,8 @@ namespace NorveTorServer
                     id = (Data.NextEntrepriseId++).ToString(),
                     nomEntreprise = body.login,
                     nbrUser = "1",
-                    dthExpiration = DateTime.UtcNow.Date.AddDays(SubscriptionDays),
+                    // No subscription is sold here: the enterprise's expiry date stays unset, so the
+                    // app's subscription check (MainApp.IsSessionValid) is never passed by this server.
                 };
                 var user = new User
                 {

@@ -29,8 +29,10 @@ namespace NorveTor.Tests
             Assert.IsType<WelcomePage>(Root());
         }
 
-        [Fact]
-        public void WithASavedLoginAndAValidSessionTheAppOpensOnTheCustomerFiles()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void WithASavedLoginTheAppOpensOnTheCustomerFilesOnlyWhileTheSubscriptionRuns(bool subscribed)
         {
             using var shown = new Shown();
             var page = new MyContentPage();
@@ -43,10 +45,17 @@ namespace NorveTor.Tests
             Assert.True(Shown.Wait(MainApp.GetInstance().SelectUserAsync(page)));
             Assert.True(Shown.Wait(MainApp.GetInstance().SynchronizeDataAsync(page)));
             new DossierClient("S1", "75001", "Paris", DossierClient.EnumPays.FRANCE).save(true);
+            // The server stand-in sells no subscription: only the test's own call gives the company one.
+            if (subscribed)
+            {
+                Entreprise company = SqliteDatabase.Connection.Table<Entreprise>().First();
+                company.dthExpiration = DateTime.Today.AddDays(1);
+                SqliteDatabase.Connection.Update(company);
+            }
 
             new MainActivity().PerformCreate(new Bundle());
 
-            Assert.IsType<DossierClientChoixPage>(Root());
+            Assert.IsType(subscribed ? typeof(DossierClientChoixPage) : typeof(LoginPage), Root());
         }
 
         [Fact]
