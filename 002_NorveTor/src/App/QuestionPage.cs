@@ -1,5 +1,4 @@
 using Xamarin.Forms;
-using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
@@ -39,50 +38,9 @@ namespace App
             Title = CurrentQuestion.questionData.GetText(_diagFlux, _state);
         }
 
-        /// <summary>
-        /// Automatic advances run the step directly; otherwise the step's check runs it. A false
-        /// result from either ends the automatic advance and lets the next button be tapped again.
-        /// </summary>
-        protected override async Task NextAsync(bool automatic = false)
+        protected override Task NextAsync(bool automatic = false)
         {
-            // Works on a copy so a failed step leaves _answeredQuestions unchanged.
-            List<FormFactory.Question> answers = new List<FormFactory.Question>(_answeredQuestions);
-            Func<bool> func = () =>
-            {
-                try
-                {
-                    QuestionView q = CurrentQuestion;
-                    // Unknown kinds are moved past without being recorded or added to the answers.
-                    if (q.questionData.Kind != RecordState.Unknown)
-                    {
-                        _projet.ProcessState(q);
-                        answers.Add(q.questionData);
-                    }
-
-                    goToNextScreen(answers);
-                }
-                catch (ArgumentException ex)
-                {
-                    DisplayError(ex, ex.Message);
-                    return false;
-                }
-
-                return true;
-            };
-
-            if (automatic)
-            {
-                if (!func())
-                {
-                    stopBoostMode();
-                }
-                return;
-            }
-
-            if (!await QuestionFlow.RunStepAsync(this, _diagFlux, CurrentQuestion, func))
-            {
-                stopBoostMode();
-            }
+            return RecordAllAndGoOnAsync(automatic);
         }
     }
 }

@@ -71,6 +71,79 @@ namespace NorveTor.Xaml
         protected abstract Task NextAsync(bool automatic);
 
         /// <summary>
+        /// NextAsync of QuestionPage and ChoicePage: each question is recorded as
+        /// DiagnosticQuestionPage records its own; the step goes on once, after the last. A false result ends the automatic advance and lets the next button
+        /// be tapped again.
+        /// </summary>
+        protected async Task RecordAllAndGoOnAsync(bool automatic)
+        {
+            // Works on a copy so a failed step leaves _answeredQuestions unchanged.
+            List<FormFactory.Question> answers = new List<FormFactory.Question>(_answeredQuestions);
+            Func<bool> func = () =>
+            {
+                try
+                {
+                    foreach (QuestionView q in _listQUI)
+                    {
+                        if (q.questionData.Kind != RecordState.Unknown)
+                        {
+                            _projet.ProcessState(q);
+                            answers.Add(q.questionData);
+                        }
+                    }
+
+                    goToNextScreen(answers);
+                }
+                catch (ArgumentException ex)
+                {
+                    DisplayError(ex, ex.Message);
+                    return false;
+                }
+
+                return true;
+            };
+
+            if (automatic)
+            {
+                if (!func())
+                {
+                    stopBoostMode();
+                }
+                return;
+            }
+
+            if (!await CheckAsync(0, func))
+            {
+                stopBoostMode();
+            }
+        }
+
+        /// <summary>
+        /// Runs the step's check of each question in turn. The check of the next question is the
+        /// condition of the one before it, so a confirmation popup that lets the page go on resumes
+        /// with the question after it; func runs after the last one.
+        /// </summary>
+        private Task<bool> CheckAsync(int index, Func<bool> func)
+        {
+            if (index == _listQUI.Count - 1)
+            {
+                return QuestionFlow.RunStepAsync(this, _diagFlux, _listQUI[index], func);
+            }
+
+            return QuestionFlow.RunStepAsync(this, _diagFlux, _listQUI[index], () =>
+            {
+                CheckAsync(index + 1, func).ContinueWith(task =>
+                {
+                    if (!task.Result)
+                    {
+                        stopBoostMode();
+                    }
+                });
+                return true;
+            });
+        }
+
+        /// <summary>
         /// The page on top takes taps again, whichever page the last tap was on; LoadPage runs, then
         /// the automatic advance of NavigateAsync.
         /// </summary>
