@@ -119,14 +119,25 @@ namespace NorveTor.Tests
         }
 
         [Theory]
-        [InlineData(2, 552)]
-        [InlineData(3, 553)]
-        public void Chapter5FollowsTheAccessAnswer(int choice, int expected)
+        [InlineData(551, 376, 2, EState.petitbois_menuiseries_pose_pose)]
+        [InlineData(553, 28, 2, EState.petitbois_menuiseries_pose_pose2)]
+        [InlineData(553, 28, 3, EState.petitbois_menuiseries_pose_pose3)]
+        [InlineData(554, 28, 3, EState.petitpan_menuiseries_pose_pose2)]
+        public void Chapter5ClosesEachAnswerPathOnAResultsStateOfItsOwn(int question, int record, int choice, EState closing)
         {
             var step = new FlowStateMachine { Session = new ProjectReport() };
-            StepWalk.Answer(step.Session, 376, choice);
+            StepWalk.Answer(step.Session, record, choice);
 
-            Assert.Equal(new[] { S(expected) }, StepWalk.Next(step, S(551)));
+            Assert.Equal(new[] { closing }, step.ResolveNext(new StateTracker(S(question))).GetStates(true));
+        }
+
+        [Fact]
+        public void Chapter5AsksTheSectionOnTheOtherAccessAnswer()
+        {
+            var step = new FlowStateMachine { Session = new ProjectReport() };
+            StepWalk.Answer(step.Session, 376, 3);
+
+            Assert.Equal(new[] { S(553) }, StepWalk.Next(step, S(551)));
         }
 
         [Theory]
@@ -193,6 +204,25 @@ namespace NorveTor.Tests
 
             // c(171) is answered by an id picked in a catalogue list (record BRAND).
             Assert.IsType<NorveTor.Xaml.MarqueListPage>(navigation.CurrentPage);
+        }
+
+        /// <summary>
+        /// The first access answer closes chapter 5: the summary, then its results page with the
+        /// text of the state it closed on.
+        /// </summary>
+        [Fact]
+        public void Chapter5GoesFromItsSummaryToItsResultsPageWithItsText()
+        {
+            var step = new FlowStateMachine { Session = new ProjectReport() };
+            StepWalk.Answer(step.Session, 376, 2);
+            StateTracker closed = step.ResolveNext(new StateTracker(StepWalk.S(551)));
+            var summary = new NorveTor.Xaml.RecapPage(step, closed, new List<FormFactory.Question>());
+            var navigation = new Xamarin.Forms.NavigationPage(summary);
+
+            QuestionFlow.ShowNextPage(summary, step, closed, null, null, true);
+
+            var page = Assert.IsType<NorveTor.Xaml.AnswersPageChap5>(navigation.CurrentPage);
+            Assert.Equal(ForecastTextBuilder.CreateSummary(step.Session).Title, Xamarin.Forms.NameScopeExtensions.FindByName<Xamarin.Forms.Label>(page, "LabelMain").Text);
         }
 
         /// <summary>

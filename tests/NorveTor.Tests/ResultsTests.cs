@@ -93,6 +93,35 @@ namespace NorveTor.Tests
             Assert.Equal(answered.Select(q => q.Kind), chapter.QuestionList);
         }
 
+        /// <summary>
+        /// The first answer of question c(688) ends chapter 8 with SetState(c(2)): its page
+        /// concludes on the closing text of that rank.
+        /// </summary>
+        [Fact]
+        public void AChapter8ExitConcludesOnAClosingText()
+        {
+            var report = new ProjectReport { Dossier = NewFile() };
+            MainApp.GetInstance().clientState = report;
+            var step = new InstallerPipeline { Session = report };
+            StepWalk.Answer(report, 576, 2);
+
+            var page = new AnswersPageChap8(step, step.ResolveNext(new StateTracker(StepWalk.S(688))), new List<FormFactory.Question>());
+
+            Assert.Equal(QuestionView.Create(StepWalk.S(695), report).questionData.Text, page.FindByName<Forms9Patch.Label>("lbl_conlusion_body").HtmlText);
+        }
+
+        [Fact]
+        public void Chapter8sPdfButtonSendsTheRequestThroughTheSynchronisationPage()
+        {
+            var report = new ProjectReport { Dossier = NewFile() };
+            var page = new AnswersPageChap8(new InstallerPipeline { Session = report }, new StateTracker(StepWalk.S(692)), new List<FormFactory.Question>());
+            var navigation = new NavigationPage(page);
+
+            ((IButtonController)page.FindByName<MyButton>("btn_pdf")).SendClicked();
+
+            Assert.IsType<SynchronisationPage>(navigation.CurrentPage);
+        }
+
         [Fact]
         public async Task ThePdfRequestOfAFileReachesTheServerWithItsUser()
         {

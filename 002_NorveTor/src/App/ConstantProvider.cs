@@ -531,7 +531,9 @@ namespace App
             { 549, 346 }, // BuildDetailReport, case 333
             { 550, 734 }, // CreateInviteState, case 721
             { 551, 351 }, // BuildRecordForm, case 338
-            { 552, 709 }, // case 696, no builder: a page of ReportTextState
+            // The air supply settled (ReportTextState, ReportAccessState): chapter 5 closes on it,
+            // EState.petitbois_menuiseries_pose_pose; also a record (CreateContactForm).
+            { 552, 903 },
             { 553, 352 }, // BuildSearchForm, case 339
             { 554, 353 }, // BuildApplianceForm, case 340
             { 555, 362 }, // CreateBlankForm2, case 349

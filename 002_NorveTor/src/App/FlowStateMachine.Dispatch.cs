@@ -39,6 +39,15 @@ namespace App
         /// holds their gates, StepBase their rules. Start reads the markers it checks itself, so
         /// it answers each of them.
         /// </summary>
+        /// <summary>
+        /// Closes the chapter on firstChoice when the question of record was answered with its
+        /// first choice c(2), else on otherChoice.
+        /// </summary>
+        private void CloseOnAnswer(StateTracker tracker, RecordState record, EState firstChoice, EState otherChoice)
+        {
+            tracker.AddState(this.Session.HasFieldKind(record, (FieldFlags)ConstantProvider.c(2)) ? firstChoice : otherChoice);
+        }
+
         protected override List<Rule> BuildRules()
         {
             return new List<Rule>
@@ -59,6 +68,11 @@ namespace App
                 new Rule((EState)ConstantProvider.c(115), this.ResumeOrStop),
 
                 new Rule((EState)ConstantProvider.c(551), this.ReportAccessState),
+                // The chapter's last questions: each answer closes it on a forecast state of its
+                // own, from which AnswersPageChap5 picks its text.
+                new Rule((EState)ConstantProvider.c(553), t => this.CloseOnAnswer(t, (RecordState)ConstantProvider.c(28), EState.petitbois_menuiseries_pose_pose2, EState.petitbois_menuiseries_pose_pose3)),
+                new Rule((EState)ConstantProvider.c(554), t => this.CloseOnAnswer(t, (RecordState)ConstantProvider.c(28), EState.petitpan_menuiseries_pose_pose, EState.petitpan_menuiseries_pose_pose2)),
+                new Rule((EState)ConstantProvider.c(24), t => this.CloseOnAnswer(t, (RecordState)ConstantProvider.c(471), EState.potelet_menuiseries_pose_pose, EState.potelet_menuiseries_pose_pose2)),
                 new Rule((EState)ConstantProvider.c(342), this.ApplyTypeState),
                 new Rule((EState)ConstantProvider.c(506), this.ReportEnvironmentState),
                 new Rule((EState)ConstantProvider.c(507), this.ReportDiskSpace),

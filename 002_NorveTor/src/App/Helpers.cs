@@ -30,7 +30,8 @@ namespace App{
             {
                 return (float.Parse(text.Replace('?', '=')));
             }
-            catch (FormatException ex){
+            // No text (a record never answered) gives the default too.
+            catch (Exception ex) when (ex is FormatException || ex is NullReferenceException){
                 return 0;
             }
         }

@@ -610,7 +610,8 @@ namespace App
                         nextPage = new AnswersPageChap6(step, answers);
                         break;
                     case 4:
-                        nextPage = new AnswersPageChap8(step, state, answers);
+                        // The closing text may be what the summary's step queued last.
+                        nextPage = new AnswersPageChap8(step, AnswersPageChap8.Conclusions.Any(next.IsTracked) ? next : state, answers);
                         break;
                     default:
                         throw new ArgumentException("Pas de page de résultats pour le chapitre " + step.GetOrder());

@@ -14,6 +14,19 @@ namespace App
     public partial class QuestionView
     {
         /// <summary>
+        /// The conclusion of chapter 8 on the state it ended on (AnswersPageChap8): a closing text
+        /// concludes on its own page. The exit codes c(2), c(3) and c(4), which InstallerPipeline
+        /// ends on with SetState, have none, and conclude on the closing text of their rank.
+        /// </summary>
+        public static QuestionView GetConclusion(EState state, ProjectReport report, string label)
+        {
+            int exit = (int)state - ConstantProvider.c(2);
+            if (exit >= 0 && exit < AnswersPageChap8.Conclusions.Length)
+                state = AnswersPageChap8.Conclusions[exit];
+            return Create(state, report, label);
+        }
+
+        /// <summary>
         /// Instancie une page concernant UNE question (depuis un formulaire)
         /// </summary>
         public static QuestionView Create(EState l_code_page, ProjectReport l_bdd_prov, string ma_celule = null)
@@ -2415,9 +2428,9 @@ namespace App
             {
                 get
                 {
-                    // int.Parse throws on null, empty or non-integer text. Callers must know the
-                    // field was filled with an integer.
-                    return int.Parse(this.FirstText);
+                    // A record never answered has no text and reads as 0, as GetFieldIntSafe gives;
+                    // int.Parse throws on empty or non-integer text.
+                    return int.Parse(this.FirstText ?? "0");
                 }
             }
 
@@ -2425,7 +2438,7 @@ namespace App
             {
                 get
                 {
-                    return int.Parse(this.SecondText);
+                    return int.Parse(this.SecondText ?? "0");
                 }
             }
 

@@ -126,9 +126,10 @@ namespace NorveTor.Internal
         SYNC_BRAND_REFRESH = 317,    // c(131), FormFactory.BuildMedicationAltStartPage, case 304
         SYNC_INSTALL = 315,          // c(132), FormFactory.BuildMedicationDosePage, case 302
 
-        // Chapter 5 results (AnswersPageChap5).
+        // Chapter 5 results (AnswersPageChap5): the states FlowStateMachine closes the chapter on,
+        // markers the trackers carry to its results page. The first is c(552), also a record.
         petitbois_menuiseries_pose = 1094,
-        petitbois_menuiseries_pose_pose = 1095,
+        petitbois_menuiseries_pose_pose = 903,
         petitbois_menuiseries_pose_pose2 = 1096,
         petitbois_menuiseries_pose_pose3 = 1097,
         petitpan_menuiseries_pose_pose = 1098,

@@ -18,7 +18,7 @@ namespace NorveTor.Xaml
 			InitializeComponent ();
 
 			// Configurer le contenu du label résumé.
-			lbl_conlusion_body.HtmlText = QuestionView.Create(GetConclusionKey(state), diagFlux.Session, null).questionData.Text;	// HTML
+			lbl_conlusion_body.HtmlText = QuestionView.GetConclusion(GetConclusionKey(state), diagFlux.Session, null).questionData.Text;	// HTML
 			// Links in the conclusion text open in the system browser with their href taken as an
 			// absolute URI.
 			lbl_conlusion_body.ActionTagTapped += (sender, args) =>
@@ -34,6 +34,7 @@ namespace NorveTor.Xaml
 			if(state.IsTracked((EState)ConstantProvider.Get(692)))
 			{
 				btn_pdf.IsVisible = ConstantProvider.Get(2) != 0;
+				btn_pdf.Clicked += (sender, args) => Navigation.PushAsync(new SynchronisationPage(_diagFlux, state, _answeredQuestions, true, true));
 			}
 			// This check comes after the sanction checks, so when both state sets are tracked this
 			// label overrides the earlier one.
