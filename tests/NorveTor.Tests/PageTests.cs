@@ -78,7 +78,9 @@ namespace NorveTor.Tests
     [Collection("app")]
     public class PageTests
     {
-        public PageTests(LocalDatabase database) { }
+        readonly LocalDatabase database;
+
+        public PageTests(LocalDatabase database) { this.database = database; }
 
         static EState S(int index) => StepWalk.S(index);
 
@@ -160,6 +162,64 @@ namespace NorveTor.Tests
                     Assert.True(wired.Contains(handler.Value), type.Name + ": " + handler.Value + " is not wired");
                 foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.GetCustomAttribute<GeneratedCodeAttribute>() != null))
                     Assert.True(field.GetValue(page) != null, type.Name + ": " + field.Name + " is not found");
+            }
+        }
+
+        /// <summary>
+        /// "Question suivante" on the diagnostic list with no row chosen: the step's check
+        /// refuses it, and the page shows the check's message with the app's OK.
+        /// </summary>
+        [Fact]
+        public void TheDiagnosticListsCheckShowsItsMessageAndKeepsThePage()
+        {
+            using var shown = new Shown();
+            var router = new PageRouter { Session = new ProjectReport() };
+            var page = new DiagnosticQuestionPage(router, new StateTracker(S(174)), Question(router, 174), new List<FormFactory.Question>()) { IsPlatformEnabled = true };
+            shown.Show(new NavigationPage(page));
+
+            ((IButtonController)page.Descendants().OfType<Button>().Last()).SendClicked();
+            Shown.Settle();
+
+            AlertArguments alert = Assert.Single(shown.Alerts);
+            Assert.False(string.IsNullOrEmpty(alert.Message));
+            Assert.Equal(AppControls.TextButtonOk, alert.Cancel);
+            Assert.Same(page, page.Navigation.NavigationStack.Last());
+        }
+
+        /// <summary>
+        /// A brand typed by hand, then the listed one picked: the change is confirmed in its
+        /// popup (here by the test, not the fixture, which declines every alert) and the
+        /// questionnaire goes on.
+        /// </summary>
+        [Fact]
+        public void AConfirmedBrandChangeGoesOnToTheNextQuestion()
+        {
+            DeviceRepository.RecreateTablesAsync().Wait();
+            DeviceRepository.InsertAllItems(new[] { new Marque { Id = "7", Nom = "Marque Liste" } }).Wait();
+            DeviceRepository.InsertAllItems(new[] { new Conduit { Id = "701", IdMarque = "7", Modele = "Tubage", Type = (int)Conduit.TypeConduit.Tubage } }).Wait();
+            DeviceRepository.InsertAllItems(new[] { new Caracteristique { Id = "702", IdProduit = "701", Di = "150" } }).Wait();
+            var router = new PageRouter { Session = new ProjectReport { Dossier = new DossierClient("B2", "75001", "Paris", DossierClient.EnumPays.FRANCE) } };
+            router.Session.SetField((RecordState)ConstantProvider.c(195), (FieldFlags)ConstantProvider.c(1), "Ma Marque");
+            var page = new MarqueListPage(router, new StateTracker(S(171)), Question(router, 171), new List<FormFactory.Question>()) { IsPlatformEnabled = true };
+            MessagingCenter.Unsubscribe<Page, AlertArguments>(database, Page.AlertSignalName);
+            try
+            {
+                using var shown = new Shown();
+                shown.Show(new NavigationPage(page));
+                var list = page.FindByName<ListView>("list");
+                list.SelectedItem = list.ItemsSource.Cast<object>().Single();
+
+                Task next = page.OnNextButtonClickAsync(false);
+                Shown.Settle();
+                Assert.Single(shown.Alerts).SetResult(true);
+                Shown.Settle();
+
+                Assert.True(next.IsCompletedSuccessfully);
+                Assert.NotSame(page, page.Navigation.NavigationStack.Last());
+            }
+            finally
+            {
+                MessagingCenter.Subscribe<Page, AlertArguments>(database, Page.AlertSignalName, (sender, alert) => alert.SetResult(false));
             }
         }
 

@@ -53,7 +53,7 @@ namespace App
                 }
                 catch (ArgumentException ex)
                 {
-                    DisplayAlert(string.Format(""), ex.Message, string.Format(""));
+                    DisplayAlert(string.Format(""), ex.Message, NorveTor.Xaml.AppControls.TextButtonOk);
                     return false;
                 }
 

@@ -29,6 +29,7 @@ namespace NorveTor.Xaml
         
         bool _isBrand;
         int _brandId;
+        bool _skipped;
 
         public MarqueListPage
         (
@@ -238,6 +239,14 @@ namespace NorveTor.Xaml
             // had asked to continue without a pick.
             if (items.Count == 0)
             {
+                // Skipped on its first appearance; coming back to it (the back key on the page
+                // that follows) goes on back to the page before it.
+                if (_skipped)
+                {
+                    Device.BeginInvokeOnMainThread(() => Navigation.PopAsync());
+                    return;
+                }
+                _skipped = true;
                 OnNotFound(null, null);
                 return;
             }
@@ -271,7 +280,7 @@ namespace NorveTor.Xaml
             }
             else
             {
-                if (!await QuestionFlow.RunStepAsync(this, _diagFlux, CurrentQuestion, callback)) Application.Current.Quit();
+                if (!await AlertYesNo.Construct(this, _diagFlux, CurrentQuestion, callback)) Application.Current.Quit();
             }
         }
 
@@ -361,7 +370,7 @@ namespace NorveTor.Xaml
                 return false;
             });
 
-            // Automatic mode runs the callback at once; otherwise RunStepAsync asks the user first.
+            // Automatic mode runs the callback at once; otherwise AlertYesNo asks the user first.
             // In both paths a false result quits the app.
             if (automatic)
             {
@@ -369,7 +378,7 @@ namespace NorveTor.Xaml
             }
             else
             {
-                if (!await QuestionFlow.RunStepAsync(this, _diagFlux, CurrentQuestion, callback)) Application.Current.Quit();
+                if (!await AlertYesNo.Construct(this, _diagFlux, CurrentQuestion, callback)) Application.Current.Quit();
             }
         }
     }
