@@ -11,6 +11,7 @@
 //   answer BUTTON  press the button of the open alert or action sheet that bears that text
 //   back           the back key (MainActivity.OnBackPressed); on an open alert it cancels it
 //   menu           the toolbar's item (MainActivity.OnOptionsItemSelected)
+//   outside        tap outside the open popup, on its background
 //   show           show the screen again
 //   quit           leave the app
 // Lines that are empty or start with # are skipped.
@@ -129,6 +130,11 @@ namespace NorveTorDevice
                     // The toolbar's item bears the id that MainActivity's OnOptionsItemSelected looks for.
                     activity.OnOptionsItemSelected(new MenuItem(global::App.ConstantProvider.c(965)));
                     return null;
+                case "outside":
+                    if (!(phone.Top is Rg.Plugins.Popup.Pages.PopupPage popup))
+                        return "No popup is open.";
+                    popup.SendBackgroundClick();
+                    return null;
                 case "tap":
                     return Act<View>(args, view => Tap(view, args));
                 case "type":
@@ -140,7 +146,7 @@ namespace NorveTorDevice
                 case "row":
                     return Act<ListView>(args, list => RowTapped(list, args));
                 default:
-                    return "Commands: tap N [K], type N TEXT, pick N I, toggle N, row N I, answer BUTTON, back, menu, show, quit.";
+                    return "Commands: tap N [K], type N TEXT, pick N I, toggle N, row N I, answer BUTTON, back, menu, outside, show, quit.";
             }
         }
 

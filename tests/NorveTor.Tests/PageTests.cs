@@ -198,7 +198,8 @@ namespace NorveTor.Tests
             DeviceRepository.InsertAllItems(new[] { new Marque { Id = "7", Nom = "Marque Liste" } }).Wait();
             DeviceRepository.InsertAllItems(new[] { new Conduit { Id = "701", IdMarque = "7", Modele = "Tubage", Type = (int)Conduit.TypeConduit.Tubage } }).Wait();
             DeviceRepository.InsertAllItems(new[] { new Caracteristique { Id = "702", IdProduit = "701", Di = "150" } }).Wait();
-            var router = new PageRouter { Session = new ProjectReport { Dossier = new DossierClient("B2", "75001", "Paris", DossierClient.EnumPays.FRANCE) } };
+            MainApp.GetInstance().clientState = new ProjectReport { Dossier = new DossierClient("B2", "75001", "Paris", DossierClient.EnumPays.FRANCE) };
+            var router = new PageRouter { Session = MainApp.GetInstance().clientState };
             router.Session.SetField((RecordState)ConstantProvider.c(195), (FieldFlags)ConstantProvider.c(1), "Ma Marque");
             var page = new MarqueListPage(router, new StateTracker(S(171)), Question(router, 171), new List<FormFactory.Question>()) { IsPlatformEnabled = true };
             MessagingCenter.Unsubscribe<Page, AlertArguments>(database, Page.AlertSignalName);
@@ -221,6 +222,45 @@ namespace NorveTor.Tests
             {
                 MessagingCenter.Subscribe<Page, AlertArguments>(database, Page.AlertSignalName, (sender, alert) => alert.SetResult(false));
             }
+        }
+
+        /// <summary>
+        /// Supprimer on the Client page of the open file, which ServicesPage makes with a copy of
+        /// it: the file's own record is deactivated, for the next synchronisation, and the
+        /// customer files no longer hold it, as their list or as the last file.
+        /// </summary>
+        [Fact]
+        public void DeletingTheOpenFileFromItsClientPageTakesItOffTheCustomerFiles()
+        {
+            using var shown = new Shown();
+            var dossier = new DossierClient("D" + Guid.NewGuid().ToString("N"), "75001", "Paris", DossierClient.EnumPays.FRANCE);
+            dossier.save(true);
+            MainApp.GetInstance().clientState.ApplyResponses(dossier, false);
+            var page = new DossierClientCreationPage(new DossierClient(dossier, false), readOnly: true);
+            shown.Show(page);
+
+            page.OnDelete(null, null);
+            Shown.Settle();
+
+            DossierClient stored = Init_App.databaseConfig.getDossierClient(dossier.Id);
+            Assert.True(stored.Inactif && stored.ASynchroniser);
+            Assert.DoesNotContain(Shown.Wait(Init_App.databaseConfig.getDossiersClientsAsync()), d => d.IdentifiantManuel == dossier.IdentifiantManuel);
+            Assert.Null(MainApp.GetCurrentDossierClient());
+            Assert.Equal(0, MainApp.GetInstance().selectedDossierId);
+        }
+
+        [Fact]
+        public void TheProfileTutorialGoesOnWithNoFileOpen()
+        {
+            using var shown = new Shown();
+            MainApp.GetInstance().clientState = new ProjectReport();
+            var page = new TutorialPage(EState.settings);
+            shown.Show(page);
+
+            ((IButtonController)page.FindByName<Button>("MyButtonClosePopup")).SendClicked();
+            Shown.Settle();
+
+            Assert.NotSame(page, MainApp.GetInstance().MainPage.Navigation.NavigationStack.Last());
         }
 
         [Fact]

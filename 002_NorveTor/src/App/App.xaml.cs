@@ -233,6 +233,18 @@ namespace App
         }
 
         /// <summary>
+        /// The open file's services menu, as RunOnMainThread shows it; with no file open yet, the
+        /// customer files instead.
+        /// </summary>
+        public void ShowSettings(Action postActionOnMainThreaded = null)
+        {
+            if (GetCurrentDossierClient() == null)
+                AccountHelper.NavigateToStartPage();
+            else
+                RunOnMainThread(postActionOnMainThreaded);
+        }
+
+        /// <summary>
         /// Only the keys ConfigText21 to ConfigText28 are removed; the account entry itself is kept
         /// and saved back.
         /// </summary>

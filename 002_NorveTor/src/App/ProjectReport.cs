@@ -94,6 +94,9 @@ namespace App
         public void DeleteDossier(DossierClient aDossier)
         {
             aDossier.setInactif();
+            // Nor is it the selected file any more, which the customer files would reopen.
+            if (aDossier.Id == MainApp.GetInstance().selectedDossierId)
+                MainApp.GetInstance().SetCurrentDossier(0);
             ReleaseDossier(aDossier);
         }
 

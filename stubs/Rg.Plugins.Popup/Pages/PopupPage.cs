@@ -14,5 +14,15 @@ namespace Rg.Plugins.Popup.Pages
         {
             return true;
         }
+
+        /// <summary>
+        /// A tap on the background around the content: the popup closes when OnBackgroundClicked
+        /// says so.
+        /// </summary>
+        public void SendBackgroundClick()
+        {
+            if (OnBackgroundClicked())
+                Navigation.PopModalAsync();
+        }
     }
 }

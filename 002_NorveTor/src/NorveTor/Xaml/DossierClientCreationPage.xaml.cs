@@ -554,8 +554,13 @@ namespace NorveTor.Xaml
 		}
 
 		public void OnDelete(object sender, System.EventArgs args) {
-			MainApp.GetInstance().clientState.DeleteDossier(dossierClient);
-			MainApp.GetInstance().RunOnMainThread(null);
+			// The read-only page of the open file holds a copy of it (ServicesPage.Menu_Clients),
+			// so the open file's own record is deactivated, as OnSave saves into it; a file never
+			// saved has no record to deactivate. Either way the customer files come next.
+			DossierClient dossier = readOnly ? MainApp.GetInstance().clientState.Dossier : dossierClient;
+			if (dossier != null && dossier.Id != 0)
+				MainApp.GetInstance().clientState.DeleteDossier(dossier);
+			AccountHelper.NavigateToStartPage();
 		}
 
         private void TapGestureRecognizer_OnEmailChangeText(object sender, TextChangedEventArgs e)

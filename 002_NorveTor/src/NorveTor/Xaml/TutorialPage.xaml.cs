@@ -69,7 +69,7 @@ namespace NorveTor.Xaml
 						break;
 
 					case Internal.EState.settings:
-						MyButtonClosePopup.Clicked += (object sender, EventArgs e) => MainApp.GetInstance().RunOnMainThread(null);
+						MyButtonClosePopup.Clicked += (object sender, EventArgs e) => MainApp.GetInstance().ShowSettings(null);
 						break;
 
 					case Internal.EState.welcomeNow:
