@@ -34,12 +34,6 @@ namespace App
         }
 
         /// <summary>
-        /// Each rule reads the record of the question whose state it answers (the builder of that
-        /// state sets it as Kind). The stage groups are InstallStepHandler's states: this class
-        /// holds their gates, StepBase their rules. Start reads the markers it checks itself, so
-        /// it answers each of them.
-        /// </summary>
-        /// <summary>
         /// Closes the chapter on firstChoice when the question of record was answered with its
         /// first choice c(2), else on otherChoice.
         /// </summary>
@@ -48,6 +42,12 @@ namespace App
             tracker.AddState(this.Session.HasFieldKind(record, (FieldFlags)ConstantProvider.c(2)) ? firstChoice : otherChoice);
         }
 
+        /// <summary>
+        /// Each rule reads the record of the question whose state it answers (the builder of that
+        /// state sets it as Kind). The stage groups are InstallStepHandler's states: this class
+        /// holds their gates, StepBase their rules. Start reads the markers it checks itself, so
+        /// it answers each of them.
+        /// </summary>
         protected override List<Rule> BuildRules()
         {
             return new List<Rule>
