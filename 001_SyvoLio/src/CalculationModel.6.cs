@@ -431,6 +431,8 @@ internal partial class CalculationModel
                 Channels[index].Parameters[parameterIndex].Scales[2] = Channels[index].Parameters[parameterIndex].Scales[1];
                 index++;
             }
+            values[3] = values[2];
+            values[2] = values[1];
             position = 1;
         }
         else if (value == values[1])
@@ -448,6 +450,7 @@ internal partial class CalculationModel
                 Channels[index].Parameters[parameterIndex].Scales[3] = Channels[index].Parameters[parameterIndex].Scales[2];
                 index += 1;
             }
+            values[3] = values[2];
             position = 2;
         }
         else if (value == values[2])
