@@ -34,7 +34,7 @@ partial class CalculationModel {
 	}
 
 	/// <summary>
-	/// Types 1 to 6 and 12 to 14 grow with the log of velocity above a threshold, with velocity
+	/// Types 1 to 6 and 12 to 14 grow with the base-10 log of velocity above a threshold, with velocity
 	/// capped at 2000 or 1000. Other types use base / (1 - slope * log v) up to 100 and then a
 	/// constant. Direction 1 selects the higher set.
 	/// </summary>
@@ -51,7 +51,7 @@ partial class CalculationModel {
 			case 4:
 			case 5:
 			case 6:
-				if (velocity <= 100)
+				if (velocity <= 1000)
 				{
 					result = 9.5;
 				}
@@ -61,7 +61,7 @@ partial class CalculationModel {
 					{
 						velocity = 2000;
 					}
-					result = 1.4 + 2.7 * this.Log(velocity);
+					result = 1.4 + 2.7 * Math.Log10(velocity);
 				}
 				break;
 			case 12:
@@ -77,7 +77,7 @@ partial class CalculationModel {
 					{
 						velocity = 1000;
 					}
-					result = 6 + 2 * this.Log(velocity);
+					result = 6 + 2 * Math.Log10(velocity);
 				}
 				break;
 			default:
@@ -117,7 +117,7 @@ partial class CalculationModel {
 				if (velocity <= 100)
 				{
 					// Velocity at or below zero makes the log undefined here.
-					result = baseValue / (1 - slope * this.Log(velocity));
+					result = baseValue / (1 - slope * Math.Log10(velocity));
 				}
 				else
 				{

@@ -75,6 +75,20 @@ public class FlueCalculationTests
         Assert.Equal(0.038, rough, 3);
     }
 
+    // A heat transfer coefficient has no jump at the velocities where its constant and its
+    // base-10 log formula meet (types 1 to 6 at 1000, so none at 100 either).
+    [Theory]
+    [InlineData(1, 100)]
+    [InlineData(7, 100)]
+    [InlineData(12, 10)]
+    public void HeatTransferCoefficientHasNoJumpAtItsThreshold(int surfaceType, double threshold)
+    {
+        var model = new CalculationModel(new XElement("s23958"));
+        double below = model.EvaluateCoefficient(surfaceType, threshold, 1);
+        double above = model.EvaluateCoefficient(surfaceType, threshold * 1.001, 1);
+        Assert.Equal(below, above, 1);
+    }
+
     [Fact]
     public void DraughtCheckFailsWhenTheChimneyIsTooShort()
     {
