@@ -114,9 +114,9 @@ class ConversionHelper
         Object converted;
         try
         {
-            // Convert.ChangeType targets typeof(T), not the unwrapped type. Any conversion failure
+            // Convert.ChangeType targets the unwrapped type. Any conversion failure
             // yields defaultValue.
-            converted = Convert.ChangeType(value, typeof(T));
+            converted = Convert.ChangeType(value, targetType);
         }
         catch (Exception)
         {
