@@ -30,9 +30,10 @@ namespace NorveTor.Tests
         }
 
         [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void WithASavedLoginTheAppOpensOnTheCustomerFilesOnlyWhileTheSubscriptionRuns(bool subscribed)
+        [InlineData(true, true)]
+        [InlineData(false, true)]
+        [InlineData(true, false)]
+        public void WithASavedLoginTheAppOpensOnTheCustomerFilesOnlyWhileTheSubscriptionRunsAndItsUserIsKnown(bool subscribed, bool userKept)
         {
             using var shown = new Shown();
             var page = new MyContentPage();
@@ -52,10 +53,13 @@ namespace NorveTor.Tests
                 company.dthExpiration = DateTime.Today.AddDays(1);
                 SqliteDatabase.Connection.Update(company);
             }
+            // A user row missing from the local database sends the fitter to sign in again.
+            if (!userKept)
+                SqliteDatabase.Connection.Execute("delete from User where email = ?", login + "@exemple.fr");
 
             new MainActivity().PerformCreate(new Bundle());
 
-            Assert.IsType(subscribed ? typeof(DossierClientChoixPage) : typeof(LoginPage), Root());
+            Assert.IsType(subscribed && userKept ? typeof(DossierClientChoixPage) : typeof(LoginPage), Root());
         }
 
         [Fact]

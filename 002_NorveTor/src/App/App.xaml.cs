@@ -91,6 +91,7 @@ namespace App
                 }
                 catch (Exception)
                 {
+                    storedToken = null;
                     // This call is not awaited, so construction carries on while the saved
                     // properties are still being written.
                     LogoutAsync();
@@ -142,11 +143,12 @@ namespace App
                             catch (Exception)
                             {
                                 // A missing user or company row makes IsSessionValid throw; this
-                                // message is then passed on, but isSessionValid stays false, so
-                                // the throw alone does not redirect to the login page.
+                                // message is then passed on, and isSessionValid is set to true, so
+                                // the throw redirects to the login page.
                                 noAutoSyncMessage = StringResources.a(177918);
+                                isSessionValid = true;
                             }
-                            if (isSessionValid)
+                            if (isSessionValid && noAutoSyncMessage == null)
                                 noAutoSyncMessage = StringResources.a(177673);
                         }
                     }
@@ -202,12 +204,11 @@ namespace App
                     MainPage.Navigation.RemovePage(MainPage.Navigation.NavigationStack[i]);
                 }
                 MainPage.Navigation.InsertPageBefore(new ServicesPage(), MainPage.Navigation.NavigationStack[MainPage.Navigation.NavigationStack.Count - 1]);
-                // The continuation runs on a thread-pool thread, not the UI thread, whatever the
-                // parameter name suggests.
+                // The continuation hands the action back to the UI thread.
                 MainPage.Navigation.PopAsync(false).ContinueWith(r =>
                 {
                     if (postActionOnMainThreaded != null)
-                        postActionOnMainThreaded();
+                        Device.BeginInvokeOnMainThread(postActionOnMainThreaded);
                 });
                 return;
             }
@@ -223,7 +224,7 @@ namespace App
             SetMainPage(new DossierClientChoixPage());
             MainPage.Navigation.PushAsync(new ServicesPage()).ContinueWith(r => {
                 if (postActionOnMainThreaded != null)
-                    postActionOnMainThreaded();
+                    Device.BeginInvokeOnMainThread(postActionOnMainThreaded);
             });
         }
 
