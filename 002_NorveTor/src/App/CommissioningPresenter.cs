@@ -136,10 +136,18 @@ namespace App
 			// agree.
 			int failures = CountFailures(FlowOutputs, 0);
 
+			// A maximum-draught row is hidden when the first option is active, so its failure
+			// is not counted either.
+			if (FlowOutputs != null && IsActive(FlowInputs.GetFirstOption()) && PzMaxFails(FlowOutputs))
+				failures--;
+
 			if (report.HasFieldKind(RecordState.FlowLine, FieldFlags.Write))
 				failures += CountFailures(FlowOutputs, 1);
 
 			failures += CountFailures(ReturnOutputs, 0);
+
+			if (ReturnOutputs != null && IsActive(ReturnInputs.GetFirstOption()) && PzMaxFails(ReturnOutputs))
+				failures--;
 
 			if (report.HasFieldKind(RecordState.ReturnLine, FieldFlags.Write))
 				failures += CountFailures(ReturnOutputs, 1);
@@ -147,7 +155,20 @@ namespace App
 			// The boiler has only the nominal condition, so index 1 is never read for it.
 			failures += CountFailures(BoilerOutputs, 0);
 
+			// The boiler never shows its maximum-draught row.
+			if (PzMaxFails(BoilerOutputs))
+				failures--;
+
 			return failures;
+		}
+
+		private static bool PzMaxFails(Projet_Sorties sorties)
+		{
+			if (sorties == null)
+				return false;
+
+			string margin = sorties.Respect_Normes.Conditions[0].PZemax_PZmax;
+			return margin != null && !(Helpers.ParseFloatOrDefault(margin) >= 0);
 		}
 
 		private static int CountFailures(Projet_Sorties sorties, int index)
