@@ -207,22 +207,26 @@ namespace NorveTor.Tests
         }
 
         /// <summary>
-        /// The first access answer closes chapter 5: the summary, then its results page with the
-        /// text of the state it closed on.
+        /// The first access answer, or the answer of the section question c(24) with no reading
+        /// recorded, closes chapter 5: the summary, then its results page with the text of the
+        /// state it closed on.
         /// </summary>
-        [Fact]
-        public void Chapter5GoesFromItsSummaryToItsResultsPageWithItsText()
+        [Theory]
+        [InlineData(551, 376)]
+        [InlineData(24, 471)]
+        public void Chapter5GoesFromItsSummaryToItsResultsPageWithItsText(int asked, int record)
         {
             var step = new FlowStateMachine { Session = new ProjectReport() };
-            StepWalk.Answer(step.Session, 376, 2);
-            StateTracker closed = step.ResolveNext(new StateTracker(StepWalk.S(551)));
+            StepWalk.Answer(step.Session, record, 2);
+            StateTracker closed = step.ResolveNext(new StateTracker(StepWalk.S(asked)));
             var summary = new NorveTor.Xaml.RecapPage(step, closed, new List<FormFactory.Question>());
             var navigation = new Xamarin.Forms.NavigationPage(summary);
 
             QuestionFlow.ShowNextPage(summary, step, closed, null, null, true);
 
             var page = Assert.IsType<NorveTor.Xaml.AnswersPageChap5>(navigation.CurrentPage);
-            Assert.Equal(ForecastTextBuilder.CreateSummary(step.Session).Title, Xamarin.Forms.NameScopeExtensions.FindByName<Xamarin.Forms.Label>(page, "LabelMain").Text);
+            var text = asked == 24 ? ForecastTextBuilder.BuildTextReport(step.Session) : ForecastTextBuilder.CreateSummary(step.Session);
+            Assert.Equal(text.Title, Xamarin.Forms.NameScopeExtensions.FindByName<Xamarin.Forms.Label>(page, "LabelMain").Text);
         }
 
         /// <summary>

@@ -296,9 +296,14 @@ namespace App
             arguments[ConstantProvider.c(3)] = report.State.GetDetailText();
             arguments[ConstantProvider.c(4)] = title;
             string subtitle = string.Format(format, arguments);
-            // Code is parsed from the display value, so each case's value text must be an integer
-            // string; when no case matches, value stays empty and int.Parse throws.
-            return new ForecastText(int.Parse(value), title, subtitle, title);
+            // Code is parsed from the display value; when it is not an integer string (for
+            // example empty because no case matched) the placeholder code is used.
+            int code;
+            if (!int.TryParse(value, out code))
+            {
+                code = ConstantProvider.c(1);
+            }
+            return new ForecastText(code, title, subtitle, title);
         }
         public static ForecastText BuildWindReport(ProjectReport report)
         {
