@@ -184,12 +184,12 @@ namespace App
         }
 
         /// <summary>
-        /// Both public variants pass withAnswers as false and withSkip as false. The questionnaire
-        /// they build therefore has an empty Choices array, and they differ only in State.
+        /// The Yes variant passes withAnswers as true and the No variant passes it as false; both
+        /// pass withSkip as false. The No questionnaire therefore has an empty Choices array.
         /// </summary>
         public static Question CreateQuestionnaireYes(Session session)
         {
-            return CreateQuestionnaire((EState)ConstantProvider.Get(467), false, session);
+            return CreateQuestionnaire((EState)ConstantProvider.Get(467), true, session);
         }
 
         public static Question CreateQuestionnaireNo(Session session)
