@@ -1277,11 +1277,10 @@ namespace App
             foreach (var lQuestion in aQuestions)
             {
                 var lKind = lQuestion.Kind;
-                // The first question with kind 0 ends the whole fill, and every question after it
-                // is ignored.
+                // Questions with kind 0 are not recorded, so they are skipped.
                 if ((int)lKind == 0)
                 {
-                    return;
+                    continue;
                 }
 
                 var lAnswer = GetState(lKind);
