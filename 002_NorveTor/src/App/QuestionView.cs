@@ -2401,7 +2401,7 @@ namespace App
                     // are ignored.
                     return this.choiceList.ItemsSource.OfType<FormFactory.Choix>().Count();
                 default:
-                    return this.optionPicker.Items.Count;
+                    return this.optionPicker?.Items.Count ?? this.questionData.Choices.Length;
             }
         }
 
