@@ -63,10 +63,12 @@ namespace App
 
         public bool MatchesSequence(params EState[] states)
         {
-            // If states is longer than stateList this throws ArgumentOutOfRangeException;
-            // MatchesExactly returns false instead.
+            // If states is longer than stateList this returns false, as MatchesExactly does.
             for (int i = 0; i < states.Length; i++)
             {
+                if (i >= stateList.Count)
+                    return false;
+
                 if (stateList[i] != states[i])
                 {
                     return false;
