@@ -50,9 +50,9 @@ namespace NorveTor.Xaml
                         MyButtonClosePopup.Clicked += (object sender, EventArgs e) =>
                         {
                             // Index of the page under this one is taken before popping, because
-                            // PopAsync shrinks the stack. With four pages, count is 3 and the
-                            // entry at index 3 is removed once the pop has finished.
-                            var count = Navigation.NavigationStack.Count - 1;
+                            // PopAsync shrinks the stack. With four pages, count is 2 and the
+                            // entry at index 2 is removed once the pop has finished.
+                            var count = Navigation.NavigationStack.Count - 2;
                             Navigation.PopAsync();
                             Navigation.RemovePage(Navigation.NavigationStack[count]);
                         };
