@@ -16,13 +16,13 @@ namespace App
         /// </summary>
         public static Question CreateReviewStep(ProjectReport report)
         {
-            var string_0 = report.GetFieldText((RecordState)ConstantProvider.c(57));
-            var string_1 = report.GetFieldText((RecordState)ConstantProvider.c(250));
+            var firstText = report.GetFieldText((RecordState)ConstantProvider.c(57));
+            var secondText = report.GetFieldText((RecordState)ConstantProvider.c(250));
             return new Question
             {
                 State = (EState)ConstantProvider.c(381),
                 Kind = (RecordState)ConstantProvider.c(290),
-                Text = string.Format(StringResources.a(30897), string_0, string_1),
+                Text = string.Format(StringResources.a(30897), firstText, secondText),
                 Note = StringResources.a(43918),
                 Choices = new Choix[]
                 {
@@ -44,18 +44,18 @@ namespace App
         }
 
         /// <summary>
-        /// Builds a confirmation screen from one stored field text and the d member of another
-        /// field's state. If that state lookup returns null, reading .d throws.
+        /// Builds a confirmation screen from one stored field text and the third text of another
+        /// field's answer.
         /// </summary>
         public static Question CreateConfirmStep(ProjectReport report)
         {
-            string string_0 = report.GetFieldText((RecordState)ConstantProvider.c(308));
-            var formScreen_0 = report.GetState((RecordState)ConstantProvider.c(9));
+            string fieldText = report.GetFieldText((RecordState)ConstantProvider.c(308));
+            var answer = report.GetState((RecordState)ConstantProvider.c(9));
             return new Question
             {
                 State = (EState)ConstantProvider.c(188),
                 Kind = (RecordState)ConstantProvider.c(81),
-                Text = string.Format(StringResources.a(43956), string_0, formScreen_0.ThirdText),
+                Text = string.Format(StringResources.a(43956), fieldText, answer.ThirdText),
                 Note = StringResources.a(47316),
                 Choices = new Choix[]
                 {
@@ -98,7 +98,7 @@ namespace App
         /// </summary>
         static Question CreateInfoStep(EState state, RecordState kind, string subject, string noteSuffix)
         {
-            var formScreen_0 = new Question
+            return new Question
             {
                 State = state,
                 Text = string.Format(StringResources.a(43162), subject),
@@ -111,7 +111,6 @@ namespace App
                     },
                 Layout = (ItemKind)ConstantProvider.c(0),
             };
-            return formScreen_0;
         }
 
         public static Question CreateDefaultInfoStep()
@@ -146,8 +145,7 @@ namespace App
 
         public static Question CreateNamedFieldStep(ProjectReport report)
         {
-            var string_0 = report.GetFieldText((RecordState)ConstantProvider.c(57));
-            return CreateFieldStep((EState)ConstantProvider.c(383), (RecordState)ConstantProvider.c(70), string.Format(StringResources.a(42602), string_0), StringResources.a(17112));
+            return CreateFieldStep((EState)ConstantProvider.c(383), (RecordState)ConstantProvider.c(70), string.Format(StringResources.a(42602), report.GetFieldText((RecordState)ConstantProvider.c(57))), StringResources.a(17112));
         }
 
         public static Question CreateNamedInfoStep()
@@ -162,8 +160,7 @@ namespace App
 
         public static Question CreateAddressFieldStep(ProjectReport report)
         {
-            var string_0 = report.GetFieldText((RecordState)ConstantProvider.c(250));
-            return CreateFieldStep((EState)ConstantProvider.c(387), (RecordState)ConstantProvider.c(361), string.Format(StringResources.a(42547), string_0), StringResources.a(17100));
+            return CreateFieldStep((EState)ConstantProvider.c(387), (RecordState)ConstantProvider.c(361), string.Format(StringResources.a(42547), report.GetFieldText((RecordState)ConstantProvider.c(250))), StringResources.a(17100));
         }
 
         public static Question CreateAddressInfoStep()
@@ -178,19 +175,19 @@ namespace App
 
         public static Question CreateLabeledStep()
         {
-            var formScreen_0 = CreateFormWithNote((EState)ConstantProvider.c(168), (RecordState)ConstantProvider.c(407), StringResources.a(43002), StringResources.a(42942), BuildTutorialChoices(true), null);
+            var question = CreateFormWithNote((EState)ConstantProvider.c(168), (RecordState)ConstantProvider.c(407), StringResources.a(43002), StringResources.a(42942), BuildTutorialChoices(true), null);
             // The label is set on the last choice. This relies on BuildTutorialChoices(true)
             // returning at least one choice; an empty array would cause an index error here.
-            formScreen_0.Choices[formScreen_0.Choices.Length - 1].labelPDF = StringResources.a(45046);
-            return formScreen_0;
+            question.Choices[question.Choices.Length - 1].labelPDF = StringResources.a(45046);
+            return question;
         }
 
         public static Question CreateLabeledStepB()
         {
-            var formScreen_0 = CreateFormWithNote((EState)ConstantProvider.c(169), (RecordState)ConstantProvider.c(412), StringResources.a(42913), StringResources.a(42852), BuildTutorialChoices(true), null);
+            var question = CreateFormWithNote((EState)ConstantProvider.c(169), (RecordState)ConstantProvider.c(412), StringResources.a(42913), StringResources.a(42852), BuildTutorialChoices(true), null);
             // As in CreateLabeledStep, this relies on the tutorial choices not being empty.
-            formScreen_0.Choices[formScreen_0.Choices.Length - 1].labelPDF = StringResources.a(45046);
-            return formScreen_0;
+            question.Choices[question.Choices.Length - 1].labelPDF = StringResources.a(45046);
+            return question;
         }
 
         public static Question CreateToggleStep()
@@ -214,8 +211,7 @@ namespace App
         /// </summary>
         public static Question CreateLinkedStep(ProjectReport report)
         {
-            var string_0 = report.GetFieldPairLabel((RecordState)ConstantProvider.c(341), (RecordState)ConstantProvider.c(339));
-            return BuildFormWithChoices((EState)ConstantProvider.c(414), (RecordState)ConstantProvider.c(338), StringResources.a(30164), string_0, StringResources.a(42120));
+            return BuildFormWithChoices((EState)ConstantProvider.c(414), (RecordState)ConstantProvider.c(338), StringResources.a(30164), report.GetFieldPairLabel((RecordState)ConstantProvider.c(341), (RecordState)ConstantProvider.c(339)), StringResources.a(42120));
         }
 
         public static Question CreateSimpleStep()
@@ -230,14 +226,12 @@ namespace App
 
         public static Question CreateCountStep(ProjectReport report)
         {
-            var string_0 = report.GetFieldText((RecordState)ConstantProvider.c(57));
-            return BuildOptionsPrompt((EState)ConstantProvider.c(156), (RecordState)ConstantProvider.c(187), string.Format(StringResources.a(41994), string_0), StringResources.a(15446), StringResources.a(43973), true);
+            return BuildOptionsPrompt((EState)ConstantProvider.c(156), (RecordState)ConstantProvider.c(187), string.Format(StringResources.a(41994), report.GetFieldText((RecordState)ConstantProvider.c(57))), StringResources.a(15446), StringResources.a(43973), true);
         }
 
         public static Question CreateCountStepB(ProjectReport report)
         {
-            var string_0 = report.GetFieldText((RecordState)ConstantProvider.c(250));
-            return BuildOptionsPrompt((EState)ConstantProvider.c(157), (RecordState)ConstantProvider.c(387), string.Format(StringResources.a(42441), string_0), StringResources.a(15446), StringResources.a(42383), true);
+            return BuildOptionsPrompt((EState)ConstantProvider.c(157), (RecordState)ConstantProvider.c(387), string.Format(StringResources.a(42441), report.GetFieldText((RecordState)ConstantProvider.c(250))), StringResources.a(15446), StringResources.a(42383), true);
         }
 
         public static Question CreateCountStepC()
@@ -250,8 +244,7 @@ namespace App
         /// </summary>
         public static Question CreateNamedLinkStep(ProjectReport report)
         {
-            var string_0 = report.GetFieldPairLabel((RecordState)ConstantProvider.c(388), (RecordState)ConstantProvider.c(387));
-            return BuildFormWithChoices((EState)ConstantProvider.c(427), (RecordState)ConstantProvider.c(390), StringResources.a(16966), string_0, StringResources.a(42383));
+            return BuildFormWithChoices((EState)ConstantProvider.c(427), (RecordState)ConstantProvider.c(390), StringResources.a(16966), report.GetFieldPairLabel((RecordState)ConstantProvider.c(388), (RecordState)ConstantProvider.c(387)), StringResources.a(42383));
         }
 
         public static Question CreateSimpleStepC()
@@ -266,14 +259,12 @@ namespace App
 
         public static Question CreateProfileStep(Session session)
         {
-            var string_0 = string.Format(StringResources.a(42297), session.GetDetailText());
-            return CreatePromptPage((EState)ConstantProvider.c(160), (RecordState)ConstantProvider.c(102), StringResources.a(41981), StringResources.a(17112), string_0);
+            return CreatePromptPage((EState)ConstantProvider.c(160), (RecordState)ConstantProvider.c(102), StringResources.a(41981), StringResources.a(17112), string.Format(StringResources.a(42297), session.GetDetailText()));
         }
 
         public static Question CreateProfileStepB()
         {
-            var string_0 = StringResources.a(41957);
-            return CreatePromptPage((EState)ConstantProvider.c(161), (RecordState)ConstantProvider.c(413), StringResources.a(41813), StringResources.a(17100), string_0);
+            return CreatePromptPage((EState)ConstantProvider.c(161), (RecordState)ConstantProvider.c(413), StringResources.a(41813), StringResources.a(17100), StringResources.a(41957));
         }
 
         /// <summary>
@@ -336,8 +327,7 @@ namespace App
         /// </summary>
         public static bool HasRequiredAnswer(ProjectReport report)
         {
-            var bool_0 = report.GetFieldText((RecordState)ConstantProvider.c(185)) == StringResources.a(15446);
-            if (bool_0)
+            if (report.GetFieldText((RecordState)ConstantProvider.c(185)) == StringResources.a(15446))
             {
                 if (report.HasFieldKind((RecordState)ConstantProvider.c(391), (FieldFlags)ConstantProvider.c(2)))
                 {
@@ -371,8 +361,7 @@ namespace App
         /// </summary>
         public static bool IsOptionalAnswer(ProjectReport report)
         {
-            var bool_0 = report.GetFieldText((RecordState)ConstantProvider.c(384)) == StringResources.a(15446);
-            if (bool_0)
+            if (report.GetFieldText((RecordState)ConstantProvider.c(384)) == StringResources.a(15446))
             {
                 if (report.HasFieldKind((RecordState)ConstantProvider.c(392), (FieldFlags)ConstantProvider.c(2)))
                 {
@@ -500,20 +489,18 @@ namespace App
 
         public static Question CreateWarningStep()
         {
-            var string_1 = StringResources.a(40536);
             // The four flags passed to CreateOptionalSection are the only difference between this
             // screen and CreateWarningStepB, which passes false for the first two.
-            var formScreen_1 = CreateOptionalSection((EState)ConstantProvider.c(176), string_1, true, true, true, true);
-            formScreen_1.Hint = StringResources.a(40571);
-            return formScreen_1;
+            var question = CreateOptionalSection((EState)ConstantProvider.c(176), StringResources.a(40536), true, true, true, true);
+            question.Hint = StringResources.a(40571);
+            return question;
         }
 
         public static Question CreateWarningStepB()
         {
-            var string_1 = StringResources.a(40536);
-            var formScreen_1 = CreateOptionalSection((EState)ConstantProvider.c(177), string_1, false, false, true, true);
-            formScreen_1.Hint = StringResources.a(40571);
-            return formScreen_1;
+            var question = CreateOptionalSection((EState)ConstantProvider.c(177), StringResources.a(40536), false, false, true, true);
+            question.Hint = StringResources.a(40571);
+            return question;
         }
 
         public static Question CreateProfileSummaryStep(Session session)
@@ -523,12 +510,12 @@ namespace App
 
         public static Question CreateProfileSummaryStepB(Session session)
         {
-            var formScreen_1 = BuildSummaryPage(session, (EState)ConstantProvider.c(179), StringResources.a(40449), false);
+            var question = BuildSummaryPage(session, (EState)ConstantProvider.c(179), StringResources.a(40449), false);
             // Index 1 assumes the summary page built with false has at least two choices. If
             // BuildSummaryPage changes its choice count, this line fails or renames the wrong
             // choice.
-            formScreen_1.Choices[1].title = StringResources.a(40495);
-            return formScreen_1;
+            question.Choices[1].title = StringResources.a(40495);
+            return question;
         }
     }
 }
