@@ -519,8 +519,9 @@ namespace App
     }
 
     /// <summary>
-    /// The question echoes the field recorded by the close step. If that step was skipped, the text
-    /// shows whatever GetFieldText returns for an unanswered field.
+    /// The question echoes field c(308), which the prompt of state c(312) records and the prompts
+    /// beside it (CreateSurveyPrompt, CreateConfirmStep) echo too. If that prompt was skipped, the
+    /// text shows whatever GetFieldText returns for an unanswered field.
     /// </summary>
     public static Question CreateFallbackState(ProjectReport report)
     {
