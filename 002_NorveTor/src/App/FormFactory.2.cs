@@ -16,7 +16,7 @@ namespace App
             Text = text,
             Hint = StringResources.Get(29868),
             Note = string.Format(StringResources.Get(29810), note),
-            Layout = (ItemKind)2,
+            Layout = ItemKind.listenumerique,
             Choices = new Choix[2]
             {
                 new Choix
@@ -54,7 +54,7 @@ namespace App
             Kind = (RecordState)ConstantProvider.GetInt(268),
             Text = StringResources.Get(30094),
             Note = StringResources.Get(30125),
-            Layout = (ItemKind)2,
+            Layout = ItemKind.listenumerique,
             Choices = new Choix[2]
             {
                 new Choix { ChoiceId = (FieldFlags)1, title = StringResources.Get(30043), answerText = StringResources.Get(30043) },
@@ -143,7 +143,7 @@ namespace App
                 Kind = kind,
                 Text = text,
                 Note = note,
-                Layout = (ItemKind)2,
+                Layout = ItemKind.listenumerique,
                 Choices = choices.ToArray()
             };
         }
@@ -162,7 +162,7 @@ namespace App
             Text = StringResources.Get(28828),
             Hint = StringResources.Get(28870),
             Note = StringResources.Get(28736),
-            Layout = (ItemKind)0,
+            Layout = ItemKind.multipleChoix,
             Choices = new Choix[2]
             {
                 new Choix
@@ -197,7 +197,7 @@ namespace App
             Kind = (RecordState)ConstantProvider.GetInt(77),
             Text = StringResources.Get(28686),
             Note = StringResources.Get(28716),
-            Layout = (ItemKind)2,
+            Layout = ItemKind.listenumerique,
             Choices = new Choix[2]
             {
                 new Choix { ChoiceId = (FieldFlags)1, title = StringResources.Get(28788), answerText = StringResources.Get(28788) },
@@ -216,7 +216,7 @@ namespace App
             Text = text,
             Hint = StringResources.Get(29058),
             Note = note,
-            Layout = (ItemKind)2,
+            Layout = ItemKind.listenumerique,
             Choices = new Choix[2]
             {
                 new Choix
@@ -288,7 +288,7 @@ namespace App
             Kind = kind,
             Text = text,
             Note = noteSuffix,
-            Layout = (ItemKind)2,
+            Layout = ItemKind.listenumerique,
             Choices = new Choix[2]
             {
                 new Choix { ChoiceId = (FieldFlags)1, title = StringResources.Get(29745), fields = new ChoiceField[1] { (ChoiceField)1 }, answerText = StringResources.Get(31505) },
@@ -324,7 +324,7 @@ namespace App
             Kind = kind,
             Hint = hint,
             Note = noteSuffix,
-            Layout = (ItemKind)2,
+            Layout = ItemKind.listenumerique,
             Choices = new Choix[2]
             {
                 new Choix { ChoiceId = (FieldFlags)1, title = StringResources.Get(70523), answerText = StringResources.Get(81710) },
@@ -341,7 +341,7 @@ namespace App
             Kind = kind,
             Hint = hint,
             Note = noteSuffix,
-            Layout = (ItemKind)2,
+            Layout = ItemKind.listenumerique,
             Choices = new Choix[2]
             {
                 new Choix { ChoiceId = (FieldFlags)1, title = StringResources.Get(13081), answerText = StringResources.Get(13081) },
@@ -556,7 +556,7 @@ namespace App
                 Hint = string.Format(StringResources.Get(27041), shortLabel),
                 Note = StringResources.Get(26253) + shortLabel,
                 Choices = choices.ToArray(),
-                Layout = answered ? (ItemKind)2 : (ItemKind)0
+                Layout = answered ? ItemKind.listenumerique : ItemKind.multipleChoix
             };
         }
 
