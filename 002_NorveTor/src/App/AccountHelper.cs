@@ -241,7 +241,7 @@ namespace App
 
             // Argument order is subject, userDetail, address, content. userDetail starts the body
             // and content follows it directly.
-            return string.Format("mailto:{2}?subject={0}&body={1}{3}", (object) subject, (object) userDetail, (object) address, (object) content);
+            return string.Format("mailto:{2}?subject={0}&body={1}{3}", subject, userDetail, address, content);
         }
 
         public static AccountStore GetAccountStore() => AccountStore.Create();

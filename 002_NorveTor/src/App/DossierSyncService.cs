@@ -53,7 +53,7 @@ namespace App
                     DossierClient serverDossier = e.GetContentAs<DossierClient[]>()[0];
                     await page.DisplayAlert(
                         StringResources.Get(179752),
-                        string.Format(StringResources.Get(179744), (object)dossierClient.getDthModifOrCreationLocalString(), (object)serverDossier.getDthModifOrCreationLocalString()),
+                        string.Format(StringResources.Get(179744), dossierClient.getDthModifOrCreationLocalString(), serverDossier.getDthModifOrCreationLocalString()),
                         StringResources.Get(180053),
                         StringResources.Get(180037))
                         .ContinueWith(async answer =>

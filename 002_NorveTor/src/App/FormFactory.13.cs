@@ -84,7 +84,7 @@ namespace App
 			question.Choices = new FormFactory.Choix[]
 			{
 				new FormFactory.Choix { ChoiceId = (FieldFlags)ConstantProvider.c(2), title = StringResources.a(72835) + titleSuffix, answerText = StringResources.a(13081) },
-				new FormFactory.Choix { ChoiceId = (FieldFlags)ConstantProvider.c(3), title = string.Format(StringResources.a(72773), (object)subject) + titleSuffix, answerText = StringResources.a(8150) }
+				new FormFactory.Choix { ChoiceId = (FieldFlags)ConstantProvider.c(3), title = string.Format(StringResources.a(72773), subject) + titleSuffix, answerText = StringResources.a(8150) }
 			};
 			return question;
 		}
@@ -144,9 +144,9 @@ namespace App
 			question.Layout = (FormFactory.ItemKind)ConstantProvider.c(0);
 			question.Choices = new FormFactory.Choix[]
 			{
-				new FormFactory.Choix { ChoiceId = (FieldFlags)ConstantProvider.c(2), title = string.Format(StringResources.a(71974), (object)report.State.GetDetailText()), answerText = StringResources.a(71352) },
-				new FormFactory.Choix { ChoiceId = (FieldFlags)ConstantProvider.c(3), title = string.Format(StringResources.a(71350), (object)report.State.GetDetailText()), answerText = StringResources.a(71617) },
-				new FormFactory.Choix { ChoiceId = (FieldFlags)ConstantProvider.c(5), title = string.Format(StringResources.a(71667), (object)report.State.GetDetailText()), answerText = StringResources.a(71538) }
+				new FormFactory.Choix { ChoiceId = (FieldFlags)ConstantProvider.c(2), title = string.Format(StringResources.a(71974), report.State.GetDetailText()), answerText = StringResources.a(71352) },
+				new FormFactory.Choix { ChoiceId = (FieldFlags)ConstantProvider.c(3), title = string.Format(StringResources.a(71350), report.State.GetDetailText()), answerText = StringResources.a(71617) },
+				new FormFactory.Choix { ChoiceId = (FieldFlags)ConstantProvider.c(5), title = string.Format(StringResources.a(71667), report.State.GetDetailText()), answerText = StringResources.a(71538) }
 			};
 			return question;
 		}
@@ -182,7 +182,7 @@ namespace App
 			question.Kind = (RecordState)ConstantProvider.c(481);
 			// This format string needs placeholders {0} and {1}, filled with the CapitalizeFirst value
 			// of GetSummaryText's result and with Hint's result.
-			question.Text = string.Format(StringResources.a(70378), (object)Helpers.CapitalizeFirst(report.State.GetSummaryText()), (object)report.State.Hint);
+			question.Text = string.Format(StringResources.a(70378), Helpers.CapitalizeFirst(report.State.GetSummaryText()), report.State.Hint);
 			question.Note = StringResources.a(70338);
 			question.Layout = (FormFactory.ItemKind)ConstantProvider.c(0);
 			question.Choices = new FormFactory.Choix[]
@@ -297,9 +297,9 @@ namespace App
 			FormFactory.Question question = new FormFactory.Question();
 			question.State = state;
 			question.Kind = kind;
-			question.Text = string.Format(StringResources.a(69328), (object)Helpers.CapitalizeFirst(report.State.GetLabelText()), (object)subject);
+			question.Text = string.Format(StringResources.a(69328), Helpers.CapitalizeFirst(report.State.GetLabelText()), subject);
 			question.Note = StringResources.a(69340) + noteSuffix;
-			question.Hint = string.Format(StringResources.a(70044), (object)hintValue);
+			question.Hint = string.Format(StringResources.a(70044), hintValue);
 			question.Layout = (FormFactory.ItemKind)ConstantProvider.c(0);
 			question.Choices = new FormFactory.Choix[]
 			{

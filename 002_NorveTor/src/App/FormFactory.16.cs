@@ -82,7 +82,7 @@ namespace App
 			choices[ConstantProvider.c(2)] = new Choix
 			{
 				ChoiceId = (FieldFlags)ConstantProvider.c(3),
-				title = string.Format(StringResources.a(93483), (object)session.GetLabelText()),
+				title = string.Format(StringResources.a(93483), session.GetLabelText()),
 				answerText = StringResources.a(92925),
 				labelPDF = StringResources.a(92903)
 			};
@@ -106,7 +106,7 @@ namespace App
 			question.Note = StringResources.a(93032);
 			question.Layout = (ItemKind)ConstantProvider.c(0);
 			// Two session values fill this text, so the format string may use {0} and {1} only.
-			question.Text = string.Format(StringResources.a(92959), (object)session.GetCaptionText(), (object)session.Hint);
+			question.Text = string.Format(StringResources.a(92959), session.GetCaptionText(), session.Hint);
 			question.Hint = StringResources.a(92370);
 			return question;
 		}
@@ -343,7 +343,7 @@ namespace App
 			// The same name is passed three times, so the format string can use {0}, {1} and {2}
 			// interchangeably. Fewer arguments would make it throw if it references a higher
 			// index.
-			question.Text = string.Format(StringResources.a(91958), (object)name, (object)name, (object)name);
+			question.Text = string.Format(StringResources.a(91958), name, name, name);
 			return question;
 		}
 
@@ -439,7 +439,7 @@ namespace App
 		private static Question BuildMessagePage(EState state, string name)
 		{
 			Question question = new Question();
-			question.Text = string.Format(StringResources.a(90802), (object)name, (object)name);
+			question.Text = string.Format(StringResources.a(90802), name, name);
 			Choix[] choices = new Choix[ConstantProvider.c(3)];
 			choices[ConstantProvider.c(1)] = new Choix
 			{
@@ -513,7 +513,7 @@ namespace App
 				list.Add(new Choix
 				{
 					ChoiceId = (FieldFlags)ConstantProvider.c(5),
-					title = string.Format(StringResources.a(90930), (object)session.GetCaptionText()),
+					title = string.Format(StringResources.a(90930), session.GetCaptionText()),
 					answerText = StringResources.a(90255),
 					labelPDF = StringResources.a(90291)
 				});
@@ -552,7 +552,7 @@ namespace App
 			Question question = new Question();
 			question.Kind = (RecordState)ConstantProvider.c(667);
 			question.State = (EState)ConstantProvider.c(395);
-			question.Text = string.Format(StringResources.a(90575), (object)value);
+			question.Text = string.Format(StringResources.a(90575), value);
 			Choix[] choices = new Choix[ConstantProvider.c(2)];
 			Choix choice = new Choix();
 			ChoiceField[] fields = new ChoiceField[ConstantProvider.c(2)];

@@ -13,7 +13,7 @@ namespace App
 		public static Question CreateSurveyPage(ProjectReport report)
 		{
 			var question = new Question();
-			question.Text = string.Format(StringResources.a(103749), (object)report.GetTotalAreaText());
+			question.Text = string.Format(StringResources.a(103749), report.GetTotalAreaText());
 			Choix[] array = new Choix[ConstantProvider.c(12)];
 			array[ConstantProvider.c(1)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(2), title = StringResources.a(103700), answerText = StringResources.a(71804), allowMultiple = ConstantProvider.c(1) != 0 };
 			array[ConstantProvider.c(2)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(3), title = StringResources.a(103733), answerText = StringResources.a(103122), allowMultiple = ConstantProvider.c(2) != 0 };
@@ -79,7 +79,7 @@ namespace App
 			question.State = (EState)ConstantProvider.c(561);
 			Choix[] array = new Choix[ConstantProvider.c(3)];
 			array[ConstantProvider.c(1)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(3), title = StringResources.a(102044), answerText = StringResources.a(102023), labelPDF = StringResources.a(102077) };
-			array[ConstantProvider.c(2)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(5), title = string.Format(StringResources.a(101973), (object)session.GetCaptionText()), answerText = StringResources.a(90255), labelPDF = string.Format(StringResources.a(101923), (object)session.GetCaptionText()) };
+			array[ConstantProvider.c(2)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(5), title = string.Format(StringResources.a(101973), session.GetCaptionText()), answerText = StringResources.a(90255), labelPDF = string.Format(StringResources.a(101923), session.GetCaptionText()) };
 			question.Choices = array;
 			question.Layout = (ItemKind)ConstantProvider.c(3);
 			question.Note = StringResources.a(102369);
@@ -371,7 +371,7 @@ namespace App
 			question.Layout = (ItemKind)ConstantProvider.c(0);
 			question.State = (EState)ConstantProvider.c(625);
 			Choix[] array = new Choix[ConstantProvider.c(4)];
-			array[ConstantProvider.c(1)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(2), title = string.Format(StringResources.a(100702), (object)name), answerText = StringResources.a(100626) };
+			array[ConstantProvider.c(1)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(2), title = string.Format(StringResources.a(100702), name), answerText = StringResources.a(100626) };
 			array[ConstantProvider.c(2)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(3), title = StringResources.a(100619), answerText = StringResources.a(100044) };
 			array[ConstantProvider.c(3)] = new Choix { ChoiceId = (FieldFlags)ConstantProvider.c(5), title = StringResources.a(100091), answerText = StringResources.a(88154) };
 			question.Choices = array;

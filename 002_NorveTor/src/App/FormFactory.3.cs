@@ -117,7 +117,7 @@ namespace App
         {
             return new Question
             {
-                Hint = string.Format(StringResources.Get(25080), (object)pSession.GetDetailText()),
+                Hint = string.Format(StringResources.Get(25080), pSession.GetDetailText()),
                 Text = StringResources.Get(24208),
                 State = (EState)ConstantProvider.GetInt(140),
                 Kind = (RecordState)ConstantProvider.GetInt(101),
@@ -129,10 +129,10 @@ namespace App
                         // The first choice's title and labelPDF use the same formatted text, so
                         // the screen and the printed report show the same wording for it.
                         ChoiceId = (FieldFlags)ConstantProvider.GetInt(5),
-                        title = string.Format(StringResources.Get(24179), (object)pSession.GetCaptionText()),
-                        Info = string.Format(StringResources.Get(25080), (object)pSession.GetDetailText()),
+                        title = string.Format(StringResources.Get(24179), pSession.GetCaptionText()),
+                        Info = string.Format(StringResources.Get(25080), pSession.GetDetailText()),
                         answerText = StringResources.Get(24520),
-                        labelPDF = string.Format(StringResources.Get(24179), (object)pSession.GetCaptionText())
+                        labelPDF = string.Format(StringResources.Get(24179), pSession.GetCaptionText())
                     },
                     new Choix
                     {
@@ -140,7 +140,7 @@ namespace App
                         title = StringResources.Get(24519),
                         answerText = StringResources.Get(16373),
                         labelPDF = StringResources.Get(24467),
-                        Info = string.Format(StringResources.Get(25080), (object)pSession.GetDetailText())
+                        Info = string.Format(StringResources.Get(25080), pSession.GetDetailText())
                     },
                     new Choix
                     {
@@ -202,19 +202,19 @@ namespace App
                         maxf = ConstantProvider.GetFloat(20),
                         minf = DefaultMinimum,
                         answerText = StringResources.Get(31505),
-                        labelPDF = string.Format(StringResources.Get(23678), (object)Helpers.StripMarkup(pLabel))
+                        labelPDF = string.Format(StringResources.Get(23678), Helpers.StripMarkup(pLabel))
                     }
                 },
                 Kind = pKind,
                 Note = StringResources.Get(23569) + pNoteSuffix,
-                Text = string.Format(StringResources.Get(23565), (object)pLabel),
+                Text = string.Format(StringResources.Get(23565), pLabel),
                 State = pState
             };
         }
 
         public static Question CreateRetryPage(Session pSession)
         {
-            string lHint = string.Format(StringResources.Get(24027), (object)pSession.GetDetailText());
+            string lHint = string.Format(StringResources.Get(24027), pSession.GetDetailText());
             // Label and note suffix are passed empty, so the title is formatted with an empty
             // label and the note is the bare shared note text.
             return CreatePromptPage((EState)ConstantProvider.GetInt(15), (RecordState)ConstantProvider.GetInt(102), "", "", lHint);
@@ -410,7 +410,7 @@ namespace App
                 Hint = StringResources.Get(21229),
                 Layout = (ItemKind)ConstantProvider.GetInt(0),
                 Kind = (RecordState)ConstantProvider.GetInt(22),
-                Text = string.Format(StringResources.Get(21071), (object)pReport.State.GetDetailText(), (object)pReport.State.Hint),
+                Text = string.Format(StringResources.Get(21071), pReport.State.GetDetailText(), pReport.State.Hint),
                 Note = StringResources.Get(21109)
             };
         }

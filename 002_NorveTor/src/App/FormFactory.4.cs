@@ -58,7 +58,7 @@ namespace App
       // Both Text and Note depend on label. Callers must pass the display wording, not a key.
       return new Question()
       {
-        Text = string.Format(StringResources.Get(20295), (object) label),
+        Text = string.Format(StringResources.Get(20295), label),
         Note = StringResources.Get(20313) + label,
         Kind = (RecordState) ConstantProvider.GetInt(332),
         Layout = (ItemKind) ConstantProvider.GetInt(0),
@@ -187,11 +187,11 @@ namespace App
       // format string can refer to it at two places, and the order must match the placeholders in
       // the resource string.
       object[] arguments = new object[ConstantProvider.GetInt(0)];
-      arguments[ConstantProvider.GetInt(1)] = (object) heading;
-      arguments[ConstantProvider.GetInt(2)] = (object) description;
-      arguments[ConstantProvider.GetInt(3)] = (object) suffix;
-      arguments[ConstantProvider.GetInt(4)] = (object) value;
-      arguments[ConstantProvider.GetInt(5)] = (object) description;
+      arguments[ConstantProvider.GetInt(1)] = heading;
+      arguments[ConstantProvider.GetInt(2)] = description;
+      arguments[ConstantProvider.GetInt(3)] = suffix;
+      arguments[ConstantProvider.GetInt(4)] = value;
+      arguments[ConstantProvider.GetInt(5)] = description;
       Choix[] choices = new Choix[ConstantProvider.GetInt(3)];
       choices[ConstantProvider.GetInt(1)] = new FormFactory.Choix()
       {
@@ -202,7 +202,7 @@ namespace App
       choices[ConstantProvider.GetInt(2)] = new FormFactory.Choix()
       {
         ChoiceId = (FieldFlags) ConstantProvider.GetInt(3),
-        title = string.Format(StringResources.Get(18892), (object) value),
+        title = string.Format(StringResources.Get(18892), value),
         answerText = StringResources.Get(8150)
       };
       return new Question()
@@ -227,7 +227,7 @@ namespace App
     {
       // session.GetLabelText() is evaluated twice, once for each placeholder in the format
       // string.
-      return FormFactory.BuildNoticePrompt((NorveTor.Internal.EState) ConstantProvider.GetInt(372), StringResources.Get(17952), string.Format(StringResources.Get(18405), (object) session.GetLabelText(), (object) session.GetLabelText()), StringResources.Get(17617));
+      return FormFactory.BuildNoticePrompt((NorveTor.Internal.EState) ConstantProvider.GetInt(372), StringResources.Get(17952), string.Format(StringResources.Get(18405), session.GetLabelText(), session.GetLabelText()), StringResources.Get(17617));
     }
 
     public static Question CreateDialogState()
@@ -265,7 +265,7 @@ namespace App
       return new Question()
       {
         Hint = hint,
-        Note = string.Format(StringResources.Get(17663), (object) label),
+        Note = string.Format(StringResources.Get(17663), label),
         Text = text,
         Kind = kind,
         Choices = choices,
@@ -309,13 +309,13 @@ namespace App
       // The stored text is shortened before it goes into the warning, so long entries do not
       // overflow the message.
       string shortened = Helpers.FormatParsedRounded(report.GetFieldText((RecordState) ConstantProvider.GetInt(68)), ConstantProvider.GetInt(3));
-      return FormFactory.BuildWarningQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(300), (RecordState) ConstantProvider.GetInt(613), StringResources.Get(17722), string.Format(StringResources.Get(17710), (object) shortened), StringResources.Get(17112), null);
+      return FormFactory.BuildWarningQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(300), (RecordState) ConstantProvider.GetInt(613), StringResources.Get(17722), string.Format(StringResources.Get(17710), shortened), StringResources.Get(17112), null);
     }
 
     public static Question CreateSecondaryWarningState(ProjectReport report)
     {
       string shortened = Helpers.FormatParsedRounded(report.GetFieldText((RecordState) ConstantProvider.GetInt(518)), ConstantProvider.GetInt(3));
-      return FormFactory.BuildWarningQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(302), (RecordState) ConstantProvider.GetInt(547), StringResources.Get(17119), string.Format(StringResources.Get(17710), (object) shortened), StringResources.Get(17100), null);
+      return FormFactory.BuildWarningQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(302), (RecordState) ConstantProvider.GetInt(547), StringResources.Get(17119), string.Format(StringResources.Get(17710), shortened), StringResources.Get(17100), null);
     }
 
     public static Question CreateTertiaryWarningState(ProjectReport report)
@@ -323,7 +323,7 @@ namespace App
       string shortened = Helpers.FormatParsedRounded(report.GetFieldText((RecordState) ConstantProvider.GetInt(518)), ConstantProvider.GetInt(3));
       // Differs from the secondary warning only by its state, its format string and the extra
       // description of report.State.
-      return FormFactory.BuildWarningQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(301), (RecordState) ConstantProvider.GetInt(547), StringResources.Get(17119), string.Format(StringResources.Get(17091), (object) shortened, (object) report.State.GetCaptionText()), StringResources.Get(17100), null);
+      return FormFactory.BuildWarningQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(301), (RecordState) ConstantProvider.GetInt(547), StringResources.Get(17119), string.Format(StringResources.Get(17091), shortened, report.State.GetCaptionText()), StringResources.Get(17100), null);
     }
 
     public static Question CreateConfirmState()
@@ -369,9 +369,9 @@ namespace App
       {
         State = state,
         Hint = StringResources.Get(17403),
-        Text = string.Format(StringResources.Get(17159), (object) label, (object) value),
+        Text = string.Format(StringResources.Get(17159), label, value),
         Kind = kind,
-        Note = string.Format(StringResources.Get(16615), (object) label),
+        Note = string.Format(StringResources.Get(16615), label),
         Choices = choices
       };
     }
@@ -388,17 +388,17 @@ namespace App
 
     public static Question CreatePromptState(ProjectReport report)
     {
-      return FormFactory.CreateQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(83), (RecordState) ConstantProvider.GetInt(294), string.Format(StringResources.Get(16518), (object) report.GetFieldText((RecordState) ConstantProvider.GetInt(68))), StringResources.Get(16453));
+      return FormFactory.CreateQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(83), (RecordState) ConstantProvider.GetInt(294), string.Format(StringResources.Get(16518), report.GetFieldText((RecordState) ConstantProvider.GetInt(68))), StringResources.Get(16453));
     }
 
     public static Question CreateToggleState(ProjectReport report)
     {
-      return FormFactory.CreateListQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(304), (RecordState) ConstantProvider.GetInt(285), string.Format(StringResources.Get(16480), (object) report.GetFieldText((RecordState) ConstantProvider.GetInt(68))), StringResources.Get(16373), StringResources.Get(16852), ConstantProvider.GetInt(1) != 0);
+      return FormFactory.CreateListQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(304), (RecordState) ConstantProvider.GetInt(285), string.Format(StringResources.Get(16480), report.GetFieldText((RecordState) ConstantProvider.GetInt(68))), StringResources.Get(16373), StringResources.Get(16852), ConstantProvider.GetInt(1) != 0);
     }
 
     public static Question CreateSkipState(ProjectReport report)
     {
-      return FormFactory.CreateMultiChoiceQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(89), (RecordState) ConstantProvider.GetInt(284), string.Format(StringResources.Get(16845), (object) report.GetFieldText((RecordState) ConstantProvider.GetInt(68))), StringResources.Get(16819));
+      return FormFactory.CreateMultiChoiceQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(89), (RecordState) ConstantProvider.GetInt(284), string.Format(StringResources.Get(16845), report.GetFieldText((RecordState) ConstantProvider.GetInt(68))), StringResources.Get(16819));
     }
 
     public static Question CreateLinkedSkipState(ProjectReport report)
@@ -406,82 +406,82 @@ namespace App
       // Pairs the answers of the toggle and skip steps, which record into the two fields read
       // here.
       string pairText = report.GetFieldPairText((RecordState) ConstantProvider.GetInt(284), (RecordState) ConstantProvider.GetInt(285));
-      return FormFactory.BuildFormWithChoices((NorveTor.Internal.EState) ConstantProvider.GetInt(305), (RecordState) ConstantProvider.GetInt(269), string.Format(StringResources.Get(16804), (object) report.GetFieldText((RecordState) ConstantProvider.GetInt(68))), pairText, StringResources.Get(48859));
+      return FormFactory.BuildFormWithChoices((NorveTor.Internal.EState) ConstantProvider.GetInt(305), (RecordState) ConstantProvider.GetInt(269), string.Format(StringResources.Get(16804), report.GetFieldText((RecordState) ConstantProvider.GetInt(68))), pairText, StringResources.Get(48859));
     }
 
     public static Question CreateDeferState(ProjectReport report)
     {
-      return FormFactory.CreateTitledQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(292), (RecordState) ConstantProvider.GetInt(614), string.Format(StringResources.Get(48851), (object) report.GetFieldText((RecordState) ConstantProvider.GetInt(68))), StringResources.Get(48859));
+      return FormFactory.CreateTitledQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(292), (RecordState) ConstantProvider.GetInt(614), string.Format(StringResources.Get(48851), report.GetFieldText((RecordState) ConstantProvider.GetInt(68))), StringResources.Get(48859));
     }
 
     public static Question CreateOptInState(ProjectReport report)
     {
-      return FormFactory.CreateListQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(84), (RecordState) ConstantProvider.GetInt(273), string.Format(StringResources.Get(48773), (object) report.GetFieldText((RecordState) ConstantProvider.GetInt(68))), StringResources.Get(15446), StringResources.Get(48745), ConstantProvider.GetInt(2) != 0);
+      return FormFactory.CreateListQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(84), (RecordState) ConstantProvider.GetInt(273), string.Format(StringResources.Get(48773), report.GetFieldText((RecordState) ConstantProvider.GetInt(68))), StringResources.Get(15446), StringResources.Get(48745), ConstantProvider.GetInt(2) != 0);
     }
 
     public static Question CreateReminderState(ProjectReport report)
     {
-      return FormFactory.CreateMultiChoiceQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(90), (RecordState) ConstantProvider.GetInt(108), string.Format(StringResources.Get(48742), (object) report.GetFieldText((RecordState) ConstantProvider.GetInt(68))), StringResources.Get(49108));
+      return FormFactory.CreateMultiChoiceQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(90), (RecordState) ConstantProvider.GetInt(108), string.Format(StringResources.Get(48742), report.GetFieldText((RecordState) ConstantProvider.GetInt(68))), StringResources.Get(49108));
     }
 
     public static Question CreateLinkedReminderState(ProjectReport report)
     {
       string pairText = report.GetFieldPairText((RecordState) ConstantProvider.GetInt(108), (RecordState) ConstantProvider.GetInt(273));
-      return FormFactory.BuildFormWithChoices((NorveTor.Internal.EState) ConstantProvider.GetInt(184), (RecordState) ConstantProvider.GetInt(319), string.Format(StringResources.Get(49145), (object) report.GetFieldText((RecordState) ConstantProvider.GetInt(68))), pairText, StringResources.Get(49020));
+      return FormFactory.BuildFormWithChoices((NorveTor.Internal.EState) ConstantProvider.GetInt(184), (RecordState) ConstantProvider.GetInt(319), string.Format(StringResources.Get(49145), report.GetFieldText((RecordState) ConstantProvider.GetInt(68))), pairText, StringResources.Get(49020));
     }
 
     public static Question CreateDismissState(ProjectReport report)
     {
-      return FormFactory.CreateTitledQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(186), (RecordState) ConstantProvider.GetInt(317), string.Format(StringResources.Get(49012), (object) report.GetFieldText((RecordState) ConstantProvider.GetInt(68))), StringResources.Get(49020));
+      return FormFactory.CreateTitledQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(186), (RecordState) ConstantProvider.GetInt(317), string.Format(StringResources.Get(49012), report.GetFieldText((RecordState) ConstantProvider.GetInt(68))), StringResources.Get(49020));
     }
 
     public static Question CreateReviewState(ProjectReport report)
     {
-      return FormFactory.CreateQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(85), (RecordState) ConstantProvider.GetInt(88), string.Format(StringResources.Get(48350), (object) report.GetFieldText((RecordState) ConstantProvider.GetInt(518))), StringResources.Get(48286));
+      return FormFactory.CreateQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(85), (RecordState) ConstantProvider.GetInt(88), string.Format(StringResources.Get(48350), report.GetFieldText((RecordState) ConstantProvider.GetInt(518))), StringResources.Get(48286));
     }
 
     public static Question CreateReviewToggleState(ProjectReport report)
     {
-      return FormFactory.CreateListQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(306), (RecordState) ConstantProvider.GetInt(297), string.Format(StringResources.Get(48262), (object) report.GetFieldText((RecordState) ConstantProvider.GetInt(518))), StringResources.Get(16373), StringResources.Get(48247), ConstantProvider.GetInt(1) != 0);
+      return FormFactory.CreateListQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(306), (RecordState) ConstantProvider.GetInt(297), string.Format(StringResources.Get(48262), report.GetFieldText((RecordState) ConstantProvider.GetInt(518))), StringResources.Get(16373), StringResources.Get(48247), ConstantProvider.GetInt(1) != 0);
     }
 
     public static Question CreateCompleteState(ProjectReport report)
     {
-      return FormFactory.CreateMultiChoiceQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(91), (RecordState) ConstantProvider.GetInt(298), string.Format(StringResources.Get(48236), (object) report.GetFieldText((RecordState) ConstantProvider.GetInt(518))), StringResources.Get(48607));
+      return FormFactory.CreateMultiChoiceQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(91), (RecordState) ConstantProvider.GetInt(298), string.Format(StringResources.Get(48236), report.GetFieldText((RecordState) ConstantProvider.GetInt(518))), StringResources.Get(48607));
     }
 
     public static Question CreateLinkedCompleteState(ProjectReport report)
     {
       // Pairs the answers of the complete and review-toggle steps, in that order.
       string pairText = report.GetFieldPairText((RecordState) ConstantProvider.GetInt(298), (RecordState) ConstantProvider.GetInt(297));
-      return FormFactory.BuildFormWithChoices((NorveTor.Internal.EState) ConstantProvider.GetInt(307), (RecordState) ConstantProvider.GetInt(82), string.Format(StringResources.Get(48576), (object) report.GetFieldText((RecordState) ConstantProvider.GetInt(518))), pairText, StringResources.Get(48451));
+      return FormFactory.BuildFormWithChoices((NorveTor.Internal.EState) ConstantProvider.GetInt(307), (RecordState) ConstantProvider.GetInt(82), string.Format(StringResources.Get(48576), report.GetFieldText((RecordState) ConstantProvider.GetInt(518))), pairText, StringResources.Get(48451));
     }
 
     public static Question CreateCloseState(ProjectReport report)
     {
-      return FormFactory.CreateTitledQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(308), (RecordState) ConstantProvider.GetInt(303), string.Format(StringResources.Get(48507), (object) report.GetFieldText((RecordState) ConstantProvider.GetInt(518))), StringResources.Get(48451));
+      return FormFactory.CreateTitledQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(308), (RecordState) ConstantProvider.GetInt(303), string.Format(StringResources.Get(48507), report.GetFieldText((RecordState) ConstantProvider.GetInt(518))), StringResources.Get(48451));
     }
 
     public static Question CreateCloseToggleState(ProjectReport report)
     {
-      return FormFactory.CreateListQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(86), (RecordState) ConstantProvider.GetInt(83), string.Format(StringResources.Get(48430), (object) report.GetFieldText((RecordState) ConstantProvider.GetInt(518))), StringResources.Get(15446), StringResources.Get(47775), ConstantProvider.GetInt(2) != 0);
+      return FormFactory.CreateListQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(86), (RecordState) ConstantProvider.GetInt(83), string.Format(StringResources.Get(48430), report.GetFieldText((RecordState) ConstantProvider.GetInt(518))), StringResources.Get(15446), StringResources.Get(47775), ConstantProvider.GetInt(2) != 0);
     }
 
     public static Question CreateArchiveState(ProjectReport report)
     {
-      return FormFactory.CreateMultiChoiceQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(92), (RecordState) ConstantProvider.GetInt(304), string.Format(StringResources.Get(47764), (object) report.GetFieldText((RecordState) ConstantProvider.GetInt(518))), StringResources.Get(47687));
+      return FormFactory.CreateMultiChoiceQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(92), (RecordState) ConstantProvider.GetInt(304), string.Format(StringResources.Get(47764), report.GetFieldText((RecordState) ConstantProvider.GetInt(518))), StringResources.Get(47687));
     }
 
     public static Question CreateLinkedArchiveState(ProjectReport report)
     {
       // Pairs the answers of the archive and close-toggle steps.
       string pairText = report.GetFieldPairText((RecordState) ConstantProvider.GetInt(304), (RecordState) ConstantProvider.GetInt(83));
-      return FormFactory.BuildFormWithChoices((NorveTor.Internal.EState) ConstantProvider.GetInt(309), (RecordState) ConstantProvider.GetInt(89), string.Format(StringResources.Get(47720), (object) report.GetFieldText((RecordState) ConstantProvider.GetInt(518))), pairText, StringResources.Get(48107));
+      return FormFactory.BuildFormWithChoices((NorveTor.Internal.EState) ConstantProvider.GetInt(309), (RecordState) ConstantProvider.GetInt(89), string.Format(StringResources.Get(47720), report.GetFieldText((RecordState) ConstantProvider.GetInt(518))), pairText, StringResources.Get(48107));
     }
 
     public static Question CreateRestoreState(ProjectReport report)
     {
-      return FormFactory.CreateTitledQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(310), (RecordState) ConstantProvider.GetInt(305), string.Format(StringResources.Get(48099), (object) report.GetFieldText((RecordState) ConstantProvider.GetInt(518))), StringResources.Get(48107));
+      return FormFactory.CreateTitledQuestion((NorveTor.Internal.EState) ConstantProvider.GetInt(310), (RecordState) ConstantProvider.GetInt(305), string.Format(StringResources.Get(48099), report.GetFieldText((RecordState) ConstantProvider.GetInt(518))), StringResources.Get(48107));
     }
 
     /// <summary>
@@ -510,7 +510,7 @@ namespace App
       return new Question()
       {
         Kind = (RecordState) ConstantProvider.GetInt(292),
-        Text = string.Format(StringResources.Get(47971), (object) count, (object) rounded),
+        Text = string.Format(StringResources.Get(47971), count, rounded),
         Note = StringResources.Get(47992),
         State = (NorveTor.Internal.EState) ConstantProvider.GetInt(78),
         Choices = choices,
@@ -541,7 +541,7 @@ namespace App
       };
       return new Question()
       {
-        Text = string.Format(StringResources.Get(47358), (object) value),
+        Text = string.Format(StringResources.Get(47358), value),
         Kind = (RecordState) ConstantProvider.GetInt(84),
         Note = StringResources.Get(47316),
         State = (NorveTor.Internal.EState) ConstantProvider.GetInt(181),

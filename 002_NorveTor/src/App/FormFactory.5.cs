@@ -15,7 +15,7 @@ namespace App
       question.Kind = (RecordState) ConstantProvider.c(90);
       question.Layout = (FormFactory.ItemKind) ConstantProvider.c(0);
       question.State = (EState) ConstantProvider.c(182);
-      question.Text = string.Format(StringResources.a(47137), (object) fieldText, (object) stateText);
+      question.Text = string.Format(StringResources.a(47137), fieldText, stateText);
       // The array is sized by one constant and filled at two chosen slots. Any slot not assigned
       // stays null, so readers of Choices must handle null entries.
       FormFactory.Choix[] choices = new FormFactory.Choix[ConstantProvider.c(3)];
@@ -34,7 +34,7 @@ namespace App
       question.Kind = (RecordState) ConstantProvider.c(184);
       question.Layout = (FormFactory.ItemKind) ConstantProvider.c(0);
       question.State = (EState) ConstantProvider.c(183);
-      question.Text = string.Format(StringResources.a(47471), (object) fieldText, (object) stateText);
+      question.Text = string.Format(StringResources.a(47471), fieldText, stateText);
       // This uses the same sizing and slot layout as CreateSurveyPrompt. Only the kind, the state
       // and the second choice's title differ.
       FormFactory.Choix[] choices = new FormFactory.Choix[ConstantProvider.c(3)];
@@ -53,7 +53,7 @@ namespace App
       question.Kind = (RecordState) ConstantProvider.c(186);
       question.Layout = (FormFactory.ItemKind) ConstantProvider.c(0);
       question.State = (EState) ConstantProvider.c(185);
-      question.Text = string.Format(StringResources.a(46764), (object) str);
+      question.Text = string.Format(StringResources.a(46764), str);
       // This is the only prompt of the four that shows the field text alone. The format string
       // takes one argument, not two.
       FormFactory.Choix[] choices = new FormFactory.Choix[ConstantProvider.c(3)];
@@ -72,7 +72,7 @@ namespace App
       question.Kind = (RecordState) ConstantProvider.c(85);
       question.Layout = (FormFactory.ItemKind) ConstantProvider.c(0);
       question.State = (EState) ConstantProvider.c(187);
-      question.Text = string.Format(StringResources.a(46639), (object) fieldText, (object) stateText);
+      question.Text = string.Format(StringResources.a(46639), fieldText, stateText);
       // Same layout as the survey prompt. Both the answer text of the second choice and the shared
       // note match the other yes/no prompts.
       FormFactory.Choix[] choices = new FormFactory.Choix[ConstantProvider.c(3)];
@@ -117,7 +117,7 @@ namespace App
       question.Choices = choices;
       // The text uses three values: the field text and two values derived from report.State. The
       // format string must take three arguments in this order.
-      question.Text = string.Format(StringResources.a(45822), (object) report.GetFieldText((RecordState) ConstantProvider.c(3)), (object) report.State.GetDetailText(), (object) report.State.Hint);
+      question.Text = string.Format(StringResources.a(45822), report.GetFieldText((RecordState) ConstantProvider.c(3)), report.State.GetDetailText(), report.State.Hint);
       question.Hint = StringResources.a(46099);
       return question;
     }
@@ -127,13 +127,13 @@ namespace App
       string str = report.GetFieldText((RecordState) ConstantProvider.c(3));
       // Two strings are formatted here from different values of report.State. They are passed in
       // the positions CreateFieldState expects for text and note.
-      return FormFactory.CreateFieldState((EState) ConstantProvider.c(81), (RecordState) ConstantProvider.c(518), string.Format(StringResources.a(45691), (object) str, (object) report.State.GetDetailText()), string.Format(StringResources.a(46045), (object) report.State.GetCaptionText()), StringResources.a(17671), (FieldFlags) ConstantProvider.c(1));
+      return FormFactory.CreateFieldState((EState) ConstantProvider.c(81), (RecordState) ConstantProvider.c(518), string.Format(StringResources.a(45691), str, report.State.GetDetailText()), string.Format(StringResources.a(46045), report.State.GetCaptionText()), StringResources.a(17671), (FieldFlags) ConstantProvider.c(1));
     }
 
     public static FormFactory.Question CreateErrorMessagePrompt(ProjectReport report)
     {
       string str = report.GetFieldText((RecordState) ConstantProvider.c(68));
-      return FormFactory.BuildNoticePrompt((EState) ConstantProvider.c(70), string.Format(StringResources.a(45187), (object) str), StringResources.a(28474), StringResources.a(28350));
+      return FormFactory.BuildNoticePrompt((EState) ConstantProvider.c(70), string.Format(StringResources.a(45187), str), StringResources.a(28474), StringResources.a(28350));
     }
 
     /// <summary>
@@ -168,15 +168,15 @@ namespace App
       question.Kind = kind;
       question.Layout = (FormFactory.ItemKind) ConstantProvider.c(3);
       question.State = state;
-      question.Text = string.Format(StringResources.a(45078), (object) str1);
+      question.Text = string.Format(StringResources.a(45078), str1);
       question.Hint = StringResources.a(45514);
-      question.Note = string.Format(StringResources.a(45466), (object) str1);
+      question.Note = string.Format(StringResources.a(45466), str1);
       FormFactory.Choix[] choices = new FormFactory.Choix[ConstantProvider.c(3)];
       choices[ConstantProvider.c(1)] = new FormFactory.Choix()
       {
         ChoiceId = (FieldFlags) ConstantProvider.c(2),
-        title = string.Format(StringResources.a(29794), (object) str2),
-        answerText = string.Format(StringResources.a(29696), (object) str2)
+        title = string.Format(StringResources.a(29794), str2),
+        answerText = string.Format(StringResources.a(29696), str2)
       };
       // A new fields array is made on each call, so questions built here never share a fields
       // array.
@@ -319,14 +319,14 @@ namespace App
         State = state,
         Kind = kind,
         Text = text,
-        Note = string.Format(StringResources.a(29939), (object) noteValue),
+        Note = string.Format(StringResources.a(29939), noteValue),
         Layout = (FormFactory.ItemKind) ConstantProvider.c(0),
         Choices = choiceList.ToArray()
       };
       // Hint is set only when hintValue has text. Otherwise it keeps whatever default Question
       // gives it.
       if (!string.IsNullOrEmpty(hintValue))
-        question.Hint = string.Format(StringResources.a(30522), (object) hintValue);
+        question.Hint = string.Format(StringResources.a(30522), hintValue);
       return question;
     }
 
@@ -422,7 +422,7 @@ namespace App
         Kind = kind,
         Text = text,
         Hint = StringResources.a(43706),
-        Note = string.Format(StringResources.a(43550), (object) noteValue),
+        Note = string.Format(StringResources.a(43550), noteValue),
         Choices = choiceList.ToArray()
       };
     }

@@ -1740,7 +1740,7 @@ namespace App
             }
             Forms9Patch.Label questionLabel = new Forms9Patch.Label
             {
-                HtmlText = (int)StringTable.DefaultFlags >= 2 ? string.Format(StringResources.a(150655), (object)this.questionData.State, (object)this.questionData.Text) : this.questionData.Text,
+                HtmlText = (int)StringTable.DefaultFlags >= 2 ? string.Format(StringResources.a(150655), this.questionData.State, this.questionData.Text) : this.questionData.Text,
                 FontSize = Constants.FONTSIZE_NORMAL,
                 VerticalOptions = Xamarin.Forms.LayoutOptions.Center,
                 LineBreakMode = Xamarin.Forms.LineBreakMode.WordWrap

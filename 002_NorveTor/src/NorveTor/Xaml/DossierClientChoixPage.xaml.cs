@@ -114,7 +114,7 @@ namespace NorveTor.Xaml
 					( 
 						new Item
 						(
-							string.Format( global::App.StringResources.a(172010), (object)myDossierClient.IdentifiantManuel, (object)ss ) + (myDossierClient.IdServerDC != 0 ? "" : global::App.StringResources.a(171914)) + myDossierClient.getDthModifOrCreationLocalString(), Item.Enum_CHOIX.DERNIER_DOSSIER)
+							string.Format( global::App.StringResources.a(172010), myDossierClient.IdentifiantManuel, ss ) + (myDossierClient.IdServerDC != 0 ? "" : global::App.StringResources.a(171914)) + myDossierClient.getDthModifOrCreationLocalString(), Item.Enum_CHOIX.DERNIER_DOSSIER)
 					);
 				}
 				else
@@ -123,7 +123,7 @@ namespace NorveTor.Xaml
 					( 
 						new Item
 						(
-							string.Format( global::App.StringResources.a(172010), (object)myDossierClient.NomPrenom, (object)ss) + (myDossierClient.IdServerDC != 0 ? "" : global::App.StringResources.a(171914)) + myDossierClient.getDthModifOrCreationLocalString(), Item.Enum_CHOIX.DERNIER_DOSSIER) 
+							string.Format( global::App.StringResources.a(172010), myDossierClient.NomPrenom, ss) + (myDossierClient.IdServerDC != 0 ? "" : global::App.StringResources.a(171914)) + myDossierClient.getDthModifOrCreationLocalString(), Item.Enum_CHOIX.DERNIER_DOSSIER) 
 					);
 				}
 			}
