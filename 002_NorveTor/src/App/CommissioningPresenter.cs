@@ -134,44 +134,26 @@ namespace App
 			// Minimal-point results are counted only when the line's section has the Write flag.
 			// This matches the rows AddNormResults shows, so the verdict and the listed checks
 			// agree.
-			int failures = CountFailures(FlowOutputs, 0);
-
 			// A maximum-draught row is hidden when the first option is active, so its failure
 			// is not counted either.
-			if (FlowOutputs != null && IsActive(FlowInputs.GetFirstOption()) && PzMaxFails(FlowOutputs))
-				failures--;
+			int failures = CountFailures(FlowOutputs, 0, !IsActive(FlowInputs?.GetFirstOption()));
 
 			if (report.HasFieldKind(RecordState.FlowLine, FieldFlags.Write))
 				failures += CountFailures(FlowOutputs, 1);
 
-			failures += CountFailures(ReturnOutputs, 0);
-
-			if (ReturnOutputs != null && IsActive(ReturnInputs.GetFirstOption()) && PzMaxFails(ReturnOutputs))
-				failures--;
+			failures += CountFailures(ReturnOutputs, 0, !IsActive(ReturnInputs?.GetFirstOption()));
 
 			if (report.HasFieldKind(RecordState.ReturnLine, FieldFlags.Write))
 				failures += CountFailures(ReturnOutputs, 1);
 
-			// The boiler has only the nominal condition, so index 1 is never read for it.
-			failures += CountFailures(BoilerOutputs, 0);
-
-			// The boiler never shows its maximum-draught row.
-			if (PzMaxFails(BoilerOutputs))
-				failures--;
+			// The boiler has only the nominal condition, so index 1 is never read for it. It never
+			// shows its maximum-draught row.
+			failures += CountFailures(BoilerOutputs, 0, false);
 
 			return failures;
 		}
 
-		private static bool PzMaxFails(Projet_Sorties sorties)
-		{
-			if (sorties == null)
-				return false;
-
-			string margin = sorties.Respect_Normes.Conditions[0].PZemax_PZmax;
-			return margin != null && !(Helpers.ParseFloatOrDefault(margin) >= 0);
-		}
-
-		private static int CountFailures(Projet_Sorties sorties, int index)
+		private static int CountFailures(Projet_Sorties sorties, int index, bool withPzMax = true)
 		{
 			// A line or boiler that was never computed adds nothing to the total.
 			if (sorties == null)
@@ -196,7 +178,7 @@ namespace App
 
 			// The maximum-draught margin is optional, so a missing value adds no failure rather
 			// than being parsed.
-			if (conditions.PZemax_PZmax != null
+			if (withPzMax && conditions.PZemax_PZmax != null
 				&& !(Helpers.ParseFloatOrDefault(conditions.PZemax_PZmax) >= 0))
 				failures++;
 
