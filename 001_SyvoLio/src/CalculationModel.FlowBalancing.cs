@@ -726,7 +726,6 @@ internal partial class CalculationModel
         flows[3] = 30d;
         flows[4] = 40d;
         flows[5] = 50d;
-        diameter = 175d;
         // Each band picks the two neighbouring columns. Equal columns mean no interpolation along
         // flow. At 15, row 1 gives 0.123 + 0.024*0.5 = 0.135.
         if (flow <= 10d)

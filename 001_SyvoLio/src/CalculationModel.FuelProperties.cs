@@ -173,10 +173,12 @@ internal partial class CalculationModel
         {
             lossSum += fittingLoss;
         }
-        // Terminal segments skip the inlet/outlet coefficient step, and exitTerm stays 0.
+        // Terminal segments skip the inlet/outlet coefficient step, and exitTerm stays 0. They are
+        // compared with themselves, so no diameter-change loss is added either.
         if (nodes[index].TerminalFlag != 0)
         {
             exitTerm = 0d;
+            otherDiameter = nodes[index].Gamma;
         }
         else
         {
@@ -228,7 +230,7 @@ internal partial class CalculationModel
                 Channels[1].Parameters[0].Delta = coefficient;
             }
             localDensity = this.ComputeReducedRatio(this.settings.State.Pressure, nodes[index].Cells[x, y, z].Power);
-            this.Ratio(nodes[index].Cells[x, y, z].Torque, this.ComputeAreaDifference(nodes[index].Dimension1 / 1000d, nodes[index].Gamma / 1000d, nodes[index].Delta / 1000d, nodes[index].WallThickness / 1000d), localDensity);
+            exitTerm = localDensity / 2.0 * Math.Pow(this.Ratio(nodes[index].Cells[x, y, z].Torque, this.ComputeAreaDifference(nodes[index].Dimension1 / 1000d, nodes[index].Gamma / 1000d, nodes[index].Delta / 1000d, nodes[index].WallThickness / 1000d), localDensity), 2.0);
         }
         // A loss for a diameter change is added only when the compared diameter differs from this
         // segment's.

@@ -64,6 +64,7 @@ internal partial class CalculationModel
             {
                 returnValue = EvaluateCoefficient(settings.AtmosphereIndex, Channels[channel].FlowReduced, Channels[channel].CoefficientIndex);
             }
+            Channels[channel].Parameters[0].Delta = returnValue;
             double xi = 0;
             double omicron = 0;
             // xi and omicron are written by both calls; only the supply call's values are kept,

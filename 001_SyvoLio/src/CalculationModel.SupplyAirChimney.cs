@@ -362,7 +362,7 @@ inletTemperature = Channels[nodes[node].ChannelIndex].TemperatureReduced;
 channelFactor = Channels[nodes[node].ChannelIndex].FactorReduced;
 reducedHeadA = 0d;
 reducedHeadB = 0d;
-nodes[node].Cells[channel,loadCase,step].Diameter = CalculateVelocityHeadFactor(Channels[nodes[node].ChannelIndex].StateMode, massFlow, channelFactor, Channels[nodes[node].ChannelIndex].CoefficientNominal, Channels[nodes[node].ChannelIndex].LimitReduced, Channels[nodes[node].ChannelIndex].CoefficientA, Channels[nodes[node].ChannelIndex].CoefficientB, Channels[nodes[node].ChannelIndex].CoefficientC, Channels[nodes[node].ChannelIndex].CoefficientD, ref reducedHeadA, ref reducedHeadB);
+nodes[node].Cells[channel,loadCase,step].Diameter = CalculateVelocityHeadFactor(Channels[nodes[node].ChannelIndex].StateMode, massFlow, channelFactor, Channels[nodes[node].ChannelIndex].CoefficientReduced, Channels[nodes[node].ChannelIndex].LimitReduced, Channels[nodes[node].ChannelIndex].CoefficientA, Channels[nodes[node].ChannelIndex].CoefficientB, Channels[nodes[node].ChannelIndex].CoefficientC, Channels[nodes[node].ChannelIndex].CoefficientD, ref reducedHeadA, ref reducedHeadB);
 }
 else {
 massFlow = Channels[nodes[node].ChannelIndex].FlowNominal;
@@ -448,7 +448,8 @@ outletNode = lastNode;
 // Junctions are resolved in repeated sweeps. A parent is only computed once all of its inflows
 // have a nonzero Length or carry no flow, and the loop continues while any inflow is still
 // pending. A cycle in the links, or an inflow that never produces a Length, would keep this loop
-// running forever.
+// running forever. A parent's sums start from zero on each sweep, so inflows that were ready in
+// an earlier sweep are not added twice.
 do {
 pendingCount = 0;
 for (int parent = 1; parent<=nodeCount; parent ++) {
@@ -457,6 +458,10 @@ childNodes[1] = nodes[parent].Kernel.BatchSize;
 childNodes[2] = nodes[parent].Kernel.Timeout;
 childNodes[3] = nodes[parent].Kernel.MaxDepth;
 childrenReady = true;
+nodes[parent].Cells[channel,loadCase,step].Depth = 0d;
+nodes[parent].Cells[channel,loadCase,step].Span = 0d;
+nodes[parent].Cells[channel,loadCase,step].Entropy = 0d;
+nodes[parent].Cells[channel,loadCase,step].Enthalpy = 0d;
 for (int child = 1; child<=3; child ++) {
 if (childNodes[child]!=0) {
 nodeIndex = childNodes[child];
@@ -605,12 +610,13 @@ meanTemperature = ComputeExponentialBlend(ambientTemperature, sectionInletTemper
 // was tracked downward from section 4.
 sectionOutletTemperature = ComputeDepth(sectionInletTemperature, ambientTemperature, Ambient.Detail.Cells[channel,loadCase,step].Metric01, Ambient.Detail.Cells[channel,loadCase,step].Metric36, sectionResult, sectionAirResult, Ambient.Detail.Cells[channel,loadCase,step].Metric38);
 sectionAirOutlet = PassThrough(sectionAirTemperature, sectionInletTemperature, sectionOutletTemperature, sectionResult, Ambient.Detail.Cells[channel,loadCase,step].Metric01, correctedViscosity, Ambient.Detail.Cells[channel,loadCase,step].Metric36, quarticFactor);
-if (section==4) {
-outletGasTemperature = sectionOutletTemperature;
-Ambient.Detail.Cells[channel,loadCase,step].Metric37 = sectionAirOutlet;
-}
 sectionInletTemperature = sectionOutletTemperature;
 sectionAirTemperature = sectionAirOutlet;
+}
+// The top of the last section that has a length is the outlet, even when section 4 has none.
+if (section==4) {
+outletGasTemperature = sectionInletTemperature;
+Ambient.Detail.Cells[channel,loadCase,step].Metric37 = sectionAirTemperature;
 }
 // Metric39 keeps the air resistance from section 1 only.
 if (section==1) {

@@ -15,6 +15,17 @@ public class FlueCalculationTests
         return XElement.Load(Path.Combine(Path.GetDirectoryName(thisFile), "..", "..", "001_SyvoLio", "Example", "input.xml"));
     }
 
+    // The example as a concentric system (operating mode 1): the supply air comes down the
+    // annulus around the connecting flue (125 mm outside) and around the chimney (200 mm outside).
+    private static XElement ConcentricInput()
+    {
+        XElement input = ExampleInput();
+        input.Element("s17899").Value = "1";
+        input.Element("s21801").Add(new XElement("s22122", 125), new XElement("s22109", 125), new XElement("s22173", 0.001));
+        input.Element("s22247").Add(new XElement("s22663", 200), new XElement("s22109", 200), new XElement("s22173", 0.001));
+        return input;
+    }
+
     private static XElement Run(XElement input)
     {
         return XElement.Parse(new GestionCalcul().EffectuerTraitement(input.ToString()));
@@ -66,6 +77,40 @@ public class FlueCalculationTests
     }
 
     [Fact]
+    public void ConcentricChimneyTakesTheReducedCo2AndEndsOnItsLastSectionThatHasALength()
+    {
+        XElement input = ConcentricInput();
+        // no section outside
+        input.Element("s22247").Element("s22380").Value = "0";
+
+        XElement output = Run(input);
+
+        // reduced load: 8 kW at 89 % and 7 % CO2
+        XElement sections = output.Element("s23294").Element("s23344").Element("s23340");
+        Assert.Equal((3.75 / 7 + 0.053) * 8 * 100 / 89 / 1000, Number(Case(sections, 1), "s23316"), 6);
+        for (int loadCase = 0; loadCase <= 1; loadCase++)
+        {
+            double sectionOut = Number(Case(sections, loadCase), "s23307");
+            double chimneyOut = Number(Case(output.Element("s23382"), loadCase).Element("s23473"), "s23589");
+            Assert.True(sectionOut > chimneyOut && chimneyOut > 15, $"{sectionOut} {chimneyOut}");
+        }
+    }
+
+    // An open connecting flue adds its air's dynamic pressure to the air supply loss; a terminal
+    // one adds neither that nor a diameter-change loss.
+    [Fact]
+    public void ATerminalConnectingFlueLeavesItsExitLossOutOfTheAirSupplyLoss()
+    {
+        XElement terminal = ConcentricInput();
+        terminal.Element("s21801").Add(new XElement("s22013", 1));
+
+        double open = Number(Case(Run(ConcentricInput()).Element("s23382"), 0), "s23473", "s23798");
+        double closed = Number(Case(Run(terminal).Element("s23382"), 0), "s23473", "s23798");
+
+        Assert.True(closed < open, $"{closed} {open}");
+    }
+
+    [Fact]
     public void FrictionFactorOfARoughWallExceedsTheSmoothOne()
     {
         var model = new CalculationModel(new XElement("s23958"));
@@ -87,6 +132,15 @@ public class FlueCalculationTests
         double below = model.EvaluateCoefficient(surfaceType, threshold, 1);
         double above = model.EvaluateCoefficient(surfaceType, threshold * 1.001, 1);
         Assert.Equal(below, above, 1);
+    }
+
+    // The -99 layer table (30 mm of air) is read at the temperature it is given: 100 falls on
+    // its second row.
+    [Fact]
+    public void LayerTableIsReadAtTheTemperatureItIsGiven()
+    {
+        var model = new CalculationModel(new XElement("s23958"));
+        Assert.Equal(0.101, model.LookupFactor(30, 100), 3);
     }
 
     [Fact]
