@@ -179,8 +179,7 @@ internal sealed class InflateHelper
             {
                 if (this.storedRemaining > 0)
                 {
-                    int length = Math.Min(count, this.storedRemaining);
-                    this.reader.ReadBytes(buffer, offset, length);
+                    int length = this.reader.ReadBytes(buffer, offset, Math.Min(count, this.storedRemaining));
                     this.window.Write(buffer, offset, length);
                     this.storedRemaining -= length;
                     count -= length;
@@ -463,12 +462,13 @@ internal sealed class InflateHelper
             this.bits = 0u;
         }
 
-        internal void ReadBytes(byte[] buffer, int offset, int count)
+        internal int ReadBytes(byte[] buffer, int offset, int count)
         {
             int read = this.stream.Read(buffer, offset, count);
             // The shift converts bytes to bits. A short read advances Position only by the bytes
             // actually returned.
             this.Position += read << 3;
+            return read;
         }
     }
 
@@ -496,7 +496,7 @@ internal sealed class InflateHelper
         }
 
         /// <summary>
-        /// When count is at least the window size, only the first size bytes of data are kept and
+        /// When count is at least the window size, only the last size bytes of data are kept and
         /// the position resets to zero.
         /// </summary>
         internal void Write(byte[] data, int offset, int count)
@@ -504,7 +504,7 @@ internal sealed class InflateHelper
             this.totalWritten += count;
             if (count >= this.size)
             {
-                Array.Copy(data, offset, this.buffer, 0, this.size);
+                Array.Copy(data, offset + count - this.size, this.buffer, 0, this.size);
                 this.position = 0;
                 return;
             }
