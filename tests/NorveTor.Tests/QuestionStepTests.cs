@@ -66,6 +66,25 @@ namespace NorveTor.Tests
             Assert.Equal(new[] { S(171), S(172), S(175) }, StepWalk.Run(step, new StateTracker(EState.NONE)));
         }
 
+        /// <summary>
+        /// A state the step answered itself is stored read-only with its answer's text, which the
+        /// summary shows.
+        /// </summary>
+        [Fact]
+        public void AStateTheStepAnsweredIsStoredWithItsAnswerText()
+        {
+            var report = new ProjectReport();
+            var tracker = new StateTracker();
+            tracker.AddWithResult(S(147), new QuestionView.Answer { Id = (FieldFlags)ConstantProvider.c(2) });
+            var answered = new List<FormFactory.Question>();
+
+            QuestionPageHelper.CollectStates(report, tracker, ref answered);
+
+            FormFactory.Question question = Assert.Single(answered);
+            Assert.True(question.IsReadOnly);
+            Assert.Equal(StringResources.Get(24343), report.GetState(question.Kind).ThirdText);
+        }
+
         [Theory]
         [InlineData(true, new[] { 172 })]
         [InlineData(false, new[] { 432, 173 })]

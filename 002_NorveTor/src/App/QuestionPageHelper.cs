@@ -43,9 +43,9 @@ namespace App
                 }
                 dnx.questionData.IsReadOnly = true;
 
-                diagFlux.StoreState(dnx.questionData.Kind, mee, false);
-                // Built after StoreState so the text reflects the stored answer.
+                // Built before StoreState so the stored answer carries its text.
                 mee.ThirdText = diagFlux.BuildAnswerText(dnx.questionData, mee);
+                diagFlux.StoreState(dnx.questionData.Kind, mee, false);
 
                 if (!lastQ.Contains(dnx.questionData))
                 {
